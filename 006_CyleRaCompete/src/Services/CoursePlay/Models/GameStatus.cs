@@ -1,0 +1,8 @@
+namespace CyleRa.Compete.Services.CoursePlay.Models;
+
+public enum GameStatus
+{
+	Unknown,      // No info available.
+	InProgress,
+	Completed,
+}

@@ -1,0 +1,7 @@
+namespace CyleRa.Compete.Services.CoursePlay.Models;
+
+public enum ScoringFormat
+{
+	Stroke = 1,
+	Stableford = 2
+}

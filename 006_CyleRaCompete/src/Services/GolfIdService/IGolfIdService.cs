@@ -1,0 +1,6 @@
+namespace CyleRa.Compete.Services.GolfIdService;
+
+public interface IGolfIdService
+{
+    Task<GolfIdResponse> GetGolfIdPrivacyTokenAsync();
+}

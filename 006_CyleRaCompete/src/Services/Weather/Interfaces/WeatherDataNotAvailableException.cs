@@ -1,0 +1,11 @@
+using System;
+
+namespace CyleRa.Compete.Services.Weather.Interfaces
+{
+    public class WeatherDataNotAvailableException : Exception
+    {
+        public WeatherDataNotAvailableException()
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace CyleRa.Mobile.ImageServiceAkavache.Droid
+{
+	public class Resource : _Microsoft.Android.Resource.Designer.Resource
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace CyleRa.Mobile.AppTheme.Core;
+
+public enum ImageVariant
+{
+    /// <summary>
+    /// LightContent is the logo variant for use on dark backgrounds.
+    /// </summary>
+    Default,
+    LightContent
+}

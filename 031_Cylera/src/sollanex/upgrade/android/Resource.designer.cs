@@ -1,0 +1,9 @@
+namespace sollanex.upgrade.android
+{
+    public class Resource : _Microsoft.Android.Resource.Designer.Resource
+    {
+        public Resource() 
+        {
+        }
+    }
+}
