@@ -9,7 +9,7 @@ namespace CyleRa.Mobile.Validation.Data
             // A value that passes the null-or-empty check still needs at least three characters,
             // so "ab" is an invalid address and "abc" is valid.
             return nullOrEmptyValid.HasValue ? nullOrEmptyValid.Value
-                             : value.Length > 2 ? ValidationReason.Valid : ValidationReason.InvalidAddress;
+                             : value.Length > 2 ? ValidationReason.Valid : ValidationReason.Invalid;
         }
     }
 }
