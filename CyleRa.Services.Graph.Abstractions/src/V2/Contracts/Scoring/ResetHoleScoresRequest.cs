@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring
+{
+    [DataContract]
+    public class ResetHoleScoresRequest
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame
+{
+    public enum SideGameCategory
+    {
+    }
+}

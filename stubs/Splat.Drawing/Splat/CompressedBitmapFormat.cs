@@ -1,0 +1,9 @@
+// Stands in for Splat.Drawing's CompressedBitmapFormat: the encodings a bitmap can be saved in.
+namespace Splat
+{
+    public enum CompressedBitmapFormat
+    {
+        Png,
+        Jpeg,
+    }
+}
