@@ -48,7 +48,7 @@ namespace AndroidSwipeLayout.Adapters
         }
 
         [Register("notifyDatasetChanged", "()V", "GetNotifyDatasetChangedHandler")]
-        public override void NotifyDatasetChanged()
+        public override unsafe void NotifyDatasetChanged()
         {
             const string __id = "notifyDatasetChanged.()V";
             // There are no arguments, so null is passed instead of an argument buffer.
@@ -56,7 +56,7 @@ namespace AndroidSwipeLayout.Adapters
         }
 
         [Register("closeAllItems", "()V", "GetCloseAllItemsHandler")]
-        public override void CloseAllItems()
+        public override unsafe void CloseAllItems()
         {
             const string __id = "closeAllItems.()V";
             _members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, null);

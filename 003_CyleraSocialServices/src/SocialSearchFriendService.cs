@@ -107,6 +107,7 @@ namespace Cylera.Social.Services
         {
             this.customerId = null;
             this.isCustomerIdInitialized = false;
+            this.customerSocialProfileId = null;
             this.searchService = new SearchService<IList<ProfileDetails>, ProfileDetails>(3);
         }
 

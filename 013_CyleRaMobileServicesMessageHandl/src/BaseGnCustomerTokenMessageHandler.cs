@@ -92,6 +92,7 @@ public abstract class BaseGnCustomerTokenMessageHandler : HttpClientHandler
 
     protected virtual async Task<HttpRequestMessage> SetupApiTokenAsync(HttpRequestMessage requestMessage)
     {
+        RefitTokenMarkers.AddMarkerHeaders(requestMessage);
         var headers = requestMessage?.Headers;
 
         var needCostumerToken = WillNeedCustomerToken(headers);

@@ -2,15 +2,11 @@ using Refit;
 
 namespace CyleRa.Mobile.Services.MessageHandler.Refit;
 
+/// <summary>
+/// Refit seals HeadersAttribute, so RefitTokenMarkers puts the CustomerTokenHeader marker onto the
+/// request of a method marked with this.
+/// </summary>
 [AttributeUsage(AttributeTargets.Method)]
-public class CustomerTokenHeaderAttribute : HeadersAttribute
+public class CustomerTokenHeaderAttribute : Attribute
 {
-    /// <summary>
-    /// Headers[0] is overwritten in place because the name comes from a constant and the value is a
-    /// placeholder.
-    /// </summary>
-    public CustomerTokenHeaderAttribute() : base(String.Empty)
-    {
-        Headers[0] = $"{TokenHeaderConst.CustomerTokenHeader}:token";
-    }
 }

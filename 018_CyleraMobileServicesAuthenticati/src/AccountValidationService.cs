@@ -46,21 +46,21 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
         /// A null date becomes DateTime's default value, so a missing birth date is passed to the
         /// age validator rather than skipped.
         /// </summary>
-        public virtual bool IsDateOfBirthValid(DateTime? dateOfBirth, bool isRequired = true) => IsValid(legalAgeValidator.ValidateValue(dateOfBirth ?? new DateTime(), isRequired));
+        public virtual bool IsDateOfBirthValid(DateTime? dateOfBirth, bool isRequired = true) => IsValid(legalAgeValidator.ValidateValue(dateOfBirth ?? new DateTime(), isRequired, null));
         public virtual bool IsPhoneNumberValid(string phoneNumber, bool isRequired = true) => IsValid(phoneValidator.ValidateValue(phoneNumber, isRequired));
-        public virtual bool IsAddressValid(string addressLine, bool isRequired = true) => IsValid(addressValidator.ValidateValue(addressLine, isRequired));
+        public virtual bool IsAddressValid(string addressLine, bool isRequired = true) => IsValid(addressValidator.ValidateValue(addressLine, isRequired, null));
         public virtual bool IsCountryValid(string countryCode, bool isRequired = true) => IsValid(countryValidator.ValidateValue(countryCode, isRequired));
         /// <summary>
-        /// The country code is passed as the custom object, so the same state code can pass for one
+        /// The country code is passed as extras, so the same state code can pass for one
         /// country and fail for another.
         /// </summary>
-        public virtual bool IsStateProvinceValid(string stateProvinceCode, string countryCode, bool isRequired = true) => IsValid(stateValidator.ValidateValue(stateProvinceCode, isRequired, customObject: countryCode));
-        public virtual bool IsPostalCodeValid(string postalCode, string countryCode, bool isRequired = true) => IsValid(zipCodeValidator.ValidateValue(postalCode, isRequired, customObject: countryCode));
+        public virtual bool IsStateProvinceValid(string stateProvinceCode, string countryCode, bool isRequired = true) => IsValid(stateValidator.ValidateValue(stateProvinceCode, isRequired, extras: countryCode));
+        public virtual bool IsPostalCodeValid(string postalCode, string countryCode, bool isRequired = true) => IsValid(zipCodeValidator.ValidateValue(postalCode, isRequired, extras: countryCode));
         public virtual bool IsCityValid(string city, bool isRequired = true) => IsValid(cityValidator.ValidateValue(city, isRequired));
         /// <summary>
-        /// Only ValidationReason.OK counts as valid; every other reason is treated as a failure.
+        /// Only ValidationReason.Valid counts as valid; every other reason is treated as a failure.
         /// </summary>
-        public virtual bool IsValid(ValidationReason reason) => reason is ValidationReason.OK;
+        public virtual bool IsValid(ValidationReason reason) => reason is ValidationReason.Valid;
 
         /// <summary>
         /// Checks if a string is a valid email address.
@@ -75,7 +75,7 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
             // input never causes a network call.
             var reason = new EmailValidator().ValidateValue(email);
 
-            if (reason == ValidationReason.OK)
+            if (reason == ValidationReason.Valid)
             {
                 var status = await authService.CheckEmailStatusAsync(email);
                 // The in-use status is read without checking for success first, unlike the
@@ -117,7 +117,7 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
 
             var validator = new PasswordValidator();
             var reason = validator.ValidateValue(password, regexList, descriptionList);
-            if (reason != ValidationReason.OK)
+            if (reason != ValidationReason.Valid)
             {
                 // On failure the messages are the validator's own error texts, not the generic
                 // field error.
@@ -145,7 +145,7 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
 
             var reason = new UsernameValidator().ValidateValue(username);
 
-            if (reason == ValidationReason.OK)
+            if (reason == ValidationReason.Valid)
             {
                 // A failed lookup throws rather than reporting the name as taken; a true result
                 // means the username already exists.

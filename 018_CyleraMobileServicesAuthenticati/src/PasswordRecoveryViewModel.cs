@@ -66,6 +66,6 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
 
         protected virtual void OnSuccess(string title, string message) => RunOnMainThread(() => viewManager.OnSuccess(title, message));
 
-        protected virtual bool IsValid(ValidationReason reason) => reason == ValidationReason.None;
+        protected virtual bool IsValid(ValidationReason reason) => reason == ValidationReason.Valid;
     }
 }

@@ -294,6 +294,7 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
                 return request;
             }
 
+            RefitTokenMarkers.AddMarkerHeaders(request);
             var headers = request.Headers;
             bool needToken = NeedsCustomerToken(headers);
 
@@ -377,8 +378,10 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
         protected virtual void AddTokenHeaderWithoutValidation(HttpRequestHeaders headers, string token)
         {
             // Removed first so a retried request carries one value, not the stale token plus the
-            // new one.
+            // new one. The marker headers (and the guest e-mail) are not sent to the server.
             headers.Remove("CustomerToken");
+            headers.Remove("CustomerTokenHeader");
+            headers.Remove("GuestEmailHeader");
 
             headers.TryAddWithoutValidation("CustomerToken", token);
         }

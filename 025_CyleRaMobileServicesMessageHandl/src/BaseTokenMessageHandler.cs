@@ -29,6 +29,7 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
 
         protected virtual async Task AddTokenIfNeeded(HttpRequestMessage request)
         {
+            RefitTokenMarkers.AddMarkerHeaders(request);
             var headers = request.Headers;
             bool needToken = NeedsCustomerToken(headers);
 

@@ -13,6 +13,7 @@ namespace CyleRaApi
             builder.WebHost.UseUrls(url);
             builder.Logging.ClearProviders();
             var app = builder.Build();
+            app.MapAppVersion();
             return app;
         }
 

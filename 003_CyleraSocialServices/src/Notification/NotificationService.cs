@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Cylera.Social.Services.Notification.InvitePlay;
-using Cylera.Social.Services.Notification.PendingFriendRequest;
 
 namespace Cylera.Social.Services.Notification
 {

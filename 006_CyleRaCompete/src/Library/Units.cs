@@ -1,5 +1,4 @@
 using Microsoft.Maui.Media;
-
 namespace CyleRa.Compete.Library;
 
 public static class Units

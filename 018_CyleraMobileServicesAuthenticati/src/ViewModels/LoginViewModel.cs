@@ -57,7 +57,7 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels.ViewModels
 
         public bool ValidatePhonenumber(string phonenumber)
         {
-            return new PhoneNumberValidator().ValidateValue(phonenumber) == ValidationReason.None;
+            return new PhoneNumberValidator().ValidateValue(phonenumber) == ValidationReason.Valid;
         }
 
         public void Dispose()

@@ -1,6 +1,14 @@
 namespace CyleRa.Compete.Base.ViewManagers
 {
     /// <summary>
+    /// The base of every screen's ViewManager: the seam where a platform view plugs into its
+    /// view model.
+    /// </summary>
+    public interface IBaseViewManager
+    {
+    }
+
+    /// <summary>
     /// Interface for ViewManagers that require a progress indicator
     /// </summary>
     public interface IProgressViewManager

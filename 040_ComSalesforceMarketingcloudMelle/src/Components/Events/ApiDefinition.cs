@@ -140,7 +140,7 @@ namespace Com.Salesforce.Marketingcloud.Mellevex.Components.Events
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.salesforce.marketingcloud.mellevex.components.events']/class[@name='CatalogObject']/method[@name='getAttributes' and count(parameter)=0]"
-		public global::System.Collections.Generic.IDictionary<string, global::Java.Lang.Object>? Attributes {
+		public unsafe global::System.Collections.Generic.IDictionary<string, global::Java.Lang.Object>? Attributes {
 			[global::Android.Runtime.Register ("getAttributes", "()Ljava/util/Map;", "")]
 			get {
 				const string __id = "getAttributes.()Ljava/util/Map;";
@@ -154,7 +154,7 @@ namespace Com.Salesforce.Marketingcloud.Mellevex.Components.Events
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.salesforce.marketingcloud.mellevex.components.events']/class[@name='CatalogObject']/method[@name='getId' and count(parameter)=0]"
-		public string? Id {
+		public unsafe string? Id {
 			[global::Android.Runtime.Register ("getId", "()Ljava/lang/String;", "")]
 			get {
 				const string __id = "getId.()Ljava/lang/String;";
@@ -166,7 +166,7 @@ namespace Com.Salesforce.Marketingcloud.Mellevex.Components.Events
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.salesforce.marketingcloud.mellevex.components.events']/class[@name='CatalogObject']/method[@name='getRelatedCatalogObjects' and count(parameter)=0]"
-		public global::System.Collections.Generic.IDictionary<string, global::System.Collections.Generic.IList<string>>? RelatedCatalogObjects {
+		public unsafe global::System.Collections.Generic.IDictionary<string, global::System.Collections.Generic.IList<string>>? RelatedCatalogObjects {
 			[global::Android.Runtime.Register ("getRelatedCatalogObjects", "()Ljava/util/Map;", "")]
 			get {
 				const string __id = "getRelatedCatalogObjects.()Ljava/util/Map;";
@@ -176,7 +176,7 @@ namespace Com.Salesforce.Marketingcloud.Mellevex.Components.Events
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.salesforce.marketingcloud.mellevex.components.events']/class[@name='CatalogObject']/method[@name='getType' and count(parameter)=0]"
-		public string? Type {
+		public unsafe string? Type {
 			[global::Android.Runtime.Register ("getType", "()Ljava/lang/String;", "")]
 			get {
 				const string __id = "getType.()Ljava/lang/String;";

@@ -128,7 +128,7 @@ public partial interface ILogListener
 				__args [0] = new JniArgumentValue ((level == null) ? IntPtr.Zero : ((global::Java.Lang.Object) level).Handle);
 				__args [1] = new JniArgumentValue (native_tag);
 				__args [2] = new JniArgumentValue (native_message);
-				__args [3] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [3] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) throwable).Handle);
 				// A virtual invoke, so a Java subclass of AndroidLogger still gets its own out.
 				_members.InstanceMethods.InvokeVirtualVoidMethod ("out.(Lcom/salesforce/marketingcloud/mellevex/components/logging/LogLevel;Ljava/lang/String;Ljava/lang/String;Ljava/lang/Throwable;)V", this, __args);
 			} finally {

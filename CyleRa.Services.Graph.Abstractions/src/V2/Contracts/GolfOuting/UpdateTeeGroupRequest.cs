@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.GolfOuting
@@ -5,5 +6,13 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.GolfOuting
     [DataContract]
     public class UpdateTeeGroupRequest
     {
+        [DataMember]
+        public string TeeGroupName { get; set; }
+
+        [DataMember]
+        public int MaxPlayerCount { get; set; }
+
+        [DataMember]
+        public DateTime TeeOffTimeUtc { get; set; }
     }
 }

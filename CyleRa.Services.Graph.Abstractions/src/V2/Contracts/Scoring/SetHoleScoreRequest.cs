@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring
@@ -5,5 +6,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring
     [DataContract]
     public class SetHoleScoreRequest
     {
+        [DataMember]
+        public IList<SetPlayerRoundHole> HoleScores { get; set; }
     }
 }

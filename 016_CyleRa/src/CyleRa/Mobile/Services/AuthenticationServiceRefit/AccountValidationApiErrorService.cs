@@ -18,16 +18,16 @@ namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
 
         /// <summary>
         /// Returns true only when the fault matches one form field. message is always set from the
-        /// fault, even when the method returns false.
+        /// fault (from the exception when there is none), even when the method returns false.
         /// </summary>
         public override bool IsApiError(Exception error, out string message, out IList<AccountDataInput> errors)
         {
 
             // Every exception goes through ConvertException, so the checks below see a
-            // FaultContract rather than the raw exception.
-            FaultContract fc = error.ConvertException();
-            CyleRa.Mobile.Models.WebFaults.ErrorCode errorCode = fc.ErrorCode;
-            message = fc.Message;
+            // FaultContract rather than the raw exception; without one no field matches.
+            FaultContract fc = FaultContractUtil.ConvertException(error);
+            CyleRa.Mobile.Models.WebFaults.ErrorCode errorCode = fc?.ErrorCode ?? default;
+            message = fc?.Message ?? error?.Message ?? string.Empty;
             string lwrmessage = message.ToLower(); //probably don't need to do this
 
             // A fresh list is made on every call, so callers never receive items from an earlier
@@ -50,7 +50,7 @@ namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
             }
             else if (IsEmailAddressApiError(errorCode, lwrmessage))
             {
-                errors.Add(AccountDataInput.Email);
+                errors.Add(AccountDataInput.EmailAddress);
             }
             else if (IsPasswordApiError(errorCode, lwrmessage))
             {
@@ -62,11 +62,11 @@ namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
             }
             else if (IsAddressApiError(errorCode, lwrmessage))
             {
-                errors.Add(AccountDataInput.Address);
+                errors.Add(AccountDataInput.AddressLine1);
             }
             else if (IsZipCodeApiError(errorCode, lwrmessage))
             {
-                errors.Add(AccountDataInput.ZipCode);
+                errors.Add(AccountDataInput.PostalCode);
             }
             else if (IsCityApiError(errorCode, lwrmessage))
             {

@@ -43,7 +43,7 @@ namespace Cylera.Mobile.Force.Upgrade.Provider
             if (cached is null)
             {
                 // A null result is not kept, so the next check fetches again.
-                await cacheService.InvalidateObjectAsync<AppVersion>(AppVersionConfigKey, CacheLocation.LocalMachine);
+                await cacheService.InvalidateObjectAsync<AppVersion>(AppVersionConfigKey, CacheLocation.InMemory);
             }
             else
             {
@@ -131,7 +131,7 @@ namespace Cylera.Mobile.Force.Upgrade.Provider
                 }
                 else if (upgradeNeeded)
                 {
-                    message = new UpgradeMessage(cached.UpgradeMessageTitle, cached.ForcedUpgradeMessage, cached.ForcedUpgradeAcceptButtonTitle, cached.AppStoreUrl, cached.DirectAppStoreUrl, cached.ForcedUpgradeCancelButtonTitle, () => Task.Run(IgnoreThisVersion));
+                    message = new UpgradeMessage(cached.UpgradeMessageTitle, cached.VersionUpgradeMessage, cached.ForcedUpgradeAcceptButtonTitle, cached.AppStoreUrl, cached.DirectAppStoreUrl, cached.ForcedUpgradeCancelButtonTitle, () => Task.Run(IgnoreThisVersion));
                 }
             }
             catch (Exception ex)

@@ -9,12 +9,12 @@ namespace Cylera.Mobile.Force.Upgrade.Provider.Cache
     {
         public async Task<T?> GetOrFetchObjectAsync<T>(string key, Func<Task<T>> fetchFunction, CacheLocation location, DateTimeOffset? expiry = null)
         {
-            return await GetCache(CacheLocation.InMemory).GetOrFetchObject(key, fetchFunction, expiry);
+            return await GetCache(location).GetOrFetchObject(key, fetchFunction, expiry);
         }
 
         public async Task<T?> GetObjectAsync<T>(string key, CacheLocation location)
         {
-            return await GetCache(CacheLocation.LocalMachine).GetObject<T>(key);
+            return await GetCache(location).GetObject<T>(key);
         }
 
         /// <summary>
@@ -30,17 +30,17 @@ namespace Cylera.Mobile.Force.Upgrade.Provider.Cache
 
         public async Task InsertObject<T>(string key, T value, CacheLocation location, DateTimeOffset? expiry = null)
         {
-            await GetCache(CacheLocation.LocalMachine).InsertObject(key, value, expiry);
+            await GetCache(location).InsertObject(key, value, expiry);
         }
 
         public async Task InvalidateAsync(string key, CacheLocation location)
         {
-            await GetCache(CacheLocation.LocalMachine).Invalidate(key);
+            await GetCache(location).Invalidate(key);
         }
 
         public async Task InvalidateObjectAsync<T>(string key, CacheLocation location)
         {
-            await GetCache(CacheLocation.LocalMachine).InvalidateObject<T>(key);
+            await GetCache(location).InvalidateObject<T>(key);
         }
 
         public async Task FlushAsync(CacheLocation location)

@@ -1,0 +1,17 @@
+namespace Cylera.Social.Model
+{
+	/// <summary>
+	/// Option value ids as the server numbers them (PrivacySettingOption.SettingDataValueId).
+	/// </summary>
+	public enum PrivacySettingsOptionsEnum
+	{
+		On = 1,
+		Off = 2,
+		Public = 3,
+		Private = 4,
+		Friends = 5,
+		None = 6,
+		Everyone = 7,
+		FriendsOnly = 8
+	}
+}

@@ -1,0 +1,8 @@
+namespace Cylera.Social.Model
+{
+	public enum ProfileStatus
+	{
+		Active = 1,
+		Inactive = 2
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Salesforce.Marketingcloud.Mellevex.Components.Events
+{
+	/// <summary>
+	/// An order event Java hands back from OrderEvent's factories; it wraps existing Java objects only.
+	/// </summary>
+	[global::Android.Runtime.Register ("com/salesforce/marketingcloud/mellevex/components/events/ShipOrderEvent", DoNotGenerateAcw=true)]
+	public sealed partial class ShipOrderEvent : global::Com.Salesforce.Marketingcloud.Mellevex.Components.Events.OrderEvent
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/salesforce/marketingcloud/mellevex/components/events/ShipOrderEvent", typeof (ShipOrderEvent));
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers => _members;
+
+		protected override global::System.Type ThresholdType => _members.ManagedPeerType;
+
+		internal ShipOrderEvent (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

@@ -1,0 +1,7 @@
+namespace CyleRa.Mobile.Models.DataContracts
+{
+    public class FacilitySummaryListItem
+    {
+        public bool HasMemberPricing { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace CyleRa.Services.Graph.Abstractions.V1.Requests.Customer
+{
+    public class RejectSuggestedFriendRequest
+    {
+        public Guid CustomerId { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Common
+{
+    /// <summary>
+    /// Keeps this namespace in the assembly: the app imports it but uses none of its types yet.
+    /// </summary>
+    public static class CommonContracts
+    {
+    }
+}

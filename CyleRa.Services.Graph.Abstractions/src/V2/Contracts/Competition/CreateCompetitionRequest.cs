@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Competition
+{
+    public class CreateCompetitionRequest : CreateSimpleCompetitionRequest
+    {
+    }
+}

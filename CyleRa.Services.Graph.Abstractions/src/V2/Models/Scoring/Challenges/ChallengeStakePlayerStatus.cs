@@ -1,0 +1,8 @@
+namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges
+{
+    public enum ChallengeStakePlayerStatus
+    {
+        NotJoined,
+        Accepted
+    }
+}

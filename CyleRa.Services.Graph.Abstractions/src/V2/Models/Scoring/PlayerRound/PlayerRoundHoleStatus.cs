@@ -1,0 +1,9 @@
+namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound
+{
+    public enum PlayerRoundHoleStatus
+    {
+        Unscored,
+        Completed,
+        Reviewed
+    }
+}

@@ -1,0 +1,7 @@
+namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame.Base
+{
+    /// <summary>Side game base models; the app imports this namespace but names none of its types. Keeps the namespace in the assembly so the app's using directives resolve.</summary>
+    internal static class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Golf.Abstractions
+{
+    public enum ResponseType
+    {
+        Success,
+        Failure,
+    }
+}

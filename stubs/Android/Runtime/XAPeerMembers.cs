@@ -1,0 +1,13 @@
+// Stands in for Android.Runtime.XAPeerMembers: the peer members of a Xamarin.Android bound class.
+using System;
+using Java.Interop;
+
+namespace Android.Runtime
+{
+    public class XAPeerMembers : JniPeerMembers
+    {
+        public XAPeerMembers(string jniPeerTypeName, Type managedPeerType) : base(jniPeerTypeName, managedPeerType)
+        {
+        }
+    }
+}
