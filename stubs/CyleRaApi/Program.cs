@@ -13,6 +13,8 @@ namespace CyleRaApi
             builder.WebHost.UseUrls(url);
             builder.Logging.ClearProviders();
             var app = builder.Build();
+            app.MapCustomers();
+            app.MapLookups();
             app.MapAppVersion();
             return app;
         }

@@ -16,7 +16,7 @@ namespace CyleRa.Compete.Library
             double pressureRatio = stationPressureMillibar / sealevelPressureMillibar;
             double pressureDifference = (1 - Math.Pow(pressureRatio, exponent));
             double altitudeFeet = pressureDifference * pressureDifferenceFactor;
-            double altitudeMeters = Units.FeetToMeters(value: altitudeFeet);
+            double altitudeMeters = Units.FeetToMeters(feet: altitudeFeet);
             
             return altitudeMeters;
         }

@@ -1,4 +1,5 @@
 using Microsoft.Maui.Media;
+
 namespace CyleRa.Compete.Library;
 
 public static class Units

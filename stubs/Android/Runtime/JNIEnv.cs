@@ -20,6 +20,12 @@ namespace Android.Runtime
             return text;
         }
 
+        /// <summary>A new, unconstructed object of the named class (a local reference).</summary>
+        public static IntPtr AllocObject(string jniClassName)
+        {
+            return JniHeap.NewRef(new JniHeapObject(jniClassName));
+        }
+
         public static void DeleteLocalRef(IntPtr handle) => JniHeap.DeleteRef(handle);
 
         public static void DeleteGlobalRef(IntPtr handle) => JniHeap.DeleteRef(handle);

@@ -2,7 +2,6 @@ using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Models;
 using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.Common;
-using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices.Sensors;
 
 namespace CyleRa.Compete.Features.CoursePlay.Util
