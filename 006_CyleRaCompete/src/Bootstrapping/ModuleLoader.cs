@@ -385,6 +385,7 @@ namespace CyleRa.Compete.Bootstrapping
             var roundScoringService = new CompeteRoundScoringService(cacheService, roundStartService, iPlayerRoundsService, iGolfCourses, iCompetitionEntriesService, iGolfCourseService, iLocationManager);
             Locator.RegisterInstance<IRoundScoringService>(roundScoringService, LifetimeManagers.SingletonInstanceManager);
             Locator.RegisterInstance<Services.CoursePlay.Interfaces.ICompeteRoundScoringService>(roundScoringService, LifetimeManagers.SingletonInstanceManager);
+            Locator.RegisterInstance<RoundScoringService>(roundScoringService, LifetimeManagers.SingletonInstanceManager);
 
             // round game manager
             Locator.RegisterType<Services.CoursePlay.Interfaces.IRoundGameManager, CompeteRoundGameManager>(LifetimeManagers.SingletonTypeManager);

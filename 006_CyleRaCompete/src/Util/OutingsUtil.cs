@@ -9,6 +9,7 @@ using CyleRa.Compete.Services.ScoringEngine.Services;
 using CyleRa.Compete.Services.ScoringEngine.Util;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.GolfOuting;
+using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting.Enums;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;

@@ -12,13 +12,13 @@ namespace Golf.Abstractions.Paging
         public PagingWithAggregatesResult()
         {
         }
-        
+
         public PagingWithAggregatesResult(Paging paging, List<T> items, long totalRecords, Dictionary<string, TAggregate> aggregates)
         {
-        Paging = paging;
-        Items = items;
-        TotalRecords = totalRecords;
-        Aggregates = aggregates;
+            Paging = paging;
+            Items = items;
+            TotalRecords = totalRecords;
+            Aggregates = aggregates;
         }
     }
 }

@@ -90,8 +90,8 @@ namespace CyleRa.Compete.DeepLinking.Util
 
         public static async Task<string> GetJoinUrlAsync()
         {
-            // Resolves the concrete RoundScoringService type, not the IRoundScoringService
-            // interface.
+            // Resolves the concrete RoundScoringService type, which ModuleLoader registers as the
+            // same instance as the IRoundScoringService interface.
             var service = Locator.Get<RoundScoringService>();
             var round = await service.GetRoundGame(false);
 

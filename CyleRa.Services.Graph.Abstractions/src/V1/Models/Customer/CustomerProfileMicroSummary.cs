@@ -14,16 +14,16 @@ namespace CyleRa.Services.Graph.Abstractions.V1.Models.Customer
         /// </summary>
         public CustomerProfileSummary ToCustomerProfileSummary()
         {
-        return new CustomerProfileSummary
-        {
-        CustomerId = CustomerId,
-        FirstName = FirstName,
-        LastName = LastName,
-        AvatarUri = AvatarUri,
-        CustomerType = CustomerType,
-        Gender = Gender,
-        EmailAddress = EmailAddress,
-        };
+            return new CustomerProfileSummary
+            {
+                CustomerId = CustomerId,
+                FirstName = FirstName,
+                LastName = LastName,
+                AvatarUri = AvatarUri,
+                CustomerType = CustomerType,
+                Gender = Gender,
+                EmailAddress = EmailAddress,
+            };
         }
     }
 }

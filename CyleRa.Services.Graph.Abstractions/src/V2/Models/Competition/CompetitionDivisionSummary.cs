@@ -19,7 +19,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
         /// </summary>
         public bool IsAtCapacity()
         {
-        return Capacity.HasValue && ActiveEntries >= Capacity.Value;
+            return Capacity.HasValue && ActiveEntries >= Capacity.Value;
         }
     }
 }
