@@ -79,14 +79,17 @@ namespace Cylera.Mobile.Services.AuthenticationService
                 return;
             }
 
+            // The profile is read with the new session's token.
+            await SetSessionAsync(new AuthenticationCredentials(email, password), tokenResponse.Result);
             var profileResponse = await apiProvider.GetUserAsync(email);
             if (!profileResponse.Success)
             {
+                await ClearSessionAsync();
                 AuthenticationError?.Invoke(this, new AuthenticationErrorEventArgs(GetErrorMessage(profileResponse.Error)));
                 return;
             }
 
-            await SetSessionAsync(new AuthenticationCredentials(email, password), tokenResponse.Result, profileResponse.Result);
+            userProfile = profileResponse.Result;
             if (finalAuthenticationTask != null)
             {
                 await finalAuthenticationTask();
@@ -96,12 +99,7 @@ namespace Cylera.Mobile.Services.AuthenticationService
 
         public async Task InvalidateAuthenticationAsync()
         {
-            login = null;
-            token = null;
-            userProfile = null;
-            cacheLoaded = true;
-            await cacheProvider.EraseLoginAsync(LoginKey);
-            await cacheProvider.EraseAsync(TokenKey);
+            await ClearSessionAsync();
             LogOutSuccess?.Invoke(this, new LogOutSuccessEventArgs(Resources.Success));
         }
 
@@ -261,14 +259,24 @@ namespace Cylera.Mobile.Services.AuthenticationService
             NeedAuthentication?.Invoke(this, EventArgs.Empty);
         }
 
-        private async Task SetSessionAsync(AuthenticationCredentials credentials, ApiToken apiToken, UserProfile profile)
+        private async Task SetSessionAsync(AuthenticationCredentials credentials, ApiToken apiToken)
         {
             login = credentials;
             token = apiToken;
-            userProfile = profile;
+            userProfile = null;
             cacheLoaded = true;
             await cacheProvider.SaveLoginAsync(LoginKey, credentials);
             await cacheProvider.SaveAsync(TokenKey, apiToken);
+        }
+
+        private async Task ClearSessionAsync()
+        {
+            login = null;
+            token = null;
+            userProfile = null;
+            cacheLoaded = true;
+            await cacheProvider.EraseLoginAsync(LoginKey);
+            await cacheProvider.EraseAsync(TokenKey);
         }
 
         /// <summary>

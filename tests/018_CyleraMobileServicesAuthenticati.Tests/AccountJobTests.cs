@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Cylera.Mobile.Services.Authentication;
 using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.Services.Authentication.Providers;
 using Cylera.Mobile.Services.Authentication.ViewModels;
@@ -182,7 +183,7 @@ public class AccountJobTests
 
         edit.UserProfile.EmailAddress = "bo@example.com";
         edit.UpdateUserProfile();
-        Assert.Equal("invalid EmailAddress,AddressLine1,Country", await screen.NextAsync());
+        Assert.Equal("invalid AddressLine1,Country,PostalCode,EmailAddress", await screen.NextAsync());
 
         edit.UserProfile.EmailAddress = "ann@example.com";
         edit.UserProfile.LastName = "Park";

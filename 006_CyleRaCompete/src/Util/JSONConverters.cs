@@ -6,7 +6,7 @@ using CyleRa.Mobile.Models.DataContracts.DataContracts.GNGeoPlaces;
 using CyleRa.Mobile.Models;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using Cylera.Notifications.Model;
-using static CyleRa.Compete.Services.GolfIdService;
+using CyleRa.Compete.Services.GolfIdService;
 using Golf.Abstractions.Paging;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard;
 

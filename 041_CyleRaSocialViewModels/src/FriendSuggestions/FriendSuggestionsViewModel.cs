@@ -143,7 +143,7 @@ namespace CyleRa.Social.ViewModels.FriendSuggestions
         /// Cached suggestions belong to the account that logged out and are dropped so the next
         /// user does not see them.
         /// </summary>
-        protected virtual void OnLogOutSuccess(object sender, AuthenticationService.LogOutSuccessEventArgs e)
+        protected virtual void OnLogOutSuccess(object sender, Cylera.Mobile.Services.AuthenticationService.LogOutSuccessEventArgs e)
         {
             serviceProvider?.FriendRequestService?.InvalidateCache();
         }

@@ -192,11 +192,11 @@ namespace CyleRa.Social.ViewModels.Friends
                         {
                             switch (x.InviteStatus)
                             {
-                                case ReservationInviteStatus.Active:
+                                case ReservationInviteStatus.Pending:
                                     return 3;
                                 case ReservationInviteStatus.Accepted:
                                     return 1;
-                                case ReservationInviteStatus.Declined:
+                                case ReservationInviteStatus.Rejected:
                                     return 2;
                                 default:
                                     return 4;

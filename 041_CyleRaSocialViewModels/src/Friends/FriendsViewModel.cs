@@ -334,8 +334,8 @@ namespace CyleRa.Social.ViewModels.Friends
                 .OrderBy(x => x.Status switch
                 {
                     ReservationInviteStatus.Accepted => 1,
-                    ReservationInviteStatus.Declined => 2,
-                    ReservationInviteStatus.NoConfirmation => 3,
+                    ReservationInviteStatus.Rejected => 2,
+                    ReservationInviteStatus.Pending => 3,
                     _ => 4
                 })
                 .ToList()
@@ -704,7 +704,7 @@ namespace CyleRa.Social.ViewModels.Friends
         {
             if (this.viewManager.SelectionMaxCount == 0) return FriendItemStatus.Default;
             if (profile.IsSelected) return FriendItemStatus.Selected;
-            return FriendItemStatus.Adding;
+            return FriendItemStatus.CanBeTaggedInvite;
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using CyleRa.Social.Media;
-using CyleRa.Social.Model;
+using Cylera.Social.Model;
 using CyleRa.Social.ViewModels.Utils;
 
 namespace CyleRa.Social.ViewModels.Notifications

@@ -348,7 +348,7 @@ namespace CyleRa.Social.ViewModels.Notifications
 				// InviteId is read with Value, so an item without an invite id throws here; the
 				// same applies to reject and dismiss.
 				serviceProvider.InvitePlayService.AcceptReservationInvite(
-					invitation.InviteId.Value,
+					invitation.InviteId,
 					invitation.IsSplitPayment
 				);
 			}
@@ -358,7 +358,7 @@ namespace CyleRa.Social.ViewModels.Notifications
 		{
 			IsBusy(true);
 			serviceProvider.InvitePlayService.RejectReservationInvite(
-				invitation.InviteId.Value,
+				invitation.InviteId,
 				invitation.IsSplitPayment
 			);
 		}
@@ -367,7 +367,7 @@ namespace CyleRa.Social.ViewModels.Notifications
 		{
 			IsBusy(true);
 			serviceProvider.InvitePlayService.SetReservationInviteDismissed(
-				invitation.InviteId.Value,
+				invitation.InviteId,
 				true
 			);
 		}

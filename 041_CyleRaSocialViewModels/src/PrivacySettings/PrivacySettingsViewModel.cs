@@ -1,6 +1,6 @@
 using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Social.Model;
-using Cylera.Social.ViewModels.PrivacySettings.Util;
+using CyleRa.Social.ViewModels.PrivacySettings.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -282,7 +282,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
       //Handicap
       if (!profileEditViewManager.ValidHandicap())
       {
-        errors.Add(UserProfileField.Handicap);
+        errors.Add(UserProfileField.HandicapIndex);
       }
       // Every field is checked before reporting, so the user sees all errors at once instead of
       // one per save.

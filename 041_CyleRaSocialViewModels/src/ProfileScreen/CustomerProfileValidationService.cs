@@ -41,7 +41,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
     {
       // A null date becomes DateTime.MinValue, which the age validator gets together with
       // isRequired.
-      ValidationReason reason = legalAgeValidator.ValidateValue(dateOfBirth ?? default, isRequired);
+      ValidationReason reason = legalAgeValidator.ValidateValue(dateOfBirth ?? default, isRequired, null);
       return IsValid(reason);
     }
 
@@ -53,7 +53,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 
     public virtual bool IsAddressValid(string addressLine, bool isRequired = true)
     {
-      ValidationReason reason = addressValidator.ValidateValue(addressLine, isRequired);
+      ValidationReason reason = addressValidator.ValidateValue(addressLine, isRequired, null);
       return IsValid(reason);
     }
 

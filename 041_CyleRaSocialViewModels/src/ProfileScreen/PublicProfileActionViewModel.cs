@@ -34,7 +34,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 		/// <summary>
 		/// Gets the relationship type for the current friend
 		/// </summary>
-		public ProfileRelationshipType Relationship => Profile.GetRelationship();
+		public ProfileRelationshipType Relationship => SocialProfileUtil.GetRelationship(Profile);
 		
 		/// <summary>
 		/// Gets the profile action button visibility
@@ -49,7 +49,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 				if (Relationship == ProfileRelationshipType.Friend) return false;
 				// A non-friend who does not accept requests gets no button, since Send would have
 				// nothing to act on.
-				if (!Profile.AcceptsFriendRequests()) return false;
+				if (!SocialProfileUtil.AcceptsFriendRequests(Profile)) return false;
 				
 				return true; 
 			}
@@ -65,7 +65,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 				if (IsCurrentUser) return true;
 				// Only an outgoing pending request disables the button. An incoming request stays
 				// enabled so the user can accept it.
-				if (Relationship == ProfileRelationshipType.Pending) return false; 
+				if (Relationship == ProfileRelationshipType.PendingInviteeConfirmation) return false; 
 				return true;
 			}
 		}
@@ -83,8 +83,8 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 				{
 					case ProfileRelationshipType.None: return Resource.SendRequest;
 					case ProfileRelationshipType.Friend: return Resource.RemoveFriend;
-					case ProfileRelationshipType.Pending: return Resource.RequestPending;
-					case ProfileRelationshipType.Incoming: return Resource.AcceptRequest;
+					case ProfileRelationshipType.PendingInviteeConfirmation: return Resource.RequestPending;
+					case ProfileRelationshipType.PendingIncoming: return Resource.AcceptRequest;
 					// Any relationship value not listed here gives null text.
 					default: return null;
 				}
@@ -183,7 +183,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 			switch (response.Status)
 			{
 				case FriendRequestStatus.Pending:
-					UpdateRelationshipStatus(ProfileRelationshipType.Pending);
+					UpdateRelationshipStatus(ProfileRelationshipType.PendingInviteeConfirmation);
 					break;
 				case FriendRequestStatus.Rejected:
 					UpdateRelationshipStatus(ProfileRelationshipType.None);
@@ -322,10 +322,10 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 				// main button.
 				case ProfileRelationshipType.Friend:
 					break;
-				case ProfileRelationshipType.Pending:
+				case ProfileRelationshipType.PendingInviteeConfirmation:
 					CancelFriendRequest(); 
 					break;
-				case ProfileRelationshipType.Incoming:
+				case ProfileRelationshipType.PendingIncoming:
 					AcceptFriendRequest(); 
 					break;
 			}
@@ -353,7 +353,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 		/// </summary>
 		public virtual void CancelFriendRequest()
 		{
-			if (Relationship != ProfileRelationshipType.Pending) return; 
+			if (Relationship != ProfileRelationshipType.PendingInviteeConfirmation) return; 
 			
 			// Cancelling sends no request. It only runs an empty task through the busy and
 			// authentication flow.
@@ -367,7 +367,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 		/// </summary>
 		public virtual void AcceptFriendRequest()
 		{
-			if (Relationship != ProfileRelationshipType.Incoming) return;
+			if (Relationship != ProfileRelationshipType.PendingIncoming) return;
 			
 			ExecuteFriendServiceTask(() =>
 			{
@@ -386,7 +386,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 		/// </summary>
 		public virtual void RejectFriendRequest()
 		{
-			if (Relationship != ProfileRelationshipType.Incoming) return;
+			if (Relationship != ProfileRelationshipType.PendingIncoming) return;
 			
 			ExecuteFriendServiceTask(() =>
 			{

@@ -42,28 +42,28 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 		/// <summary>
 		/// Gets whether the current profile is private
 		/// </summary>
-		public bool IsPrivate => !IsCurrentUser && Profile.IsPrivate();
+		public bool IsPrivate => !IsCurrentUser && SocialProfileUtil.IsPrivate(Profile);
 
 		/// <summary>
 		/// Gets the average score for the current profile
 		/// </summary>
 		[SuppressMessage("ReSharper", "UnusedMember.Global")]
-		public string AverageScore => Profile.GetAverageScore();
+		public string AverageScore => SocialProfileUtil.GetAverageScore(Profile);
 		
 		/// <summary>
 		/// Gets the skill level for the current profile
 		/// </summary>
-		public string SkillLevel => Profile.GetSkillLevel();
+		public string SkillLevel => SocialProfileUtil.GetSkillLevel(Profile);
 		
 		/// <summary>
 		/// Gets the golf frequency for the current profile
 		/// </summary>
-		public string GolfFrequency => Profile.GetGolfFrequency();
+		public string GolfFrequency => SocialProfileUtil.GetGolfFrequency(Profile);
 		
 		/// <summary>
 		/// Gets the play style for the current profile
 		/// </summary>
-		public string PlayStyle => Profile.GetPlayStyle();
+		public string PlayStyle => SocialProfileUtil.GetPlayStyle(Profile);
 		
 		/// <summary>
 		/// Gets whether the skill level is hidden
@@ -98,22 +98,22 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
 		/// <summary>
 		/// Gets the display name for the current profile
 		/// </summary>
-		public string Name => Profile.GetName();
+		public string Name => SocialProfileUtil.GetName(Profile);
 		
 		/// <summary>
 		/// Gets the location for the current profile
 		/// </summary>
-		public string Location => (Profile?.Location).GetLocation();
+		public string Location => SocialProfileUtil.GetLocation(Profile?.Location);
 
 		/// <summary>
 		/// Gets the friend count for the current profile
 		/// </summary>
-		public string FriendCount => Profile.GetFriendCount();
+		public string FriendCount => SocialProfileUtil.GetFriendCount(Profile);
 		
 		/// <summary>
 		/// Gets the total rounds played for the current profile
 		/// </summary>
-		public string RoundsPlayed => Profile.GetRoundsBooked();
+		public string RoundsPlayed => SocialProfileUtil.GetRoundsBooked(Profile);
 		
 		/// <summary>
 		/// Gets the best round scored for the current profile

@@ -181,7 +181,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
             //Check if average score is valid
             if (!profileValidationService.IsAverageScoreValid(
                 Profile!.AverageScore,
-                includeFieldName: false)
+                isRequired: false)
             )
             {
                 errors.Add(UserProfileField.AverageScore);
@@ -199,7 +199,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
                 {
                     // The filter's second result is thrown away; only the pass/fail outcome
                     // becomes an AboutMe error.
-                    errors.Add(UserProfileField.AboutMe);
+                    errors.Add(UserProfileField.Biography);
                 }
             }
 

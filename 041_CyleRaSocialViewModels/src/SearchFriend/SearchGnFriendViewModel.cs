@@ -81,7 +81,7 @@ namespace CyleRa.Social.ViewModels.SearchFriend
         {
             // The cached status is updated before the request is sent, so the item shows as
             // invited at once. It is not rolled back here if the request fails.
-            serviceProvider.SocialSearchFriendService.UpdateCachedProfileRelationshipStatus(profileId, Cylera.Social.Model.ProfileRelationshipType.InvitedToBeFriend);
+            serviceProvider.SocialSearchFriendService.UpdateCachedProfileRelationshipStatus(profileId, Cylera.Social.Model.ProfileRelationshipType.PendingInviteeConfirmation);
             serviceProvider.FriendRequestService.SendFriendRequestByProfileId(profileId);
         }
     
@@ -105,7 +105,7 @@ namespace CyleRa.Social.ViewModels.SearchFriend
                 {
                     onError.Invoke(result?.Error);
                 }
-            }), token: token, cacheDuration: System.TimeSpan.FromDays(2));
+            }), cancellationToken: token, timeInCache: System.TimeSpan.FromDays(2));
     
         protected virtual void OnSearchQueryResponse(object sender, SearchQueryResultResponseEventArgs ev)
         {

@@ -58,8 +58,8 @@ namespace CyleRa.Social.ViewModels.SearchFriend
             Type = SearchItemActionType.FriendRequest;
             break;
           case ProfileRelationshipType.PendingIncoming:
-          case ProfileRelationshipType.PendingOutgoing:
-            Type = SearchItemActionType.Pending;
+          case ProfileRelationshipType.PendingInviteeConfirmation:
+            Type = SearchItemActionType.InvitePending;
             break;
           default:
             Type = SearchItemActionType.Details;
@@ -72,7 +72,7 @@ namespace CyleRa.Social.ViewModels.SearchFriend
     {
       // Switched to Pending before the callback runs, so the row stops offering the request even
       // if the callback fails or never returns.
-      Type = SearchItemActionType.Pending;
+      Type = SearchItemActionType.InvitePending;
       SendFriendRequestAction?.Invoke();
     }
 

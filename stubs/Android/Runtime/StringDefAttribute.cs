@@ -6,6 +6,15 @@ namespace Android.Runtime
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property | AttributeTargets.Method)]
     public sealed class StringDefAttribute : Attribute
     {
+        public StringDefAttribute()
+        {
+        }
+
+        public StringDefAttribute(string[] fields)
+        {
+            Fields = fields;
+        }
+
         public string Type { get; set; }
 
         public string[] Fields { get; set; }

@@ -9,5 +9,10 @@ namespace Android.Runtime
         public XAPeerMembers(string jniPeerTypeName, Type managedPeerType) : base(jniPeerTypeName, managedPeerType)
         {
         }
+
+        /// <summary>The members of a bound Java interface (or class, when <paramref name="isInterface"/> is false).</summary>
+        public XAPeerMembers(string jniPeerTypeName, Type managedPeerType, bool isInterface) : base(jniPeerTypeName, managedPeerType)
+        {
+        }
     }
 }

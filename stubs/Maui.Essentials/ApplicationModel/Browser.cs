@@ -1,5 +1,5 @@
 // Stands in for Microsoft.Maui.ApplicationModel.Browser: the page handed to the system browser is recorded in the
-// activity log (see DeviceSettings), as "browser <mode> <uri>".
+// activity log (see DeviceSettings), as "browser: <mode> <uri>".
 using System;
 using System.Threading.Tasks;
 
@@ -12,7 +12,7 @@ namespace Microsoft.Maui.ApplicationModel
         public Task<bool> OpenAsync(Uri uri, BrowserLaunchMode launchMode)
         {
             ArgumentNullException.ThrowIfNull(uri);
-            DeviceSettings.Record($"browser {launchMode} {uri.AbsoluteUri}");
+            DeviceSettings.Record($"browser: {launchMode} {uri.AbsoluteUri}");
             return Task.FromResult(true);
         }
     }

@@ -236,7 +236,7 @@ namespace Com.Salesforce.Marketingcloud.Messages.Iam {
 			/// no-argument constructor; if a handle already exists this object was made from Java
 			/// and must not create a second peer.
 			/// </summary>
-			public IEventListenerImplementor (object sender)
+			public unsafe IEventListenerImplementor (object sender)
 				: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)

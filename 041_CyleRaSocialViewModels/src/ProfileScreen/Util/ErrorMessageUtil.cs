@@ -69,13 +69,13 @@ namespace CyleRa.Social.ViewModels.ProfileScreen.Util
                     return ResourceUtil.InputFieldError(Resource.InputStateProvince);
                 case UserProfileField.City:
                     return ResourceUtil.InputFieldError(Resource.InputCity);
-                case UserProfileField.AboutMe:
+                case UserProfileField.Biography:
                     return Resource.AboutMeError;
                 case UserProfileField.AverageScore:
                     return Resource.AverageScoreError;
                 // Handicap is the only field whose text comes from CommonText rather than
                 // Resource.
-                case UserProfileField.Handicap:
+                case UserProfileField.HandicapIndex:
                     return CommonText.HandicapErrorMessage;
                 default:
                     return string.Empty;

@@ -10,7 +10,5 @@ namespace Microsoft.Maui.ApplicationModel.Communication
         public string FamilyName { get; set; }
 
         public List<ContactEmail> Emails { get; set; } = new List<ContactEmail>();
-
-        public List<ContactPhone> Phones { get; set; } = new List<ContactPhone>();
     }
 }

@@ -9,7 +9,5 @@ namespace Microsoft.Maui.ApplicationModel.Communication
         }
 
         public string EmailAddress { get; set; }
-
-        public override string ToString() => EmailAddress;
     }
 }

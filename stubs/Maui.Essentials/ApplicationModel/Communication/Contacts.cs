@@ -1,5 +1,5 @@
 // Stands in for Microsoft.Maui.ApplicationModel.Communication.Contacts: the contact the user picks is the one the
-// settings name (PICKED_CONTACT_GIVEN_NAME, _FAMILY_NAME, _EMAIL, _PHONE); with none named, the user cancelled.
+// settings name (PICKED_CONTACT_GIVEN_NAME, _FAMILY_NAME, _EMAIL); with none named, the user cancelled.
 using System.Threading.Tasks;
 
 namespace Microsoft.Maui.ApplicationModel.Communication
@@ -7,7 +7,7 @@ namespace Microsoft.Maui.ApplicationModel.Communication
     public static class Contacts
     {
         /// <summary>
-        /// Needs the ContactsRead permission granted, as the platform picker does.
+        /// Refuses, as the platform picker does, when the ContactsRead permission is denied.
         /// </summary>
         public static async Task<Contact> PickContactAsync()
         {
@@ -19,8 +19,7 @@ namespace Microsoft.Maui.ApplicationModel.Communication
             var givenName = DeviceSettings.Get("PICKED_CONTACT_GIVEN_NAME");
             var familyName = DeviceSettings.Get("PICKED_CONTACT_FAMILY_NAME");
             var email = DeviceSettings.Get("PICKED_CONTACT_EMAIL");
-            var phone = DeviceSettings.Get("PICKED_CONTACT_PHONE");
-            if (givenName == null && familyName == null && email == null && phone == null)
+            if (givenName == null && familyName == null && email == null)
             {
                 return null;
             }
@@ -29,11 +28,6 @@ namespace Microsoft.Maui.ApplicationModel.Communication
             if (email != null)
             {
                 contact.Emails.Add(new ContactEmail(email));
-            }
-
-            if (phone != null)
-            {
-                contact.Phones.Add(new ContactPhone(phone));
             }
 
             return contact;

@@ -3,10 +3,6 @@ namespace Microsoft.Maui.ApplicationModel.DataTransfer
 {
     public class ShareTextRequest
     {
-        public string Title { get; set; }
-
-        public string Subject { get; set; }
-
         public string Text { get; set; }
 
         public string Uri { get; set; }

@@ -5,18 +5,14 @@ namespace Microsoft.Maui.Devices.Sensors
 {
     public class GeolocationRequest
     {
-        public GeolocationRequest()
-        {
-        }
-
         public GeolocationRequest(GeolocationAccuracy accuracy, TimeSpan timeout)
         {
             DesiredAccuracy = accuracy;
             Timeout = timeout;
         }
 
-        public GeolocationAccuracy DesiredAccuracy { get; set; }
+        public GeolocationAccuracy DesiredAccuracy { get; }
 
-        public TimeSpan Timeout { get; set; }
+        public TimeSpan Timeout { get; }
     }
 }

@@ -8,20 +8,11 @@ namespace Microsoft.Maui.Devices.Sensors
         private const double EarthRadiusKilometers = 6371.0;
         private const double KilometersPerMile = 1.609344;
 
-        public Location()
-        {
-        }
-
         public Location(double latitude, double longitude)
         {
             Latitude = latitude;
             Longitude = longitude;
             Timestamp = DateTimeOffset.UtcNow;
-        }
-
-        public Location(double latitude, double longitude, double altitude) : this(latitude, longitude)
-        {
-            Altitude = altitude;
         }
 
         public double Latitude { get; set; }

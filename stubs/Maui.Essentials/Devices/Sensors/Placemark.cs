@@ -1,24 +1,11 @@
-// Stands in for Microsoft.Maui.Devices.Sensors.Placemark: the address facts of a place.
+// Stands in for Microsoft.Maui.Devices.Sensors.Placemark: the address facts of a place that the code reads.
 namespace Microsoft.Maui.Devices.Sensors
 {
     public class Placemark
     {
-        public Location Location { get; set; }
-
+        /// <summary>
+        /// ISO 3166-1 alpha-2 code of the country, e.g. "US".
+        /// </summary>
         public string CountryCode { get; set; }
-
-        public string CountryName { get; set; }
-
-        /// <summary>
-        /// The state or province.
-        /// </summary>
-        public string AdminArea { get; set; }
-
-        /// <summary>
-        /// The city.
-        /// </summary>
-        public string Locality { get; set; }
-
-        public string PostalCode { get; set; }
     }
 }

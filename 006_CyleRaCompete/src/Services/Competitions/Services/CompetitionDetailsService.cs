@@ -146,6 +146,26 @@ namespace CyleRa.Compete.Services.Competitions.Services
         }
         
         /// <summary>
+        /// Current or future scope asks for open competitions from a year back (those still running)
+        /// to a year ahead; past or completed scope asks for completed competitions of the last
+        /// year up to today.
+        /// </summary>
+        public Task<PagingResult<CompetitionDetail>> GetMyHostedCompetitionsUsageAllAsync(CompetitionLookupQuery lookupQuery)
+        {
+            if (lookupQuery == null)
+            {
+                throw new ArgumentNullException(nameof(lookupQuery));
+            }
+
+            var now = DateTime.UtcNow;
+            return lookupQuery.Scope == CompetitionScope.PastOrCompleted
+                ? GetCreatedOrJoinedCompetitions(lookupQuery.Page, lookupQuery.RecordsPerPage,
+                    now.AddYears(-1), now, new[] { CompetitionStatus.Completed })
+                : GetCreatedOrJoinedCompetitions(lookupQuery.Page, lookupQuery.RecordsPerPage,
+                    now.AddYears(-1), now.AddYears(1), new[] { CompetitionStatus.Open });
+        }
+
+        /// <summary>
         /// Builds a flag set of every action the customer may take; the checks are independent, so
         /// several flags can be set at once and None means no action is allowed.
         /// </summary>

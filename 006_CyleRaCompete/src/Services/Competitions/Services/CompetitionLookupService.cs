@@ -131,5 +131,85 @@ namespace CyleRa.Compete.Services.Competitions.Services
             // A null search response becomes an empty list, so callers never get null.
             return searchResults?.GetDistanceSortResults() ?? new List<DistanceSortSearchResult<CompetitionDetail>>();
         }
+
+        /// <summary>
+        /// Searches open competitions around the search's place. The geo search sends the place,
+        /// radius, start-date window and paging; the format, visibility, price and customer filters
+        /// and the sort rules are applied to the page that comes back.
+        /// </summary>
+        public async Task<IList<DistanceSortSearchResult<CompetitionDetail>>> SearchLookUpCompetitions(
+            CompetitionDistSearch search)
+        {
+            if (search == null)
+            {
+                throw new ArgumentNullException(nameof(search));
+            }
+
+            var query = new GraphCompetitionSearchQuery
+            {
+                Paging = new PagingParameter { Page = search.Page, ResultsPerPage = search.RecordsPerPage },
+                GeoCoordinate = new CyleRa.Services.Graph.Abstractions.V2.Models.Generic.GeoCoordinate
+                {
+                    Lat = (float) (search.Facility?.Latitude ?? 0),
+                    Lon = (float) (search.Facility?.Longitude ?? 0)
+                },
+                CompetitionStartDateRange = new DateRange
+                {
+                    StartDate = (search.DateBegin ?? DateTime.Now).ToUniversalTime(),
+                    EndDateUtc = search.DateEnd?.ToUniversalTime() ?? DateTime.UtcNow.AddYears(1),
+                },
+                // ShowAll keeps full competitions in the results.
+                MinimumAvailableCapacity = search.ShowAll ? (int?) null : 1,
+                CompetitionStatuses = new[] { CompetitionStatus.Open },
+                Distance = search.Distance,
+                DistanceUnit = search.Unit,
+                CustomerIdFilter = search.CustomerId?.ToString(),
+            };
+
+            var searchResults = await CompetitionsService.SearchCompetitionsAsync(query);
+            IEnumerable<DistanceSortSearchResult<CompetitionDetail>> results = searchResults?.GetDistanceSortResults()
+                ?? new List<DistanceSortSearchResult<CompetitionDetail>>();
+
+            results = results.Where(x => x.Data != null);
+            if (search.CompetitionFormats?.Count > 0)
+            {
+                results = results.Where(x => search.CompetitionFormats.Contains(x.Data.GameFormat));
+            }
+
+            if (search.Visibilities?.Count > 0 && !search.Visibilities.Contains(CompetitionVisibility.All))
+            {
+                results = results.Where(x => search.Visibilities.Contains(x.Data.CompetitionVisibility));
+            }
+
+            if (search.PriceFrom.HasValue)
+            {
+                results = results.Where(x => x.Data.MaximumEntryFee >= search.PriceFrom.Value);
+            }
+
+            if (search.PriceTo.HasValue)
+            {
+                results = results.Where(x => x.Data.MinimumEntryFree <= search.PriceTo.Value);
+            }
+
+            // The first rule sorts, later rules break ties.
+            IOrderedEnumerable<DistanceSortSearchResult<CompetitionDetail>> ordered = null;
+            foreach (var rule in search.SortArray ?? new SortRule[0])
+            {
+                Func<DistanceSortSearchResult<CompetitionDetail>, object> key = rule?.SortBy?.ToLowerInvariant() switch
+                {
+                    "distance" => x => x.Distance ?? double.MaxValue,
+                    "entryfee" => x => x.Data.MinimumEntryFree,
+                    "title" => x => x.Data.Title ?? string.Empty,
+                    "starttime" => x => x.Data.StartTimeUtc,
+                    _ => null
+                };
+                if (key != null)
+                {
+                    ordered = ordered == null ? results.OrderBy(key) : ordered.ThenBy(key);
+                }
+            }
+
+            return (ordered ?? results).ToList();
+        }
     }
 }

@@ -1,9 +1,0 @@
-using System.Runtime.Serialization;
-
-namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring
-{
-    [DataContract]
-    public class GameChallengeResultsResponse
-    {
-    }
-}

@@ -1,0 +1,12 @@
+// Stands in for the build-generated _Microsoft.Android.Resource.Designer.Resource.Style: one style resource
+// id per name the parts' code uses; the stand-in's Resources maps ids back to names by reflection.
+namespace _Microsoft.Android.Resource.Designer
+{
+    public partial class Resource
+    {
+        public partial class Style
+        {
+            public const int CyleRa3DialogTheme = 0x7f100000;
+        }
+    }
+}
