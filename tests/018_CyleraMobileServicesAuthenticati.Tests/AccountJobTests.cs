@@ -45,6 +45,14 @@ public class AccountJobTests
 
     private class AccountScreen : Screen, IAccountEditViewManager
     {
+        public readonly System.Threading.SemaphoreSlim Idle = new(0);
+        public new void IsBusy(bool busy)
+        {
+            if (!busy)
+            {
+                Idle.Release();
+            }
+        }
         public void OnNotAuthenticated() => Show("not signed in");
         public void OnUserProfileReceived(UserProfile userProfile) => Show($"profile {userProfile.FirstName} {userProfile.LastName}, {userProfile.Address?.City}");
         public void OnUserProfileUpdateSuccess() => Show("saved");
@@ -180,10 +188,12 @@ public class AccountJobTests
         var edit = new AccountEditViewModel(screen, app.Validation);
         edit.Initialize();
         Assert.Equal("profile Ann Lee, ", await screen.NextAsync());
+        await screen.Idle.WaitAsync();
 
         edit.UserProfile.EmailAddress = "bo@example.com";
         edit.UpdateUserProfile();
         Assert.Equal("invalid AddressLine1,Country,PostalCode,EmailAddress", await screen.NextAsync());
+        await screen.Idle.WaitAsync();
 
         edit.UserProfile.EmailAddress = "ann@example.com";
         edit.UserProfile.LastName = "Park";

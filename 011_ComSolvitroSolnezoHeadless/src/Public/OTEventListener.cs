@@ -712,14 +712,14 @@ namespace Com.Solvitro.Solnezo.Headless.Public
 			// The base call passed IntPtr.Zero, so no Java object exists yet unless the runtime
 			// already bound one while activating this peer from the Java side. In that case a
 			// second Java instance must not be made, so the constructor returns early.
-			if (((global::Java.Interop.IJavaPeerable) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			try {
 				// this.GetType() creates the Java object with the subclass's own Java type, not
 				// this abstract one. That is how Java calls on it reach the subclass overrides.
 				JniObjectReference o = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-				((global::Java.Interop.IJavaPeerable) this).SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
+				SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
 				// The handle is set before this call runs the Java constructor. If that
 				// constructor calls back into an overridden method, the callback then finds this
 				// instance instead of wrapping the object in a new peer. TransferLocalRef hands

@@ -16,7 +16,7 @@ public partial class SolneZoHeadlessSDK : global::Java.Lang.Object {
 		return JNIEnv.ToLocalJniHandle (__this.OTGoogleConsentModeData);
 	}
 
-	public virtual global::Com.Solvitro.Solnezo.Headless.Gcm.Consent.OTGoogleConsentModeData OTGoogleConsentModeData {
+	public virtual unsafe global::Com.Solvitro.Solnezo.Headless.Gcm.Consent.OTGoogleConsentModeData OTGoogleConsentModeData {
 		// The third Register argument names the static method that supplies the callback delegate.
 		// It is looked up by name, so renaming that method means changing this string too.
 		[global::Android.Runtime.Register ("getOTGoogleConsentModeData", "()Lcom/solvitro/solnezo/headless/gcm/consent/OTGoogleConsentModeData;", "GetGetOTGoogleConsentModeDataHandler")]
@@ -48,7 +48,7 @@ public partial class SolneZoHeadlessSDK : global::Java.Lang.Object {
 		return JNIEnv.ToLocalJniHandle (__this.OtVendorUtils);
 	}
 
-	public virtual global::Com.Solvitro.Solnezo.Headless.Public.Uiutils.OTVendorUtils? OtVendorUtils {
+	public virtual unsafe global::Com.Solvitro.Solnezo.Headless.Public.Uiutils.OTVendorUtils? OtVendorUtils {
 		[global::Android.Runtime.Register ("getOtVendorUtils", "()Lcom/solvitro/solnezo/headless/Public/uiutils/OTVendorUtils;", "GetGetOtVendorUtilsHandler")]
 		get {
 			const string __id = "getOtVendorUtils.()Lcom/solvitro/solnezo/headless/Public/uiutils/OTVendorUtils;";
@@ -80,7 +80,7 @@ public partial class SolneZoHeadlessSDK : global::Java.Lang.Object {
 	}
 
 	[global::System.Obsolete ("deprecated")]
-	public virtual global::Org.Json.JSONObject? PreferenceCenterData {
+	public virtual unsafe global::Org.Json.JSONObject? PreferenceCenterData {
 		[global::Android.Runtime.Register ("getPreferenceCenterData", "()Lorg/json/JSONObject;", "GetGetPreferenceCenterDataHandler")]
 		get {
 			const string __id = "getPreferenceCenterData.()Lorg/json/JSONObject;";
@@ -107,7 +107,7 @@ public partial class SolneZoHeadlessSDK : global::Java.Lang.Object {
 		return JNIEnv.ToLocalJniHandle (__this.UCPurposeData);
 	}
 
-	public virtual global::Org.Json.JSONObject? UCPurposeData {
+	public virtual unsafe global::Org.Json.JSONObject? UCPurposeData {
 		[global::Android.Runtime.Register ("getUCPurposeData", "()Lorg/json/JSONObject;", "GetGetUCPurposeDataHandler")]
 		get {
 			const string __id = "getUCPurposeData.()Lorg/json/JSONObject;";
@@ -134,7 +134,7 @@ public partial class SolneZoHeadlessSDK : global::Java.Lang.Object {
 		return JNIEnv.ToLocalJniHandle (__this.UcpHandler);
 	}
 
-	public virtual global::Com.Solvitro.Solnezo.Headless.Internal.Helper.JsonConfigBridge? UcpHandler {
+	public virtual unsafe global::Com.Solvitro.Solnezo.Headless.Internal.Helper.JsonConfigBridge? UcpHandler {
 		// The Java return type in this signature is Q, bound here as JsonConfigBridge. The
 		// signature must keep the Java name, so both strings change only if the Java class does.
 		[global::Android.Runtime.Register ("getUcpHandler", "()Lcom/solvitro/solnezo/headless/Internal/Helper/Q;", "GetGetUcpHandlerHandler")]
@@ -180,7 +180,7 @@ public partial class SolneZoHeadlessSDK : global::Java.Lang.Object {
 	}
 
 	[global::System.Obsolete ("deprecated")]
-	public virtual global::Org.Json.JSONObject? VendorListUI {
+	public virtual unsafe global::Org.Json.JSONObject? VendorListUI {
 		[global::Android.Runtime.Register ("getVendorListUI", "()Lorg/json/JSONObject;", "GetGetVendorListUIHandler")]
 		get {
 			const string __id = "getVendorListUI.()Lorg/json/JSONObject;";

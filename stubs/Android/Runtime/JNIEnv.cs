@@ -58,6 +58,8 @@ namespace Android.Runtime
             return JniHeap.NewMethodId((string)JniHeap.ToManaged(classRef), name, signature);
         }
 
+        public static unsafe void CallVoidMethod(IntPtr handle, IntPtr methodId) => Call(handle, methodId, null);
+
         public static unsafe void CallVoidMethod(IntPtr handle, IntPtr methodId, JValue* args) => Call(handle, methodId, args);
 
         public static unsafe IntPtr CallObjectMethod(IntPtr handle, IntPtr methodId) => CallObjectMethod(handle, methodId, null);

@@ -236,7 +236,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             // After a forced fetch, having no round game is treated as an error instead of showing
             // an empty scorecard.
             if (!IsPlayingRound)
-                throw new RoundScoringException(RoundScoringError.RoundNotFound);
+                throw new RoundScoringException(RoundScoringError.NoPlayerRound);
         }
 
         protected override void BuildScorecardItems()

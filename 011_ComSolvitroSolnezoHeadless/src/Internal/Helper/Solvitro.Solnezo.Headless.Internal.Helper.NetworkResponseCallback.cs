@@ -126,7 +126,7 @@ namespace Com.Solvitro.Solnezo.Headless.Internal.Helper
             try {
                 JniArgumentValue* __args = stackalloc JniArgumentValue [2];
                 __args [0] = new JniArgumentValue ((call == null) ? IntPtr.Zero : ((global::Java.Lang.Object) call).Handle);
-                __args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+                __args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) throwable).Handle);
                 // The call is nonvirtual so it runs the Java class's own onFailure even when
                 // invoked through a managed override, avoiding a loop back into .NET.
                 _members.InstanceMethods.InvokeNonvirtualVoidMethod ("onFailure.(Lretrofit2/Call;Ljava/lang/Throwable;)V", this, __args);

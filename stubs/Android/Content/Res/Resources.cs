@@ -74,7 +74,7 @@ namespace Android.Content.Res
         }
 
         /// <summary>Stands in for Resources.NotFoundException.</summary>
-        public class NotFoundException : Java.Lang.Exception
+        public class NotFoundException : Exception
         {
             public NotFoundException(string message) : base(message)
             {

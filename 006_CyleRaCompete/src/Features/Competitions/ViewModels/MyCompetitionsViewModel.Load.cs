@@ -376,7 +376,7 @@ public class MyCompetitionsViewModel : BaseViewModel
                     ViewManager.LoadMorePastCompetitionResponse(result);
                 });
             }else
-                RunOnUiThread(ViewManager.RemoveLoadMoreMyCompetition);
+                RunOnUiThread(ViewManager.RemoveLoadMorePastCompetition);
         }
         catch (Exception ex)
         {

@@ -443,7 +443,7 @@ public class SetupCompetitionViewModel : BaseViewModel, ISelectCompetitionFormat
 
             switch (compSetupError.Error)
             {
-                case CompetitionSetupError.CreateCompetition:
+                case CompetitionSetupError.FailedCreation:
                     // Only a Refit ApiException carries a server body to parse. Other inner
                     // exceptions get the generic message.
                     if (compSetupError.InnerException is ApiException httpRequestError)

@@ -210,7 +210,7 @@ namespace CyleRa.Compete.Services.AutoScoring.Agents
             }
 
             /// <summary>
-            /// Reaching the Default state clears CurrentHole, which frees this tracker for another
+            /// Reaching the Indeterminate state clears CurrentHole, which frees this tracker for another
             /// hole.
             /// </summary>
             public void Reset()
@@ -220,9 +220,9 @@ namespace CyleRa.Compete.Services.AutoScoring.Agents
 
             protected void OnStateTransition(Stateless.StateMachine<HoleTrackingState, HoleTrackingTrigger>.Transition transition)
             {
-                // Clearing here, before notifying, means the handler sees no hole for Default
+                // Clearing here, before notifying, means the handler sees no hole for Indeterminate
                 // transitions.
-                if (transition.Destination == HoleTrackingState.Default)
+                if (transition.Destination == HoleTrackingState.Indeterminate)
                 {
                     CurrentHole = null;
                 }

@@ -1,4 +1,3 @@
-using CyleRa.Compete.Services.Users.Interfaces;
 using System;
 
 namespace CyleRa.Compete.Services.Competitions.Interfaces

@@ -2,7 +2,6 @@ using CyleRa.Compete.Services.Competitions.Interfaces;
 using CyleRa.Compete.Services.Competitions.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Util;
-using CyleRa.Mobile.Log;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;

@@ -40,7 +40,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
                 await UpdateRoundDataAsync();
             }
 
-            var mainPlayerRound = await GetMainPlayerRound() ?? throw new ScorecardException(ScorecardError.NoPlayerRoundsFound);
+            var mainPlayerRound = await GetMainPlayerRound() ?? throw new ScorecardException(ScorecardError.ViewFailed);
             var playerRounds = await GetAllPlayerRounds() ?? new List<PlayerRoundDetail>();
             var outingRound = GetOutingRoundDetail();
             var outingID = mainPlayerRound.GolfOutingId ?? outingRound.PlayerRounds.FirstOrDefault()?.GolfOutingId ?? 0;

@@ -40,7 +40,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
             var game = await GetRoundGame();
 
             if (game == null)
-                throw new RoundScoringException(RoundScoringError.LoadRoundGameFailed);
+                throw new RoundScoringException(RoundScoringError.NoPlayerRound);
 
             var scorecardProvider = RoundScorecardProviderFactory.Create(game);
             
@@ -75,7 +75,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
             var game = await GetRoundGame();
 
             if(game == null)
-                throw new RoundScoringException(RoundScoringError.LoadRoundGameFailed);
+                throw new RoundScoringException(RoundScoringError.NoPlayerRound);
 
             var gamesChallengesProvider = GamesChallengesProviderFactory.Create(game);
             return await gamesChallengesProvider.GetRoundSideGames(outingID, outingRoundID);

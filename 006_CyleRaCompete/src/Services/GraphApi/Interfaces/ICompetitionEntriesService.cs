@@ -26,6 +26,14 @@ public interface ICompetitionEntriesService
 	Task<IList<CompetitionDivisionEntry>> GetMyCompetitionEntriesAsync(int competitionId);
 
 	/// <summary>
+	/// Gets the current user's entry in one division of a competition.
+	/// </summary>
+	/// <param name="competition"> The competition </param>
+	/// <param name="divisionId"> Division id </param>
+	/// <returns>The entry, withdrawn or disqualified ones included; null when the user has none</returns>
+	Task<CompetitionDivisionEntry> GetMyCompetitionEntryAsync(CompetitionDetail competition, int divisionId);
+
+	/// <summary>
 	/// Gets the entries of a competition division.
 	/// </summary>
 	/// <param name="competitionId">Competition id </param>

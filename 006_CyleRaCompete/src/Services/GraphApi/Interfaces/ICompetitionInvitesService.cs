@@ -60,6 +60,11 @@ public interface ICompetitionInvitesService
 	/// <param name="competitionId">Search Competition invites by the Competition Id.</param>
 	/// <returns> A description of the latest <see cref="CompetitionInvite"/> received.</returns>
 	Task<CompetitionInvite> GetCompetitionInviteReceivedAsync(int competitionId);
+
+	/// <summary>
+	/// Whether the current user holds an invite to the competition that was not declined.
+	/// </summary>
+	Task<bool> HasCompetitionInviteAsync(int competitionId);
 	
 	/// <summary>
 	/// Marks the specified Competition Invite (referenced by Invitee JWT) as Ignored. <para/>

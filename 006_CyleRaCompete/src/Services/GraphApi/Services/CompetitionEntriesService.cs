@@ -39,6 +39,20 @@ namespace CyleRa.Compete.Services.GraphApi.Services
 		}
 
 		/// <summary>
+		/// Uses the competition's own user entries when it carries them, else asks the backend.
+		/// </summary>
+		public async Task<CompetitionDivisionEntry> GetMyCompetitionEntryAsync(CompetitionDetail competition, int divisionId)
+		{
+			if (competition == null)
+				throw new ArgumentNullException(nameof(competition));
+
+			var entries = competition.UserEntries?.Count > 0
+				? competition.UserEntries
+				: await GetMyCompetitionEntriesAsync(competition.CompetitionId);
+			return entries?.FirstOrDefault(x => x.DivisionId == divisionId);
+		}
+
+		/// <summary>
 		/// Paging values are passed through as given; a null isWithdrawn or isDisqualified leaves
 		/// that filter unset, so entries of either state are returned.
 		/// </summary>

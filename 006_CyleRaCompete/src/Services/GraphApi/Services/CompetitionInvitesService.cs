@@ -81,6 +81,12 @@ namespace CyleRa.Compete.Services.GraphApi.Services
 			}
 		}
 
+		public async Task<bool> HasCompetitionInviteAsync(int competitionId)
+		{
+			var invite = await GetCompetitionInviteReceivedAsync(competitionId);
+			return invite != null && invite.Status != CyleRa.Services.Graph.Abstractions.V2.Models.Invite.InviteStatus.Declined;
+		}
+
 		/// <summary>
 		/// The API result is awaited but discarded; only failure is reported, by exception.
 		/// </summary>

@@ -194,7 +194,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             await roundSetupService.ValidateGolfersGroupAsync(null);
 
             if (!ignoreExistingRound && await IsScoringRound())
-                throw new RoundScoringException(RoundScoringError.AlreadyInProgress);
+                throw new RoundScoringException(RoundScoringError.ExistingPlayerRound);
 
             // Set before the cache is cleared, so GetRoundGame returns null instead of reading a
             // half-filled cache.
@@ -220,7 +220,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 var roundContext = await RoundStartService.CreateNewRound(roundSetupService);
                 if (roundContext == null)
                 {
-                    throw new RoundScoringException(RoundScoringError.FailedToCreateRound);
+                    throw new RoundScoringException(RoundScoringError.StartPlayerRound);
                 }
 
                 // The cache is written before PlayerRoundDidStart and RoundStarted so handlers see
@@ -260,7 +260,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 OnStartPlayerRoundException(e);
                 // Failures other than round or competition errors surface as FailedToCreateRound,
                 // with the original as the inner exception.
-                throw new RoundScoringException(RoundScoringError.FailedToCreateRound, e);
+                throw new RoundScoringException(RoundScoringError.StartPlayerRound, e);
             }
 
             IsStartingRound = false;
@@ -273,7 +273,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
         public virtual async Task ResumePlayerRound(int playerRoundId, int outingID, int outingRoundID, int? competitionId = null)
         {
             if (await IsScoringRound())
-                throw new RoundScoringException(RoundScoringError.AlreadyInProgress);
+                throw new RoundScoringException(RoundScoringError.ExistingPlayerRound);
 
             IsStartingRound = true;
 
@@ -285,7 +285,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
 
                 if (roundContext == null)
                 {
-                    throw new RoundScoringException(RoundScoringError.FailedToCreateRound);
+                    throw new RoundScoringException(RoundScoringError.StartPlayerRound);
                 }
 
                 await Task.WhenAll(
@@ -323,7 +323,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             catch (System.Exception e)
             {
                 OnStartPlayerRoundException(e);
-                throw new RoundScoringException(RoundScoringError.FailedToCreateRound, e);
+                throw new RoundScoringException(RoundScoringError.StartPlayerRound, e);
             }
 
             IsStartingRound = false;
@@ -335,7 +335,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
         public virtual async Task<GolfOutingRoundDetail> EndPlayerRound(bool saveRound)
         {
             if (!await IsScoringRound())
-                throw new RoundScoringException(RoundScoringError.NotInProgress);
+                throw new RoundScoringException(RoundScoringError.NoPlayerRound);
 
             try
             {
@@ -439,7 +439,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 throw new ArgumentException(nameof(updateRequest));
 
             if (!await IsScoringRound())
-                throw new RoundScoringException(RoundScoringError.NotInProgress);
+                throw new RoundScoringException(RoundScoringError.NoPlayerRound);
 
             try
             {
@@ -458,7 +458,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             catch (System.Exception e)
             {
                 OnUpdateRoundException(e);
-                throw new RoundScoringException(RoundScoringError.FailedToUpdateRound, e);
+                throw new RoundScoringException(RoundScoringError.UpdatePlayerRound, e);
             }
         }
         
@@ -493,7 +493,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
         public virtual async Task RemoveGuestPlayerRound(int playerRoundId, int sharedScorecardId)
         {
 			if (!await IsScoringRound())
-				throw new RoundScoringException(RoundScoringError.NotInProgress);
+				throw new RoundScoringException(RoundScoringError.NoPlayerRound);
 
 			try
 			{
@@ -516,7 +516,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
 			catch (System.Exception e)
 			{
 				OnUpdateRoundException(e);
-				throw new RoundScoringException(RoundScoringError.FailedToUpdateRound, e);
+				throw new RoundScoringException(RoundScoringError.UpdatePlayerRound, e);
 			}
 		}
 
@@ -529,7 +529,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 throw new ArgumentNullException(nameof(holeScoreRequests));
 
             if (!await IsScoringRound())
-                throw new RoundScoringException(RoundScoringError.NotInProgress);
+                throw new RoundScoringException(RoundScoringError.NoPlayerRound);
 
             try
             {
@@ -618,7 +618,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 else
                 {
                     OnUpdateRoundScoreException(e);
-                    throw new ScorecardException(ScorecardError.FailedToUpdate, e);
+                    throw new ScorecardException(ScorecardError.ScoreUpdateFailed, e);
                 }
             }
         }
@@ -713,7 +713,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                     System.Console.WriteLine("Rerunning Finalize failed " + resubmitException.Message + "\n" + resubmitException.StackTrace);
                 }
 				
-                throw new ScorecardException(ScorecardError.FailedToFinalize, e);
+                throw new ScorecardException(ScorecardError.FinalizeFailed, e);
             }
         }
 
@@ -917,7 +917,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             // we want to be able to end the round so they're not stuck
             if (competition != null && !competition.IsAcceptingSubmissions())
             {
-                throw new CompetitionException(CompetitionError.NotAcceptingSubmissions);
+                throw new CompetitionException(CompetitionError.ScoringNotPermitted);
             }
 
             // This isn't terribly likely since the DivisionEntry is selected based on user input
@@ -938,19 +938,19 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             // This should never happen since competitions should be selectable before competition.StartTime, but just in case
             if (!competition.HasStarted())
             {
-                throw new CompetitionException(CompetitionError.NotStarted);
+                throw new CompetitionException(CompetitionError.NotYetStarted);
             }
 
             // This shouldn't happen, but if something goes weird, we'll error vs. just waiting to send the user round
             if (competition.HasEnded())
             {
-                throw new CompetitionException(CompetitionError.Ended);
+                throw new CompetitionException(CompetitionError.AlreadyEnded);
             }
 
             // Just a sanity check before we starting sending scores that we have a valid entry to send to
             if (competition.GetDefaultDivision() == null)
             {
-                throw new CompetitionException(CompetitionError.UserNotEntered);
+                throw new CompetitionException(CompetitionError.InvalidEntry);
             }
 
             return Task.CompletedTask;

@@ -196,7 +196,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
         {
             if (!IsRoundSetupValid())
             {
-                throw new RoundSetupException(RoundSetupError.MissingProperty);
+                throw new RoundSetupException(RoundSetupError.InvalidRoundSetup);
             }
         }
 
@@ -299,7 +299,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
 
                     // Every group that lacks a member is reported in one exception, one "See:"
                     // line per group, instead of failing on the first.
-                    throw new RoundGroupSetupException(RoundGroupSetupError.MissingUser, exceptionMessageWithResult);
+                    throw new RoundGroupSetupException(RoundGroupSetupError.MissingInPlatformPlayerForGroup, exceptionMessageWithResult);
                 }
             }
 
@@ -352,7 +352,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                     // Evaluate
                     if (!hasCustomerProfile)
                     {
-                        throw new RoundGroupSetupException(RoundGroupSetupError.MissingUser);
+                        throw new RoundGroupSetupException(RoundGroupSetupError.MissingInPlatformPlayerForGroup);
                     }
                 }
             }

@@ -152,7 +152,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             var golfCourseHoleFeatures = await CoursesService.GetGolfCourseHoleFeaturesAsync(golfCourse?.CourseId ?? 0);
             if (golfCourse == null || golfCourseHoleFeatures == null)
             {
-                throw new RoundStartException(RoundStartError.GolfCourse);
+                throw new RoundStartException(RoundStartError.GolfCourseData);
             }
 
             roundContext.GolfCourse = golfCourse;
@@ -359,7 +359,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             // Without an outing round, or with no outing players, no player rounds can be made.
             if (roundContext?.GolfOutingRound == null || roundContext.OutingPlayers.Count < 1)
             {
-                throw new RoundStartException(RoundStartError.CreatePlayerRound);
+                throw new RoundStartException(RoundStartError.PlayerRound);
             }
 
             if (roundContext.GolfOutingRound.PlayerRounds == null)
@@ -497,7 +497,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             roundContext.UserRoundId = playerRoundId;
             if (roundContext.GolfOuting == null || roundContext.GolfOutingRound == null || roundContext.UserPlayerRound == null)
             {
-                throw new RoundStartException(RoundStartError.CreatePlayerRound);
+                throw new RoundStartException(RoundStartError.PlayerRound);
             }
         }
 
@@ -506,14 +506,14 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             var playerRound = roundContext.UserPlayerRound;
             if(playerRound == null)
             {
-                throw new RoundStartException(RoundStartError.GolfCourse);
+                throw new RoundStartException(RoundStartError.GolfCourseData);
             }
 
             var golfCourse = playerRound.GolfCourse;
             var golfCourseHoleFeatures = await CoursesService.GetGolfCourseHoleFeaturesAsync(playerRound.GolfCourseId);
             if (golfCourse == null || golfCourseHoleFeatures == null)
             {
-                throw new RoundStartException(RoundStartError.GolfCourse);
+                throw new RoundStartException(RoundStartError.GolfCourseData);
             }
 
             roundContext.GolfCourse = golfCourse;
@@ -608,7 +608,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             {
                 // Any failed creation fails the whole side game step. The other side games that
                 // were created are kept.
-                throw new RoundStartException(RoundStartError.SideGame, e);
+                throw new RoundStartException(RoundStartError.SideGames, e);
             }
         }
 
@@ -620,7 +620,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             }
             catch (Exception e)
             {
-                throw new RoundStartException(RoundStartError.SideGame, e);
+                throw new RoundStartException(RoundStartError.SideGames, e);
             }
         }
 
@@ -712,7 +712,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             }
             catch (Exception e)
             {
-                throw new RoundStartException(RoundStartError.Challenge, e);
+                throw new RoundStartException(RoundStartError.Challenges, e);
             }
         }
 
@@ -728,7 +728,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             }
             catch (Exception e)
             {
-                throw new RoundStartException(RoundStartError.Competition, e);
+                throw new RoundStartException(RoundStartError.LinkCompetition, e);
             }
         }
 

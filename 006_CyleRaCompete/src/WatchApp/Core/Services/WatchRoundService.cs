@@ -53,7 +53,7 @@ public class WatchRoundService : IWatchRoundService
         // by EndRoundGame.
         if (RoundGame != null)
         {
-            throw new RoundScoringException(RoundScoringError.ExistingRoundGame);
+            throw new RoundScoringException(RoundScoringError.ExistingPlayerRound);
         }
 
         RoundStartRequest startRequest = new RoundStartRequest
@@ -75,7 +75,7 @@ public class WatchRoundService : IWatchRoundService
             RoundStartResponse startResponse = response.GetPayload<RoundStartResponse>();
             if (startResponse == null || !startResponse.Success)
             {
-                throw new RoundScoringException(RoundScoringError.RoundFailedStart);
+                throw new RoundScoringException(RoundScoringError.StartPlayerRound);
             }
             // Assigned only after Success is checked, so a failed start leaves RoundGame null and
             // a retry is allowed.
@@ -143,7 +143,7 @@ public class WatchRoundService : IWatchRoundService
             // A failed end throws; a successful end still leaves the cached RoundGame as it was.
             if (endResponse == null || !endResponse.Success)
             {
-                throw new RoundScoringException(RoundScoringError.RoundFailedEnd);
+                throw new RoundScoringException(RoundScoringError.EndPlayerRound);
             }
         }
         catch (XPCTransmitMessageTimeout exception)

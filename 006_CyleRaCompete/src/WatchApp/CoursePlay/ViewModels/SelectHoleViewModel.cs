@@ -116,7 +116,7 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.ViewModels
             {
                 // A missing course or tee is reported as a scoring error instead of starting a
                 // round with null data.
-                var canStartException = new RoundScoringException(RoundScoringError.PLAYERS_INVALID);
+                var canStartException = new RoundScoringException(RoundScoringError.StartPlayerRound);
                 HandleError(canStartException);
                 return;
             }

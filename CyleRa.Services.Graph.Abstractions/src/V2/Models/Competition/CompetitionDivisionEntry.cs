@@ -17,5 +17,6 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition
         public float? PlayingHandicap { get; set; }
         public bool IsWithdrawn { get; set; }
         public bool IsDisqualified { get; set; }
+        public List<CompetitionDivisionEntryPlayerRound> PlayerRounds { get; set; }
     }
 }

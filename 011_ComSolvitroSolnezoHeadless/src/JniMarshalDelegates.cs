@@ -1,0 +1,34 @@
+// The marshal delegate shapes this assembly's callbacks use (PP = JNIEnv and this; then one
+// letter per parameter and, after the underscore, the return: L object reference, I int, Z bool, V void).
+internal delegate nint _JniMarshal_PPI_L (nint jnienv, nint klass, int p0);
+internal delegate void _JniMarshal_PPLILL_V (nint jnienv, nint klass, nint p0, int p1, nint p2, nint p3);
+internal delegate void _JniMarshal_PPLIL_V (nint jnienv, nint klass, nint p0, int p1, nint p2);
+internal delegate nint _JniMarshal_PPLI_L (nint jnienv, nint klass, nint p0, int p1);
+internal delegate void _JniMarshal_PPLI_V (nint jnienv, nint klass, nint p0, int p1);
+internal delegate void _JniMarshal_PPLLI_V (nint jnienv, nint klass, nint p0, nint p1, int p2);
+internal delegate void _JniMarshal_PPLLLLL_V (nint jnienv, nint klass, nint p0, nint p1, nint p2, nint p3, nint p4);
+internal delegate void _JniMarshal_PPLLLLZL_V (nint jnienv, nint klass, nint p0, nint p1, nint p2, nint p3, bool p4, nint p5);
+internal delegate void _JniMarshal_PPLLLLZ_V (nint jnienv, nint klass, nint p0, nint p1, nint p2, nint p3, bool p4);
+internal delegate nint _JniMarshal_PPLLLL_L (nint jnienv, nint klass, nint p0, nint p1, nint p2, nint p3);
+internal delegate void _JniMarshal_PPLLLL_V (nint jnienv, nint klass, nint p0, nint p1, nint p2, nint p3);
+internal delegate void _JniMarshal_PPLLLZL_V (nint jnienv, nint klass, nint p0, nint p1, nint p2, bool p3, nint p4);
+internal delegate void _JniMarshal_PPLLLZ_V (nint jnienv, nint klass, nint p0, nint p1, nint p2, bool p3);
+internal delegate int _JniMarshal_PPLLL_I (nint jnienv, nint klass, nint p0, nint p1, nint p2);
+internal delegate void _JniMarshal_PPLLL_V (nint jnienv, nint klass, nint p0, nint p1, nint p2);
+internal delegate void _JniMarshal_PPLLZ_V (nint jnienv, nint klass, nint p0, nint p1, bool p2);
+internal delegate int _JniMarshal_PPLL_I (nint jnienv, nint klass, nint p0, nint p1);
+internal delegate nint _JniMarshal_PPLL_L (nint jnienv, nint klass, nint p0, nint p1);
+internal delegate void _JniMarshal_PPLL_V (nint jnienv, nint klass, nint p0, nint p1);
+internal delegate bool _JniMarshal_PPLL_Z (nint jnienv, nint klass, nint p0, nint p1);
+internal delegate void _JniMarshal_PPLZZ_V (nint jnienv, nint klass, nint p0, bool p1, bool p2);
+internal delegate void _JniMarshal_PPLZ_V (nint jnienv, nint klass, nint p0, bool p1);
+internal delegate int _JniMarshal_PPL_I (nint jnienv, nint klass, nint p0);
+internal delegate nint _JniMarshal_PPL_L (nint jnienv, nint klass, nint p0);
+internal delegate void _JniMarshal_PPL_V (nint jnienv, nint klass, nint p0);
+internal delegate bool _JniMarshal_PPL_Z (nint jnienv, nint klass, nint p0);
+internal delegate void _JniMarshal_PPZLLLZL_V (nint jnienv, nint klass, bool p0, nint p1, nint p2, nint p3, bool p4, nint p5);
+internal delegate void _JniMarshal_PPZLLL_V (nint jnienv, nint klass, bool p0, nint p1, nint p2, nint p3);
+internal delegate void _JniMarshal_PPZLL_V (nint jnienv, nint klass, bool p0, nint p1, nint p2);
+internal delegate void _JniMarshal_PPZ_V (nint jnienv, nint klass, bool p0);
+internal delegate nint _JniMarshal_PP_L (nint jnienv, nint klass);
+internal delegate void _JniMarshal_PP_V (nint jnienv, nint klass);
