@@ -14,6 +14,7 @@ using CyleRa.Compete.CoursePlay.Interfaces;
 using CyleRa.Compete.DataRecording.Interfaces;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Droid.Services;
+using CyleRa.Compete.Features.Pools;
 using CyleRa.Compete.Services.Analytics.Interfaces;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.ForceUpgrade;
@@ -30,10 +31,6 @@ namespace CyleRa.Compete.Droid
     [Register("cylera/compete/droid/MainApplication")]
     public class MainApplication : Application, Application.IActivityLifecycleCallbacks
     {
-        public MainApplication(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
-        {
-        }
-
         /// <summary>
         /// The activity on screen (last resumed), for services that present over it.
         /// </summary>
@@ -71,9 +68,9 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IReviewAppPresenter, ReviewAppPresenter>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IAzureClientPlatformProvider, AzureClientPlatformProvider>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<ILogService, GpsLogService>(LifetimeManagers.SingletonTypeManager);
-            Locator.RegisterType<IDataRecordUploader, DataRecordUploader>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IDataRecordUploader, CyleRa.Compete.DataRecording.Services.MessageGatewayDataRecordUploader>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<ISFMCDataUpdater, SFMCDataUpdater>(LifetimeManagers.SingletonTypeManager);
-            Locator.RegisterType<CyleRa.Compete.Features.Pools.IPoolsFlowViewManager, PoolsFlowViewManager>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<IPoolsFlowViewManager, PoolsFlowViewManager>(LifetimeManagers.SingletonTypeManager);
         }
 
         public void OnActivityResumed(Activity activity) => CurrentActivity = activity;

@@ -16,6 +16,8 @@ namespace CyleRaApi
             app.MapCustomers();
             app.MapLookups();
             app.MapAppVersion();
+            app.MapSocial();
+            app.MapNotifications();
             return app;
         }
 

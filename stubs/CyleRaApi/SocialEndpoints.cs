@@ -100,15 +100,13 @@ namespace CyleRaApi
             };
         }).ToList();
 
-        private const string StoreKey = "CyleRaApi.Social";
-
         /// <summary>
         /// Records a reservation booked outside the app (the booking system is not part of it), so it can be
         /// read and invited to.
         /// </summary>
         public static void AddReservation(WebApplication app, Reservation reservation)
         {
-            var store = (Store)app.Services.GetRequiredService<IConfiguration>().GetSection(StoreKey).Value switch { _ => Stores[app] };
+            if (!Stores.TryGetValue(app, out var store)) throw new InvalidOperationException("MapSocial has not run");
             lock (store) store.Reservations[reservation.ReservationId] = reservation;
         }
 
@@ -391,8 +389,6 @@ namespace CyleRaApi
                     foreach (var friend in friends)
                     {
                         invite.Details.Add(NewDetail(store, invite, reservation, friend, null));
-                        NotificationEndpoints.Notify(app, store.Profiles[friend].CustomerId, Cylera.Notifications.Model.Enums.NotificationType.ErrorMessage,
-                            "You are invited to play", store.Profiles[info.RequestorId].CustomerId);
                     }
                     foreach (var email in emails)
                     {
@@ -513,7 +509,7 @@ namespace CyleRaApi
             ReservationId = (int)invite.ReservationId,
             ReservationDetail = reservation.Detail,
             InviteeProfile = friend == null ? null : store.View(store.Profiles[friend.Value], null),
-            InviteeEmailAddress = email ?? store.Profiles[friend.Value].Details.Email,
+            InviteeEmailAddress = email,
             Status = ReservationInviteStatus.Pending,
             InvitationSentDateProp = DateTime.UtcNow.ToString("o")
         };

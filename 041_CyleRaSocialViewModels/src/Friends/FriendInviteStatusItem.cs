@@ -34,7 +34,7 @@ namespace CyleRa.Social.ViewModels.Friends
         /// E-mail invitees are shown in lower case, while named invitees keep their capitalised
         /// name.
         /// </summary>
-        public string FullName => IsByEmail ? reservationDetail?.InviteeProfile?.FormatFullName(justName: true)?.ToLower() : reservationDetail?.InviteeProfile?.FormatFullName(justName: true);
+        public string FullName => IsByEmail ? reservationDetail?.InviteeProfile?.FormatFullName()?.ToLower() : reservationDetail?.InviteeProfile?.FormatFullName();
         public string FullNameInitials => reservationDetail?.InviteeProfile?.FormatNameInitials();
         public string UserImageUrl => BitmapPhotoRepository?.GetPhotoWebUrl(reservationDetail?.InviteeProfile?.AvatarUrl);
 

@@ -3,14 +3,16 @@ using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
+using Android.Widget;
 using CyleRa.Compete.Alerts.Interfaces;
 using CyleRa.Compete.Alerts.Models;
 
 namespace CyleRa.Compete.Droid.Services
 {
     /// <summary>
-    /// Shows the core's alerts as Android dialogs over the activity on screen: up to three buttons
-    /// (the cancel-style action is the negative one), a list for sheets and longer choices.
+    /// Shows the core's alerts as Android dialogs over the activity on screen: one or two actions
+    /// as the dialog's buttons (a cancel-style one is the negative button), a sheet or more actions
+    /// as a list of buttons (ids 1, 2, ... in order). The task ends with the action picked.
     /// </summary>
     public class AlertPresenter : IAlertPresenter
     {
@@ -27,39 +29,44 @@ namespace CyleRa.Compete.Droid.Services
 
             activity.RunOnUiThread(() =>
             {
-                var builder = new AlertDialog.Builder(activity).SetTitle(alert.Title).SetCancelable(false);
+                var builder = new AlertDialog.Builder(activity).SetTitle(alert.Title).SetMessage(alert.Message).SetCancelable(false);
                 var actions = alert.Actions;
-                if (alert.Style == AlertStyle.Sheet || actions.Count > 3)
+                AlertDialog dialog;
+                if (alert.Style == AlertStyle.Sheet || actions.Count > 2)
                 {
-                    builder.SetItems(actions.Select(a => a.Title).ToArray(), (s, e) => picked.TrySetResult(actions[e.Which]));
+                    var list = new LinearLayout(activity) { Orientation = Orientation.Vertical };
+                    builder.SetView(list);
+                    dialog = builder.Create();
+                    for (var i = 0; i < actions.Count; i++)
+                    {
+                        var action = actions[i];
+                        var button = new Button(activity) { Id = i + 1, Text = action.Title };
+                        button.Click += (sender, args) =>
+                        {
+                            dialog.Dismiss();
+                            picked.TrySetResult(action);
+                        };
+                        list.AddView(button);
+                    }
                 }
                 else
                 {
-                    builder.SetMessage(alert.Message);
-                    var cancel = actions.FirstOrDefault(a => a.Style == AlertActionStyle.Cancel);
-                    var others = actions.Where(a => a != cancel).ToList();
+                    var cancel = actions.FirstOrDefault(a => a.Style == AlertActionStyle.Cancel) ?? actions.Skip(1).FirstOrDefault();
+                    var main = actions.FirstOrDefault(a => a != cancel);
+                    if (main != null || cancel == null)
+                    {
+                        builder.SetPositiveButton(main?.Title ?? activity.GetString(Android.Resource.String.Ok), Pick(picked, main));
+                    }
+
                     if (cancel != null)
                     {
                         builder.SetNegativeButton(cancel.Title, Pick(picked, cancel));
                     }
 
-                    if (others.Count > 0)
-                    {
-                        builder.SetPositiveButton(others[0].Title, Pick(picked, others[0]));
-                    }
-
-                    if (others.Count > 1)
-                    {
-                        builder.SetNeutralButton(others[1].Title, Pick(picked, others[1]));
-                    }
-
-                    if (actions.Count == 0)
-                    {
-                        builder.SetPositiveButton(Android.Resource.String.Ok, (s, e) => picked.TrySetResult(null));
-                    }
+                    dialog = builder.Create();
                 }
 
-                builder.Create().Show();
+                dialog.Show();
             });
             return picked.Task;
         }

@@ -7,7 +7,5 @@ namespace Android.Runtime
         DoNotTransfer = 0,
         /// <summary>Take the local reference over and delete it.</summary>
         TransferLocalRef = 1,
-        /// <summary>Take the global reference over and delete it.</summary>
-        TransferGlobalRef = 2,
     }
 }

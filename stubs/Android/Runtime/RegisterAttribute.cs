@@ -26,7 +26,5 @@ namespace Android.Runtime
         public string Connector { get; }
 
         public bool DoNotGenerateAcw { get; set; }
-
-        public int ApiSince { get; set; }
     }
 }

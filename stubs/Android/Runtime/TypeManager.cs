@@ -21,6 +21,16 @@ namespace Android.Runtime
                     packages[packageNames[i]] = lookups[i];
         }
 
+        /// <summary>The managed type a registered package maps a Java class to (null when none does).</summary>
+        static Type LookupRegistered(string jniClassName)
+        {
+            var slash = jniClassName.LastIndexOf('/');
+            Converter<string, Type> lookup;
+            lock (gate)
+                packages.TryGetValue(slash < 0 ? "" : jniClassName.Substring(0, slash), out lookup);
+            return lookup?.Invoke(jniClassName);
+        }
+
         /// <summary>Finds "javaType:ManagedType" in the mappings and returns the managed type name.</summary>
         public static string LookupTypeMapping(string[] mappings, string javaType)
         {
@@ -28,10 +38,13 @@ namespace Android.Runtime
             return mappings.FirstOrDefault(m => m.StartsWith(prefix, StringComparison.Ordinal))?.Substring(prefix.Length);
         }
 
-        /// <summary>Makes the managed peer for a Java object: the type itself, or for an interface or
-        /// abstract class its invoker (named by [Register] or by the "Invoker" suffix).</summary>
+        /// <summary>Makes the managed peer for a Java object: the type a registered package maps its class
+        /// to, else the type itself, or for an interface or abstract class its invoker (named by [Register] or by the "Invoker" suffix).</summary>
         internal static object CreatePeer(IntPtr handle, Type type)
         {
+            var registered = LookupRegistered(JniHeap.Get(handle).ClassName);
+            if (registered != null && type.IsAssignableFrom(registered))
+                type = registered;
             if (type.IsInterface || type.IsAbstract)
             {
                 var connector = type.GetCustomAttribute<RegisterAttribute>(false)?.Connector;

@@ -413,7 +413,7 @@ namespace CyleRa.Compete.CoursePlay.Util
                         int playerRoundID = round?.PlayerRoundId ?? 0;
 
                         var operations = new List<Task>();
-                        operations.Add(RoundScoringService.ResumePlayerRound(playerRoundID, round.GolfOutingId.Value , outing.GolfOutingRoundId));
+                        operations.Add(RoundScoringService.ResumePlayerRound(playerRoundID, round.GolfOutingId.Value , outing.GolfOutingRoundId, null));
                         operations.Add(RoundsService.AcceptSharedScorecardPlayerRoundAsync(playerRoundID));
 
                         await Task.WhenAll(operations);

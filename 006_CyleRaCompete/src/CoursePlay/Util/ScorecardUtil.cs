@@ -4,7 +4,7 @@ using CyleRa.Compete.Util;
 
 namespace CyleRa.Compete.CoursePlay.Util
 {
-    public class ScorecardUtil
+    public static class ScorecardUtil
     {
         /// <summary>
         /// Checks if the given score value should be returned as a string or null.
@@ -12,7 +12,7 @@ namespace CyleRa.Compete.CoursePlay.Util
         /// <param name="scoreValue">The integer nullable score value.</param>
         /// <param name="allowNonPositiveScores">A bool for true/false of negatives.</param>
         /// <returns>A score string or null.</returns>
-        public static string GetStringValue(int? scoreValue, bool allowNonPositiveScores = false)
+        public static string GetStringValue(this int? scoreValue, bool allowNonPositiveScores = false)
         {
             // Zero and negative scores count as not entered unless allowNonPositiveScores is set.
             // For example, 0 gives null by default and "0" when the flag is set.
@@ -43,7 +43,7 @@ namespace CyleRa.Compete.CoursePlay.Util
         /// </summary>
         /// <param name="handicap">The nullable floating point course handicap.</param>
         /// <returns>The formatted handicap string.</returns>
-        public static string GetChText(float? handicap)
+        public static string GetChText(this float? handicap)
         {
             string stringValue = handicap?.ToString("F0");
             if (handicap < 0)

@@ -264,8 +264,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
             if (nextEntry != null)
             {
-                nextEntry.Value?.TriggerOnClick(suppressNavigation: false);
-                RunOnUiThread(() => ((IRoundScorecardScoreInputViewManager)QuickInputViewManager).ScrollToCellIfNeeded(nextEntry.Index, scrollToTop: false, scrollAnimationTime: 500));
+                nextEntry.Value?.TriggerOnClick(force: false);
+                RunOnUiThread(() => ((IRoundScorecardScoreInputViewManager)QuickInputViewManager).ScrollToCellIfNeeded(nextEntry.Index, wait: false, delay: 500));
             }
         }
 
@@ -304,7 +304,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
             if (needToReloadView)
             {
-                ReloadView(reloadData: false);
+                ReloadView(forceFetch: false);
             }
 
             if (selectedItemChangedHandler != null)
@@ -317,7 +317,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 // Clears the two-digit entry state, so a pending first digit does not carry over
                 // to the next hole.
                 QuickInputViewManager?.ResetTwoDigitsActive();
-                ((IRoundScorecardScoreInputViewManager)QuickInputViewManager)?.ScrollToCellIfNeeded(index, scrollToTop: false, scrollAnimationTime: 500);
+                ((IRoundScorecardScoreInputViewManager)QuickInputViewManager)?.ScrollToCellIfNeeded(index, wait: false, delay: 500);
                 QuickInputViewManager?.UpdateNextHoleButton(hasNextHole);
                 QuickInputViewManager?.UpdatePreviousHoleButton(hasPrevHole);
             });
@@ -344,7 +344,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 TrySelectNextHole(needToReloadView: false);
             }
 
-            ReloadView(reloadData: false);
+            ReloadView(forceFetch: false);
         }
 
         protected void UpdateRoundScorecard(HoleScoreChange scoreChangeContext)

@@ -672,7 +672,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 BuildScorecardItems();
                 RunOnUiThread(() =>
                 {
-                    ViewManager.UpdateUi(forceFetch: false);
+                    ViewManager.UpdateUi(forceUpdate: false);
                     // The scorecard updated callback gets true here even though no fetch happened.
                     ViewManager.OnScorecardUpdated(true);
                     ViewManager.AnimateScorecardTransition();

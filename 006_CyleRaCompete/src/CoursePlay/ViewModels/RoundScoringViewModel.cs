@@ -277,7 +277,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         protected virtual async Task RefreshData(bool forceFetch = false)
         {
-            await RoundGameManager.LoadRoundDataIfNeededAsync(includeScoreHas: true);
+            await RoundGameManager.LoadRoundDataIfNeededAsync(triggerEvent: true);
         }
 
         /// <summary>

@@ -21,6 +21,7 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Invite;
 
 using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Util;
+using Gender = CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Common.Gender;
 
 namespace CyleRa.Compete.Navigation.ViewModels
 {

@@ -18,9 +18,6 @@ namespace Java.Interop
         [FieldOffset(0)] internal IntPtr l;
 
         public JniArgumentValue(bool value) : this() { z = value; }
-        public JniArgumentValue(sbyte value) : this() { b = value; }
-        public JniArgumentValue(char value) : this() { c = value; }
-        public JniArgumentValue(short value) : this() { s = value; }
         public JniArgumentValue(int value) : this() { i = value; }
         public JniArgumentValue(long value) : this() { j = value; }
         public JniArgumentValue(float value) : this() { f = value; }

@@ -25,6 +25,7 @@ using CyleRa.Compete.Services.GraphApi.Util;
 using CyleRa.Compete.Util;
 using CyleRa.Mobile.Models.Enumerations;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
+using Gender = CyleRa.Mobile.Models.Enumerations.Gender;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using Cylera.Mobile.Services.AuthenticationService;

@@ -82,7 +82,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
         public override async Task UpdateRoundDataAsync()
         {
             // Refresh the data
-            var roundGame = await Locator.Get<IRoundScoringService>().GetRoundGame(refresh: false);
+            var roundGame = await Locator.Get<IRoundScoringService>().GetRoundGame(forceFetch: false);
 
             // Both are taken from the same round game so the outing and main round stay in step.
             // The main round now comes from the service, not from matching playerCustomerID again.

@@ -25,7 +25,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
             RoundGame = roundGame ?? throw new ArgumentNullException(nameof(roundGame));
         }
 
-        public override async Task UpdateRoundDataAsync() => RoundGame = await Locator.Get<IRoundScoringService>().GetRoundGame(refresh: false);
+        public override async Task UpdateRoundDataAsync() => RoundGame = await Locator.Get<IRoundScoringService>().GetRoundGame(forceFetch: false);
 
         protected override Task<PlayerRoundDetail> GetMainPlayerRound() => Task.FromResult(RoundGame.PlayerRound);
         protected override GolfOutingRoundDetail GetOutingRoundDetail() => RoundGame.GolfOutingRound;

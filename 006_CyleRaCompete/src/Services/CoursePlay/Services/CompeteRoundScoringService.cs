@@ -214,7 +214,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Services
         {
             // The current hole is cleared before the base cache so a later round does not open on
             // the previous round's hole.
-            await CompeteRoundScoringCache.SetCurrentHoleNumber();
+            await CompeteRoundScoringCache.SetCurrentHoleNumber(null);
             await base.ClearRoundScoringCache();
         }
 

@@ -11,5 +11,6 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
         WithdrawFailed = 4,
         InvalidDivision = 5,
         InvalidEntry = 6,
+        FailedToGetCompetitionRoundStatus = 7,
     }
 }

@@ -9,6 +9,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
         ExistingPlayerRound = 2,
         StartPlayerRound = 3,
         EndPlayerRound = 4,
-        UpdatePlayerRound = 5
+        UpdatePlayerRound = 5,
+        FailedToGetRoundData = 6
     }
 }

@@ -229,7 +229,7 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.ViewModels
             var outingRound = RoundGame?.GolfOutingRound;
             var scoreChangeContext = RoundGameManager?.CreateScoreChangeContext(
                 holeNumber: holeNumber, 
-                golfOutingRound: outingRound);
+                outingRound: outingRound);
 
             // Continue to input view
             if (scoreChangeContext != null)

@@ -35,7 +35,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges
 
         public static Color EarningsLabelTextColor = ColorUtil.GetColorFromHSLA(Hue: 0.0, Saturation: 0.0, Luminous: 0.0, Alpha: 166.0);
 
-        protected Task<GamesChallenges> SideGamesTask { get; set; }
+        protected Task<CyleRa.Compete.Services.CoursePlay.Models.GamesChallenges> SideGamesTask { get; set; }
 
         protected IPendingResultsViewManager ViewManager { get; set; }
 
@@ -59,7 +59,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges
         
         public bool ShowPodiumView { get; set; } = true;
 
-        public PendingResultsViewModel(Task<GamesChallenges> sideGamesTask, IPendingResultsViewManager viewManager) : base(viewManager)
+        public PendingResultsViewModel(Task<CyleRa.Compete.Services.CoursePlay.Models.GamesChallenges> sideGamesTask, IPendingResultsViewManager viewManager) : base(viewManager)
         {
             SideGamesTask = sideGamesTask;
             ViewManager = viewManager;

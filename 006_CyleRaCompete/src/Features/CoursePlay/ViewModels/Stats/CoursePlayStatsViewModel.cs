@@ -469,7 +469,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Stats
             }
             catch (Exception ex)
             {
-                ReportingUtil.ReportException(ex, exinfo: "");
+                ReportingUtil.ReportException(ex, extraMessage: "");
             }
 
             var adParams = await AdsUtil.GetAgeParams();
@@ -541,7 +541,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Stats
                     var color = chartColors[i];
                     var label = chartLabels[i];
 
-                    item.AddItem(new StatsItemColorValue<double>(label: label, strVal: "-", value: val, color: color));
+                    item.AddItem(new StatsItemColorValue<double>(label: label, textValue: "-", value: val, color: color));
                 }
 
                 return item;
@@ -554,7 +554,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Stats
                 var color = chartColors[i];
                 var label = chartLabels[i];
 
-                item.AddItem(new StatsItemColorValue<double>(label: label, strVal: format(val), value: val, color: color));
+                item.AddItem(new StatsItemColorValue<double>(label: label, textValue: format(val), value: val, color: color));
             }
 
             return item;
@@ -582,9 +582,9 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Stats
             var worst = summary?.RoundLifetimeAverages?.WorstTotalGross ?? 0;
 
             var item = new StatsItemScoreAverageRow();
-            item.AddItem(new StatsItemValue<int>(label: "Best", strVal: format(best), value: best));
-            item.AddItem(new StatsItemValue<int>(label: "Avg", strVal: format(ave), value: ave));
-            item.AddItem(new StatsItemValue<int>(label: "Worst", strVal: format(worst), value: worst));
+            item.AddItem(new StatsItemValue<int>(label: "Best", textValue: format(best), value: best));
+            item.AddItem(new StatsItemValue<int>(label: "Avg", textValue: format(ave), value: ave));
+            item.AddItem(new StatsItemValue<int>(label: "Worst", textValue: format(worst), value: worst));
 
             return item;
         }

@@ -1,0 +1,17 @@
+using System;
+using CyleRa.Compete.Alerts.Services;
+using Microsoft.Maui.ApplicationModel;
+
+namespace CyleRa.Compete.Droid.Services
+{
+    /// <summary>
+    /// Rating the app on Android: the app's store page opens.
+    /// </summary>
+    public class ReviewAppPresenter : IReviewAppPresenter
+    {
+        public void PlatformPresentRateApp()
+        {
+            _ = Browser.Default.OpenAsync(new Uri("https://play.google.com/store/apps/details?id=" + AppInfo.PackageName), BrowserLaunchMode.External);
+        }
+    }
+}

@@ -1,0 +1,162 @@
+// Stands in for what Android does to run an app (the package installer, the launcher, the screen and
+// the touch input): it loads the app head's assembly, reads its AndroidManifest.xml, creates its
+// Application and launcher activity through the stand-in's Instrumentation (which runs their
+// lifecycle), prints the windows on screen as view trees (type#id "text") and takes
+// "tap <id>", "type <id> <text>", "back" and "quit" lines, ids by name or number.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
+using System.Xml.Linq;
+using Android.App;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.Host
+{
+    public static class AndroidHost
+    {
+        private static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
+
+        public static int Main(string[] args)
+        {
+            if (args.Length != 1)
+            {
+                Console.Error.WriteLine("usage: Android.Host <path to the app head's assembly>");
+                return 2;
+            }
+
+            return Run(Path.GetFullPath(args[0]), Console.In, Console.Out);
+        }
+
+        /// <summary>
+        /// Runs the app until it has no activity left or "quit" is read; 0 when it ended so.
+        /// </summary>
+        public static int Run(string headAssemblyPath, TextReader input, TextWriter screen)
+        {
+            var head = Load(headAssemblyPath);
+            using var manifestStream = head.GetManifestResourceStream("AndroidManifest.xml")
+                ?? throw new InvalidOperationException("The head embeds no AndroidManifest.xml.");
+            var manifest = XDocument.Load(manifestStream).Root;
+            var application = manifest.Element("application");
+            var launcher = application.Elements("activity").Single(a => a.Descendants("category").Any(c => (string)c.Attribute(AndroidNs + "name") == "android.intent.category.LAUNCHER"));
+
+            var instrumentation = new Instrumentation((string)manifest.Attribute("package"), (string)manifest.Attribute(AndroidNs + "versionName"));
+            var app = instrumentation.NewApplication(ManifestType(head, application, typeof(Application)));
+            instrumentation.CallApplicationOnCreate(app);
+            instrumentation.StartActivitySync(new Intent(app, ManifestType(head, launcher, null)));
+
+            while (instrumentation.Activities.Count > 0)
+            {
+                Print(instrumentation, screen);
+                var line = input.ReadLine();
+                if (line == null)
+                {
+                    return 1;
+                }
+
+                var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                var command = words.FirstOrDefault();
+                try
+                {
+                    if (command == "quit")
+                    {
+                        foreach (var activity in instrumentation.Activities.Reverse())
+                        {
+                            instrumentation.RunOnMainSync(activity.Finish);
+                        }
+                    }
+                    else if (command == "back")
+                    {
+                        instrumentation.SendBackSync();
+                    }
+                    else if (command == "tap" && words.Length == 2)
+                    {
+                        instrumentation.RunOnMainSync(() =>
+                        {
+                            if (!Find(instrumentation, words[1]).PerformClick())
+                            {
+                                screen.WriteLine("(nothing happens)");
+                            }
+                        });
+                    }
+                    else if (command == "type" && words.Length == 3)
+                    {
+                        instrumentation.RunOnMainSync(() => ((TextView)Find(instrumentation, words[1])).Text = words[2]);
+                    }
+                    else
+                    {
+                        screen.WriteLine("commands: tap <id> | type <id> <text> | back | quit");
+                    }
+                }
+                catch (Exception ex) when (ex is InvalidOperationException || ex is InvalidCastException)
+                {
+                    screen.WriteLine(ex.Message);
+                }
+            }
+
+            return 0;
+        }
+
+        /// <summary>
+        /// Loads the head beside this program, its dependencies from its own folder.
+        /// </summary>
+        private static Assembly Load(string path)
+        {
+            var folder = Path.GetDirectoryName(path);
+            AssemblyLoadContext.Default.Resolving += (context, name) =>
+            {
+                var candidate = Path.Combine(folder, name.Name + ".dll");
+                return File.Exists(candidate) ? context.LoadFromAssemblyPath(candidate) : null;
+            };
+            return Assembly.Load(AssemblyName.GetAssemblyName(path));
+        }
+
+        /// <summary>
+        /// The class a manifest element names by its Java name (its [Register] name) or .NET name.
+        /// </summary>
+        private static Type ManifestType(Assembly head, XElement element, Type fallback)
+        {
+            var name = (string)element.Attribute(AndroidNs + "name");
+            return name == null ? fallback : head.GetTypes().Single(t => t.FullName == name || t.GetCustomAttribute<RegisterAttribute>(false)?.Name.Replace('/', '.') == name);
+        }
+
+        private static View Find(Instrumentation instrumentation, string id)
+        {
+            var app = instrumentation.Application;
+            var number = int.TryParse(id, out var value) ? value
+                : id.StartsWith("android:", StringComparison.Ordinal) ? app.Resources.GetIdentifier(id.Substring(8), "id", "android")
+                : app.Resources.GetIdentifier(id, "id", app.PackageName);
+            return instrumentation.Windows.Reverse().Select(w => w.DecorView.FindViewById(number)).FirstOrDefault(v => v != null)
+                ?? throw new InvalidOperationException($"No view {id} on screen.");
+        }
+
+        private static void Print(Instrumentation instrumentation, TextWriter screen)
+        {
+            instrumentation.RunOnMainSync(() =>
+            {
+                screen.WriteLine("----");
+                foreach (var window in instrumentation.Windows)
+                {
+                    Print(window.DecorView, 0, screen);
+                }
+            });
+            screen.Flush();
+        }
+
+        private static void Print(View view, int depth, TextWriter screen)
+        {
+            screen.WriteLine(new string(' ', depth * 2) + view);
+            if (view is ViewGroup group && view.Visibility != ViewStates.Gone)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    Print(group.GetChildAt(i), depth + 1, screen);
+                }
+            }
+        }
+    }
+}

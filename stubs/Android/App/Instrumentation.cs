@@ -1,0 +1,150 @@
+// Stands in for Android.App.Instrumentation (Mono.Android): what drives the app. The stand-in's
+// host (and tests) use it to make the application, start activities and run their lifecycle, see
+// the windows on screen, press back, and run code on the UI thread. The UI "thread" is a lock:
+// whatever touches views (the host's commands, RunOnUiThread) runs holding it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Views;
+
+namespace Android.App
+{
+    public class Instrumentation
+    {
+        static readonly object ui = new object();
+        readonly List<Activity> activities = new List<Activity>();
+        readonly List<Intent> external = new List<Intent>();
+
+        /// <summary>Starts a program run for an installed package (name and version from its manifest).</summary>
+        public Instrumentation(string packageName, string versionName)
+        {
+            PackageManager = new PackageManager(new PackageInfo { PackageName = packageName, VersionName = versionName });
+            Current = this;
+        }
+
+        /// <summary>The running program's instrumentation (the last one made).</summary>
+        public static Instrumentation Current { get; private set; }
+
+        public PackageManager PackageManager { get; }
+
+        public Application Application { get; private set; }
+
+        /// <summary>The activity stack, bottom first.</summary>
+        public IReadOnlyList<Activity> Activities
+        {
+            get
+            {
+                lock (ui)
+                    return activities.ToList();
+            }
+        }
+
+        /// <summary>The intents the app handed to the device (store and browser links, share sheets).</summary>
+        public IReadOnlyList<Intent> ExternalIntents
+        {
+            get
+            {
+                lock (ui)
+                    return external.ToList();
+            }
+        }
+
+        /// <summary>The windows on screen, bottom first: the top activity's, then the dialogs showing.</summary>
+        public IReadOnlyList<Window> Windows
+        {
+            get
+            {
+                lock (ui)
+                {
+                    var top = activities.LastOrDefault();
+                    return (top != null ? new[] { top.Window } : new Window[0]).Concat(Dialog.Showing.Select(d => d.Window)).ToList();
+                }
+            }
+        }
+
+        /// <summary>Makes the application object (of the manifest's application type).</summary>
+        public Application NewApplication(Type type)
+        {
+            Application = (Application)Activator.CreateInstance(type);
+            return Application;
+        }
+
+        public void CallApplicationOnCreate(Application app) => RunOnMainSync(app.OnCreate);
+
+        /// <summary>Starts the activity an intent names and brings it to resumed, pausing and
+        /// stopping the one it covers.</summary>
+        public Activity StartActivitySync(Intent intent)
+        {
+            Activity started = null;
+            RunOnMainSync(() =>
+            {
+                var previous = activities.LastOrDefault();
+                if (previous != null && previous.IsResumed)
+                    previous.PerformPause();
+                started = (Activity)Activator.CreateInstance(intent.ComponentType);
+                started.Intent = intent;
+                activities.Add(started);
+                started.PerformCreate(null);
+                started.PerformStart();
+                started.PerformResume();
+                previous?.PerformStop();
+            });
+            return started;
+        }
+
+        /// <summary>Presses back: cancels the top dialog, else tells the top activity.</summary>
+        public void SendBackSync()
+        {
+            RunOnMainSync(() =>
+            {
+                var dialog = Dialog.Showing.LastOrDefault();
+                if (dialog != null)
+                    dialog.OnBackPressed();
+                else
+                    activities.LastOrDefault()?.OnBackPressed();
+            });
+        }
+
+        /// <summary>Runs an action on the UI thread and waits for it.</summary>
+        public void RunOnMainSync(Action runner) => RunOnUi(runner);
+
+        internal static void RunOnUi(Action action)
+        {
+            lock (ui)
+                action();
+        }
+
+        internal void ExecStartActivity(Context who, Intent intent)
+        {
+            if (intent.ComponentType != null)
+                StartActivitySync(intent);
+            else
+                lock (ui)
+                    external.Add(intent);
+        }
+
+        /// <summary>Takes a finishing activity down and resumes the one below it.</summary>
+        internal void Finished(Activity activity)
+        {
+            RunOnMainSync(() =>
+            {
+                var wasTop = activities.LastOrDefault() == activity;
+                if (activity.IsResumed)
+                    activity.PerformPause();
+                activity.PerformStop();
+                activity.PerformDestroy();
+                activities.Remove(activity);
+                var below = activities.LastOrDefault();
+                if (wasTop && below != null)
+                {
+                    below.PerformActivityResult(0, activity.ResultCode, activity.ResultData);
+                    below.PerformStart();
+                    below.PerformResume();
+                }
+            });
+        }
+    }
+}

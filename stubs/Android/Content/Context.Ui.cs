@@ -1,0 +1,41 @@
+// Stands in for Android.Content.Context (Mono.Android), the UI half: resources, the package,
+// starting activities (through the stand-in's Instrumentation).
+using Android.App;
+using Android.Content.PM;
+using Android.Content.Res;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+
+namespace Android.Content
+{
+    public abstract partial class Context
+    {
+        protected Context()
+        {
+        }
+
+        public virtual Resources Resources => Resources.App;
+
+        /// <summary>The application of the running program (this context when none is running).</summary>
+        public virtual Context ApplicationContext => (Context)Instrumentation.Current?.Application ?? this;
+
+        public virtual PackageManager PackageManager => Instrumentation.Current?.PackageManager;
+
+        public virtual string PackageName => PackageManager?.PackageInfo.PackageName;
+
+        /// <summary>Starts an app activity (an intent naming its type) or hands the intent to the
+        /// device (a store or browser link), as the Instrumentation decides.</summary>
+        public virtual void StartActivity(Intent intent)
+        {
+            (Instrumentation.Current ?? throw new ActivityNotFoundException("No program is running to start " + intent)).ExecStartActivity(this, intent);
+        }
+
+        public string GetString(int resId) => Resources.GetString(resId);
+
+        public Color GetColor(int id) => new Color(Resources.GetColor(id, null));
+
+        public ColorStateList GetColorStateList(int id) => Resources.GetColorStateList(id, null);
+
+        public Drawable GetDrawable(int id) => Resources.GetDrawable(id, null);
+    }
+}

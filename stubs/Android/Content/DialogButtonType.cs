@@ -1,0 +1,10 @@
+// Stands in for Android.Content.DialogButtonType (Mono.Android): an alert's buttons.
+namespace Android.Content
+{
+    public enum DialogButtonType
+    {
+        Positive = -1,
+        Negative = -2,
+        Neutral = -3,
+    }
+}

@@ -1,0 +1,46 @@
+// Stands in for Android.OS.Bundle (Mono.Android), the UI half: a map of keys to values.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Android.OS
+{
+    public sealed partial class Bundle
+    {
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public Bundle()
+        {
+        }
+
+        public void PutString(string key, string value) => values[key] = value;
+
+        public void PutInt(string key, int value) => values[key] = value;
+
+        public void PutLong(string key, long value) => values[key] = value;
+
+        public void PutBoolean(string key, bool value) => values[key] = value;
+
+        public string GetString(string key) => Get<string>(key, null);
+
+        public string GetString(string key, string defaultValue) => Get(key, defaultValue);
+
+        public int GetInt(string key) => Get(key, 0);
+
+        public int GetInt(string key, int defaultValue) => Get(key, defaultValue);
+
+        public long GetLong(string key) => Get(key, 0L);
+
+        public long GetLong(string key, long defaultValue) => Get(key, defaultValue);
+
+        public bool GetBoolean(string key) => Get(key, false);
+
+        public bool GetBoolean(string key, bool defaultValue) => Get(key, defaultValue);
+
+        public bool ContainsKey(string key) => values.ContainsKey(key);
+
+        /// <summary>The value under a key when it has the asked type (a missing or other-typed key gives the default, as in Android).</summary>
+        T Get<T>(string key, T defaultValue) => key != null && values.TryGetValue(key, out var value) && value is T typed ? typed : defaultValue;
+
+        public override string ToString() => "Bundle[{" + string.Join(", ", values.Select(p => p.Key + "=" + p.Value)) + "}]";
+    }
+}
