@@ -20,7 +20,6 @@ namespace CyleRa.Compete.Droid
     /// The launcher: hosts the main navigation (a tab per main feature) and opens the screens the
     /// features and services ask for.
     /// </summary>
-    [Activity(Label = "@string/app_name", MainLauncher = true)]
     [Register("cylera/compete/droid/MainActivity")]
     public class MainActivity : AppCompatActivity, IMainNavigationViewManager, INavigationListener
     {
@@ -34,6 +33,11 @@ namespace CyleRa.Compete.Droid
         /// subclasses of the library screens; a name with no screen shows only its title.
         /// </summary>
         public static readonly Dictionary<string, Func<object, Fragment>> Screens = new Dictionary<string, Func<object, Fragment>>();
+
+        /// <summary>
+        /// Android's View.NO_ID: a view without an id.
+        /// </summary>
+        private const int NoId = -1;
 
         private readonly List<TextView> tabs = new List<TextView>();
         private IList<FeatureItem> featureItems;
@@ -90,7 +94,7 @@ namespace CyleRa.Compete.Droid
                 {
                     var index = i;
                     var name = value[i].ToString().ToLowerInvariant();
-                    var tab = new TextView(this) { Id = Identifier("tab_" + name, "id", View.NoId), Text = Text("feature_" + name) };
+                    var tab = new TextView(this) { Id = Identifier("tab_" + name, "id", NoId), Text = Text("feature_" + name) };
                     tab.Click += (sender, args) => ViewModel.SelectFeatureItemAtIndex(index);
                     tabBar.AddView(tab);
                     tabs.Add(tab);
@@ -146,7 +150,10 @@ namespace CyleRa.Compete.Droid
         /// </summary>
         public void OnNavigateToHomeRequested(bool animated)
         {
-            SupportFragmentManager.PopBackStack(null, (int)AndroidX.Fragment.App.FragmentManager.PopBackStackInclusive);
+            while (SupportFragmentManager.BackStackEntryCount > 0 && SupportFragmentManager.PopBackStackImmediate())
+            {
+            }
+
             ViewModel.SelectDefaultFeatureItem();
         }
 

@@ -296,6 +296,7 @@ public class SocialJobTests
         vm.Profile.Biography = "What the HECK is a bogey";
         vm.UpdateProfile();
         Assert.Equal("invalid Biography", await screen.NextAsync("invalid"));
+        await screen.NextAsync("idle");
 
         vm.Profile.Biography = "Checks every putt";
         vm.Profile.AverageScore = 88;

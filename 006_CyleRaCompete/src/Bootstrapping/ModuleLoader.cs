@@ -210,7 +210,7 @@ namespace CyleRa.Compete.Bootstrapping
             // setup filter: do not open what is not specified in routes list
             var deepLinkFilter = new DeepLinkFilter();
             Func<CyleRa.Compete.DeepLinking.Models.DeepLink, bool> canOpenDeepLinkCallback =
-                (deepLink) => deepLink.Type != DeepLinkType.NotSupported;
+                (deepLink) => deepLink.Type != DeepLinkType.Unknown;
             var iDeepLinkService = new DeepLinkService(parser)
             {
                 UriFilter = deepLinkFilter,

@@ -1,4 +1,5 @@
 using System;
+using Android.App;
 using CyleRa.Compete.Alerts.Services;
 using Microsoft.Maui.ApplicationModel;
 
@@ -11,7 +12,7 @@ namespace CyleRa.Compete.Droid.Services
     {
         public void PlatformPresentRateApp()
         {
-            _ = Browser.Default.OpenAsync(new Uri("https://play.google.com/store/apps/details?id=" + AppInfo.PackageName), BrowserLaunchMode.External);
+            _ = Browser.Default.OpenAsync(new Uri("https://play.google.com/store/apps/details?id=" + Application.Context.PackageName), BrowserLaunchMode.External);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace CyleRa.Compete.Droid.Services
 
         public void SetContactKey(string contactKey)
         {
-            var deviceInfo = Locator.Get<IDeviceInfoService>();
+            var deviceInfo = Locator.Get<IDeviceInfoService>() as BaseDeviceInfoService;
             if (deviceInfo != null)
             {
                 deviceInfo.SFMCContactKey = contactKey;

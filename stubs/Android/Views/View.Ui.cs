@@ -49,6 +49,8 @@ namespace Android.Views
 
         public float Alpha { get; set; } = 1f;
 
+        public float TranslationY { get; set; }
+
         public Drawable Background { get; set; }
 
         public ColorStateList BackgroundTintList { get; set; }
@@ -130,6 +132,18 @@ namespace Android.Views
         }
 
         public void RequestLayout() => IsLayoutRequested = true;
+
+        /// <summary>The animation set to run on the view (the stand-in does not play it).</summary>
+        public Animations.Animation Animation { get; private set; }
+
+        public void StartAnimation(Animations.Animation animation) => Animation = animation;
+
+        public void ClearAnimation() => Animation = null;
+
+        /// <summary>Frees the drawing cache: the stand-in draws nothing, so it keeps none.</summary>
+        public void DestroyDrawingCache()
+        {
+        }
 
         public static View Inflate(Context context, int resource, ViewGroup root) => LayoutInflater.From(context).Inflate(resource, root);
 

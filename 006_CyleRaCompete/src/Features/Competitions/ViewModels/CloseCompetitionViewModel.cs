@@ -110,7 +110,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             PagingResult<IndividualLeaderBoardEntryBase> leaderboard = await LeaderboardsService.GetCompetitionLeaderboardAsync(
                 CompetitionDetails?.Competition?.CompetitionId ?? default,
                 CompetitionDetails?.Division?.DivisionId ?? default,
-                CompetitionDetails?.Round?.CompetitionRoundId ?? default);
+                CompetitionDetails?.Round?.CompetitionRoundId ?? default, 1, int.MaxValue);
             // LeaderboardItems becomes null when the result or its items are null; downstream
             // builders treat null as an empty leaderboard.
             LeaderboardItems = leaderboard?.Items?.ToList();
@@ -213,7 +213,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 if (winner?.PlayerProfile?.CustomerId != null)
                 {
                     var playerDetail = await Locator.Get<ICustomerProfileService>()
-                        .GetCustomerProfileAsync(winner.PlayerProfile.CustomerId);
+                        .GetCustomerProfileAsync(winner.PlayerProfile.CustomerId.ToString());
 
                     // Both lookups are started before awaiting so they run together; Result is
                     // read only after WhenAll has completed them, so it does not block.

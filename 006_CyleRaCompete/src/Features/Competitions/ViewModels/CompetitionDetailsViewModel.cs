@@ -694,7 +694,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         protected virtual void ShowRegistrationAndInvitesAction(bool canModifyInvites, bool canInvite)
         {
             RunOnUiThread(() => {
-                ViewManager.ShowRegistrationAndInvites(Competition.JoinCode, canModifyInvites, canInvite, Competition.CompetitionId, Competition.Divisions[0].DivisionId);
+                ViewManager.ShowRegistrationAndInvites(Competition.CompetitionSearchCode, canModifyInvites, canInvite, Competition.CompetitionId, Competition.Divisions[0].DivisionId);
             });
         }
 

@@ -179,7 +179,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
 
 
                         competition = taskCompetitionResponse.Result;
-                        var response = await CompetitionEntriesService.GetAllCompetitionEntriesAsync(competition.CompetitionId, competition.GetDefaultDivision().DivisionId);
+                        var response = await CompetitionEntriesService.GetAllCompetitionEntriesAsync(competition.CompetitionId, competition.GetDefaultDivision().DivisionId, 1, int.MaxValue);
                         // The ?? fallback never applies because ToList() never returns null. A
                         // null Items throws instead.
                         competitionEntries = response.Items.ToList() ?? new List<CompetitionDivisionEntry>();

@@ -327,7 +327,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 var customerProfileService = Locator.Get<ICustomerProfileService>();
                 if (leaderboardEntry?.PlayerProfile?.CustomerId != null)
                 {
-                    var customerProfileSummaryTask = customerProfileService.GetCustomerProfileAsync(leaderboardEntry.PlayerProfile.CustomerId);
+                    var customerProfileSummaryTask = customerProfileService.GetCustomerProfileAsync(leaderboardEntry.PlayerProfile.CustomerId.ToString());
                     var isLinkedHandicapEnabledTask = LinkedHandicapUtil.IsLinkedHandicapEnabled();
                     var getHandicapLabelTask = LinkedHandicapUtil.GetHandicapLabelAsync();
                     

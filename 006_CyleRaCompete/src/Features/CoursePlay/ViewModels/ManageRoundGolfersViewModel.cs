@@ -672,7 +672,7 @@ public class ManageRoundGolfersViewModel : BaseViewModel
 
         if (playerRound?.PlayerCustomerId != null)
         {
-            var customerProfile = await ProfileService.GetCustomerProfileAsync(playerRound.PlayerCustomerId.Value);
+            var customerProfile = await ProfileService.GetCustomerProfileAsync(playerRound.PlayerCustomerId.Value.ToString());
             // Only HandicapProviderId 3 marks a handicap as linked. The same value decides the
             // round handicap in AddGolfersAsync.
             if (customerProfile?.PrimaryHandicap.HandicapProviderId == 3)
@@ -1139,7 +1139,7 @@ public class ManageRoundGolfersViewModel : BaseViewModel
             
         if (playerRound.PlayerCustomerId != null)
         {
-            var customerProfile = await ProfileService.GetCustomerProfileAsync(playerRound.PlayerCustomerId.Value);
+            var customerProfile = await ProfileService.GetCustomerProfileAsync(playerRound.PlayerCustomerId.Value.ToString());
             if (customerProfile?.PrimaryHandicap.HandicapProviderId == 3)
             {
                 hasLinkedHandicap = true;

@@ -7,7 +7,7 @@ using Java.Interop;
 namespace AndroidX.RecyclerView.Widget
 {
     [Register("androidx/recyclerview/widget/LinearLayoutManager", DoNotGenerateAcw = true)]
-    public partial class LinearLayoutManager : Java.Lang.Object
+    public partial class LinearLayoutManager : RecyclerView.LayoutManager
     {
         static readonly JniPeerMembers _members = new XAPeerMembers("androidx/recyclerview/widget/LinearLayoutManager", typeof(LinearLayoutManager));
 

@@ -277,7 +277,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
                 //Get main player customer profile and check if golfer has or is linked to GPA
                 if (PlayerRound?.PlayerCustomerId != null)
                 {
-                    var mainProfile = await ProfileService.GetCustomerProfileAsync(PlayerRound.PlayerCustomerId.Value);
+                    var mainProfile = await ProfileService.GetCustomerProfileAsync(PlayerRound.PlayerCustomerId.Value.ToString());
                     // IsLinkedGolfer is only ever set to true here and never reset, so once it is
                     // set it stays set for the life of this view model.
                     if (LinkedHandicapEnabled && mainProfile?.PrimaryHandicap.HandicapProviderId == 3)
@@ -299,7 +299,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
                     bool editable = false;
                     if (PlayerRound?.PlayerCustomerId != null)
                     {
-                        var profile = await ProfileService.GetCustomerProfileAsync(PlayerRound.PlayerCustomerId.Value);
+                        var profile = await ProfileService.GetCustomerProfileAsync(PlayerRound.PlayerCustomerId.Value.ToString());
                         if (LinkedHandicapEnabled && profile?.PrimaryHandicap.HandicapProviderId == 3)
                         {
                             editable = true;
@@ -468,7 +468,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
             bool linkedHandicapEnabled = false;
             if (playerRound?.PlayerCustomerId != null)
             {
-                var profile = await ProfileService.GetCustomerProfileAsync(playerRound.PlayerCustomerId.Value);
+                var profile = await ProfileService.GetCustomerProfileAsync(playerRound.PlayerCustomerId.Value.ToString());
 
                 // This provider-3 check ignores LinkedHandicapEnabled. The feature flag is passed
                 // separately as LinkedHandicapEnabled.
@@ -853,7 +853,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
                 // Guests and rounds without a customer id open nothing.
                 if (!IsGuest && PlayerRound?.PlayerCustomerId != null)
                 {
-                    var profile = await ProfileService.GetCustomerProfileAsync(PlayerRound.PlayerCustomerId.Value);
+                    var profile = await ProfileService.GetCustomerProfileAsync(PlayerRound.PlayerCustomerId.Value.ToString());
                     int? profileId = profile?.ProfileId;
                     if (profileId != null)
                     {

@@ -1,0 +1,7 @@
+// Stands in for Android.Animation.ITimeInterpolator (Mono.Android): an animation's pace.
+namespace Android.Animation
+{
+    public interface ITimeInterpolator
+    {
+    }
+}
