@@ -1,5 +1,5 @@
 // Stands in for the build-generated _Microsoft.Android.Resource.Designer.Resource.Animation: one animation resource
-// id per name the parts' code uses; the stand-in's Resources maps ids back to names by reflection.
+// id per name the parts' code or res files use; the stand-in's Resources maps ids back to names.
 namespace _Microsoft.Android.Resource.Designer
 {
     public partial class Resource

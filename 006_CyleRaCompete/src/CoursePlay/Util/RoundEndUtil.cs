@@ -109,7 +109,7 @@ public static class RoundEndUtil
                         // one, so every failure is surfaced.
                         if (!ErrorUtil.TryHandleError(exception, null))
                         {
-                            ErrorUtil.HandleError(exception, "");
+                            Errors.ErrorUtil.HandleError(exception, "");
                         }
                     }
                     viewManager.InvokeIsBusy(false);

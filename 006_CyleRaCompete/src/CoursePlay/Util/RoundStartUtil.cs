@@ -313,7 +313,7 @@ namespace CyleRa.Compete.CoursePlay.Util
                     {
                         if (!ErrorUtil.TryHandleError(ex))
                         {
-                            ErrorUtil.HandleError(ex);
+                            Errors.ErrorUtil.HandleError(ex);
                         }
                     }
                     viewManager.InvokeIsBusy(false);
@@ -462,7 +462,7 @@ namespace CyleRa.Compete.CoursePlay.Util
                     {
                         if (!ErrorUtil.TryHandleError(ex))
                         {
-                            ErrorUtil.HandleError(ex);
+                            Errors.ErrorUtil.HandleError(ex);
                         }
                     }
                     viewManager.InvokeIsBusy(false);

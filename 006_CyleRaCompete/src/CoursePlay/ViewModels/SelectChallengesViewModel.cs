@@ -181,7 +181,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 Data = item.Data,
                 Clickable = true,
                 Selected = false,
-                IconUrl = item.DisplayName.GetIconUrl()
+                IconUrl = SideGameExtensions.GetIconUrl(item.DisplayName)
             };
             // The handler captures the copy, so a click acts on the item that is actually shown in
             // the list.

@@ -33,7 +33,7 @@ namespace CyleRa.Compete.DataProcessing.Detectors
 
             // prepare dynamic time warp
             TimeSeries doubleTapTime = TimeSeriesFactory.CreateTimeSeriesFromDataFile("DoubleTapAccelerationData.txt");
-            ContinuousDTW = new ContinuousDynamicTimeWarp(doubleTapTime);
+            ContinuousDTW = new ContinuousDynamicTimeWarp(new[] { doubleTapTime });
             // The bar for a template match; a higher value asks for a closer match.
             ContinuousDTW.SimilarityRejectionThreshold = 0.9500;
         }

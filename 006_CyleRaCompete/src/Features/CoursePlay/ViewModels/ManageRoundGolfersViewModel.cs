@@ -535,20 +535,20 @@ public class ManageRoundGolfersViewModel : BaseViewModel
         {
             dialogBuilder.AddAction(TextResource.ChangeGroup,
                 AlertActionStyle.Default,
-                _ =>
+                alertAction =>
                 {
                     _ = OpenChangeGroupAsync(groupId, golferProfile);
                 });
 
             dialogBuilder.AddAction(TextResource.RemoveGolfer, AlertActionStyle.Destructive,
-                _ =>
+                alertAction =>
                 {
                     _ = RemoveGolferAsync(golferProfile);
                 });
         }
 
         dialogBuilder.AddAction(TextResource.AdjustTeeSelection, AlertActionStyle.Default,
-            _ =>
+            alertAction =>
             {
                 _ = OpenRoundManageGolfersAsync(groupId, golferProfile);
             });
