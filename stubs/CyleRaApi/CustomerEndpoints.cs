@@ -76,6 +76,22 @@ namespace CyleRaApi
             }
         }
 
+        /// <summary>
+        /// The first registered customer that <paramref name="match"/> accepts, or null (for other areas that look
+        /// customers up by id or e-mail).
+        /// </summary>
+        public static CustomerProfileResponse FindCustomer(HttpContext context, Func<CustomerProfileResponse, bool> match)
+        {
+            if (context.Items[StoreKey] is not Store store)
+            {
+                return null;
+            }
+            lock (store)
+            {
+                return store.Customers.FirstOrDefault(c => match(c.Profile))?.Profile;
+            }
+        }
+
         public static void MapCustomers(this WebApplication app)
         {
             var store = new Store();

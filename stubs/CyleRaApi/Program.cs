@@ -18,6 +18,8 @@ namespace CyleRaApi
             app.MapAppVersion();
             app.MapSocial();
             app.MapNotifications();
+            app.MapCompetitions();
+            app.MapCoursePlay();
             return app;
         }
 

@@ -33,6 +33,8 @@ namespace CyleRa.Compete.Bootstrapping
                 RegisterCommon?.Invoke();
                 PostRegister?.Invoke();
             }
+
+            AppServicesHelper.NotifyReady();
         }
     }
 }

@@ -28,5 +28,12 @@ namespace CyleRa.Compete.Library
         public static bool operator ==(IndexPair left, IndexPair right) => left.Equals(right);
 
         public static bool operator !=(IndexPair left, IndexPair right) => !left.Equals(right);
+
+        /// <summary>
+        /// Orders by row, then by column: [1, 5] comes before [2, 0].
+        /// </summary>
+        public static bool operator <=(IndexPair left, IndexPair right) => left.I < right.I || (left.I == right.I && left.J <= right.J);
+
+        public static bool operator >=(IndexPair left, IndexPair right) => right <= left;
     }
 }

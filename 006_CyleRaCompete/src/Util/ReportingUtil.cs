@@ -27,7 +27,7 @@ namespace CyleRa.Compete.Util
         /// to the device reporting utility.
         ///</summary>
         public static void ReportException(
-            Exception ex,
+            this Exception ex,
             string extraMessage = "",
             [CallerLineNumber] int? lineNumber = -1,
             [CallerMemberName] string methodName = "",

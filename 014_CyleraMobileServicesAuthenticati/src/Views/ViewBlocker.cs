@@ -20,7 +20,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views
     
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            Resources.localizer = Resources.localizer ?? new AndroidLocalizer();
+            Authentication.Resources.localizer = Authentication.Resources.localizer ?? new AndroidLocalizer();
             Cancelable = false;
 
             // Title feature must be requested before the content view is added, hence before

@@ -17,6 +17,8 @@ namespace Android.App
             this.alert = alert;
         }
 
+        internal AlertParams Params => alert;
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);

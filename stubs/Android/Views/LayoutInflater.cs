@@ -106,7 +106,8 @@ namespace Android.Views
 
         static void Index()
         {
-            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && indexed.Add(a)))
+            var android = typeof(View).Assembly;
+            foreach (var assembly in ResourceTable.Loaded().Where(a => indexed.Add(a) && (a == android || a.GetReferencedAssemblies().Any(r => r.Name == android.GetName().Name))).ToList())
             {
                 Type[] all;
                 try

@@ -32,7 +32,7 @@ namespace Android.Widget
 
         public bool AdjustViewBounds { get; private set; }
 
-        public ScaleType ScaleType { get; private set; }
+        ScaleType scaleType = ScaleType.FitCenter;
 
         public virtual void SetImageDrawable(Drawable drawable) => Drawable = drawable;
 
@@ -42,7 +42,9 @@ namespace Android.Widget
 
         public void SetAdjustViewBounds(bool adjustViewBounds) => AdjustViewBounds = adjustViewBounds;
 
-        public void SetScaleType(ScaleType scaleType) => ScaleType = scaleType;
+        public void SetScaleType(ScaleType scaleType) => this.scaleType = scaleType;
+
+        public ScaleType GetScaleType() => scaleType;
 
         internal override void ApplyAttributes(IAttributeSet attrs)
         {
@@ -53,5 +55,22 @@ namespace Android.Widget
         }
 
         public override string ToString() => base.ToString() + (Drawable != null ? " <" + Drawable + ">" : "");
+
+        /// <summary>Stands in for ImageView.ScaleType (a Java enum): how an image fits its view.</summary>
+        public sealed class ScaleType : Java.Lang.Object
+        {
+            ScaleType(string name)
+            {
+                Name = name;
+            }
+
+            public static ScaleType FitCenter { get; } = new ScaleType("FIT_CENTER");
+
+            public static ScaleType CenterCrop { get; } = new ScaleType("CENTER_CROP");
+
+            public string Name { get; }
+
+            public override string ToString() => Name;
+        }
     }
 }

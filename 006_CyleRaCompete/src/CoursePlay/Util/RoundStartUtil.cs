@@ -19,7 +19,6 @@ using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Models;
 using CyleRa.Compete.Util;
-using CyleRa.Mobile.Storage.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;

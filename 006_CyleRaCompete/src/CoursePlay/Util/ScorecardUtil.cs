@@ -1,4 +1,3 @@
-using CyleRa.Compete.CoursePlay.Interfaces.Models.V2;
 using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.Util;
 

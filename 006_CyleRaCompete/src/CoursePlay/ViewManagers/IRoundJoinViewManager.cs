@@ -20,7 +20,7 @@ namespace CyleRa.Compete.CoursePlay.ViewManagers
 
         void ShowLinkedHandicapInfoSheet();
 
-        void ContinueToActiveRoundView(Services.AppSettings.Model.RoundStartingView startingView);
+        void ContinueToActiveRoundView(CyleRa.Compete.Services.AppSettings.Model.RoundStartingView startingView);
 
         void ContinueToShowScorecard();
 

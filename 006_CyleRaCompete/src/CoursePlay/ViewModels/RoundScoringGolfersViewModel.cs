@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CyleRa.Compete.Base.ViewModels;
-using CyleRa.Compete.Library.Logging;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.Models;

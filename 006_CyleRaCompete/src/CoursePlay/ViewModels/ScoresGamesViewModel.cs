@@ -1,11 +1,9 @@
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Services;
-using CyleRa.Compete.Services.CoursePlay.Providers.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces.Scoring;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
-using CyleRa.Compete.ViewModels.Games;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Feature;
 using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring;
@@ -120,7 +118,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             // A missing profile or an unparsable guid falls back to Guid.Empty, so the provider is
             // always created, just without a matching user.
             var customerGuid = Guid.TryParse(customerProfile?.Guid ?? string.Empty, out var parsedGuid) ? parsedGuid : Guid.Empty;
-            ViewManager.ScoresGamesProvider = Services.CoursePlay.Providers.ScoresGamesProviderFactory.Create(OutingRoundDetail, customerGuid);
+            ViewManager.ScoresGamesProvider = CyleRa.Compete.Services.CoursePlay.Providers.ScoresGamesProviderFactory.Create(OutingRoundDetail, customerGuid);
         }
 
 

@@ -1,6 +1,4 @@
 using Golf.Abstractions;
-using CyleRa.Compete.Models.RecordedRound;
-using CyleRa.Mobile.Models.Data.Contracts.JoinedRound;
 using CyleRa.Services.Graph.Abstractions.V2.Models.GPA;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Rounds;

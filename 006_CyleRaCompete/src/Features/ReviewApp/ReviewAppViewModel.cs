@@ -6,7 +6,7 @@ using CyleRa.Compete.Services.ReviewApp;
 
 namespace CyleRa.Compete.Features.ReviewApp
 {
-    public class ReviewAppViewModel : Base.ViewModels.BaseViewModel
+    public class ReviewAppViewModel : Compete.Base.ViewModels.BaseViewModel
     {
         protected IReviewAppViewManager ViewManager => BaseViewManager as IReviewAppViewManager;
 
@@ -15,7 +15,7 @@ namespace CyleRa.Compete.Features.ReviewApp
         /// <summary>
         /// A null review service throws at construction.
         /// </summary>
-        public ReviewAppViewModel(Base.ViewManagers.IBaseViewManager baseViewManager, IReviewAppService reviewAppService) : base(baseViewManager)
+        public ReviewAppViewModel(Compete.Base.ViewManagers.IBaseViewManager baseViewManager, IReviewAppService reviewAppService) : base(baseViewManager)
         {
             ReviewAppService = reviewAppService ?? throw new ArgumentNullException(nameof(reviewAppService));
         }

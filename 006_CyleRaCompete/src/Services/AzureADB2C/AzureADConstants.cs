@@ -1,4 +1,3 @@
-using CyleRa.Compete.Services.Compete;
 using CyleRa.Compete.Util;
 using CyleRa.Compete.Services.Common;
 

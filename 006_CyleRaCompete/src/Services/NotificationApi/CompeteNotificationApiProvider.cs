@@ -1,9 +1,8 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using sollanex.models.NotificationService;
 using CyleRa.Compete.Models;
-using CyleRa.Compete.Services.Api.NotificationApi;
+using CyleRa.Compete.Services.NotificationApi;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Customer;
 using Cylera.Mobile.Services.Common.Models;
 using Refit;

@@ -1,4 +1,4 @@
-using Common.Services.IoC;
+using Cylera.Mobile.Services.IoC;
 using Cylera.Mobile.Services.Common.Models;
 using CyleRa.Compete.Models;
 using Refit;

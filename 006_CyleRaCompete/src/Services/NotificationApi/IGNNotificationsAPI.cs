@@ -1,4 +1,4 @@
-using Common.Services.IoC;
+using Cylera.Mobile.Services.IoC;
 using CyleRa.Mobile.Services.MessageHandler.Refit;
 using Newtonsoft.Json;
 using Refit;

@@ -1,5 +1,4 @@
-using Common.Services.IoC;
-using Cylera.SollaNexService.RestInterface;
+using Cylera.Mobile.Services.IoC;
 using Cylera.Mobile.Services.Common.Models;
 using Refit;
 using System.Threading.Tasks;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using Akavache;
 using Cylera.Mobile.Services.Authentication.Models;
 using CyleRa.Compete.Library;
-using CyleRa.Compete.Services.Api.NotificationApi;
+using CyleRa.Compete.Services.NotificationApi;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Customer;
 using Microsoft.Maui.ApplicationModel;

@@ -15,7 +15,7 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
 using CyleRa.Mobile.GeoData.Model;
 using CyleRa.Mobile.Models.DataContracts;
-using CyleRa.Mobile.Services.AuthenticationService;
+using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Mobile.Validation.Data;
 using Cylera.Mobile.Services.Authentication.Droid.Utils;
 using Cylera.Mobile.Services.Authentication.Models;

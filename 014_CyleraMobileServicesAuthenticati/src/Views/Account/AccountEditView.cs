@@ -14,7 +14,6 @@ using Cylera.Mobile.Services.Common.Managers;
 using CyleRa.Mobile.GeoData.Service.Interfaces;
 using AndroidX.AppCompat.Widget;
 using AndroidX.AppCompat.App;
-using Common.Droid.Util;
 using Cylera.Mobile.Services.Common.Droid.Util;
 using CyleRa.Mobile.GeoData.Model;
 using AndroidX.Activity;
@@ -36,7 +35,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
         IBaseViewManager,
         ICountryStateDataHandler
     {
-        private AccountEditingMode _editingMode = AccountEditingMode.ViewOnly;
+        private AccountEditingMode _editingMode = AccountEditingMode.Default;
         /// <summary>
         /// One-shot flags keyed by spinner Id. IgnoreSpinnerChanges sets a flag, and the next
         /// ItemSelected event for that spinner removes it, so exactly one programmatic selection is
@@ -123,7 +122,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
         {
             // The localizer is assigned only if none exists yet, before anything reads localized
             // resources.
-            Resources.localizer ??= new AndroidLocalizer();
+            Authentication.Resources.localizer ??= new AndroidLocalizer();
             base.OnCreate(savedInstanceState);
             ViewModel = new AccountEditViewModel(this, this.AccountValidationService);
 
@@ -294,7 +293,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
 
             switch (this.EditingMode)
             {
-                case AccountEditingMode.RequiredFieldsOnly:
+                case AccountEditingMode.GPSScoring:
                     this.PhoneNumberFieldLayout.Visibility = ViewStates.Gone;
                     this.DateOfBirthFieldLayout.Visibility = ViewStates.Gone;
                     this.UsernameFieldLayout.Visibility = ViewStates.Gone;
@@ -336,9 +335,9 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
 
             switch (this.EditingMode)
             {
-                // In RequiredFieldsOnly mode the following fields are hidden, so focus loops from
+                // In GPSScoring mode the following fields are hidden, so focus loops from
                 // Gender back to FirstName.
-                case AccountEditingMode.RequiredFieldsOnly: this.GenderSpinner.NextFocusDownId = this.FirstNameField.Id; break;
+                case AccountEditingMode.GPSScoring: this.GenderSpinner.NextFocusDownId = this.FirstNameField.Id; break;
                 default: this.GenderSpinner.NextFocusDownId = this.PhoneNumberField.Id; break;
             }
         }
@@ -565,10 +564,10 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
                 // to 0.
                 this.HandicapSliderView.Value = userProfile.Handicap ?? this.DefaultHandicap.GetValueOrDefault();
 
-                // A profile missing required fields switches the screen to ViewOnly mode.
+                // A profile missing required fields switches the screen to Default mode.
                 if (this.ViewModel.IsMissingRequiredFields)
                 {
-                    this.EditingMode = AccountEditingMode.ViewOnly;
+                    this.EditingMode = AccountEditingMode.Default;
                 }
             });
         }
@@ -722,9 +721,9 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
         private void UpdateCountryDependentUi()
         {
             var countryCode = this.ViewModel?.UserProfile?.Address?.Country;
-            // Visibility is adjusted per country only in ViewOnly mode and only once a country
+            // Visibility is adjusted per country only in Default mode and only once a country
             // code is known. Otherwise the layout set by UpdateEditingViewMode stays.
-            if (!String.IsNullOrEmpty(countryCode) && this.EditingMode == AccountEditingMode.ViewOnly)
+            if (!String.IsNullOrEmpty(countryCode) && this.EditingMode == AccountEditingMode.Default)
             {
                 // The state spinner is shown only for countries in
                 // StateProvinceEnabledForCountries.

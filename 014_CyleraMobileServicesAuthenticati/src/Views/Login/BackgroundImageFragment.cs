@@ -30,7 +30,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Login
 
         public override void OnCreate(Bundle savedInstanceState)
         {
-            Resources.localizer = Resources.localizer ?? new AndroidLocalizer();
+            Authentication.Resources.localizer = Authentication.Resources.localizer ?? new AndroidLocalizer();
             base.OnCreate(savedInstanceState);
         }
         public override void OnViewCreated(View view, Bundle savedInstanceState)

@@ -201,15 +201,15 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Login
                 if (Context == null)
                     return;
 
-                var title = Resources.Error;
-                var body = Resources.InvalidLogin;
+                var title = Authentication.Resources.Error;
+                var body = Authentication.Resources.InvalidLogin;
                 
                 // Any message containing "403" gets the dedicated 403 text; every other failure
                 // shows the generic invalid-login text.
                 if (message.Contains("403"))
                 {
-                    title = Resources.Error403Title;
-                    body = Resources.Error403Message;
+                    title = Authentication.Resources.Error403Title;
+                    body = Authentication.Resources.Error403Message;
                 }
 
                 new AlertDialog.Builder(Context)

@@ -136,7 +136,34 @@ namespace Android.Content.Res
             throw new Resources.NotFoundException($"No layout/{name}.xml among the loaded parts' resources.");
         }
 
-        static IEnumerable<Assembly> Loaded() => AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic);
+        static readonly HashSet<string> visited = new HashSet<string>();
+
+        /// <summary>The app's assemblies: the loaded ones and, loaded now, every assembly they reference
+        /// (a part's layouts and views are found before its code first runs).</summary>
+        internal static IEnumerable<Assembly> Loaded()
+        {
+            lock (visited)
+            {
+                var pending = new Queue<Assembly>(AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic));
+                while (pending.Count > 0)
+                {
+                    var assembly = pending.Dequeue();
+                    if (!visited.Add(assembly.FullName))
+                        continue;
+                    foreach (var reference in assembly.GetReferencedAssemblies().Where(r => !visited.Contains(r.FullName)))
+                    {
+                        try
+                        {
+                            pending.Enqueue(Assembly.Load(reference));
+                        }
+                        catch (Exception e) when (e is System.IO.IOException || e is BadImageFormatException)
+                        {
+                        }
+                    }
+                }
+            }
+            return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic);
+        }
 
         static string Normalize(string resourceName) => resourceName.Replace('\\', '/');
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Cylera.Mobile.Models.Account;
 using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.Services.Authentication.ViewModels;
 using Cylera.Mobile.Services.AuthenticationService;
@@ -212,8 +211,8 @@ public class AccountCreationViewModel : BaseViewModel, IDropDownMannager, IDispo
                 // checked in parallel, and errors are reported in the order email, username,
                 // password.
                 var email = await validation.IsEmailAddressValid(credentialsData.EmailAddress);
-                var isEmailValid = email.Success;
-                var emailErrors = email.Errors;
+                var isEmailValid = email.isValid;
+                var emailErrors = email.messages;
 
                 if (!isEmailValid)
                 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Alerts.Util;
-using CyleRa.Compete.Analytics.Util;
 using CyleRa.Compete.Base.ViewManagers;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Competitions.Util;

@@ -252,7 +252,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 {
                     Title = TextResource.CreateCompSearchCourseVirtualTitle,
                     Message = TextResource.CreateCompSearchCourseVirtualMessage,
-                    Decoration = Base.Models.ViewItem.DecorationStyle.Detail,
+                    Decoration = Compete.Base.Models.ViewItem.DecorationStyle.Detail,
                     Clickable = true,
                     Enabled = true,
                     Click = SelectedVirtualCompetitionAction

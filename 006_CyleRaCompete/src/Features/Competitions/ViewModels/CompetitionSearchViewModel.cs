@@ -171,7 +171,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                         username = userProfile.Username;
                         // A customer id that isn't a number is left out of the search, and the
                         // search still runs.
-                        var isValidCust = long.TryParse(userProfile.CustomerId, out long customerIdAsLong);
+                        var isValidCust = long.TryParse(userProfile.Guid, out long customerIdAsLong);
                         if (isValidCust)
                         {
                             customerId = customerIdAsLong;

@@ -17,7 +17,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
     /// <summary>
     /// A list row that carries an id, a label and the action to run when it is picked.
     /// </summary>
-    public class SelectableItem<T> : Base.Models.ViewItem<T>
+    public class SelectableItem<T> : Compete.Base.Models.ViewItem<T>
     {
         public int Id { get; set; }
 
@@ -158,7 +158,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     LanredorText = hasLanreDorSubscription
                         ? "Member Exclusive"
                         : "Members Only",
-                    Decoration = Base.Models.ViewItem.DecorationStyle.Detail
+                    Decoration = Compete.Base.Models.ViewItem.DecorationStyle.Detail
                 },
                 new CreateCompetitionTypeItem
                 {
@@ -175,7 +175,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     Clickable = true,
                     Enabled = true,
                     ShowLanreDorSection = false,
-                    Decoration = Base.Models.ViewItem.DecorationStyle.Detail
+                    Decoration = Compete.Base.Models.ViewItem.DecorationStyle.Detail
                 }
             };
             return list;

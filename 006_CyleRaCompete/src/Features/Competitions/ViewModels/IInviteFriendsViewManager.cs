@@ -24,7 +24,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         /// <summary>
         /// Fetched marks results loaded from the server.
         /// </summary>
-        void FriendsResponse(List<Base.Models.ViewItem> resultItems, bool fetched);
+        void FriendsResponse(List<Compete.Base.Models.ViewItem> resultItems, bool fetched);
         /// <summary>
         /// Adds the given email invite to the list.
         /// </summary>
@@ -48,7 +48,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         /// <summary>
         /// Replaces the list with search results.
         /// </summary>
-        void SearchResponse(List<Base.Models.ViewItem> resultItems);
+        void SearchResponse(List<Compete.Base.Models.ViewItem> resultItems);
         /// <summary>
         /// Opens this email invite for changes.
         /// </summary>

@@ -4,7 +4,7 @@ using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Util;
-using CyleRa.Cylera.Mobile.Core.Base.Application;
+using Cylera.Social.Services;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Invite;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.CompetitionInvite;

@@ -22,7 +22,6 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard;
 using CyleRa.Social.Services;
 using Cylera.Mobile.Services.AuthenticationService;
-using Microsoft.Maui.Controls;
 
 namespace CyleRa.Compete.Features.Competitions.ViewModels
 {

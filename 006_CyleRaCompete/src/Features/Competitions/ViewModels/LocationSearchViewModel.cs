@@ -5,17 +5,16 @@ using System.Threading.Tasks;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Device.Services.Interfaces;
-using CyleRa.Compete.Features.Competitions.Interfaces;
 using CyleRa.Compete.CyleRaGeoApi;
 using CyleRa.Compete.Services.Competitions.Interfaces;
 using CyleRa.Compete.Services.Competitions.Models;
 using CyleRa.Compete.Bootstrapping;
-using CyleRa.Compete.Common.Util;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Mobile.Models;
 using CyleRa.Compete.Services.GraphApi.Util;
 using CyleRa.Mobile.Models.DataContracts.DataContracts.GNGeoPlaces;
+using Cylera.Social.Services;
 
 namespace CyleRa.Compete.Features.Competitions.ViewModels
 {

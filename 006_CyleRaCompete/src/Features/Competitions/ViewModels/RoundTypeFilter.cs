@@ -9,4 +9,9 @@ public class RoundTypeFilter
 {
     public string Title { get; set; }
     public GameFormat? SearchParam { get; set; }
+
+    /// <summary>
+    /// Whether the player has this round type switched on; only active types are searched for.
+    /// </summary>
+    public bool IsActive { get; set; }
 }

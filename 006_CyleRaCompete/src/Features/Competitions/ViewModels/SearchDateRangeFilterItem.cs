@@ -9,6 +9,16 @@ public class SearchDateRangeFilterItem : BaseSearchFilterItem
     public DateTime? From { get; set; }
     public DateTime? Until { get; set; }
 
+    /// <summary>
+    /// The first date sent to the search; the search starts now when it is null.
+    /// </summary>
+    public DateTime? DateMin => From;
+
+    /// <summary>
+    /// The last date sent to the search; null leaves it open.
+    /// </summary>
+    public DateTime? DateMax => Until;
+
     public override string ToString()
     {
         if (From == null && Until == null)

@@ -44,6 +44,16 @@ public class SearchPriceRangeFilterItem : BaseSearchFilterItem
         }
     }
 
+    /// <summary>
+    /// The lower price sent to the search; null leaves it open.
+    /// </summary>
+    public int? MinPriceRange => From;
+
+    /// <summary>
+    /// The upper price sent to the search; null leaves it open.
+    /// </summary>
+    public int? MaxPriceRange => Until;
+
     public override string ToString()
     {
         if (From == null && Until == null)

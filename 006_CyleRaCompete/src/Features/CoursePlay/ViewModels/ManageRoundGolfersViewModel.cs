@@ -10,7 +10,6 @@ using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Features.Social.Util;
 using CyleRa.Compete.Services.Analytics.Util;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
-using CyleRa.Compete.Services.CoursePlay.Models.Manage;
 using CyleRa.Compete.Services.CoursePlay.Providers;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces.Scoring;

@@ -10,7 +10,7 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Common;
 using CyleRa.Services.Graph.Abstractions.V2.Models.CustomerProfile;
 using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer;
 using Cylera.Social.Model;
-using Cylera.Mobile.Models.Enumerations;
+using CyleRa.Mobile.Models.Enumerations;
 using Cylera.Mobile.Services.Authentication.Models;
 
 namespace CyleRa.Compete.Services.Competitions.Util

@@ -3,7 +3,6 @@ using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
-using CyleRa.Compete.Services.ScoringEngine.Providers;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame;
 using Unity;

@@ -6,7 +6,6 @@ using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;
 using System;
 using System.Threading.Tasks;
-using CyleRa.Compete.Interfaces.CoursePlay;
 
 namespace CyleRa.Compete.Services.CoursePlay.Providers
 {

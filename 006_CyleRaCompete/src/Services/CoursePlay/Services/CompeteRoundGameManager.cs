@@ -6,8 +6,6 @@ using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.Services.GraphApi;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
-using CyleRa.Compete.Services.Interfaces;
-using CyleRa.Compete.Services.Sample;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;

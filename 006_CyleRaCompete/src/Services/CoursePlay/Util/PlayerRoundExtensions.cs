@@ -47,7 +47,7 @@ public static class PlayerRoundExtensions
     {
         // Check if our free cast to the compete model was succesful. It should be...
 
-        if (playerRoundDetail is Services.GraphApi.Models.PlayerRound playerRound)
+        if (playerRoundDetail is CyleRa.Compete.Services.GraphApi.Models.PlayerRound playerRound)
         {
             return playerRound.GetRoundHole(holeNumber);
         } else

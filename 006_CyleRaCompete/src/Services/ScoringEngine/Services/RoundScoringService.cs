@@ -23,7 +23,6 @@ using CompetitionDivisionEntry = CyleRa.Services.Graph.Abstractions.V2.Models.Co
 using PlayerRound = CyleRa.Compete.Services.GraphApi.Models.PlayerRound;
 using System.Reactive.Linq;
 using CyleRa.Compete.Util;
-using CyleRa.Compete.Library.Exceptions;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.CasualPlay;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRoundHostAction;

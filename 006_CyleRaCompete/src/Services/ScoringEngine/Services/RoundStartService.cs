@@ -7,7 +7,6 @@ using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.Competitions.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces.Scoring;
-using CyleRa.Compete.Services.GraphApi.Model;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Bootstrapping;
@@ -616,7 +615,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
         {
             try
             {
-                return await SideGamesService.GetSideGamesAsync(outingID, outingRoundID);
+                return (await GolfOutingsService.GetSideGames(outingID, outingRoundID))?.Items;
             }
             catch (Exception e)
             {

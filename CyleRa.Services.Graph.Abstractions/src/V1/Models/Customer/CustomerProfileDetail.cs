@@ -8,5 +8,9 @@ namespace CyleRa.Services.Graph.Abstractions.V1.Models.Customer
     /// </summary>
     public class CustomerProfileDetail : CustomerProfileSummary
     {
+        /// <summary>
+        /// The customer's social profile id; null when the customer has no social profile.
+        /// </summary>
+        public int? ProfileId { get; set; }
     }
 }

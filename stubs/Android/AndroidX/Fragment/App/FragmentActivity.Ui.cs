@@ -1,12 +1,15 @@
 // Stands in for AndroidX.Fragment.App.FragmentActivity (Xamarin.AndroidX.Fragment), the UI half:
 // an activity whose fragments follow its lifecycle; back pops its fragment back stack first.
 using Android.OS;
+using AndroidX.Activity;
+using AndroidX.Lifecycle;
 
 namespace AndroidX.Fragment.App
 {
-    public partial class FragmentActivity
+    public partial class FragmentActivity : ILifecycleOwner
     {
         FragmentManager supportFragmentManager;
+        OnBackPressedDispatcher onBackPressedDispatcher;
 
         public FragmentActivity()
         {
@@ -14,11 +17,15 @@ namespace AndroidX.Fragment.App
 
         public FragmentManager SupportFragmentManager => supportFragmentManager ?? (supportFragmentManager = new FragmentManager(this));
 
-        public override void OnBackPressed()
+        /// <summary>Stands in for ComponentActivity.OnBackPressedDispatcher: the screens' back callbacks,
+        /// then the fragment back stack, then finishing.</summary>
+        public OnBackPressedDispatcher OnBackPressedDispatcher => onBackPressedDispatcher ?? (onBackPressedDispatcher = new OnBackPressedDispatcher(() =>
         {
             if (!SupportFragmentManager.PopBackStackImmediate())
-                base.OnBackPressed();
-        }
+                Finish();
+        }));
+
+        public override void OnBackPressed() => OnBackPressedDispatcher.OnBackPressed();
 
         internal override void PerformCreate(Bundle savedInstanceState)
         {

@@ -220,7 +220,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges
                     {
                         // payout2's debt is larger, so payout2 survives with the positive
                         // difference and payout1 is removed.
-                        if ((payout1.AmountOwed - payout2.AmountOwed).Amount < 0)
+                        if ((payout1.AmountOwed - payout2.AmountOwed) < 0)
                         {
                             payout2.AmountOwed = (payout1.AmountOwed - payout2.AmountOwed) * -1;
                             payoutsList.Remove(payout1);

@@ -10,5 +10,9 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard
     {
         public int Rank { get; set; }
         public bool Tied { get; set; }
+        /// <summary>
+        /// Set when the player left the round or competition before finishing; the board shows "DNF".
+        /// </summary>
+        public bool DidNotFinish { get; set; }
     }
 }

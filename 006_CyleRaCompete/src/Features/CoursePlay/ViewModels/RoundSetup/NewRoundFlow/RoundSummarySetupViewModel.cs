@@ -1,7 +1,6 @@
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Bootstrapping;
-using CyleRa.Compete.Features.Coursenavigation.ViewManagers.RoundSetup;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Util;
 using System;

@@ -6,7 +6,6 @@ using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Util;
-using CyleRa.Mobile.Services.AuthenticationService;
 using System.Collections.Generic;
 using System.Linq;
 

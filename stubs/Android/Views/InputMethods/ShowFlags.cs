@@ -1,0 +1,10 @@
+// Stands in for Android.Views.InputMethods.ShowFlags (Mono.Android): how the keyboard is asked for.
+namespace Android.Views.InputMethods
+{
+    public enum ShowFlags
+    {
+        None = 0,
+        Implicit = 1,
+        Forced = 2,
+    }
+}

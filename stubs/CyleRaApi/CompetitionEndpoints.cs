@@ -1,0 +1,923 @@
+// Stand-in for the CyleRa Graph API's competition service (called by 006's ICompetitionsApi, ICompetitionDivisionsApi,
+// ICompetitionEntriesApi, ICompetitionLeaderboardsApi, ICompetitionScorecardsApi, ICompetitionInvitesApi,
+// IInvitesRefitApi and ICustomerProfileApi's profile by id): competitions are created, listed, searched, joined, scored, edited,
+// closed and cancelled, with their invites and favourites, in memory per host. Answers are ResponseWrapper JSON as
+// 006's Refit settings read it: camelCase names, enums as numbers, "$type" naming the subclass of polymorphic items.
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
+using CyleRa.Services.Graph.Abstractions.V1.Models.Customer.Handicap;
+using CyleRa.Services.Graph.Abstractions.V2.Contracts.Competition;
+using CyleRa.Services.Graph.Abstractions.V2.Contracts.Invite;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.CompetitionInvite;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.WorkflowFlags;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Invite;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Search;
+using Golf.Abstractions;
+using Golf.Abstractions.Paging;
+using Account = CyleRa.Mobile.Models.DataContracts.CustomerProfileResponse;
+using AccountGender = CyleRa.Mobile.Models.Enumerations.Gender;
+
+namespace CyleRaApi
+{
+    public static class CompetitionEndpoints
+    {
+        /// <summary>
+        /// HttpContext.Items key under which a golf-course area may publish a <c>Func&lt;int, GolfCourse&gt;</c>:
+        /// competitions created on a course then carry its name, address and place (needed by the geo search).
+        /// </summary>
+        public const string CourseLookupKey = "CyleRaApi.CourseLookup";
+
+        /// <summary>
+        /// HttpContext.Items key under which a player-round area may publish a <c>Func&lt;int, PlayerRoundDetail&gt;</c>:
+        /// the leaderboard then scores the rounds linked to entries.
+        /// </summary>
+        public const string PlayerRoundLookupKey = "CyleRaApi.PlayerRoundLookup";
+
+        private const string C = "/api/v2/compete/competitions";
+
+        /// <summary>
+        /// camelCase, enums as numbers, case-insensitive reading (the clients write PascalCase).
+        /// </summary>
+        private static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web);
+
+        private static readonly string CodeChars = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789";
+
+        private sealed class Comp
+        {
+            public int Id, DivisionId, RoundId, HandicapPercentage, HandicapSetting, Capacity, EntryCutoffMinutes, SubmissionCutoffMinutes;
+            public string Title, JoinCode, SearchCode, HostCountry, DivisionName = "Open";
+            public CompetitionType Type;
+            public CompetitionStatus Status;
+            public CompetitionVisibility Visibility;
+            public CompetitionSearchability Searchability;
+            public GameFormat Format;
+            public DateTime Start, End;
+            public Guid Host;
+            public bool AllowNonAdminInvites;
+            public decimal EntryFee;
+            public int? CourseId;
+            public GolfCourse Course;
+            public Dictionary<CompetitionNoteType, string> Notes = new();
+            public List<CompetitionDivisionCourseMarker> Markers = new();
+            public readonly List<Entry> Entries = new();
+            public readonly List<Invite> Invites = new();
+            public readonly Dictionary<Guid, HashSet<Guid>> Favourites = new();
+
+            public DateTime EntryCutoff => End.AddMinutes(-EntryCutoffMinutes) < Start ? Start : End.AddMinutes(-EntryCutoffMinutes);
+            public DateTime SubmissionCutoff => End.AddMinutes(SubmissionCutoffMinutes);
+            public int Active => Entries.Count(e => e.IsActive);
+            public Entry EntryOf(Guid? customer) => customer == null ? null : Entries.FirstOrDefault(e => e.Customer == customer);
+            public bool IsAccepting => Status == CompetitionStatus.Open && DateTime.UtcNow < EntryCutoff && DateTime.UtcNow < End && Active < Capacity;
+        }
+
+        private sealed class Entry
+        {
+            public Guid Customer;
+            public CustomerProfileDetail Profile;
+            public float? PlayingHandicap;
+            public bool Withdrawn, Disqualified, Finalized;
+            public int? PlayerRoundId;
+            public bool IsActive => !Withdrawn && !Disqualified;
+        }
+
+        private sealed class Invite
+        {
+            public int Id;
+            public Guid? Customer;
+            public string Email;
+            public InviteStatus Status;
+            public bool Ignored;
+            public DateTime Created;
+            public readonly List<(Guid Sender, DateTime At)> SentBy = new();
+        }
+
+        private sealed class Store
+        {
+            public readonly List<Comp> Comps = new();
+            public readonly Random Random = new();
+            public int NextId = 1000;
+            public Comp Find(int id) => Comps.FirstOrDefault(c => c.Id == id);
+        }
+
+        public static void MapCompetitions(this WebApplication app)
+        {
+            var store = new Store();
+
+            // Competitions: create, read, search, list, edit, close, cancel.
+            app.MapPost(C + "/createSimple", async (HttpContext x) => await Create(x, store));
+            app.MapPost(C, async (HttpContext x) => await Create(x, store));
+            app.MapGet(C + "/{id:int}", (HttpContext x, int id) => With(x, store, id, false, (c, me) => Ok(Detail(x, c, me))));
+            app.MapGet(C + "/searchCode/{code}", (HttpContext x, string code) =>
+            {
+                lock (store)
+                {
+                    var c = store.Comps.FirstOrDefault(k => string.Equals(k.SearchCode, code?.Trim(), StringComparison.OrdinalIgnoreCase));
+                    return c == null ? NotFound() : Ok(Detail(x, c, Caller(x).Id));
+                }
+            });
+            app.MapPut(C + "/{id:int}", async (HttpContext x, int id) =>
+            {
+                var r = await Read<UpdateCompetitionRequest>(x);
+                return With(x, store, id, true, (c, me) =>
+                {
+                    var refused = HostOnly(c, me, "edit") ?? Editable(c);
+                    if (refused != null || r == null)
+                    {
+                        return refused ?? Fail(400, "InvalidRequest", "The update is missing.");
+                    }
+                    var start = Utc(r.StartDateTimeUtc);
+                    var end = Utc(r.EndDateTimeUtc);
+                    if (string.IsNullOrWhiteSpace(r.Title) || end <= start)
+                    {
+                        return Fail(400, "InvalidCompetition", string.IsNullOrWhiteSpace(r.Title) ? "A competition name is required." : "The competition must end after it starts.");
+                    }
+                    c.Title = r.Title.Trim();
+                    c.JoinCode = string.IsNullOrWhiteSpace(r.JoinCode) ? c.JoinCode : r.JoinCode.Trim();
+                    c.Type = r.CompetitionType;
+                    c.Format = r.GameFormat;
+                    c.HandicapPercentage = r.HandicapPercentage;
+                    c.HandicapSetting = r.HandicapSetting;
+                    c.AllowNonAdminInvites = r.AllowNonAdminInvites;
+                    (c.Start, c.End) = (start, end);
+                    c.Notes = r.CompetitionNotes ?? c.Notes;
+                    return Ok(Detail(x, c, me));
+                });
+            });
+            app.MapPut(C + "/{id:int}/divisions/{divisionId:int}", async (HttpContext x, int id, int divisionId) =>
+            {
+                var r = await Read<UpdateCompetitionDivisionRequest>(x);
+                return With(x, store, id, true, (c, me) =>
+                {
+                    var refused = Division(c, divisionId) ?? HostOnly(c, me, "edit") ?? Editable(c);
+                    if (refused != null || r == null)
+                    {
+                        return refused ?? Fail(400, "InvalidRequest", "The update is missing.");
+                    }
+                    if (r.Capacity < Math.Max(2, c.Active))
+                    {
+                        return Fail(400, "InvalidCapacity", $"The capacity can't be below {Math.Max(2, c.Active)} golfers.");
+                    }
+                    if (r.EntryFee < 0)
+                    {
+                        return Fail(400, "InvalidEntryFee", "The entry fee can't be negative.");
+                    }
+                    c.Capacity = r.Capacity;
+                    c.EntryFee = r.EntryFee;
+                    c.DivisionName = string.IsNullOrWhiteSpace(r.Name) ? c.DivisionName : r.Name.Trim();
+                    return Ok(Division(c));
+                });
+            });
+            // Closing finalizes the linked rounds and disqualifies the golfers who never scored a hole.
+            app.MapPut(C + "/{id:int}/close", (HttpContext x, int id) => With(x, store, id, true, (c, me) =>
+            {
+                var refused = HostOnly(c, me, "close");
+                if (refused != null || c.Status != CompetitionStatus.Open)
+                {
+                    return refused ?? Fail(400, "NotOpen", "Only an open competition can be closed.");
+                }
+                foreach (var e in c.Entries.Where(e => e.IsActive))
+                {
+                    e.Finalized = e.PlayerRoundId != null;
+                    e.Disqualified = Score(x, c, e).Thru == 0;
+                }
+                c.Status = CompetitionStatus.Completed;
+                return Ok(Detail(x, c, me));
+            }));
+            app.MapDelete(C + "/{id:int}/cancel", (HttpContext x, int id) => With(x, store, id, true, (c, me) =>
+            {
+                var refused = HostOnly(c, me, "cancel") ?? Editable(c);
+                if (refused != null)
+                {
+                    return refused;
+                }
+                c.Status = CompetitionStatus.Cancelled;
+                return Ok(Detail(x, c, me));
+            }));
+            app.MapPost(C + "/search/geoCoordinate", async (HttpContext x) =>
+            {
+                var q = await Read<SearchCompetitionsByGeoLocationRequest>(x);
+                if (q == null)
+                {
+                    return Fail(400, "InvalidRequest", "The search is missing.");
+                }
+                var me = Caller(x).Id;
+                lock (store)
+                {
+                    var hits = new List<DistanceSortSearchResult<CompetitionDetail>>();
+                    foreach (var c in store.Comps)
+                    {
+                        var entry = c.EntryOf(me);
+                        if (c.Searchability != CompetitionSearchability.PublicSearchable
+                            || (q.CompetitionStatuses?.Length > 0 && !q.CompetitionStatuses.Contains(c.Status))
+                            || !Overlaps(c, q.CompetitionStartDateRange?.StartDate, q.CompetitionStartDateRange?.EndDateUtc)
+                            || (q.MinimumAvailableCapacity is int min && c.Capacity - c.Active < min)
+                            || (q.ExcludeCreatedCompetitions && c.Host == me)
+                            || (q.ExcludeJoinedCompetitions && entry != null && !entry.Withdrawn))
+                        {
+                            continue;
+                        }
+                        double? distance = null;
+                        if (c.Course?.GeoCoordinate != null && q.GeoCoordinate != null)
+                        {
+                            distance = Distance(q.GeoCoordinate.Lat, q.GeoCoordinate.Lon, c.Course.GeoCoordinate.Lat, c.Course.GeoCoordinate.Lon, q.DistanceUnit);
+                            if (q.Distance > 0 && distance > q.Distance)
+                            {
+                                continue;
+                            }
+                        }
+                        // A competition without a place (a virtual one) is found in its host country.
+                        else if (string.IsNullOrEmpty(c.HostCountry) || !string.Equals(c.HostCountry, q.HostCountry, StringComparison.OrdinalIgnoreCase))
+                        {
+                            continue;
+                        }
+                        hits.Add(new DistanceSortSearchResult<CompetitionDetail> { Data = Detail(x, c, me), Distance = distance });
+                    }
+                    var ordered = hits.OrderBy(h => h.Distance ?? double.MaxValue).ThenBy(h => h.Data.StartTimeUtc);
+                    return Ok(Page<PagedSearchResultSet<DistanceSortSearchResult<CompetitionDetail>, CompetitionDetail>, DistanceSortSearchResult<CompetitionDetail>>(
+                        ordered, q.Paging?.Page ?? 1, q.Paging?.ResultsPerPage ?? 0));
+                }
+            });
+            app.MapGet(C + "/createdOrJoined", (HttpContext x) =>
+            {
+                var me = Caller(x).Id;
+                if (me == null)
+                {
+                    return SignIn();
+                }
+                var statuses = Ints(x.Request, "competitionStatuses");
+                var from = Date(x.Request, "startDateUtc");
+                var to = Date(x.Request, "endDateUtc")?.AddDays(1);
+                lock (store)
+                {
+                    var mine = store.Comps
+                        .Where(c => c.Host == me || c.EntryOf(me) is { Withdrawn: false })
+                        .Where(c => (statuses == null || statuses.Contains((int)c.Status)) && Overlaps(c, from, to))
+                        .OrderByDescending(c => c.End).ThenByDescending(c => c.Start)
+                        .Select(c => Detail(x, c, me));
+                    return Ok(Page<PagingResult<CompetitionDetail>, CompetitionDetail>(mine, Int(x.Request, "page"), Int(x.Request, "recordsPerPage")));
+                }
+            });
+
+            // Divisions.
+            app.MapGet(C + "/{id:int}/divisions", (HttpContext x, int id) => With(x, store, id, false, (c, me) => Ok(new List<CompetitionDivisionSummary> { Division(c) })));
+            app.MapGet(C + "/{id:int}/divisions/scoreSummary", (HttpContext x, int id) => With(x, store, id, false, (c, me) =>
+            {
+                var counts = Enum.GetValues<CompetitionDivisionEntryPlayerRoundStatus>().ToDictionary(s => s, s => c.Entries.Count(e => e.IsActive && Status(x, e) == s));
+                return Ok(new List<CompetitionDivisionScoreSummary> { new() { DivisionId = c.DivisionId, StatusCounts = counts } });
+            }));
+
+            // Entries: join, list, leave, disqualify, link a round.
+            app.MapPost(C + "/{id:int}/divisions/{divisionId:int}/entries", async (HttpContext x, int id, int divisionId) =>
+            {
+                var r = await Read<EnterCompetitionRequest>(x);
+                var account = Caller(x).Account;
+                return With(x, store, id, true, (c, me) => Join(x, c, divisionId, me.Value, account, r?.JoinCode));
+            });
+            app.MapGet(C + "/{id:int}/myEntries", (HttpContext x, int id) => With(x, store, id, true, (c, me) =>
+                Ok(c.Entries.Where(e => e.Customer == me).Select(e => ToEntry(x, c, e)).ToList())));
+            app.MapGet(C + "/{id:int}/divisions/{divisionId:int}/entries", (HttpContext x, int id, int divisionId) => With(x, store, id, false, (c, me) =>
+            {
+                var withdrawn = Bool(x.Request, "isWithdrawn");
+                var disqualified = Bool(x.Request, "isDisqualified");
+                var entries = c.Entries.Where(e => (withdrawn == null || e.Withdrawn == withdrawn) && (disqualified == null || e.Disqualified == disqualified)).Select(e => ToEntry(x, c, e));
+                return Division(c, divisionId) ?? Ok(Page<PagingResult<CompetitionDivisionEntry>, CompetitionDivisionEntry>(entries, Int(x.Request, "page"), Int(x.Request, "recordsPerPage")));
+            }));
+            app.MapPut(C + "/{id:int}/divisions/{divisionId:int}/entries/withdraw", (HttpContext x, int id, int divisionId) => With(x, store, id, true, (c, me) =>
+            {
+                var e = c.EntryOf(me);
+                var refused = Division(c, divisionId) ?? (e == null || !e.IsActive ? Fail(404, "NoEntry", "You are not entered in this competition.") : null);
+                if (refused != null || c.Status != CompetitionStatus.Open || DateTime.UtcNow >= c.End)
+                {
+                    return refused ?? Fail(400, "NotOpen", "You can no longer leave this competition.");
+                }
+                e.Withdrawn = true;
+                return Ok(ToEntry(x, c, e));
+            }));
+            app.MapPut(C + "/{id:int}/divisions/{divisionId:int}/entries/{customerId}/disqualify", (HttpContext x, int id, int divisionId, string customerId) => With(x, store, id, true, (c, me) =>
+            {
+                var e = Guid.TryParse(customerId, out var who) ? c.EntryOf(who) : null;
+                var refused = Division(c, divisionId) ?? HostOnly(c, me, "disqualify golfers in") ?? (e == null ? Fail(404, "NoEntry", "That golfer is not entered in this competition.") : null);
+                if (refused != null)
+                {
+                    return refused;
+                }
+                e.Disqualified = true;
+                return Ok(ToEntry(x, c, e));
+            }));
+            app.MapPost(C + "/{id:int}/divisions/{divisionId:int}/rounds/{roundId:int}/scorecards", async (HttpContext x, int id, int divisionId, int roundId) =>
+            {
+                var r = await Read<SubmitPlayerRoundToCompetitionEntryRequest>(x);
+                return With(x, store, id, true, (c, me) =>
+                {
+                    var e = c.EntryOf(me);
+                    var refused = Division(c, divisionId) ?? Round(c, roundId) ?? (e == null || !e.IsActive ? Fail(404, "NoEntry", "You are not entered in this competition.") : null);
+                    if (refused != null || r == null || r.PlayerRoundId <= 0)
+                    {
+                        return refused ?? Fail(400, "InvalidRequest", "A player round is required.");
+                    }
+                    if (c.Status != CompetitionStatus.Open || DateTime.UtcNow >= c.SubmissionCutoff || e.Finalized)
+                    {
+                        return Fail(400, "NotAccepting", "This competition no longer accepts scorecards.");
+                    }
+                    e.PlayerRoundId = r.PlayerRoundId;
+                    return Ok(ToEntry(x, c, e));
+                });
+            });
+
+            // Leaderboard and favourites.
+            app.MapGet(C + "/{id:int}/divisions/{divisionId:int}/rounds/{roundId:int}/leaderBoard", (HttpContext x, int id, int divisionId, int roundId) => With(x, store, id, false, (c, me) =>
+                Division(c, divisionId) ?? Round(c, roundId) ?? Ok(Page<PagingResult<JsonNode>, JsonNode>(Leaderboard(x, c, me), Int(x.Request, "page"), Int(x.Request, "recordsPerPage")))));
+            app.MapPost(C + "/{id:int}/favorites", async (HttpContext x, int id) =>
+            {
+                var r = await Read<CreateCompetitionFavoriteGolferRequest>(x);
+                return With(x, store, id, true, (c, me) =>
+                {
+                    if (r == null || c.EntryOf(r.PlayerCustomerId) == null)
+                    {
+                        return Fail(404, "NoEntry", "That golfer is not entered in this competition.");
+                    }
+                    (c.Favourites.TryGetValue(me.Value, out var set) ? set : c.Favourites[me.Value] = new HashSet<Guid>()).Add(r.PlayerCustomerId);
+                    return Done();
+                });
+            });
+            app.MapDelete(C + "/{id:int}/favorites/{playerCustomerId}", (HttpContext x, int id, string playerCustomerId) => With(x, store, id, true, (c, me) =>
+            {
+                if (Guid.TryParse(playerCustomerId, out var player) && c.Favourites.TryGetValue(me.Value, out var set))
+                {
+                    set.Remove(player);
+                }
+                return Done();
+            }));
+
+            // Invites of a competition.
+            app.MapPost(C + "/{id:int}/invites", async (HttpContext x, int id) =>
+            {
+                var r = await Read<SendCompetitionInviteRequest>(x);
+                return With(x, store, id, true, (c, me) => SendInvites(x, store, c, me.Value, r));
+            });
+            app.MapGet(C + "/{id:int}/invites", (HttpContext x, int id) => With(x, store, id, true, (c, me) =>
+            {
+                InviteStatus? status = Enum.TryParse<InviteStatus>(x.Request.Query["statusFilter"], true, out var s) ? s : null;
+                var invites = c.Invites.Where(i => status == null || i.Status == status).OrderByDescending(i => i.Created).Select(i => ToInvite(x, c, i));
+                var page = Page<PagingWithAggregatesResult<CompetitionInvite, int>, CompetitionInvite>(invites, Int(x.Request, "page"), Int(x.Request, "recordsPerPage"));
+                page.Aggregates = new Dictionary<string, int>
+                {
+                    ["Pending"] = c.Invites.Count(i => i.Status == InviteStatus.Pending),
+                    ["Accepted"] = c.Invites.Count(i => i.Status == InviteStatus.Accepted),
+                    ["Declined"] = c.Invites.Count(i => i.Status == InviteStatus.Declined),
+                };
+                return Ok(page);
+            }));
+            app.MapGet(C + "/{id:int}/invites/received", (HttpContext x, int id) =>
+            {
+                var account = Caller(x).Account;
+                return With(x, store, id, true, (c, me) => c.Invites.FirstOrDefault(i => IsFor(i, me, account)) is { } i ? Ok(ToInvite(x, c, i)) : NotFound());
+            });
+            app.MapDelete(C + "/{id:int}/invites/sent/customer/{customerId}", (HttpContext x, int id, string customerId) =>
+                With(x, store, id, true, (c, me) => Revoke(c, me.Value, c.Invites.FirstOrDefault(i => Guid.TryParse(customerId, out var g) && i.Customer == g))));
+            app.MapDelete(C + "/{id:int}/invites/sent/email/{email}", (HttpContext x, int id, string email) =>
+                With(x, store, id, true, (c, me) => Revoke(c, me.Value, c.Invites.FirstOrDefault(i => string.Equals(i.Email, email?.Trim(), StringComparison.OrdinalIgnoreCase)))));
+
+            // The signed-in customer's invites inbox.
+            app.MapGet("/api/v2/invite/received", (HttpContext x) =>
+            {
+                var (account, me) = Caller(x);
+                if (me == null)
+                {
+                    return SignIn();
+                }
+                var statuses = Ints(x.Request, "statusFilter");
+                var types = Ints(x.Request, "inviteTypeFilter");
+                var includeExpired = Bool(x.Request, "includeExpired") == true;
+                lock (store)
+                {
+                    var invites = types != null && !types.Contains((int)InviteType.CompetitionInvite)
+                        ? Enumerable.Empty<JsonNode>()
+                        : store.Comps
+                            .SelectMany(c => c.Invites.Where(i => IsFor(i, me, account) && !i.Ignored).Select(i => (c, i)))
+                            .Where(p => (statuses == null || statuses.Contains((int)p.i.Status)) && (includeExpired || (p.c.Status == CompetitionStatus.Open && DateTime.UtcNow < p.c.End)))
+                            .OrderByDescending(p => p.i.Created)
+                            .Select(p => Typed(ToInvite(x, p.c, p.i)));
+                    return Ok(Page<PagingResult<JsonNode>, JsonNode>(invites, Int(x.Request, "page"), Int(x.Request, "recordsPerPage")));
+                }
+            });
+            app.MapPatch("/api/v2/invite/received/type/{inviteType}/{referenceId:int}/decline", (HttpContext x, string inviteType, int referenceId) =>
+            {
+                var account = Caller(x).Account;
+                if (!Enum.TryParse<InviteType>(inviteType, true, out var type) || type != InviteType.CompetitionInvite)
+                {
+                    return NotFound();
+                }
+                return With(x, store, referenceId, true, (c, me) =>
+                {
+                    var invite = c.Invites.FirstOrDefault(i => IsFor(i, me, account));
+                    if (invite == null)
+                    {
+                        return NotFound();
+                    }
+                    invite.Status = InviteStatus.Declined;
+                    return Ok(new EmptyResponse());
+                });
+            });
+
+            // The profile lookup the leaderboard makes (the e-mail lookup is CoursePlayEndpoints').
+            app.MapGet("/api/v1/customer/profile/{customerId}/detail", (HttpContext x, string customerId) =>
+                Guid.TryParse(customerId, out var id) && Profile(x, id) is { } profile ? Ok(profile) : NotFound());
+        }
+
+        private static async Task<IResult> Create(HttpContext x, Store store)
+        {
+            var r = await Read<CreateSimpleCompetitionRequest>(x);
+            var me = Caller(x).Id;
+            if (me == null)
+            {
+                return SignIn();
+            }
+            var start = Utc(r?.StartDateTimeUtc ?? default);
+            var end = Utc(r?.EndDateTimeUtc ?? default);
+            var refused = r == null ? "The competition request is missing."
+                : string.IsNullOrWhiteSpace(r.Title) ? "A competition name is required."
+                : end <= start ? "The competition must end after it starts."
+                : r.Capacity < 2 ? "A competition needs room for at least 2 golfers."
+                : r.EntryFee < 0 ? "The entry fee can't be negative."
+                : r.HandicapPercentage is < 0 or > 100 ? "The handicap allowance must be between 0 and 100%."
+                : null;
+            if (refused != null)
+            {
+                return Fail(400, "InvalidCompetition", refused);
+            }
+            var course = r.GolfCourseId is int courseId && x.Items[CourseLookupKey] is Func<int, GolfCourse> lookup ? lookup(courseId) : null;
+            // The app leaves Visibility at its default and says "private" through the searchability.
+            var visibility = r.Visibility == CompetitionVisibility.Public && r.Searchability == CompetitionSearchability.ByJoinCodeOrInvite ? CompetitionVisibility.Private : r.Visibility;
+            lock (store)
+            {
+                var c = new Comp
+                {
+                    Id = store.NextId++,
+                    DivisionId = store.NextId++,
+                    RoundId = store.NextId++,
+                    Title = r.Title.Trim(),
+                    SearchCode = NewCode(store, 6),
+                    Type = r.GolfCourseId == null ? CompetitionType.Virtual : CompetitionType.CourseCompetition,
+                    Status = CompetitionStatus.Open,
+                    Visibility = visibility,
+                    Searchability = r.Searchability,
+                    Format = r.StablefordScoring == true ? GameFormat.Stableford : GameFormat.Stroke,
+                    HandicapPercentage = r.HandicapPercentage,
+                    Start = start,
+                    End = end,
+                    EntryCutoffMinutes = Math.Max((short)0, r.EntryCutoffMinutes),
+                    SubmissionCutoffMinutes = Math.Max((short)0, r.SubmissionCutoffMinutes),
+                    Host = me.Value,
+                    AllowNonAdminInvites = r.AllowNonAdminInvites,
+                    Capacity = r.Capacity,
+                    EntryFee = r.EntryFee,
+                    CourseId = r.GolfCourseId,
+                    Course = course,
+                    HostCountry = r.HostCountry ?? course?.Address?.CountryCode,
+                };
+                c.JoinCode = visibility == CompetitionVisibility.Public ? null : string.IsNullOrWhiteSpace(r.JoinCode) ? NewCode(store, 6) : r.JoinCode.Trim();
+                if (!string.IsNullOrWhiteSpace(r.Notes))
+                {
+                    c.Notes[CompetitionNoteType.Rules] = r.Notes.Trim();
+                }
+                if (!string.IsNullOrWhiteSpace(r.MaleTeeMarker) && string.Equals(r.MaleTeeMarker, r.FemaleTeeMarker, StringComparison.OrdinalIgnoreCase))
+                {
+                    c.Markers.Add(new CompetitionDivisionCourseMarker { MarkerName = r.MaleTeeMarker, GenderMask = GenderMask.All });
+                }
+                else
+                {
+                    c.Markers.AddRange(new[] { (r.MaleTeeMarker, GenderMask.Male), (r.FemaleTeeMarker, GenderMask.Female) }
+                        .Where(m => !string.IsNullOrWhiteSpace(m.Item1))
+                        .Select(m => new CompetitionDivisionCourseMarker { MarkerName = m.Item1, GenderMask = m.Item2 }));
+                }
+                store.Comps.Add(c);
+                return Ok(Detail(x, c, me));
+            }
+        }
+
+        private static IResult Join(HttpContext x, Comp c, int divisionId, Guid me, Account account, string joinCode)
+        {
+            var e = c.EntryOf(me);
+            var invited = c.Invites.Any(i => IsFor(i, me, account) && i.Status != InviteStatus.Declined);
+            var refused = Division(c, divisionId)
+                ?? (e != null && !e.Withdrawn ? Fail(409, "AlreadyEntered", e.Disqualified ? "You were disqualified from this competition." : "You have already joined this competition.") : null)
+                ?? (!c.IsAccepting ? Fail(400, "NotAccepting", c.Active >= c.Capacity && c.Status == CompetitionStatus.Open ? "This competition is full." : "This competition no longer accepts entries.") : null)
+                ?? (!string.IsNullOrEmpty(c.JoinCode) && c.Host != me && !invited && !string.Equals(c.JoinCode, joinCode?.Trim(), StringComparison.OrdinalIgnoreCase)
+                    ? Fail(403, "WrongJoinCode", "The join code is wrong.") : null)
+                ?? (account?.Gender is not (AccountGender.Male or AccountGender.Female) ? Fail(400, "GenderRequired", "Please set your gender in your profile before joining.") : null);
+            if (refused != null)
+            {
+                return refused;
+            }
+            e ??= new Entry { Customer = me };
+            if (!c.Entries.Contains(e))
+            {
+                c.Entries.Add(e);
+            }
+            e.Withdrawn = false;
+            e.Profile = ToProfile(account);
+            e.PlayingHandicap = account.PrimaryHandicap * c.HandicapPercentage / 100f;
+            foreach (var invite in c.Invites.Where(i => IsFor(i, me, account)))
+            {
+                invite.Status = InviteStatus.Accepted;
+            }
+            return Ok(ToEntry(x, c, e));
+        }
+
+        private static IResult SendInvites(HttpContext x, Store store, Comp c, Guid me, SendCompetitionInviteRequest r)
+        {
+            if (c.Host != me && !(c.AllowNonAdminInvites && c.EntryOf(me) is { IsActive: true }))
+            {
+                return Fail(403, "NotAllowed", "Only the host may invite golfers to this competition.");
+            }
+            if (c.Status != CompetitionStatus.Open || DateTime.UtcNow >= c.End)
+            {
+                return Fail(400, "NotOpen", "This competition is no longer open.");
+            }
+            var targets = (r?.CustomerIds ?? new List<Guid>()).Select(id => (Customer: (Guid?)id, Email: (string)null)).ToList();
+            foreach (var email in (r?.EmailAddresses ?? new List<string>()).Where(e => !string.IsNullOrWhiteSpace(e)).Select(e => e.Trim()))
+            {
+                var account = CustomerEndpoints.FindCustomer(x, a => string.Equals(a.EmailAddress, email, StringComparison.OrdinalIgnoreCase));
+                targets.Add((Guid.TryParse(account?.CustomerID, out var id) ? id : null, email));
+            }
+            if (targets.Count == 0)
+            {
+                return Fail(400, "NoInvitees", "Choose at least one golfer to invite.");
+            }
+            var sent = new List<Invite>();
+            foreach (var (customer, email) in targets.Where(t => t.Customer == null || (t.Customer != c.Host && t.Customer != me && c.EntryOf(t.Customer) is not { IsActive: true })))
+            {
+                var invite = c.Invites.FirstOrDefault(i => (customer != null && i.Customer == customer) || (email != null && string.Equals(i.Email, email, StringComparison.OrdinalIgnoreCase)));
+                if (invite == null)
+                {
+                    c.Invites.Add(invite = new Invite { Id = store.NextId++, Customer = customer, Email = email, Created = DateTime.UtcNow });
+                }
+                (invite.Status, invite.Ignored) = (InviteStatus.Pending, false);
+                invite.SentBy.RemoveAll(s => s.Sender == me);
+                invite.SentBy.Add((me, DateTime.UtcNow));
+                if (!sent.Contains(invite))
+                {
+                    sent.Add(invite);
+                }
+            }
+            return Ok(sent.Select(i => ToInvite(x, c, i)).ToList());
+        }
+
+        private static IResult Revoke(Comp c, Guid me, Invite invite)
+        {
+            if (invite == null)
+            {
+                return NotFound();
+            }
+            if (c.Host != me && invite.SentBy.All(s => s.Sender != me))
+            {
+                return Fail(403, "NotAllowed", "Only the host or the golfer who sent an invite may revoke it.");
+            }
+            c.Invites.Remove(invite);
+            return Done();
+        }
+
+        /// <summary>
+        /// The division's rows, best first: golfers who scored, by net to par (stroke) or points (Stableford), then
+        /// those yet to start, then the disqualified; withdrawn golfers are left out. Equal scores share a rank.
+        /// </summary>
+        private static List<JsonNode> Leaderboard(HttpContext x, Comp c, Guid? me)
+        {
+            var favourites = me != null && c.Favourites.TryGetValue(me.Value, out var set) ? set : new HashSet<Guid>();
+            var points = c.Format == GameFormat.Stableford;
+            var rows = c.Entries.Where(e => !e.Withdrawn).Select(e =>
+            {
+                var score = Score(x, c, e);
+                var profile = EntryProfile(x, e);
+                IndividualLeaderBoardEntryBase row = points ? new IndividualPointsLeaderBoardEntry { TotalPoints = score.Thru > 0 ? score.Points : null } : new IndividualStrokeLeaderBoardEntry();
+                row.DisplayName = $"{profile.FirstName} {profile.LastName}".Trim();
+                row.GivenName = profile.FirstName;
+                row.FamilyName = profile.LastName;
+                row.PlayerProfile = profile;
+                row.GolfCourse = CourseSummary(c);
+                row.PlayerCourseHandicap = score.Handicap;
+                row.NetToPar = score.Thru > 0 ? score.NetToPar : null;
+                row.NetTotalStrokes = score.Net;
+                row.GrossTotalStrokes = score.Gross;
+                row.Disqualified = e.Disqualified;
+                row.Holes = score.Holes;
+                row.ThruHole = score.Thru > 0 ? score.Thru : null;
+                row.IsFavorited = favourites.Contains(e.Customer);
+                var key = (Group: e.Disqualified ? 2 : score.Thru > 0 ? 0 : 1, Value: points ? -score.Points : score.NetToPar, Gross: points ? 0 : score.Gross);
+                return (row, key);
+            }).OrderBy(p => p.key).ToList();
+            for (var i = 0; i < rows.Count; i++)
+            {
+                var (row, key) = rows[i];
+                var scored = key.Group == 0;
+                row.Rank = new LeaderBoardEntryRank
+                {
+                    Rank = scored ? 1 + rows.Count(o => o.key.Group == 0 && (o.key.Value, o.key.Gross).CompareTo((key.Value, key.Gross)) < 0) : i + 1,
+                    Tied = scored && rows.Count(o => o.key == key) > 1,
+                };
+                row.DisplayOrder = i + 1;
+            }
+            return rows.Select(p => Typed(p.row)).ToList();
+        }
+
+        private sealed record Scored(int Thru, int Gross, int Net, int NetToPar, int Points, float? Handicap, List<PlayerRoundHole> Holes);
+
+        /// <summary>
+        /// Scores an entry's linked round over the holes played: handicap strokes go to the holes by stroke index,
+        /// and Stableford points are the round's own or 2 + par - net strokes.
+        /// </summary>
+        private static Scored Score(HttpContext x, Comp c, Entry e)
+        {
+            var round = PlayerRound(x, e);
+            var handicap = round?.PlayingHandicap ?? e.PlayingHandicap;
+            var strokes = c.HandicapPercentage > 0 ? Math.Max(0, (int)Math.Round(handicap ?? 0)) : 0;
+            int gross = 0, net = 0, toPar = 0, points = 0;
+            var played = round?.Holes?.Where(h => h.GrossStrokes > 0).ToList() ?? new List<PlayerRoundHole>();
+            foreach (var hole in played)
+            {
+                var holeNet = hole.GrossStrokes - strokes / 18 - (hole.HoleHandicap > 0 && hole.HoleHandicap <= strokes % 18 ? 1 : 0);
+                gross += hole.GrossStrokes;
+                net += holeNet;
+                toPar += holeNet - hole.Par;
+                points += hole.Points ?? Math.Max(0, 2 + hole.Par - holeNet);
+            }
+            return new Scored(played.Count, gross, net, toPar, points, handicap, round?.Holes?.ToList());
+        }
+
+        private static PlayerRoundDetail PlayerRound(HttpContext x, Entry e) =>
+            e.PlayerRoundId is int id && x.Items[PlayerRoundLookupKey] is Func<int, PlayerRoundDetail> lookup ? lookup(id) : null;
+
+        private static CompetitionDivisionEntryPlayerRoundStatus Status(HttpContext x, Entry e) =>
+            e.PlayerRoundId == null ? CompetitionDivisionEntryPlayerRoundStatus.Unstarted
+            : e.Finalized || PlayerRound(x, e)?.IsFinalized == true ? CompetitionDivisionEntryPlayerRoundStatus.Complete
+            : CompetitionDivisionEntryPlayerRoundStatus.Open;
+
+        /// <summary>
+        /// The competition as <paramref name="me"/> sees it: their own entries and the actions open to them.
+        /// </summary>
+        private static CompetitionDetail Detail(HttpContext x, Comp c, Guid? me)
+        {
+            var entry = c.EntryOf(me);
+            var now = DateTime.UtcNow;
+            var actions = CompetitionAction.ViewCompetition;
+            if (me != null && (entry == null || entry.Withdrawn) && c.IsAccepting)
+            {
+                actions |= CompetitionAction.JoinCompetition;
+            }
+            if (entry is { IsActive: true } && c.Status == CompetitionStatus.Open && now >= c.Start && now <= c.SubmissionCutoff && Status(x, entry) == CompetitionDivisionEntryPlayerRoundStatus.Open)
+            {
+                actions |= CompetitionAction.ResumeRound;
+            }
+            if (entry != null && c.Status == CompetitionStatus.Completed)
+            {
+                actions |= CompetitionAction.Review;
+            }
+            if (c.Active > 0 && now >= c.Start)
+            {
+                actions |= CompetitionAction.Leaderboard;
+            }
+            var profiles = new[] { Profile(x, c.Host) }.Concat(c.Entries.Where(e => e.IsActive && e.Customer != c.Host).Select(e => EntryProfile(x, e)));
+            return new CompetitionDetail
+            {
+                CompetitionId = c.Id,
+                Title = c.Title,
+                CompetitionType = c.Type,
+                CompetitionStatus = c.Status,
+                CompetitionVisibility = c.Visibility,
+                GameFormat = c.Format,
+                HandicapPercentage = c.HandicapPercentage,
+                HandicapSetting = c.HandicapSetting,
+                StartTimeUtc = c.Start,
+                EndTimeUtc = c.End,
+                EntryCutoffComputedUtc = c.EntryCutoff,
+                ScoreCardSubmissionCutoffComputedUtc = c.SubmissionCutoff,
+                MinimumEntryFree = c.EntryFee,
+                MaximumEntryFee = c.EntryFee,
+                CreatedByCustomerId = c.Host,
+                AllowNonAdminInvites = c.AllowNonAdminInvites,
+                JoinCode = c.JoinCode,
+                CompetitionSearchCode = c.SearchCode,
+                CompetitionNotes = new Dictionary<CompetitionNoteType, string>(c.Notes),
+                Courses = c.CourseId == null ? new List<CompetitionCourse>() : new List<CompetitionCourse>
+                {
+                    new()
+                    {
+                        CourseId = c.CourseId.Value,
+                        CourseName = c.Course?.CourseName,
+                        CourseDisplayName = c.Course?.DisplayName ?? c.Course?.CourseName,
+                        GolfFacilityImageMedium = c.Course?.GolfFacilityImageMedium,
+                        Address = c.Course?.Address,
+                        Markers = c.Markers,
+                    }
+                },
+                CustomerProfiles = profiles.Where(p => p != null).ToList<CustomerProfileSummary>(),
+                CompetitionActions = actions,
+                Divisions = new List<CompetitionDivisionSummary> { Division(c) },
+                Rounds = new List<CompetitionRound> { new() { CompetitionRoundId = c.RoundId } },
+                UserEntries = c.Entries.Where(e => e.Customer == me).Select(e => ToEntry(x, c, e)).ToList(),
+            };
+        }
+
+        private static CompetitionDivisionSummary Division(Comp c) => new()
+        {
+            DivisionId = c.DivisionId,
+            Name = c.DivisionName,
+            Capacity = c.Capacity,
+            ActiveEntries = c.Active,
+            EntryFee = c.EntryFee,
+            CourseMarkers = c.Markers,
+        };
+
+        private static CompetitionDivisionEntry ToEntry(HttpContext x, Comp c, Entry e)
+        {
+            var status = Status(x, e);
+            return new CompetitionDivisionEntry
+            {
+                CompetitionId = c.Id,
+                DivisionId = c.DivisionId,
+                CustomerProfile = EntryProfile(x, e),
+                GolfCourse = CourseSummary(c),
+                PlayingHandicap = e.PlayingHandicap,
+                IsWithdrawn = e.Withdrawn,
+                IsDisqualified = e.Disqualified,
+                PlayerRounds = new List<CompetitionDivisionEntryPlayerRound>
+                {
+                    new() { PlayerRoundId = e.PlayerRoundId, PlayerRoundFinalized = status == CompetitionDivisionEntryPlayerRoundStatus.Complete, ScorecardStatus = status }
+                },
+            };
+        }
+
+        private static CompetitionInvite ToInvite(HttpContext x, Comp c, Invite i) => new()
+        {
+            InviteId = i.Id,
+            InviteType = InviteType.CompetitionInvite,
+            Status = i.Status,
+            InviteeCustomer = i.Customer is Guid id ? Profile(x, id) : null,
+            InviteeEmail = i.Email,
+            SentBy = i.SentBy.Select(s => new InviteSender { Customer = Profile(x, s.Sender), SentOnUtc = s.At }).ToList(),
+            CreatedOnUtc = i.Created,
+            CompetitionSummary = Detail(x, c, null),
+        };
+
+        private static GolfCourseSummary CourseSummary(Comp c) =>
+            c.CourseId == null ? null : new GolfCourseSummary { GolfCourseId = c.CourseId.Value, CourseName = c.Course?.CourseName, DisplayName = c.Course?.DisplayName };
+
+        private static bool IsFor(Invite i, Guid? me, Account account) =>
+            (me != null && i.Customer == me) || (i.Customer == null && account != null && string.Equals(i.Email, account.EmailAddress, StringComparison.OrdinalIgnoreCase));
+
+        private static CustomerProfileDetail EntryProfile(HttpContext x, Entry e) => Profile(x, e.Customer) ?? e.Profile;
+
+        private static CustomerProfileDetail Profile(HttpContext x, Guid id) =>
+            ToProfile(CustomerEndpoints.FindCustomer(x, a => Guid.TryParse(a.CustomerID, out var g) && g == id));
+
+        private static CustomerProfileDetail ToProfile(Account a) => a == null ? null : new CustomerProfileDetail
+        {
+            CustomerId = Guid.Parse(a.CustomerID),
+            FirstName = a.FirstName,
+            LastName = a.LastName,
+            EmailAddress = a.EmailAddress,
+            Gender = a.Gender switch { AccountGender.Male => Gender.Male, AccountGender.Female => Gender.Female, _ => Gender.Unknown },
+            PrimaryHandicap = a.PrimaryHandicap == null ? null : new CustomerHandicap { HandicapValue = a.PrimaryHandicap },
+        };
+
+        private static (Account Account, Guid? Id) Caller(HttpContext x)
+        {
+            var account = CustomerEndpoints.GetSignedInCustomer(x);
+            return (account, Guid.TryParse(account?.CustomerID, out var id) ? id : null);
+        }
+
+        /// <summary>
+        /// Runs <paramref name="action"/> on competition <paramref name="id"/> under the store's lock; refuses an
+        /// unknown competition, and a caller without a customer token where <paramref name="signedIn"/> is set.
+        /// </summary>
+        private static IResult With(HttpContext x, Store store, int id, bool signedIn, Func<Comp, Guid?, IResult> action)
+        {
+            var me = Caller(x).Id;
+            if (signedIn && me == null)
+            {
+                return SignIn();
+            }
+            lock (store)
+            {
+                var c = store.Find(id);
+                return c == null ? NotFound() : action(c, me);
+            }
+        }
+
+        private static IResult HostOnly(Comp c, Guid? me, string what) =>
+            c.Host == me ? null : Fail(403, "NotHost", $"Only the host may {what} this competition.");
+
+        private static IResult Editable(Comp c) =>
+            c.Status == CompetitionStatus.Open && DateTime.UtcNow < c.End ? null : Fail(400, "NotOpen", "This competition can no longer be changed.");
+
+        private static IResult Division(Comp c, int divisionId) =>
+            divisionId == c.DivisionId ? null : Fail(404, "NotFound", "The division was not found.");
+
+        private static IResult Round(Comp c, int roundId) =>
+            roundId == c.RoundId ? null : Fail(404, "NotFound", "The round was not found.");
+
+        private static bool Overlaps(Comp c, DateTime? from, DateTime? to) =>
+            (from == null || c.End >= Utc(from.Value)) && (to == null || c.Start <= Utc(to.Value));
+
+        private static double Distance(double lat1, double lon1, double lat2, double lon2, DistanceUnit unit)
+        {
+            double Rad(double d) => d * Math.PI / 180;
+            var a = Math.Pow(Math.Sin(Rad(lat2 - lat1) / 2), 2) + Math.Cos(Rad(lat1)) * Math.Cos(Rad(lat2)) * Math.Pow(Math.Sin(Rad(lon2 - lon1) / 2), 2);
+            return 2 * Math.Asin(Math.Min(1, Math.Sqrt(a))) * (unit == DistanceUnit.Kilometers ? 6371.0088 : 3958.7613);
+        }
+
+        private static string NewCode(Store store, int length)
+        {
+            string code;
+            do
+            {
+                code = new string(Enumerable.Range(0, length).Select(_ => CodeChars[store.Random.Next(CodeChars.Length)]).ToArray());
+            }
+            while (store.Comps.Any(c => c.SearchCode == code || c.JoinCode == code));
+            return code;
+        }
+
+        private static DateTime Utc(DateTime value) =>
+            value.Kind == DateTimeKind.Local ? value.ToUniversalTime() : DateTime.SpecifyKind(value, DateTimeKind.Utc);
+
+        /// <summary>
+        /// One page (1-based) of <paramref name="all"/>; a size of 0 or less means all of them.
+        /// </summary>
+        private static TPage Page<TPage, T>(IEnumerable<T> all, int page, int size) where TPage : PagingResult<T>, new()
+        {
+            var list = all.ToList();
+            page = Math.Max(1, page);
+            size = size <= 0 ? int.MaxValue : size;
+            var skip = (long)(page - 1) * size;
+            return new TPage
+            {
+                Paging = new Paging { Page = page, RecordsPerPage = size },
+                Items = skip >= list.Count ? new List<T>() : list.Skip((int)skip).Take(size).ToList(),
+                TotalRecords = list.Count,
+            };
+        }
+
+        private static int Int(HttpRequest request, string name) => int.TryParse(request.Query[name], out var value) ? value : 0;
+
+        private static bool? Bool(HttpRequest request, string name) => bool.TryParse(request.Query[name], out var value) ? value : null;
+
+        private static DateTime? Date(HttpRequest request, string name) =>
+            DateTime.TryParse(request.Query[name], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal, out var value) ? value : null;
+
+        /// <summary>
+        /// The integers of a repeated or comma-separated query value; null when none is given.
+        /// </summary>
+        private static List<int> Ints(HttpRequest request, string name)
+        {
+            var values = request.Query[name].SelectMany(v => (v ?? string.Empty).Split(',')).Select(v => int.TryParse(v, out var n) ? (int?)n : null).Where(n => n != null).Select(n => n.Value).ToList();
+            return values.Count > 0 ? values : null;
+        }
+
+        /// <summary>
+        /// The item serialized as its own type, with "$type" naming it for 006's polymorphic converters.
+        /// </summary>
+        private static JsonNode Typed(object value)
+        {
+            var node = JsonSerializer.SerializeToNode(value, value.GetType(), Json);
+            node["$type"] = value.GetType().FullName;
+            return node;
+        }
+
+        private static async Task<T> Read<T>(HttpContext x) where T : class
+        {
+            try
+            {
+                return await JsonSerializer.DeserializeAsync<T>(x.Request.Body, Json);
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
+        }
+
+        private static ResponseResult Success() => new() { ResponseType = ResponseType.Success };
+
+        private static IResult Ok<T>(T data) => Results.Json(new ResponseWrapper<T> { Data = data, ResultMetadata = Success() }, Json);
+
+        private static IResult Done() => Results.Json(new EmptyResponse { ResultMetadata = Success() }, Json);
+
+        private static IResult NotFound() => Fail(404, "NotFound", "The competition or invite was not found.");
+
+        private static IResult SignIn() => Fail(401, "SignInRequired", "Please sign in first.");
+
+        private static IResult Fail(int status, string code, string message) => Results.Json(new ResponseWrapper<object>
+        {
+            ResultMetadata = new ResponseResult
+            {
+                ResponseType = ResponseType.Failure,
+                ErrorDetails = new List<ErrorDetail> { new() { ErrorCode = code, ErrorMessage = message, IsUserFriendly = true } },
+            }
+        }, Json, statusCode: status);
+    }
+}
