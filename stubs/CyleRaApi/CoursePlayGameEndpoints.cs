@@ -1,18 +1,27 @@
 // Stand-in for the CyleRa Graph API's side games and side-game challenges (called by 006's ISideGamesApi,
 // IGolfOutingsApi's side-game routes and ISideGameChallengesApi): games made from the templates in
 // Data/courses.json, a leaderboard per stage ranked from the entered scores (net strokes or Stableford points),
-// challenges with a stake per stage, buy-ins, and each stake's pot paid to its stage's winners.
-// Part of CoursePlayEndpoints (see CoursePlayEndpoints.cs). Not the real server.
+// challenges with a stake per stage, buy-ins, and each stake's pot paid to its stage's winners; also the
+// customer's off-platform contacts, the e-mail lookup and the handicap provider stand-in (ICustomerOffPlatformContactApi,
+// ICustomerProfileApi, ILinkedHandicapApi). Part of CoursePlayEndpoints (see CoursePlayEndpoints.cs). Not the real server.
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
+using CyleRa.Services.Graph.Abstractions.V1.Requests.Customer;
+using CyleRa.Services.Graph.Abstractions.V2.Contracts.Customer.OffPlatformContact;
+using CyleRa.Services.Graph.Abstractions.V2.Contracts.GPA.Golfer;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.OffPlatformContact;
+using CyleRa.Services.Graph.Abstractions.V2.Models.GPA;
+using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame;
+using Golf.Abstractions;
 using Golf.Abstractions.Models.Money;
+using GpaGender = CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Common.Gender;
 
 namespace CyleRaApi
 {
@@ -396,5 +405,181 @@ namespace CyleRaApi
                     return Done();
                 }));
         }
+
+        #region Contacts, customer lookup, linked handicap
+
+        private static void MapPeople(WebApplication app, Store store)
+        {
+            List<OffPlatformContact> ContactsOf(Guid customer) => store.Contacts.TryGetValue(customer, out var list) ? list : store.Contacts[customer] = new List<OffPlatformContact>();
+
+            OffPlatformContact AddContact(Guid customer, NewOffPlatformContact input)
+            {
+                var contact = new OffPlatformContact { OffPlatformContactId = store.NewId(), FirstName = input.FirstName?.Trim(), LastName = input.LastName?.Trim(), EmailAddress = input.EmailAddress?.Trim(), Gender = input.Gender, Handicap = input.Handicap };
+                ContactsOf(customer).Add(contact);
+                return contact;
+            }
+
+            bool Valid(NewOffPlatformContact c) => c != null && (!string.IsNullOrWhiteSpace(c.FirstName) || !string.IsNullOrWhiteSpace(c.LastName));
+
+            const string contacts = "/api/v2/customer/offPlatformContact";
+            app.MapGet(contacts, (HttpContext context, string filter, int page, int recordsPerPage) =>
+            {
+                if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
+                {
+                    return NotSignedIn();
+                }
+                lock (store)
+                {
+                    var found = ContactsOf(me).Where(c => string.IsNullOrWhiteSpace(filter) || $"{c.FirstName} {c.LastName} {c.EmailAddress}".Contains(filter.Trim(), StringComparison.OrdinalIgnoreCase))
+                        .OrderBy(c => c.LastName).ThenBy(c => c.FirstName);
+                    return Ok(Page(found, page, recordsPerPage));
+                }
+            });
+            app.MapPost(contacts, async (HttpContext context) =>
+            {
+                var input = await Read<CreateOffPlatformContactRequest>(context);
+                if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
+                {
+                    return NotSignedIn();
+                }
+                if (!Valid(input))
+                {
+                    return Fail(StatusCodes.Status400BadRequest, "A contact needs a first or last name.");
+                }
+                lock (store)
+                {
+                    return Ok(AddContact(me, input));
+                }
+            });
+            // Created in request order (the app matches them back by position).
+            app.MapPost(contacts + "/create", async (HttpContext context) =>
+            {
+                var input = await Read<CreateOffPlatformContactsRequest>(context);
+                if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
+                {
+                    return NotSignedIn();
+                }
+                if (input?.NewOffPlatformContacts == null || !input.NewOffPlatformContacts.All(Valid))
+                {
+                    return Fail(StatusCodes.Status400BadRequest, "A contact needs a first or last name.");
+                }
+                lock (store)
+                {
+                    return Ok(input.NewOffPlatformContacts.Select(c => AddContact(me, c)).ToList());
+                }
+            });
+            app.MapGet(contacts + "/{id:int}", (HttpContext context, int id) =>
+            {
+                if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
+                {
+                    return NotSignedIn();
+                }
+                lock (store)
+                {
+                    return ContactsOf(me).FirstOrDefault(c => c.OffPlatformContactId == id) is { } c ? Ok(c) : NotFound("contact");
+                }
+            });
+
+            // Registered customers by e-mail; an unknown address maps to null.
+            app.MapPost("/api/v1/customer/profile/lookup/byEmailAddresses", async (HttpContext context) =>
+            {
+                var input = await Read<GetCustomersByEmailRequest>(context);
+                if (CustomerEndpoints.GetSignedInCustomer(context) == null)
+                {
+                    return NotSignedIn();
+                }
+                var found = new Dictionary<string, CustomerProfileDetail>();
+                foreach (var email in (input?.EmailAddresses ?? new List<string>()).Where(e => !string.IsNullOrWhiteSpace(e)).Distinct(StringComparer.OrdinalIgnoreCase))
+                {
+                    var profile = CustomerEndpoints.FindCustomer(context, c => string.Equals(c.EmailAddress, email.Trim(), StringComparison.OrdinalIgnoreCase));
+                    var summary = Summary(profile);
+                    found[email] = summary == null ? null : new CustomerProfileDetail { CustomerId = summary.CustomerId, FirstName = summary.FirstName, LastName = summary.LastName, EmailAddress = summary.EmailAddress, Gender = summary.Gender, PrimaryHandicap = summary.PrimaryHandicap };
+                }
+                return Ok((IDictionary<string, CustomerProfileDetail>)found);
+            });
+
+            // The handicap provider: one golfer record per customer, created when access is requested, its index
+            // the customer's handicap; posted scores are kept.
+            app.MapGet("/api/v2/provider", (HttpContext context) =>
+                CustomerEndpoints.GetSignedInCustomer(context) == null ? NotSignedIn() : Ok(new List<GPAProvider> { new() { Name = Provider, IsEnabled = true } }));
+
+            const string golfer = "/api/v2/{provider}/golfer";
+            app.MapPost(golfer + "/{golferId}/access", async (HttpContext context, string provider, string golferId) =>
+            {
+                var input = await Read<GolferAccessRequest>(context);
+                var profile = CustomerEndpoints.GetSignedInCustomer(context);
+                if (CustomerId(profile) is not { } me)
+                {
+                    return NotSignedIn();
+                }
+                if (!Provider.Equals(provider, StringComparison.OrdinalIgnoreCase) || string.IsNullOrWhiteSpace(golferId))
+                {
+                    return NotFound("golfer");
+                }
+                lock (store)
+                {
+                    var handicap = profile.PrimaryHandicap ?? profile.ManualHandicap;
+                    store.Golfers[me] = new AccessGolfer
+                    {
+                        GolferId = golferId.Trim(),
+                        FirstName = profile.FirstName,
+                        LastName = profile.LastName,
+                        Gender = (GpaGender)(int)ToGender(profile.Gender),
+                        HandicapIndexValue = handicap,
+                        HandicapIndexDisplay = handicap?.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture),
+                        AccessStatus = AccessStatus.Active
+                    };
+                    return Ok(new EmptyResponse { ResultMetadata = Success });
+                }
+            });
+            app.MapGet(golfer + "/customerAccess", (HttpContext context, string provider) =>
+            {
+                if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
+                {
+                    return NotSignedIn();
+                }
+                lock (store)
+                {
+                    return Provider.Equals(provider, StringComparison.OrdinalIgnoreCase) && store.Golfers.TryGetValue(me, out var g) ? Ok(g) : NotFound("linked golfer");
+                }
+            });
+            app.MapGet(golfer + "/{golferId}/get", (HttpContext context, string provider, string golferId) =>
+            {
+                if (CustomerEndpoints.GetSignedInCustomer(context) == null)
+                {
+                    return NotSignedIn();
+                }
+                lock (store)
+                {
+                    var g = store.Golfers.Values.FirstOrDefault(x => x.GolferId == golferId);
+                    return g != null && Provider.Equals(provider, StringComparison.OrdinalIgnoreCase)
+                        ? Ok(new GolferDetail { GolferId = g.GolferId, FirstName = g.FirstName, LastName = g.LastName, Gender = g.Gender, HandicapIndexValue = g.HandicapIndexValue, HandicapIndexDisplay = g.HandicapIndexDisplay })
+                        : NotFound("golfer");
+                }
+            });
+            app.MapPost(golfer + "/{golferId}/postScores", async (HttpContext context, string provider, string golferId) =>
+            {
+                var input = await Read<GolferPostScoresRequest>(context);
+                if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
+                {
+                    return NotSignedIn();
+                }
+                lock (store)
+                {
+                    if (!store.Golfers.TryGetValue(me, out var g) || g.GolferId != golferId || !Provider.Equals(provider, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return Fail(StatusCodes.Status403Forbidden, "The golfer is not linked to this customer.");
+                    }
+                    if (input?.Holes == null || input.Holes.Count == 0 || input.Holes.Any(h => h.Strokes <= 0))
+                    {
+                        return Fail(StatusCodes.Status400BadRequest, "Every posted hole needs its strokes.");
+                    }
+                    store.PostedScores.Add(input);
+                    return Ok(new EmptyResponse { ResultMetadata = Success });
+                }
+            });
+        }
+
+        #endregion
     }
 }

@@ -20,6 +20,7 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.GPA;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
+using Shared.Features.CoursePlay.ViewModels.RoundGolfers;
 using CustomerGender = CyleRa.Services.Graph.Abstractions.V1.Models.Customer.Gender;
 using MobileGender = CyleRa.Mobile.Models.Enumerations.Gender;
 
