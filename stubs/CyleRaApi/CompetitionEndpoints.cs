@@ -109,8 +109,8 @@ namespace CyleRaApi
             var store = new Store();
 
             // Competitions: create, read, search, list, edit, close, cancel.
-            app.MapPost(C + "/createSimple", async (HttpContext x) => await Create(x, store));
-            app.MapPost(C, async (HttpContext x) => await Create(x, store));
+            app.MapPost(C + "/createSimple", async (HttpContext x) => { return await Create(x, store); });
+            app.MapPost(C, async (HttpContext x) => { return await Create(x, store); });
             app.MapGet(C + "/{id:int}", (HttpContext x, int id) => With(x, store, id, false, (c, me) => Ok(Detail(x, c, me))));
             app.MapGet(C + "/searchCode/{code}", (HttpContext x, string code) =>
             {
@@ -183,7 +183,8 @@ namespace CyleRaApi
                 foreach (var e in c.Entries.Where(e => e.IsActive))
                 {
                     e.Finalized = e.PlayerRoundId != null;
-                    e.Disqualified = Score(x, c, e).Thru == 0;
+                    // Without a player-round area the linked round is all that shows a golfer played.
+                    e.Disqualified = e.PlayerRoundId == null || (PlayerRound(x, e) != null && Score(x, c, e).Thru == 0);
                 }
                 c.Status = CompetitionStatus.Completed;
                 return Ok(Detail(x, c, me));

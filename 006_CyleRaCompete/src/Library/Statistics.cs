@@ -54,7 +54,8 @@ namespace CyleRa.Compete.Library
                 // # Algorithm - Time complexity: O(n)
                 for (int i = 0; i < totalSamples; i++)
                 {
-                    normalized[i, j] = (timeSeries[i, j] - min) / (max - min);
+                    // A flat dimension (max == min) maps to 0 rather than 0/0 = NaN.
+                    normalized[i, j] = max > min ? (timeSeries[i, j] - min) / (max - min) : 0;
                 }
             }
 

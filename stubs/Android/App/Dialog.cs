@@ -55,8 +55,6 @@ namespace Android.App
 
         public event EventHandler DismissEvent;
 
-        public event EventHandler ShowEvent;
-
         public void SetCancelable(bool flag) => Cancelable = flag;
 
         public void SetCanceledOnTouchOutside(bool cancel) => CanceledOnTouchOutside = cancel;
@@ -101,7 +99,6 @@ namespace Android.App
             IsShowing = true;
             lock (showing)
                 showing.Add(this);
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public virtual void Dismiss()

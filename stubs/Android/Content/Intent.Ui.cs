@@ -79,8 +79,6 @@ namespace Android.Content
 
         public string GetStringExtra(string name) => Extras?.GetString(name);
 
-        public int GetIntExtra(string name, int defaultValue) => Extras?.GetInt(name, defaultValue) ?? defaultValue;
-
         /// <summary>The system's app chooser for an intent: an intent the device handles.</summary>
         public static Intent CreateChooser(Intent target, string title)
         {

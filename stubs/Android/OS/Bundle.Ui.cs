@@ -36,8 +36,6 @@ namespace Android.OS
 
         public bool GetBoolean(string key, bool defaultValue) => Get(key, defaultValue);
 
-        public bool ContainsKey(string key) => values.ContainsKey(key);
-
         /// <summary>The value under a key when it has the asked type (a missing or other-typed key gives the default, as in Android).</summary>
         T Get<T>(string key, T defaultValue) => key != null && values.TryGetValue(key, out var value) && value is T typed ? typed : defaultValue;
 

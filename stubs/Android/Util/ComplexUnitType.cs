@@ -5,7 +5,6 @@ namespace Android.Util
     {
         Px = 0,
         Dip = 1,
-        Sp = 2,
         Pt = 3,
     }
 }

@@ -12,8 +12,6 @@ namespace Android.Util
             {
                 case ComplexUnitType.Dip:
                     return value * metrics.Density;
-                case ComplexUnitType.Sp:
-                    return value * metrics.ScaledDensity;
                 case ComplexUnitType.Pt:
                     return value * metrics.Density * 160f / 72f;
                 default:

@@ -21,8 +21,6 @@ namespace Android.Widget
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
-        public event EventHandler<NothingSelectedEventArgs> NothingSelected;
-
         public IOnItemSelectedListener OnItemSelectedListener { get; set; }
 
         /// <summary>Tells the handlers and the listener of a selection (a position of -1: nothing).</summary>
@@ -30,7 +28,6 @@ namespace Android.Widget
         {
             if (position < 0)
             {
-                NothingSelected?.Invoke(this, new NothingSelectedEventArgs(this));
                 OnItemSelectedListener?.OnNothingSelected(this);
                 return;
             }
@@ -64,17 +61,6 @@ namespace Android.Widget
             public int Position { get; }
 
             public long Id { get; }
-        }
-
-        /// <summary>Stands in for the arguments of AdapterView's NothingSelected event.</summary>
-        public class NothingSelectedEventArgs : EventArgs
-        {
-            public NothingSelectedEventArgs(AdapterView parent)
-            {
-                Parent = parent;
-            }
-
-            public AdapterView Parent { get; }
         }
     }
 }

@@ -24,12 +24,6 @@ namespace Android.Widget
 
         internal override string ItemText(int position) => items[position]?.ToString();
 
-        public void Add(T @object)
-        {
-            items.Add(@object);
-            NotifyDataSetChanged();
-        }
-
         public void AddAll(ICollection<T> collection)
         {
             items.AddRange(collection);

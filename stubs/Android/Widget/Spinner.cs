@@ -1,6 +1,6 @@
 // Stands in for Android.Widget.Spinner (Mono.Android): a drop-down choice. It shows the selected
-// item's view (its child); the host's "type <spinner id> <position>" or SetSelection picks an item,
-// which raises ItemSelected when the position changes (or, as in Android, first gets an adapter).
+// item's view (its child); SetSelection picks an item, which raises ItemSelected when the position
+// changes (as in Android, a new adapter's first item is selected too).
 using Android.Content;
 using Android.Runtime;
 using Android.Util;

@@ -37,8 +37,6 @@ namespace Android.Widget
 
         public void ShowNext() => DisplayedChild = displayed + 1;
 
-        public void ShowPrevious() => DisplayedChild = displayed - 1;
-
         protected override void OnFinishInflate()
         {
             base.OnFinishInflate();

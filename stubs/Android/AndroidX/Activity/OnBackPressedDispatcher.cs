@@ -20,8 +20,6 @@ namespace AndroidX.Activity
             this.fallback = fallback;
         }
 
-        public bool HasEnabledCallbacks() => callbacks.Any(c => c.Enabled);
-
         public void AddCallback(OnBackPressedCallback onBackPressedCallback) => callbacks.Add(onBackPressedCallback);
 
         public void AddCallback(ILifecycleOwner owner, OnBackPressedCallback onBackPressedCallback) => callbacks.Add(onBackPressedCallback);

@@ -9,7 +9,5 @@ namespace Android.Content.PM
         public string PackageName { get; set; }
 
         public string VersionName { get; set; }
-
-        public long LongVersionCode { get; set; }
     }
 }

@@ -54,8 +54,6 @@ namespace Android.Content.Res
         /// <summary>The name of a resource ("logInBtn"; "android:button1" for a framework one).</summary>
         public string GetResourceEntryName(int resid) => ResourceTable.Entry(resid).Name;
 
-        public string GetResourceTypeName(int resid) => ResourceTable.Entry(resid).Type;
-
         internal static int ParseColor(string value)
         {
             var hex = value.Trim().TrimStart('#');

@@ -34,7 +34,7 @@ namespace CyleRa.Compete.Device.Services.Managers
 		public virtual Task<AuthorizationStatus> RequestAuthorization()
 		{
 			// Already authorized or denied so no need to request authorization
-			if (AuthorizationStatus != AuthorizationStatus.NotDetermined)
+			if (AuthorizationStatus != AuthorizationStatus.Undetermined)
 			{
 				return Task.FromResult(AuthorizationStatus);
 			}

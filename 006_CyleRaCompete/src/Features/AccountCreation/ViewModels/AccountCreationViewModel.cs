@@ -272,7 +272,7 @@ public class AccountCreationViewModel : BaseViewModel, IDropDownMannager, IDispo
 
                 if (!isValidState)
                 {
-                    errors.Add(AccountValidationService.GetErrorMessage(AccountDataInput.State));
+                    errors.Add(AccountValidationService.GetErrorMessage(AccountDataInput.StateOrProvince));
                 }
 
                 if (!isValidPostalCode)

@@ -12,7 +12,6 @@ using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.Features.Competitions.Models;
 using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Services.Analytics.Util;
-using CyleRa.Compete.Services.Calendar.Util;
 using CyleRa.Compete.Services.Competitions.Interfaces;
 using CyleRa.Compete.Services.Competitions.Models;
 using CyleRa.Compete.Services.Competitions.Util;

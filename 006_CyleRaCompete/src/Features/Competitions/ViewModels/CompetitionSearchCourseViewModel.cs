@@ -6,7 +6,6 @@ using Golf.Abstractions.Paging;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Competitions.Util;
-using CyleRa.Compete.Device.Data.Extensions;
 using CyleRa.Compete.Device.Data.Models;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Services.Competitions.Interfaces;

@@ -11,7 +11,6 @@ using System.Diagnostics.Tracing;
 using System.Linq;
 using System.Threading.Tasks;
 using Golf.Abstractions.Paging;
-using CyleRa.Compete.Device.Data.Extensions;
 using CyleRa.Compete.Device.Data.Models;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Search;

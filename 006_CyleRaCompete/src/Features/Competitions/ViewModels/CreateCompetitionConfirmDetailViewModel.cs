@@ -107,7 +107,7 @@ public class CreateCompetitionConfirmDetailViewModel : BaseViewModel
                 // icon.
                 TitleText = "Competition Type",
                 DetailText = CompetitionSetupService.SelectedVisibility.GetLongName(),
-                CompDetailIcon = CompetitionSetupService.SelectedVisibility == CompetitionVisibility.Public ? CompDetailIcon.Users : CompDetailIcon.Lock
+                CompDetailIcon = CompetitionSetupService.SelectedVisibility == CompetitionVisibility.Public ? CompDetailIcon.Public : CompDetailIcon.Private
             },
             new CompConfirmSpaceItem
             {

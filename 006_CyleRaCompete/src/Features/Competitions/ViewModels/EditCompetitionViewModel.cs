@@ -9,7 +9,6 @@ using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Alerts.Util;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewModels;
-using CyleRa.Compete.Competitions.Models;
 using CyleRa.Compete.Competitions.Util;
 using CyleRa.Compete.Features.Competitions.Models;
 using CyleRa.Compete.Features.Competitions.Util;

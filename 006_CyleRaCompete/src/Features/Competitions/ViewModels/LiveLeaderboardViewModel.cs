@@ -6,7 +6,6 @@ using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.CoursePlay.ViewManagers;
-using CyleRa.Compete.Features.Competitions.CompeteContracts;
 using CyleRa.Compete.Features.Competitions.Util;
 using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Services.Analytics.Util;

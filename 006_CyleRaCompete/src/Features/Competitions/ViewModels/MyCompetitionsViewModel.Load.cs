@@ -6,20 +6,14 @@ using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Competitions.Util;
 using CyleRa.Compete.Competitions.ViewModels;
 using CyleRa.Compete.CoursePlay.Util;
-using CyleRa.Compete.CoursePlayServices;
-using CyleRa.Compete.CoursePlayServices.Models;
 using CyleRa.Compete.Features.Competitions.Util;
 using CyleRa.Compete.Models;
 using CyleRa.Compete.Services.Competitions.Interfaces;
 using CyleRa.Compete.Services.Competitions.Models;
 using CyleRa.Compete.Services.Competitions.Util;
-using CyleRa.Compete.Theme;
 using CyleRa.Compete.Util;
-using CyleRa.Compete.ViewManagers;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using Cylera.Mobile.Services.Authentication.Models;
-using Models;
-using Services.ImageService.Interfaces;
 
 namespace CyleRa.Compete.Features.Competitions.ViewModels;
 

@@ -11,7 +11,7 @@ using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewModels;
-using CyleRa.Compete.Competitions.Models;
+using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.Competitions.Util;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Features.Competitions.Models;

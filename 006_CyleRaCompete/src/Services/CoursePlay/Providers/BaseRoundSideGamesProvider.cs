@@ -7,6 +7,7 @@ using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;

@@ -143,7 +143,7 @@ namespace CyleRa.Compete.WatchApp.CoursePlay.ViewModels
                     OutTotalText = MainScorecard?.GrossScoreOut.ToString(),
                     InTotalText = MainScorecard?.GrossScoreIn.ToString(),
                     TotalText = MainScorecard?.GrossScoreTotal.ToString(),
-                    ToParValueText = toParValue.GetToParText(),
+                    ToParValueText = ScorecardUtil.GetToParText(toParValue),
                     ToParLabelText = toParType
                 }
             };

@@ -26,10 +26,10 @@ namespace AndroidX.AppCompat.Widget
         /// <summary>The navigation (up) icon's drawable resource; 0 for none.</summary>
         public int NavigationIcon { get; internal set; }
 
-        /// <summary>The tap on the navigation button.</summary>
-        public bool PerformNavigationClick()
+        /// <summary>A tap on the bar: the stand-in takes it as a tap on its navigation (up) button.</summary>
+        public override bool PerformClick()
         {
-            if (NavigationClick == null)
+            if (!Enabled || NavigationClick == null)
                 return false;
             NavigationClick(this, new NavigationClickEventArgs());
             return true;

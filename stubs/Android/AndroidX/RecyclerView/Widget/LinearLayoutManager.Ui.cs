@@ -17,12 +17,9 @@ namespace AndroidX.RecyclerView.Widget
         public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
         {
             Orientation = orientation;
-            ReverseLayout = reverseLayout;
         }
 
         public int Orientation { get; set; }
-
-        public bool ReverseLayout { get; set; }
 
         public int FindFirstVisibleItemPosition() => RecyclerView?.ChildCount > 0 ? 0 : -1;
     }

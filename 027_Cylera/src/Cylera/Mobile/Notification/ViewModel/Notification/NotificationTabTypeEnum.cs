@@ -1,0 +1,10 @@
+namespace Cylera.Mobile.Notification.ViewModel.Notification
+{
+    /// <summary>
+    /// The tab of the notification centre a NotificationViewModel fills.
+    /// </summary>
+    public enum NotificationTabTypeEnum
+    {
+        SocialInteractions,
+    }
+}
