@@ -570,9 +570,9 @@ namespace CyleRaApi
                     {
                         return Fail(StatusCodes.Status403Forbidden, "The golfer is not linked to this customer.");
                     }
-                    if (input?.Holes == null || input.Holes.Count == 0 || input.Holes.Any(h => h.Strokes <= 0))
+                    if (input?.GolfOutingRoundId == null || !Enum.IsDefined(input.Holes))
                     {
-                        return Fail(StatusCodes.Status400BadRequest, "Every posted hole needs its strokes.");
+                        return Fail(StatusCodes.Status400BadRequest, "A posted score needs its round and whether it covers nine or eighteen holes.");
                     }
                     store.PostedScores.Add(input);
                     return Ok(new EmptyResponse { ResultMetadata = Success });

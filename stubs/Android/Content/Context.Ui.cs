@@ -30,6 +30,14 @@ namespace Android.Content
             (Instrumentation.Current ?? throw new ActivityNotFoundException("No program is running to start " + intent)).ExecStartActivity(this, intent);
         }
 
+        public const string InputMethodService = "input_method";
+
+        /// <summary>A system service by name (the keyboard); null for one the stand-in's device lacks.</summary>
+        public virtual Java.Lang.Object GetSystemService(string name)
+        {
+            return name == InputMethodService ? Views.InputMethods.InputMethodManager.Instance : null;
+        }
+
         public string GetString(int resId) => Resources.GetString(resId);
 
         public Color GetColor(int id) => new Color(Resources.GetColor(id, null));

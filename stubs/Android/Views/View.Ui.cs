@@ -70,6 +70,21 @@ namespace Android.Views
         /// <summary>The group holding this view; null while detached.</summary>
         public IViewParent Parent { get; internal set; }
 
+        /// <summary>The window whose decor view this is (null for any other view).</summary>
+        internal Window OwnerWindow { get; set; }
+
+        /// <summary>The token of the window the view is in; null while it is in none.</summary>
+        public Android.OS.IBinder WindowToken
+        {
+            get
+            {
+                View root = this;
+                while (root.Parent is View parent)
+                    root = parent;
+                return root.OwnerWindow;
+            }
+        }
+
         /// <summary>Whether a layout pass was asked for since the view was made (the stand-in runs none).</summary>
         public bool IsLayoutRequested { get; private set; }
 

@@ -1,5 +1,6 @@
 // Stands in for Android.Views.Window (Mono.Android): an activity's or dialog's window. Its decor
-// view holds the content parent (id android.R.id.content) where the content view goes.
+// view holds the content parent (id android.R.id.content) where the content view goes. The
+// window is its views' window token.
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -9,7 +10,7 @@ using Android.Widget;
 namespace Android.Views
 {
     [Register("android/view/Window", DoNotGenerateAcw = true)]
-    public class Window : Java.Lang.Object
+    public class Window : Java.Lang.Object, Android.OS.IBinder
     {
         internal Window(Context context)
         {
@@ -18,6 +19,7 @@ namespace Android.Views
             ContentParent = new FrameLayout(context) { Id = Android.Resource.Id.Content };
             decor.AddView(ContentParent);
             DecorView = decor;
+            decor.OwnerWindow = this;
         }
 
         public Context Context { get; }

@@ -9,12 +9,14 @@ namespace CyleRa.Compete.Alerts.Models
     /// </summary>
     public class Alert
     {
-        private Alert(string title, string message, AlertStyle style, IReadOnlyList<AlertAction> actions)
+        private Alert(string title, string message, AlertStyle style, IReadOnlyList<AlertAction> actions, bool containsHyperLink, bool showCustomAlert)
         {
             Title = title;
             Message = message;
             Style = style;
             Actions = actions;
+            ContainsHyperLink = containsHyperLink;
+            ShowCustomAlert = showCustomAlert;
         }
 
         public string Title { get; }
@@ -28,12 +30,24 @@ namespace CyleRa.Compete.Alerts.Models
         /// </summary>
         public IReadOnlyList<AlertAction> Actions { get; }
 
+        /// <summary>
+        /// The message holds web links, which the presenter makes tappable.
+        /// </summary>
+        public bool ContainsHyperLink { get; }
+
+        /// <summary>
+        /// The presenter shows the app's own styled dialog instead of the platform's.
+        /// </summary>
+        public bool ShowCustomAlert { get; }
+
         public class Builder
         {
             private readonly List<AlertAction> actions = new List<AlertAction>();
             private string title;
             private string message;
             private AlertStyle style = AlertStyle.Default;
+            private bool containsHyperLink;
+            private bool showCustomAlert;
 
             public Builder SetTitle(string title)
             {
@@ -53,6 +67,18 @@ namespace CyleRa.Compete.Alerts.Models
                 return this;
             }
 
+            public Builder SetContainsHyperLink(bool containsHyperLink)
+            {
+                this.containsHyperLink = containsHyperLink;
+                return this;
+            }
+
+            public Builder SetShowCustomAlert(bool showCustomAlert)
+            {
+                this.showCustomAlert = showCustomAlert;
+                return this;
+            }
+
             public Builder AddAction(string title, AlertActionStyle style = AlertActionStyle.Default, Action<AlertAction> handler = null)
             {
                 actions.Add(new AlertAction(title, style, handler));
@@ -61,7 +87,7 @@ namespace CyleRa.Compete.Alerts.Models
 
             public Alert Build()
             {
-                return new Alert(title, message, style, actions.ToArray());
+                return new Alert(title, message, style, actions.ToArray(), containsHyperLink, showCustomAlert);
             }
         }
     }

@@ -21,6 +21,7 @@ using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces.Scoring;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Services.ScoringEngine.Util;
+using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;

@@ -1,4 +1,5 @@
 using CyleRa.Compete.Base.ViewModels;
+using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using System.Collections.Generic;

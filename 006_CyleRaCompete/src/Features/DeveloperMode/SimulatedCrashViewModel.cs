@@ -1,8 +1,6 @@
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Alerts.Util;
 using CyleRa.Compete.Bootstrapping;
-using CyleRa.Compete.Navigation.Managers;
-using CyleRa.Compete.Navigation.Services;
 using CyleRa.Compete.Util;
 using System;
 

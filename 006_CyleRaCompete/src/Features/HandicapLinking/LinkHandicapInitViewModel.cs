@@ -13,7 +13,7 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer;
 using Refit;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Services.Graph.Abstractions.V2.Models.GPA;
-using CyleRa.Compete.Extensions;
+using Golf.Abstractions;
 
 namespace CyleRa.Compete.Features.HandicapLinking
 {

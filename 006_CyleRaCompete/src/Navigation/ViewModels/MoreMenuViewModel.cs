@@ -4,7 +4,6 @@ using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Bootstrapping;
-using CyleRa.Compete.Extensions;
 using CyleRa.Compete.Features.Base.Util;
 using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Models;

@@ -1,6 +1,5 @@
 using System.Reactive.Linq;
 using System.Threading.Tasks;
-using Cylera.Mobile.Notification.Model.Navigation;
 using Cylera.Notifications.Model;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.DeepLinking.Util;

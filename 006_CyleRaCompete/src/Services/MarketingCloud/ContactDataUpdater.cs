@@ -154,9 +154,9 @@ namespace CyleRa.Compete.Services.MarketingCloud
                 var roundStats = await scoreService.GetPlayerRoundStatisticsAsync(18);
                 if (roundStats is not null)
                 {
-                    if (roundStats.RoundAverages?.AverageGrossStrokes != null)
+                    if (roundStats.RoundLifetimeAverages?.AverageGrossStrokesUnRounded != null)
                     {
-                        ISFMCDataUpdater.SetAttribute("Avg18HoleScore", roundStats.RoundAverages.AverageGrossStrokes.ToString());
+                        ISFMCDataUpdater.SetAttribute("Avg18HoleScore", roundStats.RoundLifetimeAverages.AverageGrossStrokesUnRounded.ToString());
                     }
                 }
             }

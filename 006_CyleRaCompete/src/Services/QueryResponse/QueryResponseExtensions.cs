@@ -8,7 +8,7 @@ namespace CyleRa.Compete.Services.QueryResponse;
 /// </summary>
 public static class QueryResponseExtensions
 {
-    public static T GetResult<T>(this QueryResponse<T> response)
+    public static T GetResult<T>(this HttpQueryResponse<T> response)
     {
         if (response == null)
         {

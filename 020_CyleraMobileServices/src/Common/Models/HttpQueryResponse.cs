@@ -27,5 +27,16 @@ namespace Cylera.Mobile.Services.Common.Models
             Error = error ?? throw new ArgumentNullException(nameof(error));
             StatusCode = statusCode;
         }
+
+        /// <summary>
+        /// Throws the stored error; does nothing on success.
+        /// </summary>
+        public void ThrowException()
+        {
+            if (Error != null)
+            {
+                throw Error;
+            }
+        }
     }
 }

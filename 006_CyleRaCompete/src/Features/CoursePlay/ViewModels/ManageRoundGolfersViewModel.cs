@@ -370,7 +370,7 @@ public class ManageRoundGolfersViewModel : BaseViewModel
             {
                 CustomerProfile = newCustomerProfile
             };
-        }).ToList();
+        }).ToList<RecentSocialInteractionProfileEntryBase>();
     }
 
     protected virtual List<ViewItem> OrderGroups(List<ViewItem> groupViewItemList)

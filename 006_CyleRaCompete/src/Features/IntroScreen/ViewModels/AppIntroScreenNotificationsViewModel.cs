@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using CyleRa.Compete.Device.Services.DataTypes;
-using CyleRa.Compete.Device.Services.EventArgs;
 using CyleRa.Compete.Features.IntroScreen.ViewManagers;
 using CyleRa.Compete.Services.IntroScreen;
 

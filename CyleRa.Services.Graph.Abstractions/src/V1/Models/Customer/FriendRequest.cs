@@ -12,6 +12,6 @@ namespace CyleRa.Services.Graph.Abstractions.V1.Models.Customer
         public FriendRequestStatus Status { get; set; }
         public CustomerProfileSummary SenderCustomerProfile { get; set; }
         public CustomerProfileSummary RecipientCustomerProfile { get; set; }
-        public DateTime CreatedOnUtc { get; set; }
+        public DateTime CreatedOnDateTimeUtc { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace CyleRa.Services.Graph.Abstractions.V1.Requests.Customer
 {
     public class RejectSuggestedFriendRequest
     {
-        public Guid CustomerId { get; set; }
+        public Guid RejectedCustomerId { get; set; }
     }
 }

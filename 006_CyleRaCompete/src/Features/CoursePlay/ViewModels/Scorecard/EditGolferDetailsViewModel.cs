@@ -623,7 +623,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
 
         protected virtual void GetHandicapViewItems(List<ViewItem> items)
         {
-            items.Add(new HandicapViewItem(PlayerRound.PlayerRawHandicap, PlayerRound.PlayingHandicap, SetHandicap, PlayerRound.PlayerGender.ToGender()));
+            items.Add(new HandicapViewItem(PlayerRound.PlayerRawHandicap, PlayerRound.PlayingHandicap ?? 0, SetHandicap, PlayerRound.PlayerGender.ToGender()));
         }
 
         protected virtual async Task GetTeeSelectionViewItemsAsync(List<ViewItem> items)

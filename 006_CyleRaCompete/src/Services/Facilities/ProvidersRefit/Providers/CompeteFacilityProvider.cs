@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 using Cylera.Mobile.Services.Common.Models;
-using CyleRa.Compete.Services.Common.Providers;
 using CyleRa.Compete.Services.Facilities.Model;
 using CyleRa.Compete.Services.Facilities.ProvidersRefit.Refit;
 using Refit;

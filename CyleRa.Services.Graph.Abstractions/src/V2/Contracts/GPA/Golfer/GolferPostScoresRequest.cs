@@ -10,6 +10,6 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.GPA.Golfer
         public int? GolfOutingId { get; set; }
         public int? GolfOutingRoundId { get; set; }
         public string PlayedAt { get; set; }
-        public List<GolferPostScoreHole> Holes { get; set; }
+        public Holes Holes { get; set; }
     }
 }

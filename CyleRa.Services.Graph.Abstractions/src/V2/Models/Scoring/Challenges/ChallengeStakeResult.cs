@@ -17,6 +17,9 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges
         public Money DistributionAmount { get; set; }
 
         [DataMember]
+        public Money NetWinnings { get; set; }
+
+        [DataMember]
         public ChallengeStakeRank Rank { get; set; }
     }
 }

@@ -36,6 +36,9 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse
         public bool IsCourseOpen { get; set; }
 
         [DataMember]
+        public bool HasMultiplePars { get; set; }
+
+        [DataMember]
         public string ImageUrl { get; set; }
 
         [DataMember]

@@ -19,7 +19,7 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound
         public short? TotalNetStrokes { get; set; }
 
         [DataMember]
-        public DateTime? ScoredInProvider { get; set; }
+        public PlayerRoundScoredInProvider ScoredInProvider { get; set; }
 
         [DataMember]
         public int? GolfOutingId { get; set; }

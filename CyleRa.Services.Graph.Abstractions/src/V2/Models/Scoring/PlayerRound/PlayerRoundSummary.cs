@@ -23,6 +23,6 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound
         public short? TotalGrossStrokes { get; set; }
 
         [DataMember]
-        public DateTime? ScoredInProvider { get; set; }
+        public PlayerRoundScoredInProvider ScoredInProvider { get; set; }
     }
 }

@@ -1,0 +1,10 @@
+// Stands in for Android.Views.InputMethods.HideSoftInputFlags (Mono.Android): how the keyboard is hidden.
+namespace Android.Views.InputMethods
+{
+    public enum HideSoftInputFlags
+    {
+        None = 0,
+        ImplicitOnly = 1,
+        NotAlways = 2,
+    }
+}
