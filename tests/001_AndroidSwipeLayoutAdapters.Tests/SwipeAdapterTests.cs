@@ -13,6 +13,7 @@ namespace AndroidSwipeLayoutAdapters.Tests
             public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int position) => null;
             public override void OnBindViewHolder(RecyclerView.ViewHolder viewHolder, int position) { }
             public override int GetSwipeLayoutResourceId(int position) => 0;
+            public override int ItemCount => 1;
         }
 
         // B1: opening a swipe item reaches Java's RecyclerSwipeAdapter.openItem(int).

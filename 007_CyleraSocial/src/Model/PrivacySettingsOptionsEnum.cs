@@ -12,6 +12,8 @@ namespace Cylera.Social.Model
 		Friends = 5,
 		None = 6,
 		Everyone = 7,
-		FriendsOnly = 8
+		FriendsOnly = 8,
+		/// <summary>Scorecard visibility's strictest option; Compete removes it from the choices.</summary>
+		Strict = 9
 	}
 }

@@ -5,7 +5,6 @@ using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Features.Social.Util;
-using CyleRa.Compete.Services.Customer.Util;
 using CyleRa.Compete.Services.GraphApi.Util;
 using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;

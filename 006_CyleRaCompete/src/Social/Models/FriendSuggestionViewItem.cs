@@ -12,7 +12,7 @@ namespace CyleRa.Compete.Social.Models
 		public Action DeleteAction { get; set; }
 		public Action SendRequestAction { get; set; }
 		/// <summary>
-		/// Disabled only once the relationship is MyRequestAccepted. Every other state, including
+		/// Disabled only once the relationship is PendingInviteeConfirmation. Every other state, including
 		/// existing friends, leaves the button enabled.
 		/// </summary>
 		public bool SendRequestActionEnabled
@@ -21,7 +21,7 @@ namespace CyleRa.Compete.Social.Models
 			{
 				var relationship = SocialProfileUtil.GetRelationship(Data);
 
-				if (relationship == ProfileRelationshipType.MyRequestAccepted)
+				if (relationship == ProfileRelationshipType.PendingInviteeConfirmation)
 				{
 					return false;
 				}
@@ -37,13 +37,13 @@ namespace CyleRa.Compete.Social.Models
 			get
 			{
 				var relationship = SocialProfileUtil.GetRelationship(Data);
-				// Only None and MyRequestAccepted get a label. Other relationships give null text
+				// Only None and PendingInviteeConfirmation get a label. Other relationships give null text
 				// even though the button stays enabled.
 				switch (relationship)
 				{
 					case ProfileRelationshipType.None:
 						return Resource.SendRequest;
-					case ProfileRelationshipType.MyRequestAccepted:
+					case ProfileRelationshipType.PendingInviteeConfirmation:
 						return Resource.RequestPending;
 					default:
 						return null;

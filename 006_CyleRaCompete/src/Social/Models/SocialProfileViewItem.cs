@@ -2,7 +2,6 @@ using Cylera.Social.Model;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Social.ViewModels.ProfileScreen.Util;
 using CyleRa.Social.ViewModels.Utils;
-using CyleRa.SocialMedia.Models;
 
 namespace CyleRa.Compete.Social.Models
 {

@@ -29,7 +29,7 @@ namespace CyleRa.Compete.Social.Util
                 if (setting.SettingId == (long)PrivacySettingsEnum.ScorecardVisibility)
                 {
                     // SingleOrDefault throws if more than one Strict option is present.
-                    var c2SocialSettingVisibilityStrict = setting.SettingOptions.SingleOrDefault(x => x.SettingDataValueId == (long)PrivacySettingDataEnum.PrivacySettingDataStrict);
+                    var c2SocialSettingVisibilityStrict = setting.SettingOptions.SingleOrDefault(x => x.SettingDataValueId == (long)PrivacySettingsOptionsEnum.Strict);
                     if (c2SocialSettingVisibilityStrict != null)
                     {
                         setting.SettingOptions.Remove(c2SocialSettingVisibilityStrict);
