@@ -71,6 +71,7 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IDataRecordUploader, CyleRa.Compete.DataRecording.Services.MessageGatewayDataRecordUploader>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<ISFMCDataUpdater, SFMCDataUpdater>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IPoolsFlowViewManager, PoolsFlowViewManager>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterInstance<CyleRa.Compete.Services.Wearables.Interfaces.IXPCSessionService>(WatchSessionService.CreatePhoneEnd(), LifetimeManagers.SingletonInstanceManager);
         }
 
         public void OnActivityResumed(Activity activity) => CurrentActivity = activity;

@@ -54,7 +54,7 @@ public class StartTests
             }
         }
 
-        Assert.Empty(failures);
+        Assert.True(failures.Count == 0, string.Join("\n", failures));
         Assert.Contains(container.Registrations, r => r.RegisteredType == typeof(CyleRa.Compete.Device.Services.Interfaces.IDeviceLocationManager));
     }
 }

@@ -30,7 +30,7 @@ namespace CyleRa.Compete.Bootstrapping
         /// </summary>
         public static void RegisterType<TFrom, TTo>(ITypeLifetimeManager lifetime = null) where TTo : TFrom
         {
-            if (lifetime is SingletonLifetimeManager && typeof(TFrom) != typeof(TTo))
+            if (lifetime is SingletonLifetimeManager && typeof(TFrom) != typeof(TTo) && !typeof(TTo).IsAbstract)
             {
                 if (!container.IsRegistered(typeof(TTo)))
                 {
