@@ -26,7 +26,7 @@ namespace CyleRa.Compete.Droid
             : Path.Combine(Path.GetDirectoryName(typeof(HeadSettings).Assembly.Location), "Assets", "settings.json");
 
         /// <summary>
-        /// Points the API clients and the device at the file's values unless the environment names others.
+        /// Points the API clients, the weather service (the API base's data/2.5/), the recordings' ingest (its api/v1/compete/ingest/webhook) and the device at the file's values unless the environment names others.
         /// </summary>
         public static void Apply()
         {
@@ -36,6 +36,8 @@ namespace CyleRa.Compete.Droid
                 Environment.SetEnvironmentVariable(ApiBaseUrlSetting, (string)settings[ApiBaseUrlKey]);
             }
 
+            Environment.SetEnvironmentVariable("CYLERA_INGEST_URL", Environment.GetEnvironmentVariable("CYLERA_INGEST_URL") ?? Environment.GetEnvironmentVariable(ApiBaseUrlSetting) + "api/v1/compete/ingest/webhook");
+            Environment.SetEnvironmentVariable("CYLERA_WEATHER_BASE_URL", Environment.GetEnvironmentVariable("CYLERA_WEATHER_BASE_URL") ?? Environment.GetEnvironmentVariable(ApiBaseUrlSetting) + "data/2.5/");
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable(DeviceSettingsSetting)))
             {
                 Environment.SetEnvironmentVariable(DeviceSettingsSetting, FilePath);

@@ -26,13 +26,36 @@ namespace CyleRa.Compete.Droid
         public const string LoginScreen = "login";
         public const string RoundSetupScreen = "round_setup";
         public const string RoundScoringScreen = "round_scoring";
+        public const string PasswordRecoveryScreen = "password_recovery";
+        public const string AccountCreationScreen = "account_creation";
+        public const string PrivacySettingsScreen = "privacy_settings";
+        public const string PublicProfileScreen = "public_profile";
+        public const string FindFriendsScreen = "find_friends";
+        public const string ReservationScreen = "reservation";
+        public const string CourseDetailsScreen = "course_details";
 
         /// <summary>
         /// The head's screens by name ("feature_play", "login", ...), each made from the argument it
         /// is opened with. This is the seam the Android screens issue fills with the head's concrete
         /// subclasses of the library screens; a name with no screen shows only its title.
         /// </summary>
-        public static readonly Dictionary<string, Func<object, Fragment>> Screens = new Dictionary<string, Func<object, Fragment>>();
+        public static readonly Dictionary<string, Func<object, Fragment>> Screens = new Dictionary<string, Func<object, Fragment>>
+        {
+            [LoginScreen] = _ => new global::CyleRa.Compete.Droid.Screens.LoginScreen(),
+            [PasswordRecoveryScreen] = _ => new global::CyleRa.Compete.Droid.Screens.PasswordRecoveryScreen(),
+            [PrivacySettingsScreen] = _ => new global::CyleRa.Compete.Droid.Screens.PrivacySettingsScreen(),
+            ["feature_invites"] = _ => new global::CyleRa.Compete.Droid.Screens.NotificationsScreen(),
+            ["feature_account"] = _ =>
+            {
+                // Signed out, the Account tab asks for the log-in screen first.
+                if (!Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().IsUserLoggedIn)
+                {
+                    Current?.ShowLoginView();
+                }
+
+                return null;
+            },
+        };
 
         /// <summary>
         /// Android's View.NO_ID: a view without an id.
@@ -127,7 +150,9 @@ namespace CyleRa.Compete.Droid
         public void ShowLoginView()
         {
             Locator.Get<IPlatformNavigationService>().IsLoginViewShowing = true;
-            OpenScreen(LoginScreen, null);
+            var login = new Android.Content.Intent(this, typeof(global::CyleRa.Compete.Droid.Screens.ScreenActivity));
+            login.PutExtra(global::CyleRa.Compete.Droid.Screens.ScreenActivity.ScreenExtra, LoginScreen);
+            StartActivity(login);
         }
 
         public Task UpdateProfileBadge(bool show = false)
@@ -169,12 +194,13 @@ namespace CyleRa.Compete.Droid
         public void OpenScreen(string screen, object argument, bool overCurrent = true)
         {
             screenTitle.Text = Text("screen_" + screen, Text(screen));
-            if (!Screens.TryGetValue(screen, out var create))
+            var fragment = Screens.TryGetValue(screen, out var create) ? create(argument) : null;
+            if (fragment == null)
             {
                 return;
             }
 
-            var transaction = SupportFragmentManager.BeginTransaction().Replace(Resource.Id.main_content, create(argument));
+            var transaction = SupportFragmentManager.BeginTransaction().Replace(Resource.Id.main_content, fragment);
             if (overCurrent)
             {
                 transaction.AddToBackStack(screen);

@@ -43,6 +43,7 @@ namespace CyleRa.Compete.Droid
             HeadSettings.Apply();
 
             ModuleLoader.Loader.Load(RegisterPlatformDependencies);
+            Locator.Get<CyleRa.Compete.WatchApp.Core.Interfaces.IWatchAppService>().Initialize();
 
             var upgradeService = new AppVersionUpgradeService(Locator.Get<IAppVersionApiProvider>(), new CacheService(BlobCache.LocalMachine));
             ForceUpgrade.Instance.Initialize(this, upgradeService);

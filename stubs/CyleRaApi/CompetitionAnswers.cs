@@ -213,8 +213,15 @@ namespace CyleRaApi
 
         private static CustomerProfileDetail EntryProfile(HttpContext x, Entry e) => Profile(x, e.Customer) ?? e.Profile;
 
-        private static CustomerProfileDetail Profile(HttpContext x, Guid id) =>
-            ToProfile(CustomerEndpoints.FindCustomer(x, a => Guid.TryParse(a.CustomerID, out var g) && g == id));
+        private static CustomerProfileDetail Profile(HttpContext x, Guid id)
+        {
+            var profile = ToProfile(CustomerEndpoints.FindCustomer(x, a => Guid.TryParse(a.CustomerID, out var g) && g == id));
+            if (profile != null)
+            {
+                profile.ProfileId = SocialEndpoints.ProfileIdOf(x, id);
+            }
+            return profile;
+        }
 
         private static CustomerProfileDetail ToProfile(Account a) => a == null ? null : new CustomerProfileDetail
         {

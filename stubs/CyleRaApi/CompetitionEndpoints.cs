@@ -464,7 +464,7 @@ namespace CyleRaApi
                     DivisionId = store.NextId++,
                     RoundId = store.NextId++,
                     Title = r.Title.Trim(),
-                    SearchCode = NewCode(store, 6),
+                    SearchCode = NewCode(store, 7),
                     Type = r.GolfCourseId == null ? CompetitionType.Virtual : CompetitionType.CourseCompetition,
                     Status = CompetitionStatus.Open,
                     Visibility = visibility,

@@ -144,6 +144,7 @@ namespace CyleRaApi
             MapPlayerRounds(app, store);
             MapSideGames(app, store);
             MapChallenges(app, store);
+            MapCompetitionLookups(app, store);
         }
 
         #region Answers

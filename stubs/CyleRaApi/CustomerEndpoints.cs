@@ -17,6 +17,12 @@ namespace CyleRaApi
         /// </summary>
         internal static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web) { Converters = { new JsonStringEnumConverter() } };
 
+        /// <summary>
+        /// How answers are written: enums as numbers, which both the app's Refit settings (no string-enum converter) and
+        /// Refit's defaults read.
+        /// </summary>
+        internal static readonly JsonSerializerOptions JsonOut = new(JsonSerializerDefaults.Web);
+
         private static readonly PasswordPolicyRegex[] PasswordPolicy =
         {
             new() { PolicyDescription = "At least 8 characters", PolicyRegularExpression = "^.{8,}$" },
@@ -89,6 +95,21 @@ namespace CyleRaApi
             lock (store)
             {
                 return store.Customers.FirstOrDefault(c => match(c.Profile))?.Profile;
+            }
+        }
+
+        /// <summary>
+        /// Every registered customer (for other areas that list customers, e.g. friend suggestions).
+        /// </summary>
+        public static List<CustomerProfileResponse> Customers(HttpContext context)
+        {
+            if (context.Items[StoreKey] is not Store store)
+            {
+                return new List<CustomerProfileResponse>();
+            }
+            lock (store)
+            {
+                return store.Customers.Select(c => c.Profile).ToList();
             }
         }
 
@@ -190,7 +211,7 @@ namespace CyleRaApi
                     {
                         return Fault(StatusCodes.Status403Forbidden, ErrorCode.CustomerTokenInvalid, "The customer token is invalid or expired.");
                     }
-                    return Results.Json(token.Customer.Profile, Json);
+                    return Results.Json(token.Customer.Profile, JsonOut);
                 }
             });
 

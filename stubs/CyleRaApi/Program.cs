@@ -20,6 +20,7 @@ namespace CyleRaApi
             app.MapNotifications();
             app.MapCompetitions();
             app.MapCoursePlay();
+            app.MapDataRecording();
             return app;
         }
 

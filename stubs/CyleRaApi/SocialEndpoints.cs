@@ -9,9 +9,15 @@ using CyleRa.Mobile.Models.DataContracts;
 
 namespace CyleRaApi
 {
-    public static class SocialEndpoints
+    public static partial class SocialEndpoints
     {
         private static readonly JsonSerializerOptions Json = CustomerEndpoints.Json;
+
+        /// <summary>
+        /// Answers carry enums as numbers, as the app's Refit settings (no string-enum converter) read them; requests are
+        /// read with <see cref="Json"/>, which takes names or numbers.
+        /// </summary>
+        private static readonly JsonSerializerOptions JsonOut = new(JsonSerializerDefaults.Web);
 
         private sealed class Profile
         {
@@ -50,6 +56,28 @@ namespace CyleRaApi
             public long NextId = 1;
 
             public Profile ByCustomer(string customerId) => Profiles.Values.FirstOrDefault(p => string.Equals(p.CustomerId, customerId, StringComparison.OrdinalIgnoreCase));
+
+            /// <summary>The customer's profile, made the first time it is needed.</summary>
+            public Profile Ensure(CustomerProfileResponse customer)
+            {
+                var profile = ByCustomer(customer.CustomerID);
+                if (profile != null) return profile;
+                long id = NextId++;
+                profile = new Profile
+                {
+                    CustomerId = customer.CustomerID,
+                    Details = new ProfileDetails
+                    {
+                        ProfileId = id, ProfileType = ProfileType.Customer, ReferenceId = id, ProfileStatus = ProfileStatus.Active,
+                        Email = customer.EmailAddress, FirstName = customer.FirstName, LastName = customer.LastName,
+                        Name = $"{customer.FirstName} {customer.LastName}".Trim(), NickName = customer.Username,
+                        Location = new Location { City = customer.Address?.City, State = customer.Address?.StateProvinceCode, Zip = customer.Address?.PostalCode },
+                        ProfileAttributes = new List<ProfileAttribute>()
+                    }
+                };
+                Profiles[id] = profile;
+                return profile;
+            }
 
             public bool AreFriends(long a, long b) => Friends.Contains((Math.Min(a, b), Math.Max(a, b)));
 
@@ -112,10 +140,28 @@ namespace CyleRaApi
 
         private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<WebApplication, Store> Stores = new();
 
+        private const string StoreKey = "CyleRaApi.Social";
+
+        /// <summary>
+        /// The social profile id of customer <paramref name="customerId"/> (made the first time it is asked for), or null for
+        /// an unknown customer (for other areas that answer a customer's profile).
+        /// </summary>
+        public static int? ProfileIdOf(HttpContext context, Guid customerId)
+        {
+            var customer = CustomerEndpoints.FindCustomer(context, c => Guid.TryParse(c.CustomerID, out var id) && id == customerId);
+            if (customer == null || context.Items[StoreKey] is not Store store) return null;
+            lock (store) return (int)store.Ensure(customer).Details.ProfileId;
+        }
+
         public static void MapSocial(this WebApplication app)
         {
             var store = new Store();
             Stores.Add(app, store);
+            app.Use(async (context, next) =>
+            {
+                context.Items[StoreKey] = store;
+                await next();
+            });
             var photoDir = app.Configuration["CYLERA_PHOTO_DIR"];
             photoDir = string.IsNullOrWhiteSpace(photoDir) ? Path.Combine(Path.GetTempPath(), "cylera-photos-" + Guid.NewGuid().ToString("N")) : photoDir;
 
@@ -125,7 +171,7 @@ namespace CyleRaApi
                 return customer == null ? null : store.ByCustomer(customer.CustomerID)?.Details.ProfileId;
             }
 
-            IResult One(long profileId, HttpContext context) => store.Profiles.TryGetValue(profileId, out var p) ? Results.Json(store.View(p, Viewer(context)), Json) : Results.NotFound();
+            IResult One(long profileId, HttpContext context) => store.Profiles.TryGetValue(profileId, out var p) ? Results.Json(store.View(p, Viewer(context)), JsonOut) : Results.NotFound();
 
             PaginationWrapper<T> Page<T>(IEnumerable<T> all, int page, int perPage)
             {
@@ -145,22 +191,9 @@ namespace CyleRaApi
                     if (profile == null && caller != null && string.Equals(caller.CustomerID, customerId, StringComparison.OrdinalIgnoreCase))
                     {
                         // A customer's social profile is made the first time they ask for it.
-                        long id = store.NextId++;
-                        profile = new Profile
-                        {
-                            CustomerId = customerId,
-                            Details = new ProfileDetails
-                            {
-                                ProfileId = id, ProfileType = ProfileType.Customer, ReferenceId = id, ProfileStatus = ProfileStatus.Active,
-                                Email = caller.EmailAddress, FirstName = caller.FirstName, LastName = caller.LastName,
-                                Name = $"{caller.FirstName} {caller.LastName}".Trim(), NickName = caller.Username,
-                                Location = new Location { City = caller.Address?.City, State = caller.Address?.StateProvinceCode, Zip = caller.Address?.PostalCode },
-                                ProfileAttributes = new List<ProfileAttribute>()
-                            }
-                        };
-                        store.Profiles[id] = profile;
+                        profile = store.Ensure(caller);
                     }
-                    return profile == null ? Results.NotFound() : Results.Json(store.View(profile, profile.Details.ProfileId), Json);
+                    return profile == null ? Results.NotFound() : Results.Json(store.View(profile, profile.Details.ProfileId), JsonOut);
                 }
             });
             app.MapGet("/social/profiles/by/type/{typeId}/reference-id/{referenceId}", (HttpContext context, long typeId, long referenceId) =>
@@ -168,7 +201,7 @@ namespace CyleRaApi
                 lock (store)
                 {
                     var profile = store.Profiles.Values.FirstOrDefault(p => (long)p.Details.ProfileType == typeId && p.Details.ReferenceId == referenceId);
-                    return profile == null ? Results.NotFound() : Results.Json(store.View(profile, Viewer(context)), Json);
+                    return profile == null ? Results.NotFound() : Results.Json(store.View(profile, Viewer(context)), JsonOut);
                 }
             });
             app.MapGet("/social/profiles/search", (HttpContext context) =>
@@ -190,7 +223,7 @@ namespace CyleRaApi
                         .Where(p => $"{p.Details.FirstName} {p.Details.LastName} {p.Details.NickName} {p.Details.Email}".Contains(text, StringComparison.OrdinalIgnoreCase))
                         .OrderBy(p => p.Details.LastName).ThenBy(p => p.Details.FirstName)
                         .Select(p => store.View(p, viewer));
-                    return Results.Json(Page(found, page, perPage).Items, Json);
+                    return Results.Json(Page(found, page, perPage).Items, JsonOut);
                 }
             });
             app.MapGet("/social/profiles", (HttpContext context, string ids) =>
@@ -198,7 +231,7 @@ namespace CyleRaApi
                 lock (store)
                 {
                     var wanted = (ids ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries).Select(long.Parse).ToHashSet();
-                    return Results.Json(store.Profiles.Values.Where(p => wanted.Contains(p.Details.ProfileId)).Select(p => store.View(p, Viewer(context))).ToList(), Json);
+                    return Results.Json(store.Profiles.Values.Where(p => wanted.Contains(p.Details.ProfileId)).Select(p => store.View(p, Viewer(context))).ToList(), JsonOut);
                 }
             });
             app.MapGet("/social/profiles/{profileId:long}", (HttpContext context, long profileId) => { lock (store) return One(profileId, context); });
@@ -224,7 +257,7 @@ namespace CyleRaApi
                 {
                     var viewer = Viewer(context);
                     var friends = store.Profiles.Values.Where(p => store.AreFriends(profileId, p.Details.ProfileId)).Select(p => store.View(p, viewer));
-                    return Results.Json(Page(friends, page, perPage), Json);
+                    return Results.Json(Page(friends, page, perPage), JsonOut);
                 }
             });
             app.MapDelete("/social/profiles/{profileId:long}/friends/{friendId:long}", (long profileId, long friendId) =>
@@ -241,7 +274,7 @@ namespace CyleRaApi
                         .Where(p => p.Details.ProfileId != profileId && !me.DismissedSuggestions.Contains(p.Details.ProfileId)
                                     && store.Relationship(profileId, p.Details.ProfileId) == ProfileRelationshipType.None)
                         .Select(p => store.View(p, profileId));
-                    return Results.Json(Page(suggestions, page, perPage), Json);
+                    return Results.Json(Page(suggestions, page, perPage), JsonOut);
                 }
             });
             app.MapDelete("/social/profiles/{profileId:long}/friend-suggestions/{rejectedId:long}", (long profileId, long rejectedId) =>
@@ -280,7 +313,7 @@ namespace CyleRaApi
                     store.Requests.Add(request);
                     NotificationEndpoints.Notify(app, store.Profiles[invitee].CustomerId, Cylera.Notifications.Model.Enums.NotificationType.FriendRequestRecieved,
                         $"{request.InviterProfile.FirstName} {request.InviterProfile.LastName} sent you a friend request", store.Profiles[create.InviterProfileId].CustomerId);
-                    return Results.Json(request, Json);
+                    return Results.Json(request, JsonOut);
                 }
             });
             app.MapGet("/social/friend-requests/by/token/{token}", (string token) =>
@@ -288,7 +321,7 @@ namespace CyleRaApi
                 lock (store)
                 {
                     var request = store.Requests.FirstOrDefault(r => r.Token == token);
-                    return request == null ? Results.NotFound() : Results.Json(request, Json);
+                    return request == null ? Results.NotFound() : Results.Json(request, JsonOut);
                 }
             });
             app.MapGet("/social/profiles/{profileId:long}/friend-request", (HttpContext context, long profileId) =>
@@ -297,7 +330,7 @@ namespace CyleRaApi
                 {
                     var viewer = Viewer(context);
                     var request = viewer == null ? null : store.Pending(viewer.Value, profileId) ?? store.Pending(profileId, viewer.Value);
-                    return request == null ? Results.NotFound() : Results.Json(request, Json);
+                    return request == null ? Results.NotFound() : Results.Json(request, JsonOut);
                 }
             });
             app.MapGet("/social/profiles/{profileId:long}/friend-requests", (long profileId, string type, int page, [Microsoft.AspNetCore.Mvc.FromQuery(Name = "results-per-page")] int perPage) =>
@@ -306,7 +339,7 @@ namespace CyleRaApi
                 {
                     var open = store.Requests.Where(r => r.Status == FriendRequestStatus.Pending
                                                          && (type == "SentBy" ? r.RequestorProfileId == profileId : r.InviteeProfileId == profileId));
-                    return Results.Json(Page(open.OrderByDescending(r => r.CreatedDate), page, perPage), Json);
+                    return Results.Json(Page(open.OrderByDescending(r => r.CreatedDate), page, perPage), JsonOut);
                 }
             });
             app.MapPost("/social/friend-requests/{id:long}/{answer}", (HttpContext context, long id, string answer) =>
@@ -315,7 +348,9 @@ namespace CyleRaApi
                 {
                     var request = store.Requests.FirstOrDefault(r => r.FriendRequestId == id && r.Status == FriendRequestStatus.Pending);
                     if (request == null || (answer != "accept" && answer != "reject")) return Results.NotFound();
-                    if (Viewer(context) != request.InviteeProfileId) return Results.StatusCode(403);
+                    // The invitee answers; the sender may only withdraw (reject) its own request.
+                    var viewer = Viewer(context);
+                    if (viewer != request.InviteeProfileId && !(answer == "reject" && viewer == request.RequestorProfileId)) return Results.StatusCode(403);
                     request.Status = answer == "accept" ? FriendRequestStatus.Accepted : FriendRequestStatus.Rejected;
                     if (answer == "accept")
                     {
@@ -326,13 +361,13 @@ namespace CyleRaApi
             });
 
             // Privacy settings
-            app.MapGet("/social/privacy-settings/options", () => Results.Json(Catalogue, Json));
+            app.MapGet("/social/privacy-settings/options", () => Results.Json(Catalogue, JsonOut));
             app.MapGet("/social/profiles/{profileId:long}/privacy-settings", (long profileId) =>
             {
                 lock (store)
                 {
                     if (!store.Profiles.TryGetValue(profileId, out var profile)) return Results.NotFound();
-                    return Results.Json(Catalogue.Select(s => new ProfilePrivacySetting { Id = s.SettingId, Value = store.Setting(profile, (PrivacySettingsEnum)s.SettingId) }).ToList(), Json);
+                    return Results.Json(Catalogue.Select(s => new ProfilePrivacySetting { Id = s.SettingId, Value = store.Setting(profile, (PrivacySettingsEnum)s.SettingId) }).ToList(), JsonOut);
                 }
             });
             app.MapPut("/social/profiles/{profileId:long}/privacy-settings", async (HttpContext context, long profileId) =>
@@ -363,7 +398,7 @@ namespace CyleRaApi
                     {
                         ReservationID = r.ReservationId, FacilityID = r.Detail.FacilityDetail?.Id ?? 0, FacilityName = r.Detail.FacilityDetail?.Name,
                         Time = r.Detail.Time, PlayerCount = r.Detail.Players, IsSplitPayment = r.Detail.IsGroupReservation, CustomerEmailAddress = caller.EmailAddress
-                    }, Json);
+                    }, JsonOut);
                 }
             });
             app.MapPost("/social/reservation-invites", async (HttpContext context) =>
@@ -394,7 +429,7 @@ namespace CyleRaApi
                     {
                         invite.Details.Add(NewDetail(store, invite, reservation, null, email));
                     }
-                    return Results.Json(invite.InviteId, Json);
+                    return Results.Json(invite.InviteId, JsonOut);
                 }
             });
             app.MapGet("/social/reservation-invites/reservation-id/{reservationId:long}", (long reservationId) =>
@@ -407,7 +442,7 @@ namespace CyleRaApi
                     {
                         InviteId = (int)invite.InviteId, InviterProfileId = (int)invite.RequestorId, ReservationId = (int)reservationId,
                         InviterProfile = store.View(store.Profiles[invite.RequestorId], null), ReservationDetail = reservation.Detail
-                    }, Json);
+                    }, JsonOut);
                 }
             });
             app.MapGet("/social/profile/{profileId:long}/reservation-invites/{direction}", (HttpContext context, long profileId, string direction) =>
@@ -427,7 +462,7 @@ namespace CyleRaApi
                         .Where(x => statuses.Count == 0 || statuses.Contains((int)x.detail.Status))
                         .Where(x => !hideDismissed || !x.invite.Dismissed.Contains(x.detail.InviteDetailId))
                         .Select(x => x.detail);
-                    return Results.Json(Page(details, page, perPage), Json);
+                    return Results.Json(Page(details, page, perPage), JsonOut);
                 }
             });
             app.MapGet("/social/reservation-invites/{inviteId:long}/details", (HttpContext context, long inviteId, int page, [Microsoft.AspNetCore.Mvc.FromQuery(Name = "results-per-page")] int perPage) =>
@@ -435,7 +470,7 @@ namespace CyleRaApi
                 lock (store)
                 {
                     var invite = store.Invites.FirstOrDefault(i => i.InviteId == inviteId);
-                    return invite == null ? Results.NotFound() : Results.Json(Page(invite.Details, page, perPage), Json);
+                    return invite == null ? Results.NotFound() : Results.Json(Page(invite.Details, page, perPage), JsonOut);
                 }
             });
             app.MapPost("/social/reservation-invites/{inviteId:long}/{answer}", async (HttpContext context, long inviteId, string answer) =>
@@ -476,6 +511,8 @@ namespace CyleRaApi
                     return invite != null && invite.Details.RemoveAll(d => d.InviteDetailId == detailId) > 0 ? Results.Ok() : Results.NotFound();
                 }
             });
+
+            MapCustomerFriends(app, store);
 
             // Photos (the remote photo storage)
             app.MapPut("/social/photos/{name}", async (HttpContext context, string name) =>

@@ -85,6 +85,7 @@ public class SocialJobTests
         public void OnApiErrorMessage(string message) => Show("error: " + message);
         public void OnErrorMessage(string message) => Show("error: " + message);
         public void OnUserNotAuthenticatedError(Action showLoginAction, string title, string subTitle, string btn) => Show("login needed");
+        public void ShowReservationDetails(long reservationId, bool isSplitPayment) => Show("reservation " + reservationId);
         private static string Describe(NotificationItem item) => item switch
         {
             FriendRequestNotificationItem f => "request from " + f.FullName,
@@ -146,6 +147,9 @@ public class SocialJobTests
         public void OnSettingsFetched(IList<PrivacySetting> settingsList) => Show(string.Join("; ", settingsList.Select(s => $"{s.Description}={s.UserSelectedValue}")));
         public void OnSettingsFailed() => Show("failed");
         public void OnError(Exception ex) => Show("error: " + ex.Message);
+        public void OnSettingsUpdated(int settingId, int dataValue, string settingString, string valueDescription) => Show($"picked {settingId}={dataValue}");
+        public void OnSettingRowSelected(PrivacySetting settingSelected) => Show("row " + settingSelected.SettingId);
+        public void OnPrivacyPolicyTapped() => Show("policy");
     }
 
     private static PublicProfileActionViewModel PublicProfile(Golfer golfer, ProfileScreen screen)

@@ -34,5 +34,8 @@ namespace CyleRa.Social.ViewModels.Notifications
         void OnErrorMessage(string message);
 
         void OnUserNotAuthenticatedError(Action showLoginAction, string notificationsLoginTitle, string notificationsLoginSubTitle, string notificationsLoginBtn);
+
+        /// <summary>Opens a reservation (the accepted-invite pop-up calls it).</summary>
+        void ShowReservationDetails(long reservationId, bool isSplitPayment);
     }
 }

@@ -18,5 +18,14 @@ namespace CyleRa.Social.ViewModels.PrivacySettings
         void OnSettingsFailed();
 
         void OnError(Exception ex);
+
+        /// <summary>The user picked a value for a setting (the screens' value sheet calls it).</summary>
+        void OnSettingsUpdated(int settingId, int dataValue, string settingString, string valueDescription);
+
+        /// <summary>The user tapped a setting's row.</summary>
+        void OnSettingRowSelected(PrivacySetting settingSelected);
+
+        /// <summary>The user tapped the privacy policy row.</summary>
+        void OnPrivacyPolicyTapped();
     }
 }

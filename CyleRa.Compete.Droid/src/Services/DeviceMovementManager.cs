@@ -37,9 +37,13 @@ namespace CyleRa.Compete.Droid.Services
 
         public Task<AuthorizationStatus> RequestAuthorization() => Task.FromResult(AuthorizationStatus);
 
+        /// <summary>
+        /// Reports the failure without counting as updating, so a listener that restarts a running
+        /// manager on failure does not start it again from inside this call.
+        /// </summary>
         public void StartUpdatingMovement()
         {
-            IsUpdatingMovement = true;
+            IsUpdatingMovement = IsAvailable;
             var error = new NotSupportedException("This device has no motion sensor.");
             MovementUpdateFailed?.Invoke(this, error);
             Listener?.MovementUpdateFailed(this, error);

@@ -32,10 +32,30 @@ namespace Android.Content
 
         public const string InputMethodService = "input_method";
 
+        public const string VibratorService = "vibrator";
+
+        public const string VibratorManagerService = "vibrator_manager";
+
+        public ContentResolver ContentResolver { get; } = new ContentResolver();
+
+        /// <summary>The app's cache folder (under the machine's temp folder, one per package).</summary>
+        public Java.IO.File CacheDir
+        {
+            get
+            {
+                var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-cache", PackageName ?? "app");
+                System.IO.Directory.CreateDirectory(path);
+                return new Java.IO.File(path);
+            }
+        }
+
         /// <summary>A system service by name (the keyboard); null for one the stand-in's device lacks.</summary>
         public virtual Java.Lang.Object GetSystemService(string name)
         {
-            return name == InputMethodService ? Views.InputMethods.InputMethodManager.Instance : null;
+            return name == InputMethodService ? Views.InputMethods.InputMethodManager.Instance
+                : name == VibratorService ? Android.OS.Vibrator.Device
+                : name == VibratorManagerService ? new Android.OS.VibratorManager()
+                : (Java.Lang.Object)null;
         }
 
         public string GetString(int resId) => Resources.GetString(resId);

@@ -9,6 +9,40 @@ namespace Android.Graphics
     [Register("android/graphics/BitmapFactory", DoNotGenerateAcw = true)]
     public class BitmapFactory : Java.Lang.Object
     {
+        /// <summary>Decodes a stream; with InJustDecodeBounds only the size is read into the options
+        /// (null returned); InSampleSize divides the size.</summary>
+        public static Bitmap DecodeStream(System.IO.Stream stream, Rect outPadding, Options opts)
+        {
+            var buffer = new System.IO.MemoryStream();
+            stream.CopyTo(buffer);
+            var bitmap = DecodeByteArray(buffer.GetBuffer(), 0, (int)buffer.Length);
+            var sample = System.Math.Max(1, opts?.InSampleSize ?? 1);
+            if (bitmap != null && sample > 1)
+                bitmap = Bitmap.CreateScaledBitmap(bitmap, bitmap.Width / sample, bitmap.Height / sample, true);
+            if (opts != null)
+            {
+                opts.OutWidth = bitmap?.Width ?? -1;
+                opts.OutHeight = bitmap?.Height ?? -1;
+                if (opts.InJustDecodeBounds)
+                    return null;
+            }
+            return bitmap;
+        }
+
+        /// <summary>Stands in for BitmapFactory.Options: how to decode, and the size decoded.</summary>
+        public class Options : Java.Lang.Object
+        {
+            public bool InJustDecodeBounds { get; set; }
+
+            public int InSampleSize { get; set; }
+
+            public Bitmap.Config InPreferredConfig { get; set; }
+
+            public int OutWidth { get; set; }
+
+            public int OutHeight { get; set; }
+        }
+
         /// <summary>The bitmap of encoded PNG or JPEG data; null when the data is neither.</summary>
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
         {

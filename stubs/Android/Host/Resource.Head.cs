@@ -16,11 +16,13 @@ namespace _Microsoft.Android.Resource.Designer
             public const int tab_play = 0x7f08f007;
             public const int tab_stats = 0x7f08f008;
             public const int tab_account = 0x7f08f009;
+            public const int screen_content = 0x7f08f00a;
         }
 
         public partial class Layout
         {
             public const int activity_main = 0x7f0bf000;
+            public const int activity_screen = 0x7f0bf001;
         }
 
         public partial class String

@@ -166,6 +166,11 @@ namespace Android.Views
         {
         }
 
+        /// <summary>Places the children (the stand-in measures nothing, so a view has none to place).</summary>
+        protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom)
+        {
+        }
+
         internal void FinishInflate() => OnFinishInflate();
 
         /// <summary>Applies the layout attributes every view takes (id, visibility, enabled, size).</summary>

@@ -302,6 +302,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             RoundSetupService.RoundType = RoundTypeItem.Data;
             RoundSetupService.StartingHole = StartingHoleItem.Data;
             RoundSetupService.HandicapPercentage = HandicapItem.Data ? 100 : 0;
+            RoundSetupService.GuestGolfers ??= new List<CyleRa.Compete.Services.ScoringEngine.Models.PlayerGroup>();
             return Task.CompletedTask;
         }
 

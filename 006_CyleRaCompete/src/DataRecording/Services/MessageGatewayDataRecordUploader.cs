@@ -47,7 +47,7 @@ namespace CyleRa.Compete.DataRecording.Services
                 // StringContent adds. The body is still UTF-8.
                 content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
 
-                Uri endpointUri = new Uri(EndpointUrl, UriKind.Absolute);
+                Uri endpointUri = new Uri(Environment.GetEnvironmentVariable("CYLERA_INGEST_URL") ?? EndpointUrl, UriKind.Absolute);
 
                 response = await client.PostAsync(endpointUri, content);
             }

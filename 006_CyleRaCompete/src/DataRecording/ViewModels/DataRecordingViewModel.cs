@@ -106,8 +106,9 @@ namespace CyleRa.Compete.DataRecording.ViewModels
 
         public void SaveRecording(string recordingName, SwingTemplate swingTemplate, DeviceType deviceType, DevicePosition devicePosition)
         {
-            var data = DataService.Data;
-            // Saving with no samples, or a null data list, does nothing and gives no callback.
+            // A copy of the samples, so the next recording (which clears the live list) leaves this
+            // one whole. Saving with no samples, or a null data list, does nothing and gives no callback.
+            var data = DataService.Data?.ToList();
             if (data?.Count > 0) {
                 RecordsService
                     .CreateDataRecord(recordingName, data, swingTemplate, deviceType, devicePosition)

@@ -293,8 +293,8 @@ namespace CyleRa.Compete.Navigation.ViewModels
                 var placemark = await LocationManagerUtil.GetReverseGeocodingAsync(new CancellationTokenSource());
 
                 if (await LinkedHandicapUtil.IsLinkedHandicapEnabled(placemark)
-                    && accessGolfer?.AccessStatus == CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer.AccessStatus.CreationError
-                    || accessGolfer?.AccessStatus == CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer.AccessStatus.Complete)
+                    && (accessGolfer?.AccessStatus == CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer.AccessStatus.CreationError
+                    || accessGolfer?.AccessStatus == CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer.AccessStatus.Complete))
                 {
                     // Index 4 places the handicap item between MyCompetitions and Privacy. It
                     // depends on the order of the list built above.

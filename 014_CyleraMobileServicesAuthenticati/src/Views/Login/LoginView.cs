@@ -70,7 +70,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Login
 
         protected virtual Task FinalAuthenticationTask()
         {
-            return null;
+            return Task.CompletedTask;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

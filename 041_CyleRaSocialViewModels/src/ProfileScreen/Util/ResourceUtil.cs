@@ -101,7 +101,7 @@ namespace CyleRa.Social.ViewModels.ProfileScreen.Util
         /// </summary>
         /// <param name="gender">The gender.</param>
         /// <returns></returns>
-        public static (float min, float max) GetHandicapRange(Gender gender) => gender switch
+        public static (float MinHandicap, float MaxHandicap) GetHandicapRange(Gender gender) => gender switch
         {
             Gender.Female => (Resource.HandicapFemaleMin, Resource.HandicapFemaleMax),
             _ => (Resource.HandicapMaleMin, Resource.HandicapMaleMax),

@@ -559,7 +559,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 shareSection.Add(detailHostItem);
             }
 
-            var competitionDescription = comp.GetNotesValue(CompetitionNoteType.WhatUsersCanDo);
+            var competitionDescription = comp.GetNotesValue(CompetitionNoteType.Rules);
             if (!String.IsNullOrWhiteSpace(competitionDescription))
             {
                 var notesItem = new CompetitionDetailAboutItem()
@@ -718,7 +718,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             {
                 share += ".";
             }
-            else if (visibility == CompetitionVisibility.PrivateByPassword || visibility == CompetitionVisibility.PrivateByInviteAndPassword)
+            else if (visibility == CompetitionVisibility.Private || visibility == CompetitionVisibility.PrivateByPassword || visibility == CompetitionVisibility.PrivateByInviteAndPassword)
             {
                 share += $" and use this password {Competition.JoinCode} to join.";
             }
@@ -866,14 +866,14 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 var visibility = Competition.CompetitionVisibility;
                 var userProfile = await AuthenticationService.GetUserProfileAsync(false);
 
-                if (Competition.IsCreatedBy(userProfile?.Guid) || visibility == CompetitionVisibility.PublicByDirectLink || hasValidInvite)
+                if (Competition.IsCreatedBy(userProfile?.Guid) || visibility == CompetitionVisibility.Public || visibility == CompetitionVisibility.PublicByDirectLink || hasValidInvite)
                 {
                     RunOnUiThread(() =>
                     {
                         ViewManager.ShowJoinCompetition(joinCompItems);
                     });
                 }
-                else if (visibility == CompetitionVisibility.PrivateByPassword || visibility == CompetitionVisibility.PrivateByInviteAndPassword)
+                else if (visibility == CompetitionVisibility.Private || visibility == CompetitionVisibility.PrivateByPassword || visibility == CompetitionVisibility.PrivateByInviteAndPassword)
                 {
                     RunOnUiThread(ViewManager.AskForJoinCompetitionCode);
                 }

@@ -118,7 +118,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             };
 
 
-            this.page = 0;
+            this.page = 1;
             this.pageCount = 10;
         }
 
@@ -157,6 +157,9 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             catch (Exception e)
             {
             }
+            // A place chosen in the location search wins over the device's position.
+            latitude = (float?)ViewManager.Latitude ?? latitude;
+            longitude = (float?)ViewManager.Longitude ?? longitude;
 
             var result = new List<BaseGeoSearchItem>();
             try
@@ -251,6 +254,8 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 latitude = (float)this.location.Coordinate.Latitude;
                 longitude = (float)this.location.Coordinate.Longitude;
             }
+            latitude = (float?)ViewManager.Latitude ?? latitude;
+            longitude = (float?)ViewManager.Longitude ?? longitude;
 
             var result = new List<BaseGeoSearchItem>();
             try

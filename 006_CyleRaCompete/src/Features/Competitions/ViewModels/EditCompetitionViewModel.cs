@@ -87,9 +87,8 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     errors.Add("•" + " Competition title contains wording that is not allowed by our system.");
                 }
                 var capacity = updateCompetitionDivisionRequest.Capacity;
-                // The lower bound is the capacity loaded with the competition, not the entrant
-                // count. So capacity can only grow or stay the same. Example: loaded at 8,
-                // entering 6 fails with "between 8 and" the maximum.
+                // The lower bound is the number of golfers entered (at least 2), so capacity can
+                // go down to the field already entered.
                 if (capacity < this.capacity || capacity > CompetitionDefaults.MaximumGolferCapacity)
                 {
                     errors.Add("•" + $" The number of golfers must be between {this.capacity} and {CompetitionDefaults.MaximumGolferCapacity}.");
@@ -186,11 +185,9 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
 
                         compStartTime = competition.StartTimeUtc.ToLocalTime();
                         compEndTime = competition.EndTimeUtc.ToLocalTime();
-                        // This is the lowest capacity the save check will accept, floored at 2.
-                        // When the stored capacity is 0 or 1, the floor is 2, so a competition
-                        // that reports 1 must be raised to at least 2 before it can be saved.
-                        // .Value throws if the first division has no capacity.
-                        capacity = Math.Max(2, competition.Divisions[0].Capacity.Value);
+                        // This is the lowest capacity the save check will accept: the golfers
+                        // entered, floored at 2.
+                        capacity = Math.Max(2, competitionEntries.Count(e => !e.IsWithdrawn && !e.IsDisqualified));
 
                         var competitionFormats = await CompetitionSetupService.GetSupportedGameFormats();
                         if (competition.CompetitionType == CompetitionType.CourseCompetition)

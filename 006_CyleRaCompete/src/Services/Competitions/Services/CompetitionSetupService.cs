@@ -160,6 +160,7 @@ namespace CyleRa.Compete.Services.Competitions.Services
         public void ResetCompetitionSetup()
         {
             Configuration = GetDefaultConfiguration();
+            SelectedGolfCourses = new List<GolfCourse>();
             SelectedVisibility = CompetitionVisibility.PublicShareable;
             SelectedGameFormat = GameFormat.Stroke;
         }

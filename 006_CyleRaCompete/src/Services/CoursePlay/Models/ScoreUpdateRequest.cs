@@ -50,7 +50,9 @@ namespace CyleRa.Compete.Services.CoursePlay.Models
                     {
                         HoleNumber = (byte)x.HoleNumber,
                         GrossStrokes = (byte?)x.Strokes,
-                        PenaltyStrokes = (byte?)x.Penalties
+                        PenaltyStrokes = (byte?)x.Penalties,
+                        Putts = (byte?)x.Putts,
+                        FairwayHit = x.Fairway
                     })
                     .ToList();
                 requests[round.Key] = new SetHoleScoreRequest { HoleScores = holes };

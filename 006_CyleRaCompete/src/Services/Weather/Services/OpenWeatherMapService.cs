@@ -19,7 +19,7 @@ namespace CyleRa.Compete.Services.Weather.Services
 
         DateTime? lastQueryDate;
         int lastQueryCount;
-        HttpClient httpClient = new HttpClient() { BaseAddress = new Uri(ApiUrl) };
+        HttpClient httpClient = new HttpClient() { BaseAddress = new Uri(Environment.GetEnvironmentVariable("CYLERA_WEATHER_BASE_URL") ?? ApiUrl) };
         IDictionary<Coordinate, WeatherData> coordinateDataCache;
 
         public OpenWeatherMapService()

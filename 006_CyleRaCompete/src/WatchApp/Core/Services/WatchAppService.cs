@@ -222,7 +222,7 @@ public class WatchAppService : IWatchAppService
 
     /// <summary>
     /// Starts a casual round from the watch's course, tees and starting hole: 18 holes on a course
-    /// with more than nine, else the front nine; handicap scoring off.
+    /// with more than nine, else the front nine; handicap scoring off; no guests.
     /// </summary>
     protected virtual async Task<RoundStartResponse> StartRoundAsync(RoundStartRequest request)
     {
@@ -239,6 +239,7 @@ public class WatchAppService : IWatchAppService
             RoundSetupService.SelectedMarker = setup.Marker;
             RoundSetupService.StartingHole = setup.StartingHole > 0 ? setup.StartingHole : 1;
             RoundSetupService.RoundType = setup.GolfCourse.NumberOfHoles > 9 ? RoundType.Standard_18_Holes : RoundType.Front_9;
+            RoundSetupService.GuestGolfers = new List<PlayerGroup>();
 
             await RoundScoringService.StartPlayerRound(RoundSetupService, false);
 

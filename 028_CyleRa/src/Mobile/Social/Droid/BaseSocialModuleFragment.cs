@@ -88,7 +88,7 @@ namespace CyleRa.Mobile.Social.Droid
         {
             // Only the no-internet exception gets a specific message; everything else is reported
             // as unknown.
-            if (e is MessageHandler.NoInternetException)
+            if (e is Cylera.Mobile.Services.Common.MessageHandler.NoInternetException)
             {
                 this.ShowErrorAcknowledgeDialog(CyleRa.Social.ViewModels.Utils.CommonText.ErrorNoInternet);
             }

@@ -87,7 +87,7 @@ namespace CyleRa.Social.Droid.Friends
                 var emailValidator = new EmailValidator();
 
                 var emailValidationResult = emailValidator.ValidateValue(email, true, null);
-                if (emailValidationResult == CyleRa.Mobile.Validation.Data.ValidationReason.None)
+                if (emailValidationResult == CyleRa.Mobile.Validation.Data.ValidationReason.Valid)
                 {
                     ViewManager.AddFriendViaEmail(emailText?.Text);
                     DismissAllowingStateLoss();

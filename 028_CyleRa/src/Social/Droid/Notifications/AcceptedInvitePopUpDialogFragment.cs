@@ -4,7 +4,7 @@ using Android.OS;
 using Android.Text;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Cylera.Mobile.Social.Droid;
+using CyleRa.Mobile.Social.Droid;
 using CyleRa.Social.ViewModels.Notifications;
 using CyleRa.Social.ViewModels.Utils;
 using Cylera.Mobile.Services.Common.Droid.Util;

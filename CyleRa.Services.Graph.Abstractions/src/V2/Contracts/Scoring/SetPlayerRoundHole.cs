@@ -15,6 +15,12 @@ namespace CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring
         public byte? PenaltyStrokes { get; set; }
 
         [DataMember]
+        public byte? Putts { get; set; }
+
+        [DataMember]
         public bool? GreenInRegulation { get; set; }
+
+        [DataMember]
+        public CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound.FairwayHit? FairwayHit { get; set; }
     }
 }

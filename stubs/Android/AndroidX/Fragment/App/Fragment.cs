@@ -12,7 +12,7 @@ using Android.Views;
 namespace AndroidX.Fragment.App
 {
     [Register("androidx/fragment/app/Fragment", DoNotGenerateAcw = true)]
-    public class Fragment : Java.Lang.Object
+    public class Fragment : Java.Lang.Object, AndroidX.Lifecycle.ILifecycleOwner
     {
         internal const int Initialized = 0, Created = 1, Started = 2, Resumed = 3;
 
@@ -60,6 +60,15 @@ namespace AndroidX.Fragment.App
         public bool IsVisible => IsAdded && View != null && View.Parent != null && View.Visibility == ViewStates.Visible;
 
         public bool HasOptionsMenu { get; set; }
+
+        /// <summary>The lifecycle of the fragment's view; asking while there is no view is an error, as in Android.</summary>
+        public AndroidX.Lifecycle.ILifecycleOwner ViewLifecycleOwner => View != null ? viewLifecycleOwner : throw new InvalidOperationException("Can't access the Fragment View's LifecycleOwner when getView() is null");
+
+        readonly AndroidX.Lifecycle.ILifecycleOwner viewLifecycleOwner = new ViewLifecycle();
+
+        sealed class ViewLifecycle : AndroidX.Lifecycle.ILifecycleOwner
+        {
+        }
 
         public string GetString(int resId) => Resources.GetString(resId);
 

@@ -9,7 +9,6 @@ namespace AndroidX.Fragment.App
     public partial class FragmentActivity : ILifecycleOwner
     {
         FragmentManager supportFragmentManager;
-        OnBackPressedDispatcher onBackPressedDispatcher;
 
         public FragmentActivity()
         {
@@ -17,15 +16,12 @@ namespace AndroidX.Fragment.App
 
         public FragmentManager SupportFragmentManager => supportFragmentManager ?? (supportFragmentManager = new FragmentManager(this));
 
-        /// <summary>Stands in for ComponentActivity.OnBackPressedDispatcher: the screens' back callbacks,
-        /// then the fragment back stack, then finishing.</summary>
-        public OnBackPressedDispatcher OnBackPressedDispatcher => onBackPressedDispatcher ?? (onBackPressedDispatcher = new OnBackPressedDispatcher(() =>
+        /// <summary>Back with no callback enabled: the fragment back stack, then finishing.</summary>
+        internal override void OnBackPressedFallback()
         {
             if (!SupportFragmentManager.PopBackStackImmediate())
                 Finish();
-        }));
-
-        public override void OnBackPressed() => OnBackPressedDispatcher.OnBackPressed();
+        }
 
         internal override void PerformCreate(Bundle savedInstanceState)
         {

@@ -5,7 +5,7 @@ using Android.Runtime;
 namespace AndroidX.Fragment.App
 {
     [Register("androidx/fragment/app/FragmentActivity", DoNotGenerateAcw = true)]
-    public partial class FragmentActivity : Android.App.Activity
+    public partial class FragmentActivity : AndroidX.Activity.ComponentActivity
     {
         protected FragmentActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {

@@ -11,6 +11,7 @@ namespace AndroidX.RecyclerView.Widget
     {
         readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
         readonly List<ItemDecoration> decorations = new List<ItemDecoration>();
+        readonly Dictionary<Android.Views.View, ViewHolder> holders = new Dictionary<Android.Views.View, ViewHolder>();
         LayoutManager layoutManager;
         Adapter adapter;
 
@@ -64,6 +65,7 @@ namespace AndroidX.RecyclerView.Widget
         internal void Rebuild()
         {
             RemoveAllViews();
+            holders.Clear();
             if (adapter == null)
                 return;
             for (var position = 0; position < adapter.ItemCount; position++)
@@ -71,6 +73,7 @@ namespace AndroidX.RecyclerView.Widget
                 var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(position));
                 holder.Position = position;
                 adapter.OnBindViewHolder(holder, position);
+                holders[holder.ItemView] = holder;
                 AddView(holder.ItemView);
             }
         }

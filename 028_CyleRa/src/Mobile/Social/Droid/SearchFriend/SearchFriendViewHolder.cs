@@ -138,7 +138,7 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
             location.Text = Item.Location;
             tagRequest.Visibility = tagPending.Visibility = tagArrow.Visibility = ViewStates.Gone;
 
-            if (Item.Type == SearchItemActionType.InviteSend)
+            if (Item.Type == SearchItemActionType.FriendRequest)
             {
                 tagRequest.Visibility = ViewStates.Visible;
             }

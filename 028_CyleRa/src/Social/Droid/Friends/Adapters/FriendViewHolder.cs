@@ -61,10 +61,10 @@ public class FriendViewHolder : RecyclerView.ViewHolder
                 case FriendItemStatus.CanBeTaggedInvite:
                     this.ArrowTag.SetImageResource(Resource.Drawable.ic_friend_add_mark);
                     break;
-                case FriendItemStatus.Tagged:
+                case FriendItemStatus.Selected:
                     this.ArrowTag.SetImageResource(Resource.Drawable.ic_friend_check_mark);
                     break;
-                case FriendItemStatus.New:
+                case FriendItemStatus.Default:
                     this.ArrowTag.SetImageResource(Resource.Drawable.ic_keyboard_arrow_right_black_24dp);
                     break;
                 default:

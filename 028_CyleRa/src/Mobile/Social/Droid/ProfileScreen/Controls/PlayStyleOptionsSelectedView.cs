@@ -54,9 +54,9 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Controls
                     if (playStyleValue.HasOption(option))
                     {
                         var child = this.CreateView(option);
-                        // No animation here, because these rows are being built, not tapped by the
+                        // No value change is reported here, because these rows are being built, not tapped by the
                         // user.
-                        this.SetViewSelected(child, true, animate: false);
+                        this.SetViewSelected(child, true, triggerValueChange: false);
                         arrangedChildren.Add(child);
                     }
                 }

@@ -91,7 +91,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 
         protected virtual CustomerProfileEditViewModel CreateCustomerProfileEditViewModel()
         {
-            return new CustomerProfileEditViewModel(this, validationService: ValidationService);
+            return new CustomerProfileEditViewModel(this, profileValidationService: ValidationService);
         }
 
         protected override void SetupNavigationBar(View view, ViewGroup container)
@@ -383,7 +383,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
                     EditViewModel.Profile.LastName = value;
                     break;
 
-                case UserProfileField.Phone:
+                case UserProfileField.PhoneNumber:
                     EditViewModel.Profile.PhoneNumber = value;
                     break;
 

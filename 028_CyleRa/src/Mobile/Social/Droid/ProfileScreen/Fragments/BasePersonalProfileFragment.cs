@@ -12,7 +12,6 @@ using FFImageLoading.Work;
 using CyleRa.Mobile.GeoData.Model;
 using Cylera.Mobile.Services.Authentication.Models;
 using CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers;
-using CyleRa.Mobile.Social.Droid.ProfileScreen.Interfaces;
 using CyleRa.Mobile.Social.Droid.ProfileScreen.Util;
 using CyleRa.Mobile.Social.Droid.Util;
 using CyleRa.Services.CountryStateDataService;
@@ -195,7 +194,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
             base.SetupProfileActionButton(view, container);
             
             // Hidden without animation so the button does not flicker on first display.
-            SetProfileActionButtonHidden(isHidden: true, isAnimated: false);
+            SetProfileActionButtonHidden(hidden: true, animated: false);
         }
 
         protected override void OnProfileActionEvent(object sender, EventArgs e)
@@ -225,7 +224,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
             editFragment.OnSaveSuccess = () =>
             {
                 TriggerOnProfileUpdated();
-                CustomerProfileViewModel.ReloadProfile(forceRefresh: true);
+                CustomerProfileViewModel.ReloadProfile(forceFetch: true);
             };
 
             ShowView(editFragment);
@@ -237,7 +236,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
             editFragment.OnSaveSuccess = () =>
             {
                 TriggerOnProfileUpdated();
-                SocialProfileViewModel.ReloadProfile(forceRefresh: true);
+                SocialProfileViewModel.ReloadProfile(forceFetch: true);
             };
 
             ShowView(editFragment);

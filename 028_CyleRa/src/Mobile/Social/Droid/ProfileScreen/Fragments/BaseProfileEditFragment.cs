@@ -78,15 +78,15 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 
         protected virtual void SetupView(View view, ViewGroup container)
         {
-            SwipeRefresh = view.FindViewById<SwipeRefreshLayout>(Id.swipeRefresh);
-            ScrollView = view.FindViewById<NestedScrollView>(Id.scrollView);
-            ContentView = view.FindViewById<LinearLayout>(Id.contentView);
+            SwipeRefresh = view.FindViewById<SwipeRefreshLayout>(Resource.Id.swipeRefresh);
+            ScrollView = view.FindViewById<NestedScrollView>(Resource.Id.scrollView);
+            ContentView = view.FindViewById<LinearLayout>(Resource.Id.contentView);
             SwipeRefresh.Enabled = false;
         }
 
         protected virtual void SetupNavigationBar(View view, ViewGroup container)
         {
-            Toolbar = view.FindViewById<Toolbar>(Id.toolbar);
+            Toolbar = view.FindViewById<Toolbar>(Resource.Id.toolbar);
             var activity = Activity as AppCompatActivity;
             activity.SetSupportActionBar(Toolbar);
             // A null title keeps the action bar blank.
@@ -102,10 +102,10 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 
         protected virtual void SetupActionButtons(View view, ViewGroup container)
         {
-            CancelButton = view.FindViewById<Button>(Id.cancelButton);
+            CancelButton = view.FindViewById<Button>(Resource.Id.cancelButton);
             CancelButton.Click += OnCancelEvent;
             
-            SaveButton = view.FindViewById<Button>(Id.saveButton);
+            SaveButton = view.FindViewById<Button>(Resource.Id.saveButton);
             SaveButton.Click += OnSaveEvent;
         }
 

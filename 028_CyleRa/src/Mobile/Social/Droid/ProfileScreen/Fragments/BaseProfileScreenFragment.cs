@@ -58,15 +58,15 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 
         protected virtual void SetupView(View view, ViewGroup container)
         {
-            SwipeRefresh = view.FindViewById<SwipeRefreshLayout>(Id.swipeRefresh);
-            ScrollView = view.FindViewById<NestedScrollView>(Id.scrollView);
-            ContentView = view.FindViewById<LinearLayout>(Id.contentView);
+            SwipeRefresh = view.FindViewById<SwipeRefreshLayout>(Resource.Id.swipeRefresh);
+            ScrollView = view.FindViewById<NestedScrollView>(Resource.Id.scrollView);
+            ContentView = view.FindViewById<LinearLayout>(Resource.Id.contentView);
             SwipeRefresh.Enabled = false;
         }
 
         protected virtual void SetupNavigationBar(View view, ViewGroup container)
         {
-            Toolbar = view.FindViewById<Toolbar>(Id.toolbar);
+            Toolbar = view.FindViewById<Toolbar>(Resource.Id.toolbar);
             var activity = Activity as AppCompatActivity;
             // Emptied before SetSupportActionBar so the toolbar starts without a title; the offset
             // handler sets it later.
@@ -78,7 +78,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 
             Toolbar.NavigationClick += OnBackEvent;
 
-            var appBayLayout = view.FindViewById<Google.Android.Material.AppBar.AppBarLayout>(Id.appBayLayout);
+            var appBayLayout = view.FindViewById<Google.Android.Material.AppBar.AppBarLayout>(Resource.Id.appBayLayout);
             appBayLayout.OffsetChanged += OnAppBayLayoutOffsetChanged;
         }
 
@@ -115,22 +115,22 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 
         protected virtual void SetupUserPhotoView(View view, ViewGroup container)
         {
-            var placeholderImageView = view.FindViewById<ImageView>(Id.placeholderImageView);
+            var placeholderImageView = view.FindViewById<ImageView>(Resource.Id.placeholderImageView);
             var brandLogoDrawable = DroidDrawables.BrandLogoCompactLight;
             // A missing brand logo leaves the placeholder empty; otherwise the logo is fitted
             // within 120 by 120 dp.
             var placeholderDrawable = brandLogoDrawable == null ? null : CyleRa.Social.Droid.Utils.BitmapUtil.MaxResize(brandLogoDrawable, Resources, DisplayMetricsUtil.DipToPx(Resources, 120), DisplayMetricsUtil.DipToPx(Resources, 120));
             placeholderImageView.SetImageDrawable(placeholderDrawable);
 
-            UserPhotoView = view.FindViewById<ImageView>(Id.userPhotoImageView);
-            EditUserPhotoButton = view.FindViewById<Button>(Id.editUserPhotoButton);
-            EditUserPhotoProgressbar = view.FindViewById<ProgressBar>(Id.editUserPhotoProgressbar);
+            UserPhotoView = view.FindViewById<ImageView>(Resource.Id.userPhotoImageView);
+            EditUserPhotoButton = view.FindViewById<Button>(Resource.Id.editUserPhotoButton);
+            EditUserPhotoProgressbar = view.FindViewById<ProgressBar>(Resource.Id.editUserPhotoProgressbar);
             EditUserPhotoButton.Text = CyleRa.Social.ViewModels.ProfileScreen.Util.Resource.EditProfilePhoto;
         }
 
         protected virtual void SetupProfileActionButton(View view, ViewGroup container)
         {
-            ProfileActionButton = view.FindViewById<Button>(Id.profileActionButton);
+            ProfileActionButton = view.FindViewById<Button>(Resource.Id.profileActionButton);
             ProfileActionButton.Click += OnProfileActionEvent;
         }
 

@@ -13,7 +13,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers
     /// </summary>
     public static class ViewBindingHelper
     {
-        public static void Bind(CustomerProfileView profileView, CustomerProfileViewModel viewModel)
+        public static void Bind(this CustomerProfileView profileView, CustomerProfileViewModel viewModel)
         {
             // A null view model just clears the text fields.
             var userProfile = viewModel?.Profile;
@@ -108,7 +108,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers
             }
         }
 
-        public static void Bind(SocialProfileView profileView, SocialProfileViewModel viewModel)
+        public static void Bind(this SocialProfileView profileView, SocialProfileViewModel viewModel)
         {
             var userProfile = viewModel?.Profile;
             profileView.AboutMeField.Text = userProfile?.Biography;

@@ -18,7 +18,6 @@ using CyleRa.Mobile.Social.Droid.ProfileScreen.Util;
 using CyleRa.Mobile.Validation.Data;
 using CyleRa.Social.ViewModels.ProfileScreen;
 using CyleRa.Social.ViewModels.ProfileScreen.Util;
-using CyleRa.Usga;
 using ViewModelUtil = CyleRa.Social.ViewModels.ProfileScreen.Util;
 
 namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views

@@ -168,7 +168,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
 
             // Email is disabled here and SetReadOnly never touches it, so it stays non-editable in
             // both modes.
-            EmailAddressField.Tag = (int)UserProfileField.Email;
+            EmailAddressField.Tag = (int)UserProfileField.EmailAddress;
             SetEnabled(EmailAddressField, false);
             EditTextStyle.SetBlueStyle(EmailAddressField, false);
             EmailAddressFieldLayout.Hint = CyleRa.Social.ViewModels.ProfileScreen.Util.Resource.EmailAddress;
@@ -192,7 +192,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
             CityField.Tag = (int)UserProfileField.City;
             CityFieldLayout.Hint = CyleRa.Social.ViewModels.ProfileScreen.Util.Resource.City;
 
-            PostalCodeField.Tag = (int)UserProfileField.ZipCode;
+            PostalCodeField.Tag = (int)UserProfileField.PostalCode;
             PostalCodeFieldLayout.Hint = CyleRa.Social.ViewModels.ProfileScreen.Util.Resource.PostalCode;
 
 
@@ -211,7 +211,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
 
             if (StateProvinceField != null)
             {
-                StateProvinceField.Tag = (int)UserProfileField.State;
+                StateProvinceField.Tag = (int)UserProfileField.StateOrProvince;
                 StateProvinceFieldLayout.Hint = CyleRa.Social.ViewModels.ProfileScreen.Util.Resource.StateOrProvince;
             }
 

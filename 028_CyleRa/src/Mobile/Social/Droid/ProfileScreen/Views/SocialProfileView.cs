@@ -77,7 +77,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
             {
                 // The tag holds the UserProfileField as an int. Editing handlers cast it back to
                 // tell which value changed.
-                AboutMeField.Tag = (int) UserProfileField.AboutMe;
+                AboutMeField.Tag = (int) UserProfileField.Biography;
                 AboutMeFieldLayout.Hint = CyleRa.Social.ViewModels.ProfileScreen.Util.Resource.AboutMe;
 
                 AverageScoreField.Tag = (int) UserProfileField.AverageScore;

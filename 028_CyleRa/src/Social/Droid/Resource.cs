@@ -1,0 +1,10 @@
+namespace CyleRa.Social.Droid
+{
+    /// <summary>
+    /// The friends and notifications screens' view of the app's resource ids (the designer class
+    /// every part shares).
+    /// </summary>
+    public class Resource : _Microsoft.Android.Resource.Designer.Resource
+    {
+    }
+}

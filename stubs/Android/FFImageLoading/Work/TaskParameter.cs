@@ -1,0 +1,75 @@
+// Stands in for FFImageLoading.Work.TaskParameter (Xamarin.FFImageLoading): one image load. Into
+// fetches the bytes off the UI thread (http(s) URL or file path), decodes them and, on the UI
+// thread, shows the image and calls Success, or calls Error when the fetch or decoding fails.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Graphics;
+using Android.Widget;
+using FFImageLoading.Transformations;
+
+namespace FFImageLoading.Work
+{
+    public class TaskParameter
+    {
+        static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        readonly string url;
+        readonly List<CircleTransformation> transformations = new List<CircleTransformation>();
+        Action success;
+        Action<Exception> error;
+
+        internal TaskParameter(string url)
+        {
+            this.url = url;
+        }
+
+        public TaskParameter Success(Action action)
+        {
+            success = action;
+            return this;
+        }
+
+        public TaskParameter Error(Action<Exception> action)
+        {
+            error = action;
+            return this;
+        }
+
+        public TaskParameter Transform(CircleTransformation transformation)
+        {
+            transformations.Add(transformation);
+            return this;
+        }
+
+        /// <summary>Starts the load into the view; the task ends when the view shows the image or the error was reported.</summary>
+        public Task Into(ImageView imageView) => Task.Run(async () =>
+        {
+            Bitmap bitmap = null;
+            Exception failure = null;
+            try
+            {
+                var bytes = url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)
+                    ? await http.GetByteArrayAsync(url)
+                    : File.ReadAllBytes(url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url);
+                bitmap = BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length) ?? throw new InvalidDataException("Not an image: " + url);
+            }
+            catch (Exception e)
+            {
+                failure = e;
+            }
+            Instrumentation.RunOnUi(() =>
+            {
+                if (failure != null)
+                {
+                    error?.Invoke(failure);
+                    return;
+                }
+                imageView.SetImageBitmap(bitmap);
+                success?.Invoke();
+            });
+        });
+    }
+}

@@ -1,0 +1,9 @@
+// Stands in for Android.Media.ThumnailExtractOptions (Mono.Android; Xamarin's own spelling).
+namespace Android.Media
+{
+    public enum ThumnailExtractOptions
+    {
+        None = 0,
+        RecycleInput = 2,
+    }
+}
