@@ -33,6 +33,9 @@ namespace CyleRa.Compete.Droid
         public const string FindFriendsScreen = "find_friends";
         public const string ReservationScreen = "reservation";
         public const string CourseDetailsScreen = "course_details";
+        public const string FriendsScreen = "friends";
+        public const string AccountEditScreen = "account_edit";
+        public const string PersonalProfileScreen = "personal_profile";
 
         /// <summary>
         /// The head's screens by name ("feature_play", "login", ...), each made from the argument it
@@ -44,16 +47,23 @@ namespace CyleRa.Compete.Droid
             [LoginScreen] = _ => new global::CyleRa.Compete.Droid.Screens.LoginScreen(),
             [PasswordRecoveryScreen] = _ => new global::CyleRa.Compete.Droid.Screens.PasswordRecoveryScreen(),
             [PrivacySettingsScreen] = _ => new global::CyleRa.Compete.Droid.Screens.PrivacySettingsScreen(),
+            ["feature_privacy"] = _ => new global::CyleRa.Compete.Droid.Screens.PrivacySettingsScreen(),
+            [AccountCreationScreen] = _ => new global::CyleRa.Compete.Droid.Screens.AccountCreationScreen(),
+            [FindFriendsScreen] = _ => new global::CyleRa.Compete.Droid.Screens.FindFriendsScreen(),
+            ["feature_findfriends"] = _ => new global::CyleRa.Compete.Droid.Screens.FindFriendsScreen(),
+            [PublicProfileScreen] = profileId => new global::CyleRa.Compete.Droid.Screens.PublicProfileScreen((long)profileId),
+            [FriendsScreen] = reservation => global::CyleRa.Compete.Droid.Screens.FriendsScreen.For(reservation as global::CyleRa.Compete.Droid.Screens.FriendsScreen.Invite),
             ["feature_invites"] = _ => new global::CyleRa.Compete.Droid.Screens.NotificationsScreen(),
             ["feature_account"] = _ =>
             {
-                // Signed out, the Account tab asks for the log-in screen first.
+                // Signed out, the Account tab asks for the log-in screen first; signed in it shows the more menu.
                 if (!Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().IsUserLoggedIn)
                 {
                     Current?.ShowLoginView();
+                    return null;
                 }
 
-                return null;
+                return new global::CyleRa.Compete.Droid.Screens.MoreMenuScreen();
             },
         };
 

@@ -2,7 +2,8 @@
 // the touch input): it loads the app head's assembly, reads its AndroidManifest.xml, creates its
 // Application and launcher activity through the stand-in's Instrumentation (which runs their
 // lifecycle), prints the windows on screen as view trees (type#id "text") and takes
-// "tap <id>", "type <id> <text>", "back" and "quit" lines, ids by name or number.
+// "tap <id>", "type <id> <text>" (a spinner: the item's position), "back" and "quit" lines, ids by
+// name or number.
 using System;
 using System.IO;
 using System.Linq;
@@ -85,14 +86,25 @@ namespace Android.Host
                     }
                     else if (command == "type" && words.Length == 3)
                     {
-                        instrumentation.RunOnMainSync(() => ((TextView)Find(instrumentation, words[1])).Text = words[2]);
+                        instrumentation.RunOnMainSync(() =>
+                        {
+                            // A spinner takes the position of the item to pick.
+                            if (Find(instrumentation, words[1]) is Spinner spinner)
+                            {
+                                spinner.SetSelection(int.Parse(words[2]));
+                            }
+                            else
+                            {
+                                ((TextView)Find(instrumentation, words[1])).Text = words[2];
+                            }
+                        });
                     }
                     else
                     {
                         screen.WriteLine("commands: tap <id> | type <id> <text> | back | quit");
                     }
                 }
-                catch (Exception ex) when (ex is InvalidOperationException || ex is InvalidCastException)
+                catch (Exception ex) when (ex is InvalidOperationException || ex is InvalidCastException || ex is FormatException)
                 {
                     screen.WriteLine(ex.Message);
                 }

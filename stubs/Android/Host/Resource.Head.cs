@@ -17,12 +17,21 @@ namespace _Microsoft.Android.Resource.Designer
             public const int tab_stats = 0x7f08f008;
             public const int tab_account = 0x7f08f009;
             public const int screen_content = 0x7f08f00a;
+            public const int more_title = 0x7f08f00b;
+            public const int more_account = 0x7f08f00c;
+            public const int more_create_account = 0x7f08f00d;
+            public const int more_items = 0x7f08f00e;
+            public const int more_log_in_out = 0x7f08f00f;
+            public const int more_findfriends = 0x7f08f010;
+            public const int more_privacy = 0x7f08f011;
+            public const int more_about = 0x7f08f012;
         }
 
         public partial class Layout
         {
             public const int activity_main = 0x7f0bf000;
             public const int activity_screen = 0x7f0bf001;
+            public const int screen_more_menu = 0x7f0bf002;
         }
 
         public partial class String

@@ -173,9 +173,16 @@ namespace AndroidX.Fragment.App
             }
         }
 
+        /// <summary>A child fragment added while its parent was making its view: its view comes once the parent's exists.</summary>
+        internal bool ViewPending { get; set; }
+
         /// <summary>Makes the view and puts it in its container (found in the parent fragment's view, else the activity's).</summary>
         internal virtual void PerformCreateView()
         {
+            // The platform runs a commit later; one made in the parent's OnCreateView finds the parent's view then.
+            ViewPending = ParentFragment != null && ParentFragment.View == null;
+            if (ViewPending)
+                return;
             var container = Id == 0 ? null : (ViewGroup)(ParentFragment?.View?.FindViewById(Id) ?? Activity.FindViewById(Id)
                 ?? throw new ArgumentException($"No view found for id 0x{Id:x} for fragment {GetType().Name}"));
             View = OnCreateView(LayoutInflater.From(Activity), container, null);
@@ -183,6 +190,7 @@ namespace AndroidX.Fragment.App
                 return;
             container?.AddView(View);
             OnViewCreated(View, null);
+            childFragmentManager?.CreatePendingViews();
         }
 
         internal virtual void PerformStart()

@@ -111,6 +111,12 @@ namespace AndroidX.Fragment.App
         }
 
         /// <summary>Moves every fragment with its host to a lifecycle state.</summary>
+        internal void CreatePendingViews()
+        {
+            foreach (var fragment in added.Where(f => f.ViewPending).ToList())
+                fragment.PerformCreateView();
+        }
+
         internal void DispatchState(int newState)
         {
             state = newState;

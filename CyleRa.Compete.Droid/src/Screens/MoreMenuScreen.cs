@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using Cylera.Mobile.Services.AuthenticationService;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Navigation.Models;
+using CyleRa.Compete.Navigation.ViewManagers;
+using CyleRa.Compete.Navigation.ViewModels;
+using CyleRa.Compete.Services.Feature;
+using Fragment = AndroidX.Fragment.App.Fragment;
+
+namespace CyleRa.Compete.Droid.Screens
+{
+    /// <summary>
+    /// The Account tab signed in: the more menu (006's MoreMenuViewModel). The name opens the
+    /// personal profile, the account button the account edit screen, a feature row its feature.
+    /// </summary>
+    public class MoreMenuScreen : Fragment, IMoreMenuViewManager
+    {
+        private IList<FeatureItem> featureItems;
+        private MoreMenuViewModel viewModel;
+        private View view;
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            view = inflater.Inflate(Resource.Layout.screen_more_menu, container, false);
+            viewModel = new MoreMenuViewModel(this, Locator.Get<IAuthenticationService>(), Locator.Get<IFeatureService>());
+            view.FindViewById(Resource.Id.more_title).Click += (s, e) => viewModel.ToolbarAction();
+            view.FindViewById(Resource.Id.more_account).Click += (s, e) => viewModel.PerformAccountAction();
+            view.FindViewById(Resource.Id.more_create_account).Click += (s, e) => viewModel.PerformCreateAccountAction();
+            view.FindViewById(Resource.Id.more_log_in_out).Click += (s, e) => viewModel.PerformLogInOrOutAction();
+            viewModel.Initialize();
+            return view;
+        }
+
+        public override void OnDestroyView()
+        {
+            viewModel?.Dispose();
+            base.OnDestroyView();
+        }
+
+        public IList<FeatureItem> FeatureItems
+        {
+            get => featureItems;
+            set
+            {
+                featureItems = value;
+                var list = view.FindViewById<LinearLayout>(Resource.Id.more_items);
+                list.RemoveAllViews();
+                foreach (var item in value)
+                {
+                    var name = item.ToString().ToLowerInvariant();
+                    var row = new TextView(Context) { Text = item.ToString() };
+                    var id = Resources.GetIdentifier("more_" + name, "id", Context.PackageName);
+                    if (id != 0)
+                    {
+                        row.Id = id;
+                    }
+
+                    row.Click += (s, e) => viewModel.ActivateFeatureItem(item);
+                    list.AddView(row);
+                }
+            }
+        }
+
+        public void UpdateUi()
+        {
+            view.FindViewById<TextView>(Resource.Id.more_title).Text = viewModel.TitleText;
+            view.FindViewById<TextView>(Resource.Id.more_account).Text = viewModel.AccountActionText;
+            view.FindViewById<TextView>(Resource.Id.more_log_in_out).Text = viewModel.LogInOrOutActionText;
+            view.FindViewById(Resource.Id.more_create_account).Visibility = viewModel.CreateAccountActionVisible ? ViewStates.Visible : ViewStates.Gone;
+        }
+
+        public void IsBusy(bool isBusy)
+        {
+        }
+
+        public void ShowAccountView() => MainActivity.Current?.OpenScreen(MainActivity.AccountEditScreen, null);
+
+        public void ShowLoginView() => MainActivity.Current?.ShowLoginView();
+
+        public void ShowPersonalProfile() => MainActivity.Current?.OpenScreen(MainActivity.PersonalProfileScreen, null);
+
+        public void ShowPermissionAppSettings()
+        {
+        }
+    }
+}
