@@ -140,6 +140,7 @@ namespace CyleRaApi
             };
             MapCourses(app, store);
             MapPeople(app, store);
+            MapHandicapAccess(app, store);
             MapOutings(app, store);
             MapPlayerRounds(app, store);
             MapSideGames(app, store);

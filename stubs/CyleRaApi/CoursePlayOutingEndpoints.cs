@@ -77,7 +77,7 @@ namespace CyleRaApi
             public DateTime TeeTime;
             public string Notes;
             public byte HandicapPct;
-            public bool Finalized, Deleted;
+            public bool Finalized, Deleted, Accepted;
             public int? CompetitionId;
             public readonly SortedDictionary<int, HoleScoreState> Scores = new();
         }

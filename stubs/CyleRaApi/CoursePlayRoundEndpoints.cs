@@ -153,6 +153,7 @@ namespace CyleRaApi
                 r.Finalized ? Fail(StatusCodes.Status400BadRequest, "The player round is finalized.")
                 : r.Player.CustomerId == me || r.Round.Outing.IsMember(me) ? change() : Fail(StatusCodes.Status403Forbidden, "The player round belongs to another customer.");
 
+            // The golfer's rounds: those of outings they host, and scorecards others kept for them once accepted.
             app.MapGet(root, (HttpContext context, int page, int recordsPerPage, bool? finalizedOnly) =>
             {
                 if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
@@ -161,7 +162,7 @@ namespace CyleRaApi
                 }
                 lock (store)
                 {
-                    var mine = store.PlayerRounds.Where(r => !r.Deleted && r.Player.CustomerId == me && (finalizedOnly != true || r.Finalized))
+                    var mine = store.PlayerRounds.Where(r => !r.Deleted && r.Player.CustomerId == me && (r.Accepted || r.Round.Outing.Admin == me) && (finalizedOnly != true || r.Finalized))
                         .OrderByDescending(r => r.TeeTime)
                         .Select(r =>
                         {
@@ -269,7 +270,11 @@ namespace CyleRaApi
 
             // A scorecard someone else kept for this customer: accepting keeps it, rejecting drops it.
             app.MapPut(root + "/{playerRoundId:int}/accept", (HttpContext context, int playerRoundId) =>
-                WithPlayerRound(context, playerRoundId, true, (_, _) => Done()));
+                WithPlayerRound(context, playerRoundId, true, (r, _) =>
+                {
+                    r.Accepted = true;
+                    return Done();
+                }));
             app.MapDelete(root + "/{playerRoundId:int}/reject", (HttpContext context, int playerRoundId) =>
                 WithPlayerRound(context, playerRoundId, true, (r, _) =>
                 {

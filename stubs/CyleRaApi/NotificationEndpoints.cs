@@ -1,6 +1,7 @@
 // Stand-in for the CyleRa notification feed that 027's INotificationApiProviderRefit calls
 // (/{app}/feed, unseen-unread-count, mark-seen/read, delete-notification): each customer's feed is kept
-// in memory and filled by the other areas (a friend request sent shows in the invitee's feed).
+// in memory and filled by the other areas (a friend request sent shows in the invitee's feed). Also the e-mail
+// notification service that 006's ICompeteNotificationApiRefit posts app feedback to (POST /notifications/email).
 using System.Text.Json;
 using Cylera.Notifications.Model;
 using Cylera.Notifications.Model.Enums;
@@ -36,6 +37,28 @@ namespace CyleRaApi
                     Id = id, ActivityId = id.ToString(), Type = type, SentBy = sentBy, Time = DateTime.UtcNow, DefaultDescription = description
                 });
             }
+        }
+
+        private sealed class EmailRequest
+        {
+            public List<EmailRecipient> Recipients { get; set; }
+            public EmailContent Content { get; set; }
+        }
+
+        private sealed class EmailRecipient
+        {
+            public EmailAddress Address { get; set; }
+        }
+
+        private sealed class EmailAddress
+        {
+            public string Email { get; set; }
+        }
+
+        private sealed class EmailContent
+        {
+            public string TemplateId { get; set; }
+            public Dictionary<string, JsonElement> SubstitutionData { get; set; }
         }
 
         public static void MapNotifications(this WebApplication app)
@@ -99,6 +122,17 @@ namespace CyleRaApi
             {
                 var ids = await Ids(context);
                 return Change(context, feed => feed.Where(n => ids.Contains(n.ActivityId)).ToList().ForEach(n => n.IsSeen = true));
+            });
+            // An e-mail needs a recipient address, a template and its substitution data; it is accepted (not delivered).
+            app.MapPost("/notifications/email", async (HttpContext context) =>
+            {
+                var email = await JsonSerializer.DeserializeAsync<EmailRequest>(context.Request.Body, CustomerEndpoints.Json);
+                if (email?.Recipients == null || email.Recipients.Count == 0 || email.Recipients.Any(r => string.IsNullOrWhiteSpace(r?.Address?.Email))
+                    || string.IsNullOrWhiteSpace(email.Content?.TemplateId) || email.Content.SubstitutionData == null)
+                {
+                    return Results.Json(new { status = "notification.rejected" }, statusCode: 400);
+                }
+                return Results.Json(new { status = "notification.created" });
             });
             app.MapDelete("/{appName}/delete-notification/{notificationId}", (HttpContext context, string appName, string notificationId) =>
                 Change(context, feed => feed.RemoveAll(n => string.Equals(n.ActivityId, notificationId, StringComparison.OrdinalIgnoreCase))));

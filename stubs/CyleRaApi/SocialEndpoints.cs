@@ -153,6 +153,20 @@ namespace CyleRaApi
             lock (store) return (int)store.Ensure(customer).Details.ProfileId;
         }
 
+        /// <summary>
+        /// The friend requests profile <paramref name="profileId"/> sent or received, each with both sides' profiles (for the
+        /// activity feed).
+        /// </summary>
+        internal static List<(FriendRequest Request, ProfileBase From, ProfileBase To)> FriendRequestsOf(HttpContext context, long profileId)
+        {
+            if (context.Items[StoreKey] is not Store store) return new();
+            lock (store)
+            {
+                return store.Requests.Where(r => r.RequestorProfileId == profileId || r.InviteeProfileId == profileId)
+                    .Select(r => (r, store.Base(r.RequestorProfileId), store.Base(r.InviteeProfileId))).ToList();
+            }
+        }
+
         public static void MapSocial(this WebApplication app)
         {
             var store = new Store();

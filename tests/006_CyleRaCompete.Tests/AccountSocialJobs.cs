@@ -22,6 +22,8 @@ using CyleRa.Compete.Notifications.ViewModels;
 using CyleRa.Compete.Services.Feature;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Util;
+using CyleRa.ActivityFeed.Client;
+using CyleRa.Mobile.Social.ViewModels.ActivityFeed;
 using CyleRa.Social.Media;
 using CyleRa.Social.Services;
 using CyleRa.Social.ViewModels.PrivacySettings;
@@ -30,7 +32,7 @@ using IFriendRequestService = Cylera.Social.Services.IFriendRequestService;
 namespace CyleRa.Compete.Tests
 {
     /// <summary>
-    /// Account and social jobs (A8, A9, S2, S4, S8, S11, S13): golfers sign up through the app, then each job's view
+    /// Account and social jobs (A8, A9, S2, S4, S8, S11, S12, S13, S14): golfers sign up through the app, then each job's view
     /// model is driven through a screen that records what it is shown, against the backend stand-in.
     /// </summary>
     public class AccountSocialJobs
@@ -350,6 +352,42 @@ namespace CyleRa.Compete.Tests
             var scoring = await tabScreen.Shown(nameof(ICompetePersonalProfileTabViewManager.LoadScoringData));
             Assert.NotNull(scoring[0]);
             Assert.Empty((System.Collections.IEnumerable)scoring[1]);
+        }
+
+        [Fact]
+        public async Task S12_ActivityFeedShowsTheFriendshipMadeInTheAppAndForgetsADeletedItem()
+        {
+            var kim = await SignUpAsync("Kim");
+            var kimId = (await Auth.GetUserProfileAsync()).Guid;
+            var kimProfile = await MyProfileIdAsync();
+            var lee = await SignUpAsync("Lee");
+            await Locator.Get<ICustomerFriendsService>().AcceptOrSendFriendRequestAsync(kimId);
+            var leeId = (await Auth.GetUserProfileAsync()).Guid;
+            await SignInAsync(kim);
+            await Locator.Get<ICustomerFriendsService>().AcceptPendingFriendRequestAsync(leeId);
+            await SignInAsync(lee);
+
+            var vm = new PersonalActivityFeedViewModel(View<IPersonalActivityFeedViewManager>(out var screen), Auth, Locator.Get<ISocialProfileService>(),
+                Locator.Get<IActivityFeedService>(), Locator.Get<IBitmapPhotoRepository>());
+            vm.GetActivityFeed();
+            await screen.Shown(nameof(IPersonalActivityFeedViewManager.OnActivityFeedUpdated));
+            Assert.Equal(new[] { "Kim Golfer accepted your friend request.", "You sent a friend request to Kim Golfer." }, vm.Items.Select(i => i.BodyText));
+            Assert.False(vm.HasMoreItemsToLoad);
+            vm.Items[0].OnClick();
+            Assert.Contains(kimProfile.ToString(), (string)(await screen.Shown(nameof(IPersonalActivityFeedViewManager.OnOpenDestination)))[0]);
+
+            screen.Clear();
+            vm.RemoveActivityFeedItem(vm.Items[0]);
+            await screen.Shown(nameof(IPersonalActivityFeedViewManager.OnActivityFeedUpdated));
+            screen.Clear();
+            vm.ReloadActivityFeed();
+            await screen.Shown(nameof(IPersonalActivityFeedViewManager.OnActivityFeedUpdated));
+            Assert.Equal("Friend Request Sent", Assert.Single(vm.Items).TitleText);
+
+            // Signed out, the feed asks for sign-in.
+            await Auth.InvalidateAuthenticationAsync();
+            vm.ReloadActivityFeed();
+            await screen.Shown(nameof(IPersonalActivityFeedViewManager.OnNotAuthenticated));
         }
     }
 }

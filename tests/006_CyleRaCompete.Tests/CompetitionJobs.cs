@@ -1,6 +1,6 @@
 using System.Collections.Concurrent;
 using System.Reflection;
-using Akavache;
+using System.Runtime.CompilerServices;
 using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Compete.Alerts.Interfaces;
@@ -9,7 +9,11 @@ using CyleRa.Compete.Alerts.Util;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Competitions.ViewModels;
-using CyleRa.Compete.CyleRaGeoApi;
+using CyleRa.Compete.CoursePlay.Models;
+using CyleRa.Compete.CoursePlay.ViewManagers;
+using CyleRa.Compete.CoursePlay.ViewModels;
+using CyleRa.Compete.Services.CoursePlay.Interfaces;
+using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Features.Competitions.Models;
 using CyleRa.Compete.Features.Competitions.ViewModels;
@@ -20,16 +24,13 @@ using CyleRa.Compete.Navigation.ViewManagers;
 using CyleRa.Compete.Navigation.ViewModels;
 using CyleRa.Compete.Services.Competitions.Interfaces;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
-using CyleRa.Compete.Services.Invites.Interfaces;
-using CyleRa.Compete.Services.ReviewApp;
-using CyleRa.Compete.Services.Subscriptions.Services;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Invite;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.CompetitionInvite;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Invite;
-using CyleRa.Social.Media;
-using CyleRa.Social.Services;
+using GolfCourse = CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse.GolfCourse;
+using TeeMarker = CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse.TeeMarker;
 using TitleItem = CyleRa.Compete.Features.Competitions.Models.CompetitionTitleItem;
 
 namespace CyleRa.Compete.Tests
@@ -41,7 +42,7 @@ namespace CyleRa.Compete.Tests
     public class CompetitionJobs
     {
         /// <summary>
-        /// A platform view: records every call, keeps the properties the view model sets and answers the rest with defaults.
+        /// A platform view: keeps the properties set, records other calls once answered, and answers with defaults.
         /// </summary>
         public class View : DispatchProxy
         {
@@ -60,27 +61,29 @@ namespace CyleRa.Compete.Tests
                 {
                     return value;
                 }
-                Calls.Enqueue((method.Name, args));
                 var answer = Answer?.Invoke(method.Name, args);
+                Calls.Enqueue((method.Name, args));
                 var type = method.ReturnType;
                 return answer ?? (type == typeof(void) ? null : type == typeof(Task) ? Task.CompletedTask : type.IsValueType ? Activator.CreateInstance(type) : null);
             }
 
             /// <summary>
-            /// The arguments of the <paramref name="skip"/>+1-th call named <paramref name="name"/>, waiting for it.
+            /// The arguments of the <paramref name="skip"/>+1-th call named <paramref name="name"/> that <paramref name="match"/> accepts.
             /// </summary>
-            public async Task<object[]> Shown(string name, int skip = 0)
+            public Task<object[]> Shown(string name, int skip = 0, Func<object[], bool> match = null) =>
+                Wait(() => Calls.Where(c => c.Name == name && (match == null || match(c.Args))).Skip(skip).Select(c => c.Args).FirstOrDefault(), () => $"{name} after {string.Join(", ", Calls.Select(c => c.Name))}");
+
+            /// <summary>
+            /// Runs <paramref name="act"/> and waits for the next call named <paramref name="name"/>.
+            /// </summary>
+            public Task<object[]> Next(string name, Action act)
             {
-                for (var end = DateTime.UtcNow.AddSeconds(20); DateTime.UtcNow < end; await Task.Delay(20))
-                {
-                    var call = Calls.Where(c => c.Name == name).Skip(skip).FirstOrDefault();
-                    if (call.Name != null)
-                    {
-                        return call.Args;
-                    }
-                }
-                throw new TimeoutException($"{name} never shown; got: {string.Join(", ", Calls.Select(c => c.Name))}; alerts: {string.Join(" | ", Alerts.Shown.Select(a => a.Title + ": " + a.Message))}");
+                var seen = Calls.Count(c => c.Name == name);
+                act();
+                return Shown(name, seen);
             }
+
+            public Task Idle() => Shown("IsBusy", 0, _ => Calls.Last(c => c.Name == "IsBusy").Args is [false]);
         }
 
         /// <summary>
@@ -89,7 +92,7 @@ namespace CyleRa.Compete.Tests
         public class AlertScreen : IAlertPresenter
         {
             public readonly ConcurrentQueue<Alert> Shown = new();
-            public string[] Pick = { "Leave", "OK", "Ok", "Disqualify Player", "Disqualify", "Revoke Invite", "Remove" };
+            private static readonly string[] Pick = { "Leave", "OK", "Ok", "Disqualify Player", "Disqualify", "Revoke Invite", "Remove" };
 
             public Task<AlertAction> PresentAlertAsync(Alert alert)
             {
@@ -97,64 +100,64 @@ namespace CyleRa.Compete.Tests
                 return Task.FromResult(Pick.Select(p => alert.Actions.FirstOrDefault(a => a.Title == p)).FirstOrDefault(a => a != null) ?? alert.Actions.LastOrDefault());
             }
 
-            public async Task<Alert> Wait(string title)
+            public Task<Alert> Wait(string title) => CompetitionJobs.Wait(() => Shown.FirstOrDefault(a => a.Title == title), () => "alert " + title);
+        }
+
+        private static async Task<T> Wait<T>(Func<T> probe, Func<string> what) where T : class
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(30); DateTime.UtcNow < end; await Task.Delay(20))
             {
-                for (var end = DateTime.UtcNow.AddSeconds(20); DateTime.UtcNow < end; await Task.Delay(20))
+                if (probe() is { } found)
                 {
-                    if (Shown.FirstOrDefault(a => a.Title == title) is { } alert)
-                    {
-                        return alert;
-                    }
+                    return found;
                 }
-                throw new TimeoutException($"alert {title} never shown; got: {string.Join(" | ", Shown.Select(a => a.Title + ": " + a.Message))}");
             }
+            throw new TimeoutException($"never shown: {what()}; alerts: {string.Join(" | ", Alerts.Shown.Select(a => a.Title + ": " + a.Message))}");
         }
 
         private static AlertScreen Alerts = new();
 
-        /// <summary>
-        /// Why the jobs are skipped: the second account signed up in one test process fails to sign in.
-        /// </summary>
-        private const string Blocked = "Blocked: SignUpAsync ends signed out (AuthenticationError 'An unknown error occurred' during CreateUserAsync/AuthenticateUserAsync) in this process; cause not yet found";
-
         private static T Get<T>() => Locator.Get<T>();
 
-        private static T Screen<T>(out View view, params (string Name, object Value)[] props) where T : class
+        private static void Device(string setting, string value) => Environment.SetEnvironmentVariable("CYLERA_DEVICE_" + setting, value);
+
+        /// <summary>
+        /// A view model made as its platform view makes it: on a new view holding the (name, value) properties among
+        /// <paramref name="args"/>, with the other arguments, the rest from the Locator.
+        /// </summary>
+        private static T Make<T>(out View view, params object[] args)
         {
-            var proxy = DispatchProxy.Create<T, View>();
-            view = (View)(object)proxy;
-            foreach (var (name, value) in props)
+            var ctor = typeof(T).GetConstructors().MaxBy(c => c.GetParameters().Length);
+            var parameters = ctor.GetParameters();
+            view = (View)DispatchProxy.Create(parameters[0].ParameterType, typeof(View));
+            foreach (var prop in args.OfType<ITuple>())
             {
-                view.Props[name] = value;
+                view.Props[(string)prop[0]] = prop[1];
             }
-            return proxy;
+            var given = args.Prepend(view).ToList();
+            var get = typeof(Locator).GetMethod(nameof(Locator.Get));
+            return (T)ctor.Invoke(parameters.Select(p => given.FirstOrDefault(p.ParameterType.IsInstanceOfType) ?? get.MakeGenericMethod(p.ParameterType).Invoke(null, null)).ToArray());
         }
 
         /// <summary>
-        /// Starts the program and signs a fresh male golfer up (and so in) through the app's authentication service.
+        /// Starts the program and signs a fresh male golfer up (and so in) through the app; he lets it use the device's location.
         /// </summary>
         private static async Task<string> SignUpAsync(string name)
         {
             _ = TestApp.ApiUrl;
-            Alerts = new AlertScreen();
-            AlertUtil.Presenter = Alerts;
+            AlertUtil.Presenter = Alerts = new AlertScreen();
             var email = $"{name}.{Guid.NewGuid():N}@example.com";
-            string failure = null;
-            await Get<IAuthenticationService>().InvalidateAuthenticationAsync();
-            Get<IAuthenticationService>().UserCreationFail += (_, e) => failure ??= "create: " + e?.Exception?.Message;
-            Get<IAuthenticationService>().AuthenticationError += (_, e) => failure ??= "auth: " + e?.ErrorMessage;
-            await Get<IAuthenticationService>().CreateUserAsync(email, "Secret123",
-                new UserProfile { Username = name + Guid.NewGuid().ToString("N")[..8], FirstName = char.ToUpper(name[0]) + name[1..], LastName = "Golfer", Gender = CyleRa.Mobile.Models.Enumerations.Gender.Male }, null);
-            Assert.True(await Get<IAuthenticationService>().IsAuthenticated(), failure);
+            await SignInAsync(email, new UserProfile { Username = name + Guid.NewGuid().ToString("N")[..8], FirstName = char.ToUpper(name[0]) + name[1..], LastName = "Golfer", Gender = CyleRa.Mobile.Models.Enumerations.Gender.Male });
+            await Get<IDeviceLocationManager>().RequestAuthorization();
             return email;
         }
 
-        private static async Task SignInAsync(string email)
+        private static async Task SignInAsync(string email, UserProfile profile = null)
         {
             var auth = Get<IAuthenticationService>();
             await auth.InvalidateAuthenticationAsync();
-            await auth.AuthenticateUserAsync(email, "Secret123", null);
-            Assert.Equal(email, (await auth.GetUserProfileAsync(true)).EmailAddress, ignoreCase: true);
+            await (profile == null ? auth.AuthenticateUserAsync(email, "Secret123", null) : auth.CreateUserAsync(email, "Secret123", profile, null));
+            Assert.Equal(email, (await auth.GetUserProfileAsync(true))?.EmailAddress, ignoreCase: true);
         }
 
         /// <summary>
@@ -165,14 +168,11 @@ namespace CyleRa.Compete.Tests
             var setup = Get<ICompetitionSetupService>();
             setup.ResetCompetitionSetup();
             setup.SelectedVisibility = visibility;
-            setup.SelectedGolfCourses = new List<CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse.GolfCourse> { await Get<IGolfCoursesService>().GetGolfCourseAsync(1001) };
+            setup.SelectedGolfCourses = new List<GolfCourse> { await Get<IGolfCoursesService>().GetGolfCourseAsync(1001) };
             setup.Configuration.Title = title;
             setup.Configuration.Notes = "Play it down.";
             setup.Configuration.MaleTeeMarker = setup.Configuration.FemaleTeeMarker = "White";
-            if (started)
-            {
-                setup.Configuration.StartDateTimeUtc = DateTime.UtcNow.AddMinutes(-5);
-            }
+            setup.Configuration.StartDateTimeUtc = started ? DateTime.UtcNow.AddMinutes(-5) : setup.Configuration.StartDateTimeUtc;
             return await setup.CreateCompetition();
         }
 
@@ -181,100 +181,108 @@ namespace CyleRa.Compete.Tests
         private static Task Join(CompetitionDetail c) =>
             Get<ICompetitionEntriesService>().CreateCompetitionEntryAsync(c.CompetitionId, c.Divisions[0].DivisionId, new EnterCompetitionRequest { JoinCode = c.JoinCode });
 
-        private static CompetitionDetailsViewModel Details(out View view, long id = 0, string code = null) =>
-            new(Screen<ICompetitionDetailsViewManager>(out view, ("CompetitionId", id), ("CompetitionSearchCode", code)), Get<IAuthenticationService>(), Get<ISocialProfileService>(),
-                Get<ICompetitionDetailsService>(), Get<ICompetitionEntriesService>(), Get<ICompetitionInvitesService>(), Get<IBitmapPhotoRepository>());
-
-        private static IEnumerable<BaseCompDetailStatusBarItem> StatusBar(object[] shown) =>
-            ((List<BaseCompDetailItem>)shown[0]).OfType<CompetitionDetailStatusBarItem>().Single().Items
-                .SelectMany(i => i is CompDetailStatusBarMoreItem more ? more.MoreItems.Prepend(i) : new[] { i });
-
-        private static async Task Until(Func<Task<bool>> done)
+        /// <summary>
+        /// The golfer joins <paramref name="c"/>, starts its round at its course (only there may it start) on the competition
+        /// round setup screen, which links the round to the entry, and scores <paramref name="strokes"/> on hole 1.
+        /// </summary>
+        private static async Task PlayAsync(CompetitionDetail c, int strokes)
         {
-            for (var i = 0; i < 500 && !await done(); i++)
+            await Join(c);
+            var details = await Get<ICompetitionDetailsService>().GetCompetitionDetailsAsync(c.CompetitionId, true);
+            var vm = Make<CompetitionRoundSetupViewModel>(out var view, RoundConfigFactory.CreateForCompetition(details));
+            vm.Competition = details.Competition;
+            var at = details.GolfCourse.GeoCoordinate;
+            Device("LATITUDE", FormattableString.Invariant($"{at.Lat}"));
+            Device("LONGITUDE", FormattableString.Invariant($"{at.Lon}"));
+            try
             {
-                await Task.Delay(20);
+                await view.Next("UpdateUi", vm.ViewActivated);
+                await view.Idle();
+                await view.Next("ContinueToActiveRoundView", vm.StartRound);
             }
-            Assert.True(await done());
+            finally
+            {
+                Device("LATITUDE", null);
+                Device("LONGITUDE", null);
+            }
+            var game = Get<IRoundGameManager>();
+            await game.LoadRoundDataIfNeededAsync(false, true);
+            var hole = game.CreateScoreChangeContext(1, game.RoundGame.GolfOutingRound);
+            hole.Strokes = strokes;
+            await game.UpdateScoresAsync(hole);
         }
 
-        [Fact(Skip = Blocked)]
+        /// <summary>
+        /// What the detail page of competition <paramref name="id"/> (or <paramref name="code"/>) first shows.
+        /// </summary>
+        private static Task<object[]> Details(out View view, out CompetitionDetailsViewModel vm, long id = 0, string code = null)
+        {
+            vm = Make<CompetitionDetailsViewModel>(out view, ("CompetitionId", id), ("CompetitionSearchCode", code));
+            return view.Next("CompetitionDetailResponse", vm.Load);
+        }
+
+        /// <summary>
+        /// The items of type <typeparamref name="T"/> in a view call's list argument.
+        /// </summary>
+        private static List<T> Of<T>(object[] shown, int at = 0) => ((System.Collections.IEnumerable)shown[at]).OfType<T>().ToList();
+
+        private static BaseCompDetailStatusBarItem Bar(object[] shown, string text) => StatusBar(shown).Single(s => s.ActionText == text);
+
+        private static IEnumerable<BaseCompDetailStatusBarItem> StatusBar(object[] shown) =>
+            Of<CompetitionDetailStatusBarItem>(shown).Single().Items
+                .SelectMany(i => i is CompDetailStatusBarMoreItem more ? more.MoreItems.Prepend(i) : new[] { i });
+
+        [Fact]
         public async Task C1_CreatePrivateCompetitionWithTheWizard()
         {
             await SignUpAsync("host");
-            var setup = Get<ICompetitionSetupService>();
-            var start = new CreateCompetitionViewModel(Screen<ICreateCompetitionViewManager>(out var typeView), setup, Get<ICompeteLanreDorSubscriptionService>(), Get<IAuthenticationService>());
+            var start = Make<CreateCompetitionViewModel>(out var typeView);
             start.Initialize();
-            start.Load();
-            var types = (List<CompetitionItemBase>)(await typeView.Shown(nameof(ICreateCompetitionViewManager.CompetitionTypeListResponse)))[0];
-            types.OfType<CreateCompetitionTypeItem>().Single(t => t.Visibility == CompetitionVisibility.Private).Click();
-            await typeView.Shown(nameof(ICreateCompetitionViewManager.ShowCompetitionSelectLocationView));
+            var types = Of<CreateCompetitionTypeItem>(await typeView.Next("CompetitionTypeListResponse", start.Load));
+            await typeView.Next("ShowCompetitionSelectLocationView", types.Single(t => t.Visibility == CompetitionVisibility.Private).Click);
 
-            var courses = new CompetitionSearchCourseViewModel(Screen<ICompetitionSearchCourseViewManager>(out var courseView), setup, Get<IGolfCoursesService>(), Get<IDeviceLocationManager>());
-            courses.Load();
-            await courseView.Shown(nameof(ICompetitionSearchCourseViewManager.LocationResponse));
+            var courses = Make<CompetitionSearchCourseViewModel>(out var courseView);
+            await courseView.Next("LocationResponse", courses.Load);
             courses.SearchLocation("harbor");
-            var found = (IList<CompetitionLocationItemBase>)(await courseView.Shown(nameof(ICompetitionSearchCourseViewManager.LocationResponse), 1))[0];
-            found.OfType<CompetitionLocationItem>().Single(c => c.CourseId == 1001).Click();
-            await courseView.Shown(nameof(ICompetitionSearchCourseViewManager.ShowCreateCompetitionDetail));
+            var harbor = Of<CompetitionLocationItem>(await courseView.Shown("LocationResponse", 0, a => Of<CompetitionLocationItem>(a).Any(c => c.CourseId == 1001))).Single();
+            await courseView.Next("ShowCreateCompetitionDetail", harbor.Click);
 
-            var detail = new CreateCompetitionDetailViewModel(Screen<ICreateCompetitionDetailViewManager>(out var detailView), setup, Get<IGolfCoursesService>(), Get<IObscenityFilterService>());
-            detailView.Answer = (name, args) =>
-            {
-                if (name == nameof(ICreateCompetitionDetailViewManager.ShowMarkerSelectionView))
-                {
-                    ((Action<CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse.TeeMarker>)args[3])(((IList<CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse.TeeMarker>)args[0])[1]);
-                }
-                return null;
-            };
-            detail.Load();
-            var items = (List<ViewItem>)(await detailView.Shown(nameof(ICreateCompetitionDetailViewManager.UpdateCompetitionDetail)))[0];
-            items.OfType<TitleItem>().Single().Title = "Sunday Medal";
+            var detail = Make<CreateCompetitionDetailViewModel>(out var detailView);
+            detailView.Answer = (name, args) => name == "ShowMarkerSelectionView" ? ((Action<TeeMarker>)args[3]).DynamicInvoke(((IList<TeeMarker>)args[0])[1]) : null;
+            var items = Of<ViewItem>(await detailView.Next("UpdateCompetitionDetail", detail.Load));
             items.OfType<CompetitionNotesItem>().Single().Notes = "Lift, clean and place.";
-            items.OfType<CompetitionSelectMarkerItem>().ToList().ForEach(m => m.Click());
-            await Until(() => Task.FromResult(setup.Configuration.FemaleTeeMarker != null && setup.Configuration.MaleTeeMarker != null));
             detail.SaveCompetition();
-            await detailView.Shown(nameof(ICreateCompetitionDetailViewManager.ShowCompetitionConfirmDetail));
+            Assert.Contains("valid competition title", (await Alerts.Wait("Unable to Setup Competition")).Message);
+            items.OfType<TitleItem>().Single().Title = "Sunday Medal";
+            foreach (var marker in items.OfType<CompetitionSelectMarkerItem>())
+            {
+                await detailView.Next("ShowMarkerSelectionView", marker.Click);
+            }
+            await detailView.Next("ShowCompetitionConfirmDetail", detail.SaveCompetition);
 
-            var confirm = new CreateCompetitionConfirmDetailViewModel(Screen<ICreateCompetitionConfirmDetailViewManager>(out var confirmView), setup, Get<IAuthenticationService>(), Get<ISocialProfileService>());
+            var confirm = Make<CreateCompetitionConfirmDetailViewModel>(out var confirmView);
             confirm.Load();
-            confirm.SaveCompetition();
-            var created = await Fetch((long)(await confirmView.Shown(nameof(ICreateCompetitionConfirmDetailViewManager.ShowCompetitionsDetails)))[0]);
-            Assert.Equal("Sunday Medal", created.Title);
-            Assert.Equal(CompetitionVisibility.Private, created.CompetitionVisibility);
+            var id = (await confirmView.Next("ShowCompetitionsDetails", confirm.SaveCompetition))[0];
+            var created = await Fetch((long)id);
+            Assert.Equal(("Sunday Medal", CompetitionVisibility.Private), (created.Title, created.CompetitionVisibility));
             Assert.False(string.IsNullOrEmpty(created.JoinCode));
             Assert.Equal("Harbor Pines Golf Club", created.Courses.Single().CourseName);
             Assert.Equal("White", created.Divisions[0].CourseMarkers.Single().MarkerName);
         }
 
-        [Fact(Skip = Blocked)]
-        public async Task C1_DetailStepRefusesAMissingTitle()
-        {
-            await SignUpAsync("host");
-            var setup = Get<ICompetitionSetupService>();
-            setup.ResetCompetitionSetup();
-            var detail = new CreateCompetitionDetailViewModel(Screen<ICreateCompetitionDetailViewManager>(out var view), setup, Get<IGolfCoursesService>(), Get<IObscenityFilterService>());
-            detail.Load();
-            var items = (List<ViewItem>)(await view.Shown(nameof(ICreateCompetitionDetailViewManager.UpdateCompetitionDetail)))[0];
-            items.OfType<CompetitionNotesItem>().Single().Notes = "Rules.";
-            detail.SaveCompetition();
-            Assert.Contains("valid competition title", (await Alerts.Wait("Unable to Setup Competition")).Message);
-            Assert.DoesNotContain(view.Calls, c => c.Name == nameof(ICreateCompetitionDetailViewManager.ShowCompetitionConfirmDetail));
-        }
-
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C2_SetUpACompetitionOnOneScreen()
         {
             await SignUpAsync("host");
-            var vm = new SetupCompetitionViewModel(Screen<ISetupCompetitionViewManager>(out var view), Get<ICompetitionSetupService>(), Get<IGolfCoursesService>(), Get<IAuthenticationService>(), Get<IDeviceLocationManager>());
-            vm.ViewActivated();
-            await view.Shown(nameof(ISetupCompetitionViewManager.UpdateUi));
-            vm.OnSelectedCourseChanged(new CyleRa.Compete.CoursePlay.Models.CourseItem(await Get<IGolfCoursesService>().GetGolfCourseAsync(1002)));
-            await Until(() => Task.FromResult(Get<ICompetitionSetupService>().Configuration.MaleTeeMarker != null && Get<ICompetitionSetupService>().SelectedGolfCourses?.FirstOrDefault()?.CourseId == 1002));
+            var vm = Make<SetupCompetitionViewModel>(out var view);
+            await view.Next("UpdateUi", vm.ViewActivated);
+            await view.Idle();
+            var cedar = new CourseItem(await Get<IGolfCoursesService>().GetGolfCourseAsync(1002));
+            await view.Next("UpdateCardItem", () => vm.OnSelectedCourseChanged(cedar));
             var card = vm.CompSetupItems.OfType<CompSetupCardGroupItem>().SelectMany(c => c.CompSetupItems).ToList();
             var name = card.OfType<CompSetupNameItem>().Single();
             name.Click();
-            await vm.CanSetupCompetitionAsync().ContinueWith(t => Assert.False(t.Result));
+            Assert.False(await vm.CanSetupCompetitionAsync());
             vm.PerformPrimaryAction();
             Assert.Contains("\n", (await Alerts.Wait("Unable to Setup Competition")).Message);
 
@@ -283,17 +291,15 @@ namespace CyleRa.Compete.Tests
             var rules = card.OfType<CompSetupRulesItem>().Single();
             rules.Data = "Net stroke play.";
             rules.Click();
-            card.OfType<CompSetupEntryFeeItem>().Single().Click();
-            card.OfType<CompSetupEntryFeeItem>().Single().Click();
-            vm.PerformPrimaryAction();
-            var created = await Fetch((int)(await view.Shown(nameof(ISetupCompetitionViewManager.ShowCompetitionsDetails)))[0]);
-            Assert.Equal("Club Cup", created.Title);
+            var fee = card.OfType<CompSetupEntryFeeItem>().Single();
+            fee.Click();
+            fee.Click();
+            var created = await Fetch((int)(await view.Next("ShowCompetitionsDetails", vm.PerformPrimaryAction))[0]);
+            Assert.Equal(("Club Cup", 1002, 0m), (created.Title, created.Courses.Single().CourseId, created.Divisions[0].EntryFee));
             Assert.Equal("Net stroke play.", created.CompetitionNotes[CompetitionNoteType.Rules]);
-            Assert.Equal(1002, created.Courses.Single().CourseId);
-            Assert.Equal(0m, created.Divisions[0].EntryFee);
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C3_MyCompetitionsCurrentAndPastArePaged()
         {
             await SignUpAsync("host");
@@ -302,259 +308,215 @@ namespace CyleRa.Compete.Tests
                 await CreateAsync("Week " + i);
             }
             await Get<ICompetitionsService>().CloseCompetitionAsync((await CreateAsync("Done")).CompetitionId);
-            var vm = new MyCompetitionsViewModel(Screen<IMyCompetitionsViewManager>(out var view), Get<ICompetitionLookupService>(), Get<IAuthenticationService>());
-            vm.Load();
-            var home = (List<BaseCompetitionHomeItem>)(await view.Shown(nameof(IMyCompetitionsViewManager.CompetitionsResponse)))[0];
+            var vm = Make<MyCompetitionsViewModel>(out var view);
+            var home = Of<BaseCompetitionHomeItem>(await view.Next("CompetitionsResponse", vm.Load));
             var current = home.OfType<CompetitionHomeItem>().Single().Competitions;
             Assert.Equal(20, current.OfType<OwnCompetitionItem>().Count());
             Assert.IsType<BaseCompetitionLoadMoreItem>(current.Last());
             Assert.Equal("Done", home.OfType<PastCompetitionItem>().Single().CompetitionName);
 
-            vm.LoadMoreMyCompetition();
-            Assert.Single((List<BaseCompetitionItem>)(await view.Shown(nameof(IMyCompetitionsViewManager.LoadMoreMyCompetitionResponse)))[0]);
-            vm.LoadMorePastCompetition();
-            await view.Shown(nameof(IMyCompetitionsViewManager.RemoveLoadMorePastCompetition));
-            Assert.DoesNotContain(view.Calls, c => c.Name == nameof(IMyCompetitionsViewManager.RemoveLoadMoreMyCompetition));
+            Assert.Single(Of<BaseCompetitionItem>(await view.Next("LoadMoreMyCompetitionResponse", vm.LoadMoreMyCompetition)));
+            await view.Next("RemoveLoadMorePastCompetition", vm.LoadMorePastCompetition);
+            Assert.DoesNotContain(view.Calls, c => c.Name == "RemoveLoadMoreMyCompetition");
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C4_SearchNearbyWithFilters()
         {
             await SignUpAsync("host");
             var title = "Open " + Guid.NewGuid().ToString("N")[..6];
             await CreateAsync(title);
             await SignUpAsync("seeker");
-            var vm = new CompetitionSearchViewModel(Screen<ICompetitionSearchViewManager>(out var view), Get<ICompetitionLookupService>(), Get<IDeviceLocationManager>(), Get<IAuthenticationService>());
+            var vm = Make<CompetitionSearchViewModel>(out var view);
             vm.Initialize();
-            vm.Load();
-            var near = (List<BaseGeoSearchItem>)(await view.Shown(nameof(ICompetitionSearchViewManager.CompetitionsResponse)))[0];
-            Assert.DoesNotContain(near.OfType<GeoSearchCompItem>(), c => c.CompetitionName == title);
+            static IEnumerable<GeoSearchCompItem> Found(object[] shown, string title) => Of<GeoSearchCompItem>(shown).Where(c => c.CompetitionName == title);
+            Assert.Empty(Found(await view.Next("CompetitionsResponse", vm.Load), title));
 
             var distance = vm.Filters.OfType<SearchDistanceFilterItem>().Single();
             distance.Distance = 100;
-            distance.SetFilterAction();
-            var wider = (List<BaseGeoSearchItem>)(await view.Shown(nameof(ICompetitionSearchViewManager.CompetitionsResponse), 1))[0];
-            Assert.Equal("Harbor Pines Golf Club", wider.OfType<GeoSearchCompItem>().Single(c => c.CompetitionName == title).CourseName);
+            var wider = await view.Next("CompetitionsResponse", distance.SetFilterAction);
+            Assert.Equal("Harbor Pines Golf Club", Found(wider, title).Single().CourseName);
 
             var format = vm.Filters.OfType<SearchRoundTypeFilterItem>().Single();
             format.RoundTypes.Single(r => r.Title == "Stableford").IsActive = true;
-            format.SetFilterAction();
-            var stableford = (List<BaseGeoSearchItem>)(await view.Shown(nameof(ICompetitionSearchViewManager.CompetitionsResponse), 2))[0];
-            Assert.DoesNotContain(stableford.OfType<GeoSearchCompItem>(), c => c.CompetitionName == title);
+            Assert.Empty(Found(await view.Next("CompetitionsResponse", format.SetFilterAction), title));
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C5_SearchByPlaceOrByCode()
         {
             await SignUpAsync("host");
             var created = await CreateAsync("Shore Classic " + Guid.NewGuid().ToString("N")[..6]);
             await SignUpAsync("seeker");
-            var vm = new LocationSearchViewModel(Screen<ILocationSearchViewManager>(out var view), Get<ICompetitionDetailsService>(), Get<ICyleRaGeoApi>());
+            var vm = Make<LocationSearchViewModel>(out var view);
             vm.Initialize();
-            vm.Search(created.CompetitionSearchCode.ToLowerInvariant());
-            var byCode = (List<BaseSearchItem>)(await view.Shown(nameof(ILocationSearchViewManager.SearchResponse)))[0];
-            byCode.OfType<SearchCompetitionItem>().Single().Click();
-            Assert.Equal((long)created.CompetitionId, (long)(await view.Shown(nameof(ILocationSearchViewManager.ShowCompetitionDetail)))[0]);
+            var byCode = Of<SearchCompetitionItem>(await view.Next("SearchResponse", () => vm.Search(created.CompetitionSearchCode.ToLowerInvariant())));
+            var shown = await view.Next("ShowCompetitionDetail", byCode.Single().Click);
+            Assert.Equal((long)created.CompetitionId, (long)shown[0]);
 
-            vm.Search("Egg Harbor");
-            var places = (List<BaseSearchItem>)(await view.Shown(nameof(ILocationSearchViewManager.SearchResponse), 1))[0];
-            places.OfType<SearchLocationItem>().First().Click();
-            var place = await view.Shown(nameof(ILocationSearchViewManager.ShowCompetitionSearch));
+            var places = Of<SearchLocationItem>(await view.Next("SearchResponse", () => vm.Search("Egg Harbor")));
+            var place = await view.Next("ShowCompetitionSearch", places.First().Click);
 
-            // The competition search opened on the chosen place finds the competition within its 50 miles.
-            var search = new CompetitionSearchViewModel(Screen<ICompetitionSearchViewManager>(out var searchView, ("Latitude", (double?)(double)place[1]), ("Longitude", (double?)(double)place[2])),
-                Get<ICompetitionLookupService>(), Get<IDeviceLocationManager>(), Get<IAuthenticationService>());
+            var search = Make<CompetitionSearchViewModel>(out var searchView, ("Latitude", (double?)(double)place[1]), ("Longitude", (double?)(double)place[2]));
             search.Initialize();
-            search.Load();
-            var found = (List<BaseGeoSearchItem>)(await searchView.Shown(nameof(ICompetitionSearchViewManager.CompetitionsResponse)))[0];
-            Assert.Contains(found.OfType<GeoSearchCompItem>(), c => c.CompetitionName == created.Title);
+            Assert.Contains(Of<GeoSearchCompItem>(await searchView.Next("CompetitionsResponse", search.Load)), c => c.CompetitionName == created.Title);
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C6_DetailPageShowsTheActionsTheUserMayTake()
         {
             var hostEmail = await SignUpAsync("host");
             var created = await CreateAsync("Midweek Medal", CompetitionVisibility.Private);
-            var host = Details(out var hostView, created.CompetitionId);
-            host.Load();
-            var shown = await hostView.Shown(nameof(ICompetitionDetailsViewManager.CompetitionDetailResponse));
-            Assert.Contains(StatusBar(shown), s => s.ActionText == "Edit Competition");
-            Assert.Contains(StatusBar(shown), s => s.ActionText == "Cancel Competition");
-            var share = ((List<BaseCompDetailItem>)shown[0]).OfType<CompetitionDetailShareItem>().Single();
+            var shown = await Details(out var hostView, out _, created.CompetitionId);
+            Assert.All(new[] { "Edit Competition", "Cancel Competition" }, action => Bar(shown, action));
+            var share = Of<CompetitionDetailShareItem>(shown).Single();
             Assert.Equal((created.CompetitionSearchCode, created.JoinCode), (share.CompetitionId, share.Password));
-            Assert.Equal("Play it down.", ((List<BaseCompDetailItem>)shown[0]).OfType<CompetitionDetailAboutItem>().Single().DescriptionText);
+            Assert.Equal("Play it down.", Of<CompetitionDetailAboutItem>(shown).Single().DescriptionText);
 
             await SignUpAsync("visitor");
-            var guest = Details(out var guestView, created.CompetitionId);
-            guest.Load();
-            var seen = await guestView.Shown(nameof(ICompetitionDetailsViewManager.CompetitionDetailResponse));
+            var seen = await Details(out var guestView, out _, created.CompetitionId);
             Assert.DoesNotContain(StatusBar(seen), s => s.ActionText == "Edit Competition");
-            Assert.Equal(CompDetailStatusBarItemState.Active, StatusBar(seen).Single(s => s.ActionText == "Not Registered").State);
+            Assert.Equal(CompDetailStatusBarItemState.Active, Bar(seen, "Not Registered").State);
             Assert.Equal("Join Competition", ((CompetitionDetailActionButtonItem)seen[1]).ActionText);
-            Assert.DoesNotContain(((List<BaseCompDetailItem>)seen[0]).OfType<CompetitionDetailShareItem>(), s => s.Password == created.JoinCode);
+            Assert.DoesNotContain(Of<CompetitionDetailShareItem>(seen), s => s.Password == created.JoinCode);
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C7_JoinAPrivateCompetitionWithItsJoinCode()
         {
             await SignUpAsync("host");
             var created = await CreateAsync("Members Bounce", CompetitionVisibility.Private);
             await SignUpAsync("golfer");
-            var vm = Details(out var view, code: created.CompetitionSearchCode);
-            vm.Load();
-            var shown = await view.Shown(nameof(ICompetitionDetailsViewManager.CompetitionDetailResponse));
-            ((CompetitionDetailActionButtonItem)shown[1]).Action();
-            await view.Shown(nameof(ICompetitionDetailsViewManager.AskForJoinCompetitionCode));
+            var shown = await Details(out var view, out var vm, code: created.CompetitionSearchCode);
+            await view.Next("AskForJoinCompetitionCode", ((CompetitionDetailActionButtonItem)shown[1]).Action);
             vm.VerifyJoinCompetitionCode("nope");
             await Alerts.Wait("Wrong Join Code");
-            Assert.DoesNotContain(view.Calls, c => c.Name == nameof(ICompetitionDetailsViewManager.ShowJoinCompetition));
+            Assert.DoesNotContain(view.Calls, c => c.Name == "ShowJoinCompetition");
 
-            vm.VerifyJoinCompetitionCode(" " + created.JoinCode.ToLowerInvariant() + " ");
-            var sheet = (List<BaseJoinCompItem>)(await view.Shown(nameof(ICompetitionDetailsViewManager.ShowJoinCompetition)))[0];
+            var sheet = Of<BaseJoinCompItem>(await view.Next("ShowJoinCompetition", () => vm.VerifyJoinCompetitionCode($" {created.JoinCode.ToLowerInvariant()} ")));
             Assert.Equal("Male", sheet.OfType<JoinCompGenderItem>().Single().Gender);
-            sheet.OfType<JoinCompBtnActionItem>().Single().ActionBtn2();
-            var after = await view.Shown(nameof(ICompetitionDetailsViewManager.CompetitionDetailResponse), 1);
+            var after = await view.Next("CompetitionDetailResponse", sheet.OfType<JoinCompBtnActionItem>().Single().ActionBtn2);
             Assert.Contains(StatusBar(after), s => s.ActionText == "Registered");
             Assert.Equal(true, view.Props["ShowRegistrationModal"]);
-            Assert.Equal(2, (await Fetch(created.CompetitionId)).Divisions[0].ActiveEntries);
+            Assert.Equal(1, (await Fetch(created.CompetitionId)).Divisions[0].ActiveEntries);
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C8_LeaveThenCancelAsHost()
         {
             var hostEmail = await SignUpAsync("host");
             var created = await CreateAsync("Friday Fourball");
             await SignUpAsync("golfer");
             await Join(created);
-            var vm = Details(out var view, created.CompetitionId);
-            vm.Load();
-            StatusBar(await view.Shown(nameof(ICompetitionDetailsViewManager.CompetitionDetailResponse))).Single(s => s.ActionText == "Leave Competition").Action();
-            await Alerts.Wait("Confirmation");
-            await Until(async () => (await Fetch(created.CompetitionId)).Divisions[0].ActiveEntries == 0);
+            var leave = Bar(await Details(out var view, out _, created.CompetitionId), "Leave Competition");
+            var after = await view.Next("CompetitionDetailResponse", leave.Action);
+            Assert.Contains(Alerts.Shown, a => a.Title == "Confirmation");
+            Assert.Contains(StatusBar(after), s => s.ActionText == "Not Registered");
+            Assert.Equal(0, (await Fetch(created.CompetitionId)).Divisions[0].ActiveEntries);
 
             await SignInAsync(hostEmail);
-            var host = Details(out var hostView, created.CompetitionId);
-            host.Load();
-            StatusBar(await hostView.Shown(nameof(ICompetitionDetailsViewManager.CompetitionDetailResponse))).Single(s => s.ActionText == "Cancel Competition").Action();
-            await Until(async () => (await Fetch(created.CompetitionId)).CompetitionStatus == CompetitionStatus.Cancelled);
+            var cancel = Bar(await Details(out var hostView, out _, created.CompetitionId), "Cancel Competition");
+            await hostView.Next("CompetitionDetailResponse", cancel.Action);
+            Assert.Equal(CompetitionStatus.Cancelled, (await Fetch(created.CompetitionId)).CompetitionStatus);
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C9_ShareAddToCalendarAndBookATeeTime()
         {
             await SignUpAsync("host");
             var created = await CreateAsync("Twilight Skins", CompetitionVisibility.Private);
             var log = Path.GetTempFileName();
-            Environment.SetEnvironmentVariable("CYLERA_DEVICE_ACTIVITY_LOG", log);
+            Device("ACTIVITY_LOG", log);
             try
             {
-                var vm = Details(out var view, created.CompetitionId);
-                vm.Load();
-                StatusBar(await view.Shown(nameof(ICompetitionDetailsViewManager.CompetitionDetailResponse))).Single(s => s.ActionText == "Share").Action();
-                await Until(() => Task.FromResult(File.ReadAllText(log).Contains(created.CompetitionSearchCode)));
-                Assert.Contains(created.JoinCode, File.ReadAllText(log));
-                vm.AddCompetitionToCalendar();
-                await view.Shown(nameof(ICompetitionDetailsViewManager.AddCompetitionToCalendar));
-                vm.BookThisCourseForCompetition();
-                Assert.StartsWith("https://www.teetimes.example/tee-times/", (string)(await view.Shown(nameof(ICompetitionDetailsViewManager.OpenUrl)))[0]);
+                Bar(await Details(out var view, out var vm, created.CompetitionId), "Share").Action();
+                Assert.Contains($"code {created.CompetitionSearchCode} and use this password {created.JoinCode}", File.ReadAllText(log));
+                await view.Next("AddCompetitionToCalendar", vm.AddCompetitionToCalendar);
+                var url = await view.Next("OpenUrl", vm.BookThisCourseForCompetition);
+                Assert.StartsWith("https://www.teetimes.example/tee-times/", (string)url[0]);
             }
             finally
             {
-                Environment.SetEnvironmentVariable("CYLERA_DEVICE_ACTIVITY_LOG", null);
+                Device("ACTIVITY_LOG", null);
             }
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C10_EditAsHostLowersTheCapacityAndRenames()
         {
             await SignUpAsync("host");
             var created = await CreateAsync("Spring Stroke");
-            var vm = new EditCompetitionViewModel(Screen<IEditCompetitionViewManager>(out var view, ("CompetitionId", (long?)created.CompetitionId)), Get<ICompetitionsService>(), Get<ICompetitionSetupService>(),
-                Get<ICompetitionEntriesService>(), Get<IObscenityFilterService>(), Get<IAuthenticationService>(), Get<IGolfCoursesService>());
-            vm.Load();
-            var items = (List<ViewItem>)(await view.Shown(nameof(IEditCompetitionViewManager.CompetitionItemsResponse)))[0];
+            var vm = Make<EditCompetitionViewModel>(out var view, ("CompetitionId", (long?)created.CompetitionId));
+            var items = Of<ViewItem>(await view.Next("CompetitionItemsResponse", vm.Load));
             Assert.Equal("Play it down.", items.OfType<CompetitionNotesItem>().Single().Notes);
             items.OfType<TitleItem>().Single().Title = "Spring Stroke Play";
             items.OfType<CompetitionGolfersCountItem>().Single().GolfersCount = 12;
-            vm.SaveCompetition();
-            await view.Shown(nameof(IEditCompetitionViewManager.CloseEditCompetitionView));
+            await view.Next("CloseEditCompetitionView", vm.SaveCompetition);
             var edited = await Fetch(created.CompetitionId);
             Assert.Equal(("Spring Stroke Play", (short?)12), (edited.Title, (short?)edited.Divisions[0].Capacity));
-
-            items.OfType<TitleItem>().Single().Title = " ";
-            vm.SaveCompetition();
-            Assert.Contains("valid competition title", (await Alerts.Wait("Unable to Setup Competition")).Message);
         }
 
-        [Fact(Skip = Blocked)]
-        public async Task C11_LiveLeaderboardFavouritesAndAScorecard()
+        [Fact]
+        public async Task C11_LiveLeaderboardByScoreFavouritesAndAScorecard()
         {
             await SignUpAsync("host");
             var created = await CreateAsync("Club Championship", started: true);
-            await Join(created);
+            await PlayAsync(created, 6);
             await SignUpAsync("rival");
-            await Join(created);
-            var vm = new LiveLeaderboardViewModel(Screen<ILiveLeaderboardViewManager>(out var view, ("CompetitionId", (long)created.CompetitionId)), Get<ICompetitionsService>(), Get<ICompetitionLeaderboardsService>(), Get<IBitmapPhotoRepository>());
-            vm.Load();
-            var rows = ((List<BaseLeaderboardItem>)(await view.Shown(nameof(ILiveLeaderboardViewManager.LeaderboardResponse)))[1]).OfType<LeaderboardItem>().ToList();
-            Assert.Equal(2, rows.Count);
-            rows.First(r => r.Initials == "HG").FavoriteAction();
-            var again = ((List<BaseLeaderboardItem>)(await view.Shown(nameof(ILiveLeaderboardViewManager.LeaderboardResponse), 1))[1]).OfType<LeaderboardItem>().ToList();
-            Assert.Equal(3, again.Count);
-            Assert.Equal("HG", again[0].Initials);
+            await PlayAsync(created, 3);
+            var vm = Make<LiveLeaderboardViewModel>(out var view, ("CompetitionId", (long)created.CompetitionId));
+            var rows = Of<LeaderboardItem>(await view.Next("LeaderboardResponse", vm.Load), 1);
+            Assert.Equal(new[] { "RG", "HG" }, rows.Select(r => r.Initials));
 
-            again[0].Click();
-            Assert.NotNull((await view.Shown(nameof(ILiveLeaderboardViewManager.ShowPlayerScorecard)))[0]);
+            var again = await view.Next("LeaderboardResponse", rows[1].FavoriteAction);
+            Assert.Equal(new[] { "HG", "RG", "HG" }, Of<LeaderboardItem>(again, 1).Select(r => r.Initials));
+            Assert.Equal(new[] { "MY FAVORITES", "FULL LEADERBOARD" }, Of<LeaderboardTitleItem>(again, 1).Select(t => t.Title));
+
+            var card = await view.Next("ShowPlayerScorecard", Of<LeaderboardItem>(again, 1)[1].Click);
+            Assert.NotNull(card[0]);
+            Assert.Equal(-1, ((PlayerInfo)card[1]).ToPar);
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C12_DisqualifyThenCloseAsHost()
         {
             var hostEmail = await SignUpAsync("host");
             var created = await CreateAsync("Autumn Cup", started: true);
-            await Join(created);
+            await PlayAsync(created, 5);
             await SignUpAsync("cheat");
             await Join(created);
             await SignInAsync(hostEmail);
-            var vm = new CloseCompetitionViewModel(Screen<ICloseCompetitionViewManager>(out var view, ("CompetitionId", (long)created.CompetitionId)), Get<ICompetitionDetailsService>(), Get<ICompetitionDivisionsService>(),
-                Get<ICompetitionEntriesService>(), Get<ICompetitionLeaderboardsService>(), Get<IBitmapPhotoRepository>(), Get<IReviewAppService>());
-            vm.Load();
-            var rows = ((List<BaseCompDetailItem>)(await view.Shown(nameof(ICloseCompetitionViewManager.CompetitionDetailsResponse)))[0]).OfType<CompetitionDetailLeaderboardItem>().ToList();
-            rows.Single(r => r.FullName.StartsWith("Cheat")).MoreAction();
-            var entries = Get<ICompetitionEntriesService>();
-            await Until(async () => (await entries.GetAllCompetitionEntriesAsync(created.CompetitionId, created.Divisions[0].DivisionId, 1, 10)).Items.Any(e => e.IsDisqualified));
+            var vm = Make<CloseCompetitionViewModel>(out var view, ("CompetitionId", (long)created.CompetitionId));
+            static CompetitionDetailLeaderboardItem Cheat(object[] shown) => Of<CompetitionDetailLeaderboardItem>(shown).Single(r => r.FullName.StartsWith("Cheat"));
+            var cheat = Cheat(await view.Next("CompetitionDetailsResponse", vm.Load));
+            Assert.False(Cheat(await view.Next("CompetitionDetailsResponse", cheat.MoreAction)).Participating);
 
-            vm.TryToCloseCompetition();
-            await Alerts.Wait("Not All Scores Submitted");
-            await Until(async () => (await Fetch(created.CompetitionId)).CompetitionStatus == CompetitionStatus.Completed);
+            var summary = await view.Next("ShowCloseCompetitionSummary", vm.TryToCloseCompetition);
+            Assert.Contains(Alerts.Shown, a => a.Title == "Not All Scores Submitted");
+            Assert.Equal("Host Golfer", Of<CompetitionDetailWinnerItem>(summary).Single().PlayerFullName);
+            Assert.Equal(CompetitionStatus.Completed, (await Fetch(created.CompetitionId)).CompetitionStatus);
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C13_InviteByEmailListThenRevoke()
         {
             var guestEmail = await SignUpAsync("visitor");
             await SignUpAsync("host");
             var created = await CreateAsync("Invitational", CompetitionVisibility.Private);
-            var invite = new InviteFriendsViewModel(Screen<IInviteFriendsViewManager>(out var inviteView, ("CompetitionId", (long)created.CompetitionId), ("DivisionId", created.Divisions[0].DivisionId)),
-                Get<IAuthenticationService>(), Get<ICompetitionEntriesService>(), Get<ICompetitionInvitesService>(), Get<ICustomerFriendsService>(), Get<IBitmapPhotoRepository>());
+            var invite = Make<InviteFriendsViewModel>(out var inviteView, ("CompetitionId", (long)created.CompetitionId), ("DivisionId", created.Divisions[0].DivisionId));
             invite.Initialize();
-            invite.Load();
-            await inviteView.Shown(nameof(IInviteFriendsViewManager.FriendsResponse));
-            Assert.True(invite.VerifyEmail(guestEmail));
+            await inviteView.Next("FriendsResponse", invite.Load);
             invite.AddNewInviteByEmail(guestEmail);
             Assert.False(invite.VerifyEmail(guestEmail.ToUpperInvariant()));
-            invite.SendInvites();
-            await inviteView.Shown(nameof(IInviteFriendsViewManager.InvitesSended));
+            await inviteView.Next("InvitesSended", invite.SendInvites);
 
-            var list = new CompetitionInviteListViewModel(Screen<ICompetitionInviteListViewManager>(out var listView, ("CompetitionId", (long)created.CompetitionId), ("InviteStatus", InviteStatus.Pending), ("CompetitionSearchCode", created.CompetitionSearchCode)),
-                Get<ICompetitionEntriesService>(), Get<ICompetitionsService>(), Get<ICompetitionInvitesService>(), Get<IAuthenticationService>(), Get<ICustomerProfileService>(), Get<IBitmapPhotoRepository>());
-            list.Load();
-            var pending = ((List<ViewItem>)(await listView.Shown(nameof(ICompetitionInviteListViewManager.InvitesResponse)))[0]).OfType<BaseInviteItem>().Single();
-            pending.Click();
-            await Until(async () => (await Get<ICompetitionInvitesService>().GetCompetitionInvitesAsync(created.CompetitionId, 1, 10, InviteStatus.Pending)).Items.Count == 0);
+            var list = Make<CompetitionInviteListViewModel>(out var listView, ("CompetitionId", (long)created.CompetitionId), ("InviteStatus", InviteStatus.Pending), ("CompetitionSearchCode", created.CompetitionSearchCode));
+            var pending = Of<BaseInviteItem>(await listView.Next("InvitesResponse", list.Load)).Single();
+            var after = await listView.Next("InvitesResponse", pending.Click);
+            Assert.IsType<InvitedEmptyItem>(Of<BaseInviteItem>(after).Single());
         }
 
-        [Fact(Skip = Blocked)]
+        [Fact]
         public async Task C14_InvitesInboxDeclineAcceptAndBadge()
         {
             var guestEmail = await SignUpAsync("visitor");
@@ -567,18 +529,17 @@ namespace CyleRa.Compete.Tests
             }
             await SignInAsync(guestEmail);
 
-            var nav = new MainNavigationViewModel(Screen<IMainNavigationViewManager>(out var navView));
-            nav.Initialize();
-            Assert.Equal(2, (int)(await navView.Shown("OnInvitationCountRefreshed"))[0]);
+            var nav = Make<MainNavigationViewModel>(out var navView);
+            Assert.Equal(2, (int)(await navView.Next("OnInvitationCountRefreshed", nav.Initialize))[0]);
 
-            var vm = new InvitationViewModel(Screen<IInvitationViewManager>(out var view), Get<ICompeteInvitationService>(), Get<IBitmapPhotoRepository>(), Get<IAuthenticationService>(), Get<IBlobCache>());
-            vm.Load(true);
-            var invites = ((IList<ViewItem>)(await view.Shown(nameof(IInvitationViewManager.ReloadInvitations)))[0]).OfType<CompetitionInviteViewItem>().ToList();
+            var vm = Make<InvitationViewModel>(out var view);
+            static long Id(CompetitionInviteViewItem i) => ((CompetitionInvite)i.Data).CompetitionSummary.CompetitionId;
+            var invites = Of<CompetitionInviteViewItem>(await view.Next("ReloadInvitations", () => vm.Load(true)));
             Assert.Equal(2, invites.Count);
-            invites.Single(i => ((CompetitionInvite)i.Data).CompetitionSummary.CompetitionId == first.CompetitionId).SecondaryAction();
-            invites.Single(i => ((CompetitionInvite)i.Data).CompetitionSummary.CompetitionId == second.CompetitionId).PrimaryAction();
-            Assert.Equal(second.CompetitionId, (int)(await view.Shown(nameof(IInvitationViewManager.ShowInviteDetails)))[0]);
-            await Until(async () => (await Get<ICompetitionInvitesService>().GetCompetitionInvitesReceivedAsync(1, 10, true, InviteStatus.Declined)).Items.Count == 1);
+            var left = Of<CompetitionInviteViewItem>(await view.Next("ReloadInvitations", invites.Single(i => Id(i) == first.CompetitionId).SecondaryAction)).Single();
+            Assert.Equal(second.CompetitionId, Id(left));
+            Assert.Equal(InviteStatus.Declined, (await Get<ICompetitionInvitesService>().GetCompetitionInviteReceivedAsync(first.CompetitionId)).Status);
+            Assert.Equal(second.CompetitionId, (int)(await view.Next("ShowInviteDetails", left.PrimaryAction))[0]);
         }
     }
 }

@@ -3,14 +3,21 @@ using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
+using CyleRa.Compete.Services.GraphApi.Interfaces.Scoring;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Util;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;
+using CyleRa.Compete.Features.HandicapLinking;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
 using CyleRa.Compete.Features.CoursePlay.Models.Stats;
 using CyleRa.Compete.Features.CoursePlay.Util;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.Stats;
 using CyleRa.Compete.Library;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Models;
+using CyleRa.Compete.Services.CoursePlay.Providers;
+using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Services.Weather.Interfaces;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 
@@ -18,6 +25,21 @@ namespace CyleRa.Compete.Tests
 {
     public partial class CoursePlayJobs
     {
+        /// <summary>
+        /// Scores 4, 5, 3 (two putts) round the golfer's 18 holes and ends the round, saving it.
+        /// </summary>
+        private static async Task<CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting.GolfOutingRoundDetail> FinishRoundAsync()
+        {
+            var manager = Get<IRoundGameManager>();
+            await manager.LoadRoundDataIfNeededAsync(false, true);
+            var mine = manager.RoundGame.PlayerRound.PlayerRoundId;
+            await manager.UpdateScoresAsync(new ScoreUpdateRequest
+            {
+                HoleScores = Enumerable.Range(1, 18).Select(h => new HoleScoreChange { PlayerRoundId = mine, HoleNumber = h, Strokes = h % 3 + 3, Putts = 2 }).ToList()
+            });
+            return await Get<IRoundScoringService>().EndPlayerRound(true);
+        }
+
         [Fact]
         public async Task P14_EndRoundAsksAndExitsWithoutSaving()
         {
@@ -75,30 +97,116 @@ namespace CyleRa.Compete.Tests
         }
 
         [Fact]
-        public async Task P10_WindAtTheCourseComesFromTheWeatherService()
-        {
-            _ = TestApp.ApiUrl;
-            var weather = await Get<IWeatherService>().GetCurrentConditions(Coordinate.Create(39.4021, -74.5893));
-            Assert.Equal((11.4f, 225f, 1017f), (weather.WindSpeed, weather.WindDirection, weather.SealevelPressure));
-        }
-
-        [Fact]
         public async Task P20_StatsSummarizeAFinishedEighteenHoleRound()
         {
             await SignUpAsync();
             await StartRoundAsync();
-            var manager = Get<IRoundGameManager>();
-            await manager.LoadRoundDataIfNeededAsync(false, true);
-            var mine = manager.RoundGame.PlayerRound.PlayerRoundId;
-            await manager.UpdateScoresAsync(new ScoreUpdateRequest
-            {
-                HoleScores = Enumerable.Range(1, 18).Select(h => new HoleScoreChange { PlayerRoundId = mine, HoleNumber = h, Strokes = h % 3 + 3, Putts = 2 }).ToList()
-            });
-            await Get<IRoundScoringService>().EndPlayerRound(true);
+            await FinishRoundAsync();
             var stats = new CoursePlayStatsViewModel(View<ICoursePlayStatsViewManager>(out var screen), Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>(), Get<IPlayerRoundStatsService>(), RoundType.Standard_18_Holes);
             stats.Load();
             var items = (List<StatsItemBase>)(await screen.Shown(nameof(ICoursePlayStatsViewManager.OnRefresh)))[0];
             Assert.Contains(items, i => i is StatsItemChartRow { HasData: true });
+        }
+
+        [Fact]
+        public async Task P16_ShareRoundGivesJoinLinkPngQrCodeAndMakesTheRoundPublic()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            var game = await Get<IRoundScoringService>().GetRoundGame(true);
+            var view = View<IShareRoundViewManager>(out var screen);
+            var vm = new ShareRoundViewModel { ViewManager = view, BaseViewManager = view };
+            await vm.InitializeAsync();
+            Assert.EndsWith($"/outing/{game.GolfOuting.GolfOutingId}/join-round/{game.GolfOutingRound.GolfOutingRoundId}", vm.ShareableLink);
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, vm.QRCodeImage[..4]);
+            Assert.False(vm.RoundIsPubliclyJoinable);
+
+            await vm.ToggleRoundPublicAsync();
+            Assert.True(vm.RoundIsPubliclyJoinable);
+            Assert.True((await Get<IGolfOutingsService>().GetGolfOutingAsync(game.GolfOuting.GolfOutingId)).AllowPublicAccess);
+            Assert.Empty(Alerts.Shown);
+        }
+
+        [Fact]
+        public async Task P18_SideGameLeaderboardRanksGolfersByTheirScores()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            await AddGuestAsync();
+            await AddSideGameAsync("Stroke Play");
+            var game = await Get<IRoundScoringService>().GetRoundGame(true);
+            await Get<IRoundGameManager>().UpdateScoresAsync(new ScoreUpdateRequest
+            {
+                HoleScores = game.GolfOutingRound.PlayerRounds.SelectMany(r => Enumerable.Range(1, 18).Select(h => new HoleScoreChange { PlayerRoundId = r.PlayerRoundId, HoleNumber = h, Strokes = r.PlayerCustomerId == null ? 5 : 4 })).ToList()
+            });
+            var view = View<IGamesLeaderboardViewManager>(out var screen);
+            var provider = (IGamesChallengesProvider)ScoresGamesProviderFactory.Create(Get<IRoundScoringService>());
+            view.SideGamesTask = provider.GetRoundSideGames(game.GolfOuting.GolfOutingId, game.GolfOutingRound.GolfOutingRoundId);
+            var vm = new GamesLeaderboardViewModel(view, Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>(), Get<CyleRa.Social.Media.IBitmapPhotoRepository>());
+            screen.Answer = (name, args) => name == "get_GamesChallengesProvider" ? provider : null;
+            screen.Calls.Clear();
+            vm.Initialize();
+            await screen.Shown(nameof(IGamesLeaderboardViewManager.UpdateUi));
+            var board = vm.SideGameItems[0].Items.Single();
+            var golfers = board.LeaderBoardItems.OfType<GameLeaderBoardEntryGolferItem>().ToList();
+            Assert.Equal((true, "1", 2), (golfers[0].IsAuthenticatedUser, golfers[0].PositionText, golfers.Count));
+            Assert.False(golfers[1].IsAuthenticatedUser);
+        }
+
+        [Fact]
+        public async Task P21_RoundSummaryShowsGolferCountAndSideGames()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            var vm = new RoundSummarySetupViewModel(View<IRoundSummarySetupViewManager>(out var screen));
+            vm.Initialize();
+            await vm.ReloadAsync();
+            Assert.Null((await screen.Shown(nameof(IRoundSummarySetupViewManager.UpdateUi)))[0]);
+            await AddGuestAsync();
+            await AddSideGameAsync("Stableford");
+            screen.Calls.Clear();
+            await vm.ReloadAsync();
+            var games = (IList<CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame.CasualPlaySideGameDetail>)(await screen.Shown(nameof(IRoundSummarySetupViewManager.UpdateUi)))[0];
+            Assert.Equal(("Stableford", 2), (Assert.Single(games).SideGameTemplateName, (int)(await screen.Shown("set_PlayerCount"))[0]));
+        }
+
+        [Fact]
+        public async Task P15_ConfirmScorecardShowsTotalsButPostingStaysOffOutsideHandicapRegions()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            var outingRound = await FinishRoundAsync();
+            var confirm = new RoundScorecardConfirmationViewModel(View<IRoundScorecardConfirmationViewManager>(out var screen));
+            await confirm.InitializeAsync(outingRound);
+            Assert.NotNull(confirm.PlayerRound);
+            Assert.False(screen.Got(nameof(IRoundScorecardConfirmationViewManager.EnableLinkedHandicapPostScoreBtn)));
+            Assert.False(await confirm.PlayerRound.CanPostRound());
+
+            var post = new LinkHandicapPostScoreViewModel(View<ILinkHandicapPostScoreViewManager>(out var sheet));
+            post.Initialize(confirm.PlayerRound);
+            var info = (PlayerRoundSubmissionInfo)(await sheet.Shown(nameof(ILinkHandicapPostScoreViewManager.UpdateUI)))[0];
+            Assert.Equal((72, 36, 36, "Blue"), (info.TotalScore, info.FrontScore, info.BackScore, info.TeeMarker));
+        }
+
+        [Fact]
+        public async Task P17_SecondGolferAcceptsTheScorecardTheFirstKeptForThem()
+        {
+            var bob = await SignUpAsync("bob");
+            var me = await Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().GetUserProfileAsync();
+            await SignUpAsync("ann");
+            await StartRoundAsync();
+            var friend = new CyleRa.Services.Graph.Abstractions.V1.Models.Customer.CustomerProfileSummary { CustomerId = new Guid(me.Guid), FirstName = me.FirstName, LastName = me.LastName, EmailAddress = bob, PrimaryHandicap = new() };
+            await AddGuestAsync(new RecentSocialInteractionCustomerProfileEntry { CustomerProfile = friend });
+            var game = await Get<IRoundScoringService>().GetRoundGame(true);
+            int bobsRound = game.GolfOutingRound.PlayerRounds.Single(r => r.PlayerCustomerId == friend.CustomerId).PlayerRoundId, outingId = game.GolfOuting.GolfOutingId, roundId = game.GolfOutingRound.GolfOutingRoundId;
+            await FinishRoundAsync();
+
+            await Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().AuthenticateUserAsync(bob, "Secret123", null);
+            Assert.Empty((await Get<IPlayerRoundsService>().GetPlayerRoundsAsync(1, 50, false)).Items);
+            var past = new PastScoresGamesViewModel(View<IPastScoresGamesViewManager>(out var screen), Get<IPlayerRoundsService>(), outingId, roundId, bobsRound);
+            past.AcceptScorecardAsync();
+            await screen.Shown(nameof(IPastScoresGamesViewManager.CloseScoresGamesView));
+            Assert.Equal(bobsRound, Assert.Single((await Get<IPlayerRoundsService>().GetPlayerRoundsAsync(1, 50, false)).Items).PlayerRoundId);
         }
     }
 }

@@ -3,6 +3,7 @@ using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.CoursePlay.ViewManagers;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Device.Services.Managers;
+using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Models;
@@ -11,6 +12,10 @@ using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Social.Media;
+using CyleRa.Compete.Features.CoursePlay.ViewModels;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.OffPlatformContact;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;
 
 namespace CyleRa.Compete.Tests
 {
@@ -37,6 +42,19 @@ namespace CyleRa.Compete.Tests
             golfers.UpdateScore(ScoreUpdateRequest.Create(change));
             await list.Shown(nameof(IRoundScoringGolfersViewManager.OnPlayerScoresUpdated));
             golfers.Dispose();
+        }
+
+        /// <summary>
+        /// Adds a golfer (else the guest Sam) to the golfer's group through the manage-golfers screen (P13's path).
+        /// </summary>
+        private static async Task<(ManageRoundGolfersViewModel, RecentSocialInteractionProfileEntryBase)> AddGuestAsync(RecentSocialInteractionProfileEntryBase golfer = null)
+        {
+            await Get<IRoundGameManager>().LoadRoundDataIfNeededAsync(false, true);
+            var golfers = new ManageRoundGolfersViewModel(View<IManageRoundGolfersViewManager>(out _));
+            await golfers.Initialize();
+            golfer ??= new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = new OffPlatformContact { FirstName = "Sam", LastName = "Guest" } };
+            await golfers.AddGolfersAsync(golfers.PlayerRoundsByGroupId.Keys.First() ?? 0, new() { golfer });
+            return (golfers, golfer);
         }
 
         [Fact]
@@ -100,6 +118,77 @@ namespace CyleRa.Compete.Tests
             card.ToggleQuickScoreMode();
             for (var i = 0; i < 250 && (await Get<IRoundScoringService>().GetRoundGame(true)).PlayerRound.GetRoundHole(2)?.GrossStrokes != 6; i++) await Task.Delay(20);
             Assert.Equal(6, (await Get<IRoundScoringService>().GetRoundGame(true)).PlayerRound.GetRoundHole(2).GrossStrokes);
+        }
+
+        [Fact]
+        public async Task P13_AddAGuestSetTheirHandicapThenRemoveThem()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            var (golfers, guest) = await AddGuestAsync();
+            var game = await Get<IRoundScoringService>().GetRoundGame(true);
+            Assert.Equal(2, game.GolfOutingRound.PlayerRounds.Count);
+            Assert.NotEqual(0, ((RecentSocialInteractionOffPlatformContactProfileEntry)guest).OffPlatformContact.OffPlatformContactId);
+
+            var card = (await RoundScorecardProviderFactory.Create(game).GetRoundScorecard()).ScorecardsGroups.SelectMany(g => g.Scorecards).First(c => c.PlayerRoundDetail.PlayerCustomerId == null);
+            var edit = new EditGolferDetailsViewModel(View<IEditGolferDetailsViewManager>(out _), true, true, card, null);
+            await edit.SetHandicapAsync(12.4f);
+            Assert.Equal(12.4f, (await Get<IPlayerRoundsService>().GetPlayerRoundDetailAsync(card.PlayerRoundDetail.PlayerRoundId)).PlayerRawHandicap);
+
+            await golfers.RemoveGolferAsync(guest);
+            Assert.Single((await Get<IRoundScoringService>().GetRoundGame(true)).GolfOutingRound.PlayerRounds);
+        }
+
+        [Fact]
+        public async Task P11_RoundSettingsSwitchToMetricAndAutoScoringAndKeepThem()
+        {
+            await SignUpAsync();
+            var settings = Get<IRoundSettingsService>();
+            var vm = new RoundScoringSettingsViewModel(View<IRoundScoringSettingsViewManager>(out var screen), settings);
+            vm.Initialize();
+            await screen.Shown(nameof(IRoundScoringSettingsViewManager.UpdateUi));
+            await screen.Idle();
+            Assert.Equal(UnitOfMeasure.Imperial, settings.RoundSettings.Unit);
+            var changed = new TaskCompletionSource();
+            settings.RoundSettingsChanged += (s, e) => changed.TrySetResult();
+            vm.RoundSettingItems[0].Items.OfType<UnitOfMeasureItem>().Single(i => i.Data == UnitOfMeasure.Metric).Click();
+            await changed.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            changed = new TaskCompletionSource();
+            vm.RoundSettingItems[1].Items[0].Click();
+            await changed.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            await settings.LoadRoundSettings();
+            Assert.Equal((UnitOfMeasure.Metric, true), (settings.RoundSettings.Unit, settings.RoundSettings.AutoScoringEnabled));
+        }
+
+        [Fact]
+        public async Task P10_GreenDistancesShrinkAsTheGolferWalksUpTheHoleWithTheCoursesWind()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            var manager = Get<IRoundGameManager>();
+            await manager.LoadRoundDataIfNeededAsync(false, true);
+            var vm = new RoundScoringGpsViewModel(View<IRoundScoringGpsViewManager>(out var screen), manager, Get<IRoundSettingsService>(),
+                Get<CyleRa.Compete.Services.Weather.Interfaces.IWeatherService>(), Get<IDeviceAltimeterManager>());
+            vm.ViewActivated();
+            manager.SelectedHole = 2;
+            manager.SelectedHole = 1;
+            await screen.Shown(nameof(IRoundScoringGpsViewManager.OnGpsWeatherUpdated));
+            var fromTee = int.Parse(vm.DistanceFrontText);
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", "39.40334");
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", "-74.58795");
+            try
+            {
+                manager.LastUserLocation = await Get<IDeviceLocationManager>().RequestLocation();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", null);
+                Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", null);
+            }
+            Assert.InRange(int.Parse(vm.DistanceFrontText), fromTee / 2 - 30, fromTee / 2 + 10);
+            Assert.Equal(225, vm.WindAngleDegrees);
+            vm.ViewDeactivated();
+            vm.Dispose();
         }
     }
 }

@@ -13,6 +13,15 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.GraphApi.Models;
 using CyleRa.Social.Media;
+using CyleRa.Compete.Base.ViewManagers;
+using CyleRa.Compete.CoursePlay.Util;
+using CyleRa.Compete.Services.GraphApi.Interfaces.Scoring;
+using CyleRa.Compete.Util;
+using CyleRa.Compete.Services.CoursePlay.Util;
+using CyleRa.Compete.Services.ScoringEngine.Models;
+using CyleRa.Compete.Alerts.Util;
+using CyleRa.Compete.Services.CoursePlay.Providers;
+using CyleRa.Compete.Services.DataContainer.Interfaces;
 
 namespace CyleRa.Compete.Tests
 {
@@ -75,6 +84,83 @@ namespace CyleRa.Compete.Tests
             Assert.Equal(1001, game.GolfCourse.CourseId);
             Assert.True(await Get<IRoundScoringService>().IsScoringRound());
 
+        }
+
+        [Fact]
+        public async Task P5_SecondGolferJoinsTheFirstsPublicRoundFromItsLink()
+        {
+            var ann = await SignUpAsync("ann");
+            await StartRoundAsync();
+            var game = await Get<IRoundScoringService>().GetRoundGame(true);
+            int outingId = game.GolfOuting.GolfOutingId, roundId = game.GolfOutingRound.GolfOutingRoundId;
+
+            var bob = await SignUpAsync("bob");
+            await OutingsUtil.JoinPublicRoundAsync(View<IProgressViewManager>(out _), outingId, roundId, () => throw new Exception("join failed"));
+            Assert.Equal(TextResource.RoundPrivate, Assert.Single(Alerts.Shown).Title);
+
+            await Get<IAuthenticationService>().AuthenticateUserAsync(ann, "Secret123", null);
+            Assert.True(await OutingsUtil.ToggleRoundPublicAsync());
+            await Get<IAuthenticationService>().AuthenticateUserAsync(bob, "Secret123", null);
+            await OutingsUtil.JoinPublicRoundAsync(View<IProgressViewManager>(out _), outingId, roundId, () => throw new Exception("join failed"));
+            for (var i = 0; i < 500 && (await Get<IRoundScoringService>().GetRoundGame())?.GolfOuting?.GolfOutingId != outingId; i++) await Task.Delay(20);
+            var joined = await Get<IRoundScoringService>().GetRoundGame(true);
+            Assert.Equal((outingId, 2), (joined.GolfOuting.GolfOutingId, joined.GolfOutingRound.PlayerRounds.Count));
+            Assert.Equal(joined.UserRoundId, joined.PlayerRound.PlayerRoundId);
+        }
+
+        /// <summary>
+        /// Picks the side game <paramref name="name"/> on the in-round side-games screen and its detail sheet, then saves (P3's path).
+        /// </summary>
+        private static async Task<SelectSideGamesViewModel> AddSideGameAsync(string name)
+        {
+            var vm = new SelectSideGamesViewModel(View<ISelectSideGamesViewManager>(out var screen), Get<IRoundSetupService>(), Get<IRoundScoringService>(), Get<ISideGamesService>(), Get<IDataContainer>(),
+                1001, true, (IGamesChallengesProvider)ScoresGamesProviderFactory.Create(Get<IRoundScoringService>()), Get<ISideGameChallengesService>());
+            vm.ViewActivated();
+            await screen.Shown(nameof(ISelectSideGamesViewManager.RefreshSelectedSideGameItems));
+            vm.SideGameGroups.SelectMany(g => g.Items).First(i => i.Name == name).Click();
+            await screen.Shown(nameof(ISelectSideGamesViewManager.ShowSideGameDetail));
+            var detail = new SelectSideGameDetailViewModel(View<ISelectSideGameDetailViewManager>(out _), Get<IDataContainer>());
+            detail.Initialize();
+            detail.AddSideGame();
+            vm.PerformPrimaryAction();
+            await screen.Shown(nameof(ISelectSideGamesViewManager.ReturnToRound));
+            return vm;
+        }
+
+        [Fact]
+        public async Task P3_PickOneSideGamePerCategoryAndAddItToTheRound()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            var vm = await AddSideGameAsync("Stroke Play");
+            var games = (await Get<IRoundScoringService>().GetRoundGame(true)).SideGames;
+            Assert.Equal("Stroke Play", Assert.Single(games).SideGameTemplateName);
+
+            Alerts = new AlertScreen();
+            AlertUtil.Presenter = Alerts;
+            vm.SideGameGroups.SelectMany(g => g.Items).First(i => i.Name == "Nassau").Click();
+            Assert.Equal(string.Format(TextResource.SideGameLimitSelectionTitle, "Traditional"), Assert.Single(Alerts.Shown).Title);
+        }
+
+        [Fact]
+        public async Task P6_ResumeTheRoundTheServerHoldsAfterThePhoneLostIt()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            await EnterScoreAsync(1, 5);
+            var scoring = Get<IRoundScoringService>();
+            var game = await scoring.GetRoundGame(true);
+            int mine = game.PlayerRound.PlayerRoundId, outingId = game.GolfOuting.GolfOutingId, roundId = game.GolfOutingRound.GolfOutingRoundId;
+            Assert.Equal(RoundStartingView.GPS, await RoundStartUtil.GetCoursePlayStartingViewAsync());
+            var refused = await Assert.ThrowsAsync<RoundScoringException>(() => scoring.ResumePlayerRound(mine, outingId, roundId, null));
+            Assert.Equal(RoundScoringError.ExistingPlayerRound, refused.Error);
+
+            await Get<IRoundScoringCache>().SetOutingRound(null);
+            scoring.ResetRoundGame();
+            Assert.Null(await scoring.GetRoundGame());
+            await scoring.ResumePlayerRound(mine, outingId, roundId, null);
+            var resumed = await scoring.GetRoundGame(true);
+            Assert.Equal((mine, 1001, 5), (resumed.PlayerRound.PlayerRoundId, resumed.GolfCourse.CourseId, resumed.PlayerRound.GetRoundHole(1).GrossStrokes));
         }
     }
 }

@@ -354,6 +354,10 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         protected async Task LoadSelectedItemsAsync()
         {
             var equalityComparer = new SideGameTemplateVariantComparer();
+            var game = RoundHasStarted ? await RoundScoringService.GetRoundGame() : null;
+            SideGameGroups ??= (await SideGamesService.GetSideGameTemplatesAsync(game?.GolfOuting?.GolfOutingId ?? 0, game?.GolfOutingRound?.GolfOutingRoundId ?? 0, 1, 100, GolfCourseID)).Items
+                .GroupBy(x => x.SideGameCategory.GetCategoryName())
+                .Select(g => new SideGameTemplateGroup { Title = g.Key, Items = g.Select(GetSideGameItem).ToList() }).ToList();
 
             var selectedTemplates = RoundSetupService.SideGameTemplates ?? new List<SideGameTemplateVariantSummary>();
             var selectedChallenges = RoundSetupService.SideGameChallenges ?? new List<ChallengeConfigurationBase>();

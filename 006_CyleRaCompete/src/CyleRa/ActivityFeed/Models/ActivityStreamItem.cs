@@ -34,6 +34,7 @@ public class ActivityStreamItemComponent
     /// Sent and read as "type" on the wire, not by the property name.
     /// </summary>
     [Newtonsoft.Json.JsonProperty(PropertyName = "type")]
+    [System.Text.Json.Serialization.JsonPropertyName("type")]
     [System.ComponentModel.DataAnnotations.Required]
     public ActivityStreamItemComponentType ActivityItemType { get; set; }
 

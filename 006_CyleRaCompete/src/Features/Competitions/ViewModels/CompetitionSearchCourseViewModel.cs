@@ -159,12 +159,13 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             // Null and whitespace-only input both become an empty string, so the checks below
             // never see null.
             searchQuery = searchQuery?.Trim() ?? string.Empty;
+            Func<Task> search = null;
 
             if (searchQuery.Length >= 3)
             {
                 // The name search runs in the background. Cancelled searches are ignored quietly,
                 // and busy is cleared whether or not the search succeeds.
-                Task.Run(async () =>
+                search = async () =>
                 {
                     this.IsBusy(true);
 
@@ -213,11 +214,11 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     }
 
                     this.IsBusy(false);
-                });
+                };
             }
 
-            // This also runs right after a search of three or more characters is queued, so the
-            // list is emptied and any earlier search is cancelled while the new one is in flight.
+            // This runs before a search of three or more characters starts (below), so the list is
+            // emptied and any earlier search is cancelled, not the new one.
             if (!string.IsNullOrEmpty(searchQuery))
             {
                 this.searchCleared = false;
@@ -236,6 +237,11 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 {
                     this.ClearSearch();
                 }
+            }
+
+            if (search != null)
+            {
+                Task.Run(search);
             }
         }
 

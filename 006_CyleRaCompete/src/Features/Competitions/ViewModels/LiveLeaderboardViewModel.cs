@@ -249,7 +249,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                             if (completeTask?.Result != null)
                             {
                                 if (favorites == null) favorites = new List<LeaderboardItem>();
-                                favorites.Add(completeTask.Result);
+                                lock (items) favorites.Add(completeTask.Result);
                             }
                         });
 
@@ -288,7 +288,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     {
                         if (completeTask?.Result != null)
                         {
-                            intermediateItemList.Add(completeTask.Result);
+                            lock (items) intermediateItemList.Add(completeTask.Result);
                         }
                     });
 

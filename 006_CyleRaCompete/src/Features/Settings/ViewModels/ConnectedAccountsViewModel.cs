@@ -74,13 +74,13 @@ namespace CyleRa.Compete.Features.Settings.ViewModels {
 
             AccountsList = new List<ConnectedAccountsItem>();
             // The USGA row appears when the location allows linked handicaps, and also when a link
-            // is Pending or Revoked even if it doesn't, so the player can still cancel or unlink
+            // is Pending or Linked even if it doesn't, so the player can still cancel or unlink
             // it there.
-            if (isUSGAEnabled || (AccessGolfer?.AccessStatus == AccessStatus.Revoked) || (AccessGolfer?.AccessStatus == AccessStatus.Pending)) {
+            if (isUSGAEnabled || (AccessGolfer?.AccessStatus == AccessStatus.Linked) || (AccessGolfer?.AccessStatus == AccessStatus.Pending)) {
                 AccountsList.Add(new ConnectedAccountsItem {
                     SwitchAction = ShowUSGAAlert,                                               // Show Alert on Switch Action
                     SetToggleSwitchAction = SetUSGAToggleSwitchAction,                          // Set Toggle Switch Action on Toggle switch
-                    InitialSwitchState = (AccessGolfer?.AccessStatus == AccessStatus.Revoked) || (AccessGolfer?.AccessStatus == AccessStatus.Pending),
+                    InitialSwitchState = (AccessGolfer?.AccessStatus == AccessStatus.Linked) || (AccessGolfer?.AccessStatus == AccessStatus.Pending),
                         AccountsType = ConnectedAccountsType.USGA,                                              // Determine if the account is a MELRONIX account or USGA Account
                         Golfer = AccessGolfer,
                         MyHandicapIndexClickAction = OnMyHandicapIndexClick
@@ -178,7 +178,7 @@ namespace CyleRa.Compete.Features.Settings.ViewModels {
                 string title, message;
 
                 // AccessGolfer is only dereferenced here, assuming the switch was on, which
-                // InitialSwitchState allows only for Pending or Revoked access.
+                // InitialSwitchState allows only for Pending or Linked access.
                 if (AccessGolfer.AccessStatus == AccessStatus.Pending) {
                     title = TextResource.LinkedAccountsCancelPendingTitle;
                     message = TextResource.LinkedAccountsCancelPendingMessage;

@@ -280,7 +280,7 @@ namespace CyleRa.Social.Droid.Friends
 
         public virtual void OnOpenDialogAddEmailFriend(object sender, EventArgs e)
         {
-            CyleRa.Social.Droid.Friends.FriendAddEmailDialogFragment.Show(Activity.SupportFragmentManager, this);
+            CyleRa.Social.Droid.Friends.FriendAddEmailDialogFragment.Show(ChildFragmentManager, this);
         }
 
         protected virtual void UpdateBottomBar()
@@ -454,7 +454,7 @@ namespace CyleRa.Social.Droid.Friends
 
                 // The dialog reads the chosen friend back through FriendDetailPopUp, which is set
                 // just above.
-                FriendProfileDialogFragment.Show(Activity.SupportFragmentManager, this);
+                FriendProfileDialogFragment.Show(ChildFragmentManager, this);
             }
         }
        

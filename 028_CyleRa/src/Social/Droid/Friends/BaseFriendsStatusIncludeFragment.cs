@@ -103,7 +103,7 @@ namespace CyleRa.Social.Droid.Friends
         public void ShowItemDetails(FriendDetailPopUp popUp)
         {
             FriendDetailPopUp = popUp;
-            FriendProfileDialogFragment.Show(Activity.SupportFragmentManager, this);
+            FriendProfileDialogFragment.Show(ChildFragmentManager, this);
         }
 
         /// <summary>

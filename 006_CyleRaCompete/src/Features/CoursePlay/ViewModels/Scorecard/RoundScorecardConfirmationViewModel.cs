@@ -68,7 +68,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
 				var scoredInProviderTask = GetScoredInProvider();
 				var isLinkedHandicapEnabledTask = LinkedHandicapUtil.IsLinkedHandicapEnabled();
 				await Task.WhenAll(scoredInProviderTask, isLinkedHandicapEnabledTask);
-				if (isLinkedHandicapEnabledTask.Result)
+				if (!isLinkedHandicapEnabledTask.Result)
 					return;
 				ScoredInProvider = scoredInProviderTask.Result;
 				var api = Locator.Get<ILinkedHandicapService>();
