@@ -17,6 +17,7 @@ namespace CyleRaApi
             app.MapLookups();
             app.MapAppVersion();
             app.MapSocial();
+            app.MapSocialInteraction();
             app.MapActivityFeed();
             app.MapNotifications();
             app.MapCompetitions();

@@ -32,7 +32,7 @@ using IFriendRequestService = Cylera.Social.Services.IFriendRequestService;
 namespace CyleRa.Compete.Tests
 {
     /// <summary>
-    /// Account and social jobs (A8, A9, S2, S4, S8, S11, S12, S13, S14): golfers sign up through the app, then each job's view
+    /// Account and social jobs (A8, A9, S2, S4, S8, S11, S12, S13): golfers sign up through the app, then each job's view
     /// model is driven through a screen that records what it is shown, against the backend stand-in.
     /// </summary>
     public class AccountSocialJobs

@@ -100,7 +100,16 @@ namespace CyleRa.Compete.Droid.Services
 
         private async Task<LocationData> GetLocationAsync(CancellationToken token)
         {
-            var location = await Geolocation.GetLocationAsync(new GeolocationRequest(ToAccuracy(DesiredAccuracy), RequestTimeout), token);
+            Location location;
+            try
+            {
+                location = await Geolocation.GetLocationAsync(new GeolocationRequest(ToAccuracy(DesiredAccuracy), RequestTimeout), token);
+            }
+            catch (PermissionException)
+            {
+                throw new DeviceServiceUsageDeniedException();
+            }
+
             if (location == null)
             {
                 return null;

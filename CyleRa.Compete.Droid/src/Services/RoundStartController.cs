@@ -16,7 +16,7 @@ namespace CyleRa.Compete.Droid.Services
 
         public void SetupQuickGroupScoringRound(Guid inviteeID, int outingID, int outingRoundID, IRoundConfiguration roundConfig) => Open(MainActivity.RoundSetupScreen, roundConfig);
 
-        public void SetupCompetitionRound(CompetitionDetail competition, IRoundConfiguration roundConfig) => Open(MainActivity.RoundSetupScreen, roundConfig);
+        public void SetupCompetitionRound(CompetitionDetail competition, IRoundConfiguration roundConfig) => Open(MainActivity.RoundSetupScreen, (competition, roundConfig));
 
         private static void Open(string screen, object argument)
         {
