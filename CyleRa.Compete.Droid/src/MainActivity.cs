@@ -52,6 +52,8 @@ namespace CyleRa.Compete.Droid
             [FindFriendsScreen] = _ => new global::CyleRa.Compete.Droid.Screens.FindFriendsScreen(),
             ["feature_findfriends"] = _ => new global::CyleRa.Compete.Droid.Screens.FindFriendsScreen(),
             [PublicProfileScreen] = profileId => new global::CyleRa.Compete.Droid.Screens.PublicProfileScreen((long)profileId),
+            [AccountEditScreen] = _ => new global::CyleRa.Compete.Droid.Screens.AccountEditScreen(),
+            [ReservationScreen] = reservationId => global::CyleRa.Compete.Droid.Screens.ReservationScreen.For(Convert.ToInt64(reservationId)),
             [FriendsScreen] = reservation => global::CyleRa.Compete.Droid.Screens.FriendsScreen.For(reservation as global::CyleRa.Compete.Droid.Screens.FriendsScreen.Invite),
             ["feature_invites"] = _ => new global::CyleRa.Compete.Droid.Screens.NotificationsScreen(),
             ["feature_account"] = _ =>

@@ -21,6 +21,7 @@ public class ScreenJobs
 {
     private const string Password = "Secret123";
     private static readonly Lazy<Task> Backend = new Lazy<Task>(StartBackendAsync);
+    private static Microsoft.AspNetCore.Builder.WebApplication api;
 
     private static async Task StartBackendAsync()
     {
@@ -35,7 +36,7 @@ public class ScreenJobs
             listener.Stop();
         }
 
-        var api = CyleRaApiHost.Build(url);
+        api = CyleRaApiHost.Build(url);
         await api.StartAsync();
         Environment.SetEnvironmentVariable("CYLERA_API_BASE_URL", url + "/");
         Environment.SetEnvironmentVariable("CYLERA_CACHE_DIR", Path.Combine(Path.GetTempPath(), "cylera-screens-" + Guid.NewGuid().ToString("N")));
@@ -95,12 +96,14 @@ public class ScreenJobs
         return view;
     }
 
-    /// <summary>The list of that id on screen (the top window's first).</summary>
-    private static AndroidX.RecyclerView.Widget.RecyclerView List(string id)
+    /// <summary>The list (or the view of that type) of that id on screen (the top window's first).</summary>
+    private static AndroidX.RecyclerView.Widget.RecyclerView List(string id) => (AndroidX.RecyclerView.Widget.RecyclerView)List(id, typeof(AndroidX.RecyclerView.Widget.RecyclerView));
+
+    private static Android.Views.View List(string id, Type type)
     {
         var instrumentation = Android.App.Instrumentation.Current;
         var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
-        return instrumentation.Windows.Select(w => w.DecorView.FindViewById(number)).OfType<AndroidX.RecyclerView.Widget.RecyclerView>().LastOrDefault();
+        return instrumentation.Windows.Select(w => w.DecorView.FindViewById(number)).LastOrDefault(type.IsInstanceOfType);
     }
 
     private static IAuthenticationService Auth => Locator.Get<IAuthenticationService>();
@@ -230,6 +233,149 @@ public class ScreenJobs
         var left = await suggestions.Task.WaitAsync(TimeSpan.FromSeconds(10));
         Assert.NotEqual(0, swiped);
         Assert.DoesNotContain(swiped, left);
+    }
+
+    [Fact]
+    public async Task U5_AFoundGolfersRowOpensTheirPublicProfileWhichSendsAFriendRequest()
+    {
+        var other = "Profile" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        var them = SignedOutGolfer(out _, other);
+        var me = SignedOutGolfer(out var email);
+        long? profileId = null;
+        var shown = await RunAsync(them, me, (Func<string>)(() =>
+        {
+            Auth.AuthenticateUserAsync(email(), Password, null).GetAwaiter().GetResult();
+            return "tap tab_account";
+        }), Until("more_findfriends"), "tap more_findfriends", Wait(() => Suggestions()?.Items != null), "type searchBar " + other,
+            Wait(() => (List("recyclerView")?.GetAdapter() as CyleRa.Mobile.Social.Droid.SearchFriend.GnFriendAdapter)?.ItemCount > 0), "tap selectable",
+            Until("profileActionButton", v => ((Android.Widget.TextView)v).Text == "Send Request"), "tap profileActionButton",
+            Until("profileActionButton", v => ((Android.Widget.TextView)v).Text == "Sent"), (Func<string>)(() =>
+            {
+                profileId = MainActivity.Current.SupportFragmentManager.Fragments.OfType<CyleRa.Compete.Droid.Screens.PublicProfileScreen>().Single().ProfileId;
+                return "quit";
+            }));
+
+        // The row opened their public profile; the request is on the backend.
+        Assert.Contains($"nameLabel \"Una {other}\"", shown);
+        var profile = await Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfileById(profileId.Value);
+        Assert.Equal(Cylera.Social.Model.ProfileRelationshipType.PendingInviteeConfirmation, profile.Relationship.Type);
+    }
+
+    /// <summary>Signs the golfer in through the app; their social profile id.</summary>
+    private static long SignIn(string email)
+    {
+        Auth.AuthenticateUserAsync(email, Password, null).GetAwaiter().GetResult();
+        Locator.Get<Cylera.Social.Services.IFriendRequestService>().InvalidateCache();
+        return Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(false).GetAwaiter().GetResult().ProfileId;
+    }
+
+    /// <summary>The first golfer asks the second to be friends and the second accepts, through the app's friend requests; the first is signed in after; the second's profile id.</summary>
+    private static long Befriend(string first, string second)
+    {
+        var requests = Locator.Get<Cylera.Social.Services.IFriendRequestService>();
+        var secondId = SignIn(second);
+        var answered = new TaskCompletionSource<Cylera.Social.Model.FriendRequest>();
+        EventHandler<Cylera.Social.Model.FriendRequest> onAnswer = (s, r) => answered.TrySetResult(r);
+        requests.FriendRequestResponse += onAnswer;
+        SignIn(first);
+        requests.SendFriendRequestByProfileId(secondId);
+        answered.Task.WaitAsync(TimeSpan.FromSeconds(10)).GetAwaiter().GetResult();
+        answered = new TaskCompletionSource<Cylera.Social.Model.FriendRequest>();
+        SignIn(second);
+        requests.AcceptFriendRequest(requests.GetPendingFriendRequestAsync(1, 10).GetAwaiter().GetResult().Items.Single().FriendRequestId);
+        Assert.Equal(Cylera.Social.Model.FriendRequestStatus.Accepted, answered.Task.WaitAsync(TimeSpan.FromSeconds(10)).GetAwaiter().GetResult().Status);
+        requests.FriendRequestResponse -= onAnswer;
+        SignIn(first);
+        return secondId;
+    }
+
+    /// <summary>A split-payment foursome booked by the signed-in golfer (outside the app, in the backend).</summary>
+    private static long BookReservation()
+    {
+        var id = Random.Shared.Next(1000, int.MaxValue);
+        SocialEndpoints.AddReservation(api, new SocialEndpoints.Reservation
+        {
+            ReservationId = id, OwnerCustomerId = Auth.GetUserProfileAsync().GetAwaiter().GetResult().Guid,
+            Detail = new Cylera.Social.Model.ReservationDetail { ReservationID = id, Players = 4, IsGroupReservation = true, Time = DateTime.Now.AddDays(3), FacilityDetail = new Cylera.Social.Model.FacilityDetail { Id = 5, Name = "Pine Links" } },
+        });
+        return id;
+    }
+
+    /// <summary>Taps the row at that position of the list of that id.</summary>
+    private static Func<string> TapRow(string list, int position) => () =>
+    {
+        Android.App.Instrumentation.Current.RunOnMainSync(() => List(list).GetChildAt(position).PerformClick());
+        return "look";
+    };
+
+    [Fact]
+    public async Task U10_FriendsListInvitesAFriendAndAnEmailToAReservationAndShowsTheInviteePopUp()
+    {
+        var other = "Friend" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        var them = SignedOutGolfer(out var theirEmail, other);
+        var me = SignedOutGolfer(out var email);
+        long reservation = 0;
+        var shown = await RunAsync(them, me, (Func<string>)(() =>
+        {
+            Befriend(email(), theirEmail());
+            reservation = BookReservation();
+            Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(MainActivity.ReservationScreen, reservation));
+            return "look";
+        }), Until("action_button"), "tap action_button", Until("nameProfile", v => ((Android.Widget.TextView)v).Text.Contains(other)), "tap selectable",
+            "tap btn_add_email", Until("btn_accept"), "type email guest@example.com", "tap btn_accept", Wait(() => List("recyclerview_invitee")?.ChildCount == 2),
+            TapRow("recyclerview_invitee", 0), Until("profile_name"), "tap btn_close", "tap btn_main_action", Until("action_button", v => ((Android.Widget.TextView)v).Text != null), "quit");
+
+        // The pop-up showed the friend; the backend holds both invites.
+        Assert.Contains($"profile_name \"Una {other}\"", shown);
+        var invites = await Locator.Get<Cylera.Social.Services.IInvitePlayService>().GetInvitesByReservationAsync(reservation, false);
+        Assert.Equal(new[] { "guest@example.com", "Una " + other }, invites.Items.Select(i => i.InviteeEmailAddress ?? $"{i.InviteeProfile.FirstName} {i.InviteeProfile.LastName}").OrderBy(n => n));
+    }
+
+    [Fact]
+    public async Task U11_ReservationBlockListsTheInviteesWhosePopUpOpensTheirProfile()
+    {
+        var other = "Invitee" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        var them = SignedOutGolfer(out var theirEmail, other);
+        var me = SignedOutGolfer(out var email);
+        var shown = await RunAsync(them, me, (Func<string>)(() =>
+        {
+            var friend = Befriend(email(), theirEmail());
+            var reservation = BookReservation();
+            var invites = Locator.Get<Cylera.Social.Services.IInvitePlayService>();
+            Assert.True(invites.CreateReservationInviteAsync(reservation, new List<long> { friend }, new List<string> { "guest@example.com" }, true).GetAwaiter().GetResult());
+            Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(MainActivity.ReservationScreen, reservation));
+            return "look";
+        }), Wait(() => List("recyclerview")?.ChildCount == 2), TapRow("recyclerview", 1), Until("status_text"), "tap image_profile", Until("nameLabel"), "quit");
+
+        // Both invitees are pending; the friend's pop-up opened their public profile.
+        Assert.Contains("status_text \"Pending\"", shown);
+        Assert.Contains($"nameLabel \"Una {other}\"", shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)));
+    }
+
+    [Fact]
+    public async Task U4_AccountEditSavesTheHandicapSetWithTheSlider()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        string label = null;
+        var shown = await RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            return "tap tab_account";
+        }), Until("more_account"), "tap more_account", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), (Func<string>)(() =>
+        {
+            // The golfer drags the slider half way, then steps it up once.
+            Android.App.Instrumentation.Current.RunOnMainSync(() => ((IO.Taltenix.Widget.MultiSlider)List("handicapSlider", typeof(IO.Taltenix.Widget.MultiSlider))).GetThumb(0).SetValue(500));
+            return "tap handicapIncreaseValueView";
+        }), (Func<string>)(() =>
+        {
+            Android.App.Instrumentation.Current.RunOnMainSync(() => label = ((Android.Widget.TextView)List("handicapValueLabel", typeof(Android.Widget.TextView))).Text);
+            return "type lastNameField Slider";
+        }), "type addressLine1Field 1 Main St", "type postalCodeField 78701", Until("stateProvinceSpinner", v => ((Android.Widget.Spinner)v).Adapter?.Count > 1), "type stateProvinceSpinner 3", "tap updateProfileButton", Until("more_account"), "quit");
+
+        Assert.Contains("handicapSlider", shown);
+        var profile = await Auth.GetUserProfileAsync(true);
+        Assert.Equal("Slider", profile.LastName);
+        Assert.Equal(label, $"{profile.Handicap:0.0}");
     }
 
     private static CyleRa.Mobile.Social.Droid.SearchFriend.FriendsSuggestionAdapter Suggestions() => List("recyclerView")?.GetAdapter() as CyleRa.Mobile.Social.Droid.SearchFriend.FriendsSuggestionAdapter;

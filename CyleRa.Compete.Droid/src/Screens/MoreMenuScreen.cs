@@ -51,8 +51,9 @@ namespace CyleRa.Compete.Droid.Screens
                 foreach (var item in value)
                 {
                     var name = item.ToString().ToLowerInvariant();
-                    var row = new TextView(Context) { Text = item.ToString() };
-                    var id = Resources.GetIdentifier("more_" + name, "id", Context.PackageName);
+                    // The view's context: the menu may be told after it left the screen.
+                    var row = new TextView(view.Context) { Text = item.ToString() };
+                    var id = view.Resources.GetIdentifier("more_" + name, "id", view.Context.PackageName);
                     if (id != 0)
                     {
                         row.Id = id;
