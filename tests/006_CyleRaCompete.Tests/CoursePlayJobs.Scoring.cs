@@ -179,16 +179,18 @@ namespace CyleRa.Compete.Tests
             try
             {
                 manager.LastUserLocation = await Get<IDeviceLocationManager>().RequestLocation();
+                // The device stays at the new place while the distances are read, since the screen's own
+                // location updates may land in between.
+                Assert.InRange(int.Parse(vm.DistanceFrontText), fromTee / 2 - 30, fromTee / 2 + 10);
+                Assert.Equal(225, vm.WindAngleDegrees);
             }
             finally
             {
+                vm.ViewDeactivated();
+                vm.Dispose();
                 Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", null);
                 Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", null);
             }
-            Assert.InRange(int.Parse(vm.DistanceFrontText), fromTee / 2 - 30, fromTee / 2 + 10);
-            Assert.Equal(225, vm.WindAngleDegrees);
-            vm.ViewDeactivated();
-            vm.Dispose();
         }
 
         [Fact]
