@@ -53,6 +53,12 @@ namespace CyleRa.Compete.Droid
             ["feature_findfriends"] = _ => new global::CyleRa.Compete.Droid.Screens.FindFriendsScreen(),
             [PublicProfileScreen] = profileId => new global::CyleRa.Compete.Droid.Screens.PublicProfileScreen((long)profileId),
             [AccountEditScreen] = _ => new global::CyleRa.Compete.Droid.Screens.AccountEditScreen(),
+            [PersonalProfileScreen] = _ =>
+            {
+                // The profile has its own activity: it picks and crops the photo and hosts the edit screens.
+                Current?.StartActivity(new Android.Content.Intent(Current, typeof(global::CyleRa.Compete.Droid.Screens.PersonalProfileActivity)));
+                return null;
+            },
             [ReservationScreen] = reservationId => global::CyleRa.Compete.Droid.Screens.ReservationScreen.For(Convert.ToInt64(reservationId)),
             [FriendsScreen] = reservation => global::CyleRa.Compete.Droid.Screens.FriendsScreen.For(reservation as global::CyleRa.Compete.Droid.Screens.FriendsScreen.Invite),
             ["feature_invites"] = _ => new global::CyleRa.Compete.Droid.Screens.NotificationsScreen(),

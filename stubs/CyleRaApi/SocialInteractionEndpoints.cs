@@ -14,7 +14,9 @@ namespace CyleRaApi
         {
             app.MapGet("/api/v2/customer/socialInteraction", async (HttpContext context, string filter, int? page, int? recordsPerPage, string[] profileTypeFilter) =>
             {
-                // profileTypeFilter: Customer (0), Guest (1), by name or number; none given means both.
+                // profileTypeFilter: Customer (0), Guest (1), by name or number, repeated or comma-joined (as Refit sends
+                // an array); none given means both.
+                profileTypeFilter = profileTypeFilter.SelectMany(f => f.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)).ToArray();
                 var entries = new List<JsonNode>();
                 foreach (var (type, route, kind, property) in new[] { ("Customer", "/api/v1/customer/friends?recordsPerPage=1000", "CustomerProfileEntry", "customerProfile"),
                                                                      ("Guest", "/api/v2/customer/offPlatformContact?page=1&recordsPerPage=1000", "OffPlatformContactProfileEntry", "offPlatformContact") })

@@ -11,7 +11,13 @@ using CyleRa.Compete.Alerts.Interfaces;
 using CyleRa.Compete.Alerts.Models;
 using CyleRa.Compete.Alerts.Util;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Features.Account.ViewModels;
+using CyleRa.Compete.Features.Friends.ViewModels;
+using CyleRa.Compete.Features.Social.Util;
+using CyleRa.Compete.Social.Models;
+using CyleRa.Services.Graph.Abstractions.V2.Contracts.Customer.OffPlatformContact;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;
 using CyleRa.Compete.Features.GolfIDAuth;
 using CyleRa.Compete.Features.Profile;
 using CyleRa.Compete.Features.Social.ViewModels;
@@ -32,7 +38,7 @@ using IFriendRequestService = Cylera.Social.Services.IFriendRequestService;
 namespace CyleRa.Compete.Tests
 {
     /// <summary>
-    /// Account and social jobs (A8, A9, S2, S4, S8, S11, S12, S13): golfers sign up through the app, then each job's view
+    /// Account and social jobs (A8, A9, S2, S4, S8, S11, S12, S13, S14): golfers sign up through the app, then each job's view
     /// model is driven through a screen that records what it is shown, against the backend stand-in.
     /// </summary>
     public class AccountSocialJobs
@@ -388,6 +394,27 @@ namespace CyleRa.Compete.Tests
             await Auth.InvalidateAuthenticationAsync();
             vm.ReloadActivityFeed();
             await screen.Shown(nameof(IPersonalActivityFeedViewManager.OnNotAuthenticated));
+        }
+    
+        [Fact]
+        public async Task S14_PickerShowsTheFriendAndTheGuestMadeInTheApp()
+        {
+            var kim = await SignUpAsync("Kim");
+            var kimId = (await Auth.GetUserProfileAsync()).Guid;
+            await SignUpAsync("Lee");
+            await Locator.Get<ICustomerFriendsService>().AcceptOrSendFriendRequestAsync(kimId);
+            var leeId = (await Auth.GetUserProfileAsync()).Guid;
+            await SignInAsync(kim);
+            await Locator.Get<ICustomerFriendsService>().AcceptPendingFriendRequestAsync(leeId);
+            await Locator.Get<ICustomerOffPlatformContactService>().CreateOffPlatformContactAsync(new CreateOffPlatformContactRequest { FirstName = "Gus", LastName = "Guest" });
+
+            var vm = new GroupFriendListViewModel(View<IBaseFriendListViewManager>(out var screen));
+            vm.Initialize();
+            vm.Load();
+            var items = (List<ViewItem>)(await screen.Shown(nameof(IBaseFriendListViewManager.LoadItems)))[0];
+            var names = items.OfType<CustomerProfileViewItem>().Select(i => i.Data.GetName()).ToList();
+            // Recent (the friend and the guest), then all friends.
+            Assert.Equal(new[] { "Lee Golfer", "Gus Guest", "Lee Golfer" }, names);
         }
     }
 }

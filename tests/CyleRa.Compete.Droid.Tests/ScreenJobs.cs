@@ -378,6 +378,34 @@ public class ScreenJobs
         Assert.Equal(label, $"{profile.Handicap:0.0}");
     }
 
+    [Fact]
+    public async Task U6_PersonalProfileShowsTheAccountAndUploadsAPickedCroppedPhoto()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var photo = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+        var uploaded = false;
+        File.WriteAllBytes(photo, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+        var shown = await RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            return "tap tab_account";
+        }), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), "tap editUserPhotoButton", (Func<string>)(() =>
+        {
+            // The golfer picks the photo in the system picker; its crop screen confirms.
+            Android.App.Instrumentation.Current.RunOnMainSync(() =>
+            {
+                var activity = Android.App.Instrumentation.Current.Activities.OfType<CyleRa.Compete.Droid.Screens.PersonalProfileActivity>().Single();
+                activity.SupportFragmentManager.Fragments.OfType<CyleRa.Compete.Droid.Screens.PersonalProfileScreen>().Single().OnProfileUpdated = () => uploaded = true;
+                activity.OnActivityResult(Android.Net.Uri.FromFile(new Java.IO.File(photo)));
+            });
+            return "look";
+        }), Wait(() => uploaded), "quit");
+
+        Assert.Contains("lastNameField [disabled] \"Golfer\"", shown);
+        var profile = await Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(true);
+        Assert.False(string.IsNullOrEmpty(profile.AvatarUrl));
+    }
+
     private static CyleRa.Mobile.Social.Droid.SearchFriend.FriendsSuggestionAdapter Suggestions() => List("recyclerView")?.GetAdapter() as CyleRa.Mobile.Social.Droid.SearchFriend.FriendsSuggestionAdapter;
 
     /// <summary>The host's input: the lines in order, a Func run when its line is read.</summary>
