@@ -104,29 +104,6 @@ internal sealed class SocialWiring : IAsyncDisposable
         public Task SetCachedValueForKeyAsync(string key, string content, TimeSpan? expirationTime = null) => Task.CompletedTask;
         public Task InvalidateCachedValueForKeyAsync(string key) => Task.CompletedTask;
     }
-
-    private sealed class AppSettings : IChannelIdProvider, ICyleRaEmailOptInAccessTokenProvider
-    {
-        public string ChannelId => "21400";
-        public string AccessToken { get; set; } = "opt-in";
-    }
-
-    private sealed class AppTokenHandler : BaseGnTokenMessageHandler
-    {
-        public IAuthenticationService Auth;
-
-        public AppTokenHandler() : base(new HttpClientHandler())
-        {
-        }
-
-        protected override void OnExceptionLog(Exception ex, string methodName, params (string, string)[] extras)
-        {
-        }
-
-        protected override Task<string> FetchUserApiTokenAsync() => Auth.GetCustomerTokenAsync();
-        protected override Task<string> FetchGuestApiTokenAsync(string guestEmail) => Auth.GetGuestTokenAsync(guestEmail);
-        protected override Task<bool> IsUserAuthenticatedAsync() => Auth.IsAuthenticated();
-    }
 }
 
 /// <summary>
