@@ -44,6 +44,7 @@ namespace CyleRa.Compete.Droid
 
             ModuleLoader.Loader.Load(RegisterPlatformDependencies);
             Locator.Get<CyleRa.Compete.WatchApp.Core.Interfaces.IWatchAppService>().Initialize();
+            PushMessagingService.Start();
 
             var upgradeService = new AppVersionUpgradeService(Locator.Get<IAppVersionApiProvider>(), new CacheService(BlobCache.LocalMachine));
             ForceUpgrade.Instance.Initialize(this, upgradeService);

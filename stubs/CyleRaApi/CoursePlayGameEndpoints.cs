@@ -479,6 +479,28 @@ namespace CyleRaApi
                     return ContactsOf(me).FirstOrDefault(c => c.OffPlatformContactId == id) is { } c ? Ok(c) : NotFound("contact");
                 }
             });
+            app.MapPut(contacts + "/{id:int}", async (HttpContext context, int id) =>
+            {
+                var input = await Read<UpdateOffPlatformContactRequest>(context);
+                if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
+                {
+                    return NotSignedIn();
+                }
+                if (input == null || (string.IsNullOrWhiteSpace(input.FirstName) && string.IsNullOrWhiteSpace(input.LastName)))
+                {
+                    return Fail(StatusCodes.Status400BadRequest, "A contact needs a first or last name.");
+                }
+                lock (store)
+                {
+                    if (ContactsOf(me).FirstOrDefault(c => c.OffPlatformContactId == id) is not { } contact)
+                    {
+                        return NotFound("contact");
+                    }
+                    (contact.FirstName, contact.LastName, contact.EmailAddress) = (input.FirstName?.Trim(), input.LastName?.Trim(), input.EmailAddress?.Trim());
+                    (contact.Gender, contact.Handicap) = (input.Gender, input.Handicap);
+                    return Done();
+                }
+            });
 
             // Registered customers by e-mail; an unknown address maps to null.
             app.MapPost("/api/v1/customer/profile/lookup/byEmailAddresses", async (HttpContext context) =>

@@ -20,6 +20,7 @@ namespace CyleRaApi
             app.MapSocialInteraction();
             app.MapActivityFeed();
             app.MapNotifications();
+            app.MapDeviceRegistration();
             app.MapCompetitions();
             app.MapCoursePlay();
             app.MapDataRecording();

@@ -416,5 +416,80 @@ namespace CyleRa.Compete.Tests
             // Recent (the friend and the guest), then all friends.
             Assert.Equal(new[] { "Lee Golfer", "Gus Guest", "Lee Golfer" }, names);
         }
+
+        /// <summary>
+        /// The contact the user picks from the phone's contacts (the device stand-in's settings); all null: none.
+        /// </summary>
+        private static void PickedContact(string given, string family, string email)
+        {
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_PICKED_CONTACT_GIVEN_NAME", given);
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_PICKED_CONTACT_FAMILY_NAME", family);
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_PICKED_CONTACT_EMAIL", email);
+        }
+
+        [Fact]
+        public async Task S14_APickedPhoneContactBecomesAGuestThePickerLists()
+        {
+            await CoursePlayJobs.SignUpAsync("pia");
+            await CoursePlayJobs.StartRoundAsync();
+            PickedContact("Rita", "Contact", $"rita.{Guid.NewGuid():N}@example.com");
+            try
+            {
+                var vm = new GroupFriendListViewModel(View<IBaseFriendListViewManager>(out var screen)) { AutoFillForm = View<IAutoFillFromContact>(out var form) };
+                var selection = new TaskCompletionSource<IList<RecentSocialInteractionProfileEntryBase>>();
+                screen.Values[nameof(IBaseFriendListViewManager.SelectedItemsCallback)] = (Action<IList<RecentSocialInteractionProfileEntryBase>>)(s => selection.TrySetResult(s));
+                vm.Initialize();
+                vm.Load();
+                await screen.Shown(nameof(IBaseFriendListViewManager.LoadItems));
+
+                // The guest form fills from the picked contact; the golfer adds the guest with a handicap and confirms.
+                vm.PromptForContact();
+                var contact = (Microsoft.Maui.ApplicationModel.Communication.Contact)(await form.Shown(nameof(IAutoFillFromContact.AutoFillFromContact)))[0];
+                vm.AddNewInviteByEmail(contact.Emails.Single().EmailAddress, contact.GivenName, contact.FamilyName, 9.5f);
+                vm.SendFriendSelection();
+                var guest = Assert.Single(await selection.Task.WaitAsync(TimeSpan.FromSeconds(20)));
+                // The manage-golfers screen adds the selection to the round, which makes the guest.
+                await CoursePlayJobs.AddGuestAsync(guest);
+                var id = ((RecentSocialInteractionOffPlatformContactProfileEntry)guest).OffPlatformContact.OffPlatformContactId;
+                Assert.NotEqual(0, id);
+
+                // Reopened, the picker lists the guest among the recent golfers and sets its handicap to 0 at the backend.
+                screen.Clear();
+                vm.Load();
+                var items = (List<ViewItem>)(await screen.Shown(nameof(IBaseFriendListViewManager.LoadItems)))[0];
+                Assert.Equal(new[] { "Rita Contact" }, items.OfType<CustomerProfileViewItem>().Select(i => i.Data.GetName()));
+                var contacts = Locator.Get<ICustomerOffPlatformContactService>();
+                for (var end = DateTime.UtcNow.AddSeconds(10); (await contacts.GetOffPlatformContactByIdAsync(id)).Handicap != 0 && DateTime.UtcNow < end;)
+                {
+                    await Task.Delay(50);
+                }
+                Assert.Equal(0m, (await contacts.GetOffPlatformContactByIdAsync(id)).Handicap);
+            }
+            finally
+            {
+                PickedContact(null, null, null);
+            }
+        }
+
+        [Fact]
+        public async Task S14_WithoutContactsPermissionThePickerOffersTheAppSettings()
+        {
+            await SignUpAsync("Quin");
+            var alerts = new CoursePlayJobs.AlertScreen { Pick = "Open App Settings" };
+            AlertUtil.Presenter = alerts;
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_PERMISSION_CONTACTSREAD", "Denied");
+            try
+            {
+                var vm = new GroupFriendListViewModel(View<IBaseFriendListViewManager>(out _)) { AutoFillForm = View<IAutoFillFromContact>(out var form) };
+                vm.Initialize();
+                vm.PromptForContact();
+                await form.Shown(nameof(IAutoFillFromContact.OpenAppSettings));
+                Assert.Equal("Contact Permission Error", Assert.Single(alerts.Shown).Title);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CYLERA_DEVICE_PERMISSION_CONTACTSREAD", null);
+            }
+        }
     }
 }

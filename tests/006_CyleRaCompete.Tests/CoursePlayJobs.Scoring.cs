@@ -47,7 +47,7 @@ namespace CyleRa.Compete.Tests
         /// <summary>
         /// Adds a golfer (else the guest Sam) to the golfer's group through the manage-golfers screen (P13's path).
         /// </summary>
-        private static async Task<(ManageRoundGolfersViewModel, RecentSocialInteractionProfileEntryBase)> AddGuestAsync(RecentSocialInteractionProfileEntryBase golfer = null)
+        internal static async Task<(ManageRoundGolfersViewModel, RecentSocialInteractionProfileEntryBase)> AddGuestAsync(RecentSocialInteractionProfileEntryBase golfer = null)
         {
             await Get<IRoundGameManager>().LoadRoundDataIfNeededAsync(false, true);
             var golfers = new ManageRoundGolfersViewModel(View<IManageRoundGolfersViewManager>(out _));
