@@ -373,6 +373,8 @@ public class ScreenJobs
         }), "type addressLine1Field 1 Main St", "type postalCodeField 78701", Until("stateProvinceSpinner", v => ((Android.Widget.Spinner)v).Adapter?.Count > 1), "type stateProvinceSpinner 3", "tap updateProfileButton", Until("more_account"), "quit");
 
         Assert.Contains("handicapSlider", shown);
+        // Opened, the state spinner showed the saved Texas.
+        Assert.Contains("TextView \"Texas\"", shown);
         var profile = await Auth.GetUserProfileAsync(true);
         Assert.Equal("Slider", profile.LastName);
         Assert.Equal(label, $"{profile.Handicap:0.0}");
@@ -404,6 +406,52 @@ public class ScreenJobs
         Assert.Contains("lastNameField [disabled] \"Golfer\"", shown);
         var profile = await Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(true);
         Assert.False(string.IsNullOrEmpty(profile.AvatarUrl));
+    }
+
+    [Fact]
+    public async Task U7_AccountInfoAndGolfProfileEditsShowTheSavedValuesAndKeepTheChanges()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var chipSelected = false;
+        Func<string> editGolfProfile = () =>
+        {
+            // The golf profile's section header (the third row of the profile) has its own Edit.
+            Android.App.Instrumentation.Current.RunOnMainSync(() => ((CyleRa.Mobile.Social.Droid.ProfileScreen.Views.ProfileSectionHeaderView)((Android.Views.ViewGroup)List("contentView", typeof(Android.Widget.LinearLayout))).GetChildAt(2)).DetailButton.PerformClick());
+            return "look";
+        };
+        Func<Android.Views.View, bool> stateShown = v => ((Android.Widget.Spinner)v).SelectedItemPosition > 0;
+        var shown = await RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            return "tap tab_account";
+        }), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), "tap detailButton", Until("stateProvinceSpinner", stateShown),
+            "type firstNameField Ines", "type genderSpinner 1", "type stateProvinceSpinner 5", "type addressLine1Field 1 Main St", "type postalCodeField 78701", "tap saveButton",
+            Until("stateField", v => ((Android.Widget.TextView)v).Text == "California"), "tap detailButton", Until("stateProvinceSpinner", stateShown), "tap cancelButton",
+            Until("skillLevelField"), editGolfProfile, Until("skillLevelSpinner", v => ((Android.Widget.Spinner)v).Adapter?.Count > 0),
+            "type skillLevelSpinner 3", "type golfFrequencySpinner 1", "tap playStyleOptionTextView", "tap saveButton",
+            Until("skillLevelField", v => ((Android.Widget.TextView)v).Text != "Unspecified"), editGolfProfile, Until("playStyleOptionTextView", v => v.Selected), (Func<string>)(() =>
+            {
+                Android.App.Instrumentation.Current.RunOnMainSync(() => chipSelected = List("playStyleOptionTextView", typeof(Android.Widget.TextView)).Selected);
+                return "quit";
+            }));
+
+        // Opened, the account info showed the saved Texas; reopened, the saved changes.
+        var accountScreens = shown.Split("----").Where(s => s.Contains("CustomerProfileEditingView")).ToList();
+        Assert.Contains(accountScreens, s => s.Contains("firstNameField \"Una\"") && s.Contains("TextView \"Texas\""));
+        Assert.Contains("firstNameField \"Ines\"", accountScreens.Last());
+        Assert.Contains("genderSpinner [1]", accountScreens.Last());
+        Assert.Contains("TextView \"California\"", accountScreens.Last());
+        var golf = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+        Assert.Contains($"TextView \"{CyleRa.Social.ViewModels.ProfileScreen.Util.ResourceUtil.GetSkillLevelString(Cylera.Social.Model.SkillLevel.Advanced)}\"", golf);
+        Assert.Contains($"TextView \"{CyleRa.Social.ViewModels.ProfileScreen.Util.ResourceUtil.GetGolfFrequencyString(Cylera.Social.Model.GolfFrequency.OncePerWeek)}\"", golf);
+        Assert.True(chipSelected);
+
+        // The backend keeps both.
+        var account = await Auth.GetUserProfileAsync(true);
+        Assert.Equal(("Ines", CyleRa.Mobile.Models.Enumerations.Gender.Female, "CA"), (account.FirstName, account.Gender, account.Address.StateProvinceCode));
+        var social = await Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(true);
+        Assert.Equal((Cylera.Social.Model.SkillLevel.Advanced, Cylera.Social.Model.GolfFrequency.OncePerWeek), (social.SkillLevel, social.GolfFrequency));
+        Assert.True(social.PlayStyle?.HasOption(CyleRa.Social.ViewModels.ProfileScreen.Util.ResourceUtil.PlayStyleList[0]));
     }
 
     private static CyleRa.Mobile.Social.Droid.SearchFriend.FriendsSuggestionAdapter Suggestions() => List("recyclerView")?.GetAdapter() as CyleRa.Mobile.Social.Droid.SearchFriend.FriendsSuggestionAdapter;

@@ -1,7 +1,8 @@
 // Stands in for Android.App.Instrumentation (Mono.Android): what drives the app. The stand-in's
 // host (and tests) use it to make the application, start activities and run their lifecycle, see
 // the windows on screen, press back, and run code on the UI thread. The UI "thread" is a lock:
-// whatever touches views (the host's commands, RunOnUiThread) runs holding it.
+// whatever touches views (the host's commands, RunOnUiThread) runs holding it; what such an action
+// posts (a spinner's selection news) runs once it ends, before the lock is let go.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +16,8 @@ namespace Android.App
     public class Instrumentation
     {
         static readonly object ui = new object();
+        static readonly Queue<Action> posted = new Queue<Action>();
+        static int running;
         readonly List<Activity> activities = new List<Activity>();
         readonly List<Intent> external = new List<Intent>();
 
@@ -117,7 +120,33 @@ namespace Android.App
         internal static void RunOnUi(Action action)
         {
             lock (ui)
-                action();
+            {
+                running++;
+                try
+                {
+                    action();
+                }
+                finally
+                {
+                    running--;
+                }
+
+                // What the action posted runs after it, as Android's looper runs the next message.
+                while (running == 0 && posted.Count > 0)
+                    RunOnUi(posted.Dequeue());
+            }
+        }
+
+        /// <summary>Runs an action on the UI thread after the one running there (at once when none is).</summary>
+        internal static void Post(Action action)
+        {
+            lock (ui)
+            {
+                if (running == 0)
+                    RunOnUi(action);
+                else
+                    posted.Enqueue(action);
+            }
         }
 
         internal void ExecStartActivity(Context who, Intent intent)

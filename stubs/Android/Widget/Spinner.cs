@@ -1,6 +1,9 @@
 // Stands in for Android.Widget.Spinner (Mono.Android): a drop-down choice. It shows the selected
-// item's view (its child); SetSelection picks an item, which raises ItemSelected when the position
-// changes (as in Android, a new adapter's first item is selected too).
+// item's view (its child); SetSelection picks an item. As in Android, a new adapter, or data coming
+// to an adapter with nothing selected, selects its first item, and ItemSelected comes once the UI
+// thread's running action ends (Android tells it at the next layout), for the item then selected
+// when that differs from the one last told (a new adapter told none).
+using System;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -12,6 +15,8 @@ namespace Android.Widget
     public class Spinner : AdapterView
     {
         ISpinnerAdapter adapter;
+        int told = -1;
+        bool posted;
 
         public Spinner(Context context) : base(context)
         {
@@ -33,11 +38,13 @@ namespace Android.Widget
             get => adapter;
             set
             {
-                adapter?.UnregisterObserver(Refresh);
+                adapter?.UnregisterObserver(DataChanged);
                 adapter = value;
-                adapter?.RegisterObserver(Refresh);
-                SelectedItemPosition = -1;
-                Select(adapter != null && adapter.Count > 0 ? 0 : -1);
+                adapter?.RegisterObserver(DataChanged);
+                told = -1;
+                SelectedItemPosition = adapter != null && adapter.Count > 0 ? 0 : -1;
+                Refresh();
+                PostSelection();
             }
         }
 
@@ -47,13 +54,35 @@ namespace Android.Widget
 
         void Select(int position)
         {
-            if (adapter == null || position >= adapter.Count)
+            if (adapter == null || position < 0 || position >= adapter.Count)
                 return;
-            var changed = position != SelectedItemPosition;
             SelectedItemPosition = position;
             Refresh();
-            if (changed)
-                RaiseSelection(position, SelectedView, position < 0 ? -1 : adapter.GetItemId(position));
+            PostSelection();
+        }
+
+        /// <summary>The data changed: the selection stays in the items (the first when nothing was selected).</summary>
+        void DataChanged()
+        {
+            var count = adapter.Count;
+            SelectedItemPosition = count == 0 ? -1 : Math.Clamp(SelectedItemPosition, 0, count - 1);
+            Refresh();
+            PostSelection();
+        }
+
+        void PostSelection()
+        {
+            if (posted)
+                return;
+            posted = true;
+            Android.App.Instrumentation.Post(() =>
+            {
+                posted = false;
+                if (SelectedItemPosition == told)
+                    return;
+                told = SelectedItemPosition;
+                RaiseSelection(told, SelectedView, told < 0 ? -1 : adapter.GetItemId(told));
+            });
         }
 
         /// <summary>Shows the selected item's view again (after the data changed).</summary>

@@ -188,10 +188,9 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 			var skillLevel = EditViewModel?.Profile?.SkillLevel;
 			if (skillLevel != null)
 			{
-				// The enum values are taken as starting at 1 while spinner positions start at 0,
-				// so value 3 selects position 2; this holds only if SkillLevelList lists every
-				// level in enum order.
-				EditingView.SkillLevelSpinner.SetSelection((int)skillLevel - 1);
+				// The spinner lists the levels in SkillLevelList's order, which is not the enum's,
+				// so the level's place in that list is selected (none for Unspecified).
+				EditingView.SkillLevelSpinner.SetSelection(EditingView.SkillLevelAdapter.Data.IndexOf(skillLevel.Value));
 			}
 		}
 
@@ -207,9 +206,8 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 			var golfFrequency = EditViewModel?.Profile?.GolfFrequency;
 			if (golfFrequency != null)
 			{
-				// Same 1-based-to-0-based shift as the skill level spinner, for example value 1
-				// selects position 0, and it depends on GolfFrequencyList being in enum order.
-				EditingView.GolfFrequencySpinner.SetSelection((int)golfFrequency - 1);
+				// As for the skill level: GolfFrequencyList runs opposite to the enum.
+				EditingView.GolfFrequencySpinner.SetSelection(EditingView.GolfFrequencyAdapter.Data.IndexOf(golfFrequency.Value));
 			}
 		}
 

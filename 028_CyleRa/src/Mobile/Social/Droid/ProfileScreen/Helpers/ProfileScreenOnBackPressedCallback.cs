@@ -29,18 +29,18 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers
         }
 
         /// <summary>
-        /// While this callback is enabled it takes back presses, so nothing happens on back unless
-        /// changes are pending.
+        /// While this callback is enabled it takes back presses: the screen closes at once unless
+        /// changes are pending, which are confirmed first.
         /// </summary>
         public override void HandleOnBackPressed()
         {
             var checkUnsavedChangesFunc = _hasUnsavedChangesFunc;
-            // No check function, no unsaved changes or no activity: the press is taken and nothing
-            // happens.
+            // No check function, no unsaved changes or no activity: the screen closes.
             if (checkUnsavedChangesFunc == null ||
                 (checkUnsavedChangesFunc != null && !checkUnsavedChangesFunc()) ||
                 _fragmentActivity == null)
             {
+                _fragmentActivity?.SupportFragmentManager.PopBackStack();
                 return;
             }
 
