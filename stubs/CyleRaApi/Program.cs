@@ -23,6 +23,7 @@ namespace CyleRaApi
             app.MapCompetitions();
             app.MapCoursePlay();
             app.MapDataRecording();
+            app.MapPools();
             return app;
         }
 

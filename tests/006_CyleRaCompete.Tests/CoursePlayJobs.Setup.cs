@@ -37,7 +37,7 @@ namespace CyleRa.Compete.Tests
         /// <summary>
         /// Picks course <paramref name="courseId"/> as the search screen does, sets the round up and starts it (P4's path).
         /// </summary>
-        private static async Task<RoundStartingView> StartRoundAsync(int courseId = 1001, RoundType roundType = RoundType.Standard_18_Holes)
+        internal static async Task<RoundStartingView> StartRoundAsync(int courseId = 1001, RoundType roundType = RoundType.Standard_18_Holes)
         {
             Get<IRoundSetupService>().SelectedGolfCourse = await Get<IGolfCoursesService>().GetGolfCourseDetailAsync(courseId, false);
             var vm = SetupScreen(out var screen);

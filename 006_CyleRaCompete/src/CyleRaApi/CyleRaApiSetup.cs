@@ -26,7 +26,7 @@ using Refit;
 namespace CyleRa.Compete.CyleRaApi
 {
     /// <summary>
-    /// Creates the app's Refit clients, all against one base address (the setting
+    /// Creates the app's Refit clients, all but the pools server's against one base address (the setting
     /// <see cref="BaseUrlSetting"/>). Customer API calls go through <see cref="GnTokenMessageHandler"/>,
     /// the MELRONIX calls through the MELRONIX bearer handler, the sign-in provider calls plainly.
     /// Each property builds a new client over the shared HttpClients.
@@ -40,6 +40,11 @@ namespace CyleRa.Compete.CyleRaApi
 
         public const string DefaultBaseUrl = "http://127.0.0.1:5080/";
 
+        /// <summary>
+        /// Environment variable naming the pools (MELRONIX) server's base address; unset means its own service address.
+        /// </summary>
+        public const string PoolsBaseUrlSetting = "CYLERA_POOLS_BASE_URL";
+
         private readonly RefitSettings _refitSettings;
         private readonly HttpClient _gnClient;
         private readonly HttpClient _melronixClient;
@@ -52,7 +57,7 @@ namespace CyleRa.Compete.CyleRaApi
 
             GnTokenMessageHandler = new GnTokenMessageHandler(CreatePlatformHandler());
             _gnClient = CreateClient(GnTokenMessageHandler, baseUri);
-            _melronixClient = CreateClient(new MELRONIXTokenMessageHandler(CreatePlatformHandler()), baseUri);
+            _melronixClient = CreateClient(new MELRONIXTokenMessageHandler(CreatePlatformHandler()), new Uri(Environment.GetEnvironmentVariable(PoolsBaseUrlSetting) ?? Services.WKWs.Constants.ServiceUri));
             _plainClient = CreateClient(CreatePlatformHandler(), baseUri);
         }
 
