@@ -24,6 +24,7 @@ namespace CyleRaApi
             app.MapCompetitions();
             app.MapCoursePlay();
             app.MapDataRecording();
+            app.MapPools();
             return app;
         }
 
