@@ -168,6 +168,7 @@ namespace CyleRaApi
                         ChallengeStakeId = stake.Id,
                         CustomerDetails = Micro(players.First(p => p.Id == id)),
                         DistributionAmount = new Money(c.Currency, won),
+                        NetWinnings = new Money(c.Currency, pays ? won - stake.BuyIn : 0),
                         Rank = standing == null ? null : new ChallengeStakeRank { Rank = scored.Count(o => Measure(c.Game, o) < Measure(c.Game, standing)) + 1, Tied = scored.Count(o => Measure(c.Game, o) == Measure(c.Game, standing)) > 1 }
                     });
                     if (pays && !winners.Contains(id))

@@ -20,6 +20,8 @@ using CyleRa.Compete.Services.CoursePlay.Providers;
 using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.Services.Weather.Interfaces;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges;
+using CyleRa.Compete.Services.GraphApi.Util;
 
 namespace CyleRa.Compete.Tests
 {
@@ -207,6 +209,79 @@ namespace CyleRa.Compete.Tests
             past.AcceptScorecardAsync();
             await screen.Shown(nameof(IPastScoresGamesViewManager.CloseScoresGamesView));
             Assert.Equal(bobsRound, Assert.Single((await Get<IPlayerRoundsService>().GetPlayerRoundsAsync(1, 50, false)).Items).PlayerRoundId);
+        }
+
+        /// <summary>
+        /// The results screen of a finished round (its podium and each golfer's earnings), as the past scores and games screen opens it.
+        /// </summary>
+        private static async Task<PendingResultsViewModel> ResultsAsync(CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting.GolfOutingRoundDetail outingRound)
+        {
+            var vm = new PendingResultsViewModel(GamesChallengesProviderFactory.Create(outingRound).GetRoundSideGames(0, 0), View<IPendingResultsViewManager>(out var screen));
+            screen.Answer = (name, args) => name == "get_OutingRoundDetail" ? outingRound : null;
+            vm.Initialize();
+            await screen.Shown(nameof(IPendingResultsViewManager.UpdateUI));
+            return vm;
+        }
+
+        /// <summary>
+        /// The payouts screen of a finished round, as the past scores and games screen opens it.
+        /// </summary>
+        private static async Task<IList<PayoutsViewItem>> PayoutsAsync(CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting.GolfOutingRoundDetail outingRound)
+        {
+            var vm = new PayoutsViewModel(GamesChallengesProviderFactory.Create(outingRound).GetRoundSideGames(0, 0), outingRound, View<IPayoutsViewManager>(out var screen));
+            vm.Initialize();
+            return (IList<PayoutsViewItem>)(await screen.Shown(nameof(IPayoutsViewManager.UpdateUi)))[0];
+        }
+
+        [Fact]
+        public async Task P19_WagerPaysEachStagesWinnerAndPayoutsNetWhoOwesWhom()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            await AddGuestAsync();
+            await AddSideGameAsync("Nassau", stake: 5);
+            var cards = (await RoundScorecardProviderFactory.Create(await Get<IRoundScoringService>().GetRoundGame(true)).GetRoundScorecard()).ScorecardsGroups.SelectMany(g => g.Scorecards).ToList();
+            // Each golfer buys in on their golfer sheet (the round's owner toggles the guest in).
+            foreach (var card in cards)
+            {
+                var golfer = new EditGolferDetailsViewModel(View<IEditGolferDetailsViewManager>(out var sheet), card.PlayerRoundDetail.PlayerCustomerId == null, true, card,
+                    (await Get<IRoundScoringService>().GetRoundGame()).SideGames);
+                golfer.Initialize();
+                var optIn = ((List<CyleRa.Compete.Base.Models.ViewItem>)(await sheet.Shown(nameof(IEditGolferDetailsViewManager.UpdateUI)))[2]).OfType<ChallengeOptInViewItem>().Single();
+                var joined = new TaskCompletionSource();
+                optIn.OnToggle(true, () => joined.TrySetResult());
+                await joined.Task.WaitAsync(TimeSpan.FromSeconds(15));
+            }
+            // Front nine: 36 to the guest's 45; back nine: 36 to 35; the round: 72 to 80.
+            await Get<IRoundGameManager>().UpdateScoresAsync(new ScoreUpdateRequest
+            {
+                HoleScores = cards.Select(c => c.PlayerRoundDetail).SelectMany(r => Enumerable.Range(1, 18).Select(h => new HoleScoreChange { PlayerRoundId = r.PlayerRoundId, HoleNumber = h, Strokes = r.PlayerCustomerId != null ? 4 : h <= 9 ? 5 : h == 18 ? 3 : 4 })).ToList()
+            });
+            var outingRound = await Get<IRoundScoringService>().EndPlayerRound(true);
+
+            var results = await ResultsAsync(outingRound);
+            Assert.Equal(new[] { "+ 5", "- 5", "+ 5" }, results.UserPlayerCard.ChallengeResults.Single().StageResults.Select(s => s.NetEarningsValue));
+            Assert.Equal(new[] { "+5", "-5" }, results.PlayerCards.Select(c => c.TotalEarningsString));
+
+            var owed = Assert.Single((await PayoutsAsync(outingRound)).OfType<PayoutItem>()).PayoutData;
+            Assert.Equal(("Sam Guest", TextResource.PayoutsOwes, TextResource.PayoutsYou, 5m), (owed.DebtorDetails.GetName(), owed.OwesText, owed.RecipientDetails.LastName, owed.AmountOwed));
+        }
+
+        [Fact]
+        public async Task P19_WithoutWagersTheResultsRankByNetScoreAndNobodyOwesAnything()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            await AddGuestAsync();
+            await AddSideGameAsync("Stroke Play");
+            await Get<IRoundGameManager>().UpdateScoresAsync(new ScoreUpdateRequest
+            {
+                HoleScores = (await Get<IRoundScoringService>().GetRoundGame(true)).GolfOutingRound.PlayerRounds.SelectMany(r => Enumerable.Range(1, 18).Select(h => new HoleScoreChange { PlayerRoundId = r.PlayerRoundId, HoleNumber = h, Strokes = r.PlayerCustomerId == null ? 3 : 4 })).ToList()
+            });
+            var outingRound = await Get<IRoundScoringService>().EndPlayerRound(true);
+            var results = await ResultsAsync(outingRound);
+            Assert.Equal(new[] { "Sam Guest", "Pat Golfer" }, results.PlayerCards.Select(c => c.Name));
+            Assert.IsType<PayoutEmptyItem>(Assert.Single(await PayoutsAsync(outingRound)));
         }
     }
 }

@@ -169,20 +169,27 @@ namespace CyleRa.Compete.Tests
             await manager.LoadRoundDataIfNeededAsync(false, true);
             var vm = new RoundScoringGpsViewModel(View<IRoundScoringGpsViewManager>(out var screen), manager, Get<IRoundSettingsService>(),
                 Get<CyleRa.Compete.Services.Weather.Interfaces.IWeatherService>(), Get<IDeviceAltimeterManager>());
-            vm.ViewActivated();
-            manager.SelectedHole = 2;
-            manager.SelectedHole = 1;
-            await screen.Shown(nameof(IRoundScoringGpsViewManager.OnGpsWeatherUpdated));
-            var fromTee = int.Parse(vm.DistanceFrontText);
-            Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", "39.40334");
-            Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", "-74.58795");
             try
             {
+                // The device's barometer reads 1005 hPa at the course, whose weather has a sea-level pressure of 1017 hPa; the
+                // screen comes up (and reads the barometer) once the hole's weather is in.
+                Environment.SetEnvironmentVariable("CYLERA_DEVICE_PRESSURE", "1005");
+                Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", "39.4021");
+                Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", "-74.5893");
+                manager.SelectedHole = 2;
+                manager.SelectedHole = 1;
+                await screen.Shown(nameof(IRoundScoringGpsViewManager.OnGpsWeatherUpdated));
+                vm.ViewActivated();
+                var fromTee = int.Parse(vm.DistanceFrontText);
+                Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", "39.40334");
+                Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", "-74.58795");
                 manager.LastUserLocation = await Get<IDeviceLocationManager>().RequestLocation();
                 // The device stays at the new place while the distances are read, since the screen's own
                 // location updates may land in between.
                 Assert.InRange(int.Parse(vm.DistanceFrontText), fromTee / 2 - 30, fromTee / 2 + 10);
                 Assert.Equal(225, vm.WindAngleDegrees);
+                for (var i = 0; i < 250 && (vm.AltitudeValueText ?? CyleRa.Compete.Util.TextResource.ValuePlaceholder) == CyleRa.Compete.Util.TextResource.ValuePlaceholder; i++) await Task.Delay(20);
+                Assert.Equal(vm.AltitudeUnitsText == CyleRa.Compete.Util.TextResource.Meters ? "100" : "109", vm.AltitudeValueText);
             }
             finally
             {
@@ -190,6 +197,7 @@ namespace CyleRa.Compete.Tests
                 vm.Dispose();
                 Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", null);
                 Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", null);
+                Environment.SetEnvironmentVariable("CYLERA_DEVICE_PRESSURE", null);
             }
         }
 

@@ -22,6 +22,7 @@ using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Compete.Alerts.Util;
 using CyleRa.Compete.Services.CoursePlay.Providers;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
 
 namespace CyleRa.Compete.Tests
 {
@@ -109,9 +110,10 @@ namespace CyleRa.Compete.Tests
         }
 
         /// <summary>
-        /// Picks the side game <paramref name="name"/> on the in-round side-games screen and its detail sheet, then saves (P3's path).
+        /// Picks the side game <paramref name="name"/> on the in-round side-games screen and its detail sheet (with a
+        /// <paramref name="stake"/> per stage, the wager sheet that lies past the wagering gate), then saves (P3's path).
         /// </summary>
-        private static async Task<SelectSideGamesViewModel> AddSideGameAsync(string name)
+        private static async Task<SelectSideGamesViewModel> AddSideGameAsync(string name, int stake = 0)
         {
             var vm = new SelectSideGamesViewModel(View<ISelectSideGamesViewManager>(out var screen), Get<IRoundSetupService>(), Get<IRoundScoringService>(), Get<ISideGamesService>(), Get<IDataContainer>(),
                 1001, true, (IGamesChallengesProvider)ScoresGamesProviderFactory.Create(Get<IRoundScoringService>()), Get<ISideGameChallengesService>());
@@ -119,9 +121,19 @@ namespace CyleRa.Compete.Tests
             await screen.Shown(nameof(ISelectSideGamesViewManager.RefreshSelectedSideGameItems));
             vm.SideGameGroups.SelectMany(g => g.Items).First(i => i.Name == name).Click();
             await screen.Shown(nameof(ISelectSideGamesViewManager.ShowSideGameDetail));
-            var detail = new SelectSideGameDetailViewModel(View<ISelectSideGameDetailViewManager>(out _), Get<IDataContainer>());
-            detail.Initialize();
-            detail.AddSideGame();
+            if (stake > 0)
+            {
+                var wager = new SideGameDetailChallengeViewModel(View<ISideGameDetailChallengeViewManager>(out _), Get<IDataContainer>());
+                wager.Initialize();
+                wager.UpdateChallengeAmount(stake);
+                wager.AddSideGameAndChallenge();
+            }
+            else
+            {
+                var detail = new SelectSideGameDetailViewModel(View<ISelectSideGameDetailViewManager>(out _), Get<IDataContainer>());
+                detail.Initialize();
+                detail.AddSideGame();
+            }
             vm.PerformPrimaryAction();
             await screen.Shown(nameof(ISelectSideGamesViewManager.ReturnToRound));
             return vm;

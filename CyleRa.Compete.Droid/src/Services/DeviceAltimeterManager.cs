@@ -1,29 +1,48 @@
 using System;
-using System.Threading.Tasks;
 using CyleRa.Compete.Device.Services.DataTypes;
 using CyleRa.Compete.Device.Services.Interfaces;
+using CyleRa.Compete.Device.Services.Managers;
+using CyleRa.Compete.Library;
+using CyleRa.Compete.Services.Weather.Interfaces;
+using Microsoft.Maui.Devices.Sensors;
 
 namespace CyleRa.Compete.Droid.Services
 {
     /// <summary>
-    /// The pressure sensor of the device the head runs on: this one has none, so no readings arrive.
+    /// The barometer of the device the head runs on: its station pressure readings, which the base turns into pressure
+    /// altitude with the current weather's sea-level pressure (a device without one reports its GPS altitude).
     /// </summary>
-    public class DeviceAltimeterManager : IDeviceAltimeterManager
+    public class DeviceAltimeterManager : BaseDeviceAltimeterManager
     {
-        public event EventHandler<double> PressureAltitudeUpdated;
+        public DeviceAltimeterManager(IWeatherService weatherService, IDeviceLocationManager locationManager)
+            : base(weatherService, locationManager)
+        {
+        }
 
-        public bool IsUpdatingPressureAltitude { get; private set; }
+        public override bool IsAvailable => Barometer.Default.IsSupported;
 
-        public bool IsAvailable => false;
+        /// <summary>
+        /// The barometer needs no permission on Android.
+        /// </summary>
+        public override AuthorizationStatus AuthorizationStatus => AuthorizationStatus.Authorized;
 
-        public AuthorizationType PreferredAuthorization => AuthorizationType.WhenInUse;
+        protected override void RequestServiceAuthorization(AuthorizationType authorizationType) => CompleteAuthorizationRequest(AuthorizationStatus);
 
-        public AuthorizationStatus AuthorizationStatus => AuthorizationStatus.Authorized;
+        protected override void StartAltimeterUpdates()
+        {
+            Barometer.Default.ReadingChanged += OnReadingChanged;
+            Barometer.Default.Start(SensorSpeed.Default);
+        }
 
-        public Task<AuthorizationStatus> RequestAuthorization() => Task.FromResult(AuthorizationStatus);
+        protected override void StopAltimeterUpdates()
+        {
+            Barometer.Default.Stop();
+            Barometer.Default.ReadingChanged -= OnReadingChanged;
+        }
 
-        public void StartUpdatingPressureAltitude() => IsUpdatingPressureAltitude = IsAvailable;
-
-        public void StopUpdatingPressureAltitude() => IsUpdatingPressureAltitude = false;
+        private void OnReadingChanged(object sender, BarometerChangedEventArgs e)
+        {
+            LastAltimeterPressure = e.Reading.PressureInHectopascals.HectopascalToMillibar();
+        }
     }
 }

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 namespace Golf.Abstractions.Models.Money
 {
     /// <summary>
-    /// An amount of money in a currency.
+    /// An amount of money in a currency; two are equal when their currency and amount are (callers compare them with ==).
     /// </summary>
-    public class Money
+    public record Money
     {
         public Currency CurrencyCode { get; set; }
         public decimal Amount { get; set; }

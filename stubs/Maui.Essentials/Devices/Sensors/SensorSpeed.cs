@@ -1,0 +1,11 @@
+// Stands in for Microsoft.Maui.Devices.Sensors.SensorSpeed: how often a started sensor reports.
+namespace Microsoft.Maui.Devices.Sensors
+{
+    public enum SensorSpeed
+    {
+        Default,
+        UI,
+        Game,
+        Fastest
+    }
+}
