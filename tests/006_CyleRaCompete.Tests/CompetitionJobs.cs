@@ -210,6 +210,8 @@ namespace CyleRa.Compete.Tests
             var hole = game.CreateScoreChangeContext(1, game.RoundGame.GolfOutingRound);
             hole.Strokes = strokes;
             await game.UpdateScoresAsync(hole);
+            // The scored hole moves the round to hole 2 half a second later: that lands here, not in the next test.
+            await Task.Delay(700);
         }
 
         /// <summary>

@@ -42,6 +42,8 @@ namespace CyleRa.Compete.Tests
             golfers.UpdateScore(ScoreUpdateRequest.Create(change));
             await list.Shown(nameof(IRoundScoringGolfersViewManager.OnPlayerScoresUpdated));
             golfers.Dispose();
+            // A scored hole moves the round to the next hole half a second later: that lands here, not in what follows.
+            await Task.Delay(700);
         }
 
         /// <summary>
