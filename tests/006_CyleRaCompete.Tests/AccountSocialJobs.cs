@@ -1,5 +1,3 @@
-using System.Collections.Concurrent;
-using System.Reflection;
 using Cylera.Mobile.Notification.Model.Contract;
 using Cylera.Mobile.Notification.Model.Service;
 using Cylera.Mobile.Notification.ViewModel.Notification;
@@ -34,6 +32,7 @@ using CyleRa.Social.Media;
 using CyleRa.Social.Services;
 using CyleRa.Social.ViewModels.PrivacySettings;
 using IFriendRequestService = Cylera.Social.Services.IFriendRequestService;
+using static CyleRa.Compete.Tests.CoursePlayJobs;
 
 namespace CyleRa.Compete.Tests
 {
@@ -44,57 +43,6 @@ namespace CyleRa.Compete.Tests
     public class AccountSocialJobs
     {
         private const string Password = "Secret123";
-
-        /// <summary>
-        /// A platform view: records each call (name and arguments); properties answer from <see cref="Values"/>.
-        /// </summary>
-        public class Screen : DispatchProxy
-        {
-            public readonly ConcurrentQueue<(string Name, object[] Args)> Calls = new();
-            public readonly ConcurrentDictionary<string, object> Values = new();
-
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                if (method.Name.StartsWith("set_"))
-                {
-                    Values[method.Name[4..]] = args[0];
-                }
-                else if (method.Name.StartsWith("get_"))
-                {
-                    return Values.TryGetValue(method.Name[4..], out var value) ? value : method.ReturnType.IsValueType ? Activator.CreateInstance(method.ReturnType) : null;
-                }
-                Calls.Enqueue((method.Name, args));
-                return method.ReturnType == typeof(void) ? null : method.ReturnType.IsValueType ? Activator.CreateInstance(method.ReturnType) : null;
-            }
-
-            /// <summary>
-            /// The arguments of the first call named <paramref name="name"/> that <paramref name="match"/> accepts, waiting for it.
-            /// </summary>
-            public async Task<object[]> Shown(string name, Func<object[], bool> match = null)
-            {
-                for (var end = DateTime.UtcNow.AddSeconds(20); DateTime.UtcNow < end; await Task.Delay(20))
-                {
-                    var call = Calls.FirstOrDefault(c => c.Name == name && (match == null || match(c.Args)));
-                    if (call.Name != null)
-                    {
-                        return call.Args;
-                    }
-                }
-                throw new TimeoutException($"{name} never shown; got: {string.Join(", ", Calls.Select(c => c.Name))}");
-            }
-
-            /// <summary>
-            /// Forgets what was shown so far.
-            /// </summary>
-            public void Clear() => Calls.Clear();
-        }
-
-        private static T View<T>(out Screen screen) where T : class
-        {
-            var view = DispatchProxy.Create<T, Screen>();
-            screen = (Screen)(object)view;
-            return view;
-        }
 
         private static IAuthenticationService Auth => Locator.Get<IAuthenticationService>();
 
@@ -117,6 +65,21 @@ namespace CyleRa.Compete.Tests
         }
 
         private static async Task<long> MyProfileIdAsync() => (await Locator.Get<ISocialProfileService>().GetSocialProfile(false)).ProfileId;
+
+        /// <summary>
+        /// Signs Kim and Lee up; Lee asks Kim to be friends and Kim accepts, through the app's friends service. Kim stays signed in; Lee's e-mail.
+        /// </summary>
+        private static async Task<string> FriendsAsync()
+        {
+            var kim = await SignUpAsync("Kim");
+            var kimId = (await Auth.GetUserProfileAsync()).Guid;
+            var lee = await SignUpAsync("Lee");
+            await Locator.Get<ICustomerFriendsService>().AcceptOrSendFriendRequestAsync(kimId);
+            var leeId = (await Auth.GetUserProfileAsync()).Guid;
+            await SignInAsync(kim);
+            await Locator.Get<ICustomerFriendsService>().AcceptPendingFriendRequestAsync(leeId);
+            return lee;
+        }
 
         [Fact]
         public async Task A8_EmailFirstSignUpThenLogInRefusingAWrongPassword()
@@ -179,7 +142,7 @@ namespace CyleRa.Compete.Tests
 
             vm.PerformAccountAction();
             await screen.Shown(nameof(IMoreMenuViewManager.ShowAccountView));
-            screen.Clear();
+            screen.Calls.Clear();
             vm.PerformLogInOrOutAction();
             await screen.Shown(nameof(IMoreMenuViewManager.UpdateUi), _ => vm.TitleText == "Guest");
             Assert.False(await Auth.IsAuthenticated());
@@ -214,7 +177,7 @@ namespace CyleRa.Compete.Tests
             await screen.Shown(nameof(ISuggestedFriendViewManager.DeleteItemFromSuggestedFriendsList), a => (Guid?)a[0] == Guid.Parse(ben));
 
             // Neither comes back; Ada has the request.
-            screen.Clear();
+            screen.Calls.Clear();
             await vm.LoadAsync();
             list = (List<SuggestedFriend>)(await screen.Shown(nameof(ISuggestedFriendViewManager.SuggestedFriendsResponse)))[0];
             Assert.DoesNotContain(list, s => s.CustomerId == Guid.Parse(ada) || s.CustomerId == Guid.Parse(ben));
@@ -241,7 +204,7 @@ namespace CyleRa.Compete.Tests
 
             vm.SendFriendRequest();
             await screen.Shown(nameof(ICompetePublicProfileCardViewManager.UpdateToolbarData), a => (bool)a[0]);
-            screen.Clear();
+            screen.Calls.Clear();
             vm.Load();
             Assert.True((bool)(await screen.Shown(nameof(ICompetePublicProfileCardViewManager.UpdateProfileData)))[1]);
             vm.CancelFriendRequest();
@@ -363,14 +326,8 @@ namespace CyleRa.Compete.Tests
         [Fact]
         public async Task S12_ActivityFeedShowsTheFriendshipMadeInTheAppAndForgetsADeletedItem()
         {
-            var kim = await SignUpAsync("Kim");
-            var kimId = (await Auth.GetUserProfileAsync()).Guid;
+            var lee = await FriendsAsync();
             var kimProfile = await MyProfileIdAsync();
-            var lee = await SignUpAsync("Lee");
-            await Locator.Get<ICustomerFriendsService>().AcceptOrSendFriendRequestAsync(kimId);
-            var leeId = (await Auth.GetUserProfileAsync()).Guid;
-            await SignInAsync(kim);
-            await Locator.Get<ICustomerFriendsService>().AcceptPendingFriendRequestAsync(leeId);
             await SignInAsync(lee);
 
             var vm = new PersonalActivityFeedViewModel(View<IPersonalActivityFeedViewManager>(out var screen), Auth, Locator.Get<ISocialProfileService>(),
@@ -382,10 +339,10 @@ namespace CyleRa.Compete.Tests
             vm.Items[0].OnClick();
             Assert.Contains(kimProfile.ToString(), (string)(await screen.Shown(nameof(IPersonalActivityFeedViewManager.OnOpenDestination)))[0]);
 
-            screen.Clear();
+            screen.Calls.Clear();
             vm.RemoveActivityFeedItem(vm.Items[0]);
             await screen.Shown(nameof(IPersonalActivityFeedViewManager.OnActivityFeedUpdated));
-            screen.Clear();
+            screen.Calls.Clear();
             vm.ReloadActivityFeed();
             await screen.Shown(nameof(IPersonalActivityFeedViewManager.OnActivityFeedUpdated));
             Assert.Equal("Friend Request Sent", Assert.Single(vm.Items).TitleText);
@@ -399,13 +356,7 @@ namespace CyleRa.Compete.Tests
         [Fact]
         public async Task S14_PickerShowsTheFriendAndTheGuestMadeInTheApp()
         {
-            var kim = await SignUpAsync("Kim");
-            var kimId = (await Auth.GetUserProfileAsync()).Guid;
-            await SignUpAsync("Lee");
-            await Locator.Get<ICustomerFriendsService>().AcceptOrSendFriendRequestAsync(kimId);
-            var leeId = (await Auth.GetUserProfileAsync()).Guid;
-            await SignInAsync(kim);
-            await Locator.Get<ICustomerFriendsService>().AcceptPendingFriendRequestAsync(leeId);
+            await FriendsAsync();
             await Locator.Get<ICustomerOffPlatformContactService>().CreateOffPlatformContactAsync(new CreateOffPlatformContactRequest { FirstName = "Gus", LastName = "Guest" });
 
             var vm = new GroupFriendListViewModel(View<IBaseFriendListViewManager>(out var screen));
@@ -436,6 +387,8 @@ namespace CyleRa.Compete.Tests
             try
             {
                 var vm = new GroupFriendListViewModel(View<IBaseFriendListViewManager>(out var screen)) { AutoFillForm = View<IAutoFillFromContact>(out var form) };
+                // The form's own contacts check says no, so the device's permission decides.
+                form.Yes = false;
                 var selection = new TaskCompletionSource<IList<RecentSocialInteractionProfileEntryBase>>();
                 screen.Values[nameof(IBaseFriendListViewManager.SelectedItemsCallback)] = (Action<IList<RecentSocialInteractionProfileEntryBase>>)(s => selection.TrySetResult(s));
                 vm.Initialize();
@@ -454,7 +407,7 @@ namespace CyleRa.Compete.Tests
                 Assert.NotEqual(0, id);
 
                 // Reopened, the picker lists the guest among the recent golfers and sets its handicap to 0 at the backend.
-                screen.Clear();
+                screen.Calls.Clear();
                 vm.Load();
                 var items = (List<ViewItem>)(await screen.Shown(nameof(IBaseFriendListViewManager.LoadItems)))[0];
                 Assert.Equal(new[] { "Rita Contact" }, items.OfType<CustomerProfileViewItem>().Select(i => i.Data.GetName()));
@@ -481,6 +434,8 @@ namespace CyleRa.Compete.Tests
             try
             {
                 var vm = new GroupFriendListViewModel(View<IBaseFriendListViewManager>(out _)) { AutoFillForm = View<IAutoFillFromContact>(out var form) };
+                // The form's own contacts check says no, so the device's permission decides.
+                form.Yes = false;
                 vm.Initialize();
                 vm.PromptForContact();
                 await form.Shown(nameof(IAutoFillFromContact.OpenAppSettings));

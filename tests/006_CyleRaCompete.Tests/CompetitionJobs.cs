@@ -32,6 +32,7 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Invite;
 using GolfCourse = CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse.GolfCourse;
 using TeeMarker = CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse.TeeMarker;
 using TitleItem = CyleRa.Compete.Features.Competitions.Models.CompetitionTitleItem;
+using static CyleRa.Compete.Tests.CoursePlayJobs;
 
 namespace CyleRa.Compete.Tests
 {
@@ -41,51 +42,6 @@ namespace CyleRa.Compete.Tests
     /// </summary>
     public class CompetitionJobs
     {
-        /// <summary>
-        /// A platform view: keeps the properties set, records other calls once answered, and answers with defaults.
-        /// </summary>
-        public class View : DispatchProxy
-        {
-            public readonly ConcurrentQueue<(string Name, object[] Args)> Calls = new();
-            public readonly ConcurrentDictionary<string, object> Props = new();
-            public Func<string, object[], object> Answer;
-
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                if (method.Name.StartsWith("set_"))
-                {
-                    Props[method.Name[4..]] = args[0];
-                    return null;
-                }
-                if (method.Name.StartsWith("get_") && Props.TryGetValue(method.Name[4..], out var value))
-                {
-                    return value;
-                }
-                var answer = Answer?.Invoke(method.Name, args);
-                Calls.Enqueue((method.Name, args));
-                var type = method.ReturnType;
-                return answer ?? (type == typeof(void) ? null : type == typeof(Task) ? Task.CompletedTask : type.IsValueType ? Activator.CreateInstance(type) : null);
-            }
-
-            /// <summary>
-            /// The arguments of the <paramref name="skip"/>+1-th call named <paramref name="name"/> that <paramref name="match"/> accepts.
-            /// </summary>
-            public Task<object[]> Shown(string name, int skip = 0, Func<object[], bool> match = null) =>
-                Wait(() => Calls.Where(c => c.Name == name && (match == null || match(c.Args))).Skip(skip).Select(c => c.Args).FirstOrDefault(), () => $"{name} after {string.Join(", ", Calls.Select(c => c.Name))}");
-
-            /// <summary>
-            /// Runs <paramref name="act"/> and waits for the next call named <paramref name="name"/>.
-            /// </summary>
-            public Task<object[]> Next(string name, Action act)
-            {
-                var seen = Calls.Count(c => c.Name == name);
-                act();
-                return Shown(name, seen);
-            }
-
-            public Task Idle() => Shown("IsBusy", 0, _ => Calls.Last(c => c.Name == "IsBusy").Args is [false]);
-        }
-
         /// <summary>
         /// The platform's alert presenter: records alerts and taps the first action named in <see cref="Pick"/>, else the last.
         /// </summary>
@@ -100,24 +56,20 @@ namespace CyleRa.Compete.Tests
                 return Task.FromResult(Pick.Select(p => alert.Actions.FirstOrDefault(a => a.Title == p)).FirstOrDefault(a => a != null) ?? alert.Actions.LastOrDefault());
             }
 
-            public Task<Alert> Wait(string title) => CompetitionJobs.Wait(() => Shown.FirstOrDefault(a => a.Title == title), () => "alert " + title);
-        }
-
-        private static async Task<T> Wait<T>(Func<T> probe, Func<string> what) where T : class
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(30); DateTime.UtcNow < end; await Task.Delay(20))
+            public async Task<Alert> Wait(string title)
             {
-                if (probe() is { } found)
+                for (var end = DateTime.UtcNow.AddSeconds(30); DateTime.UtcNow < end; await Task.Delay(20))
                 {
-                    return found;
+                    if (Shown.FirstOrDefault(a => a.Title == title) is { } alert)
+                    {
+                        return alert;
+                    }
                 }
+                throw new TimeoutException($"never shown: alert {title}; alerts: {string.Join(" | ", Shown.Select(a => a.Title + ": " + a.Message))}");
             }
-            throw new TimeoutException($"never shown: {what()}; alerts: {string.Join(" | ", Alerts.Shown.Select(a => a.Title + ": " + a.Message))}");
         }
 
         private static AlertScreen Alerts = new();
-
-        private static T Get<T>() => Locator.Get<T>();
 
         private static void Device(string setting, string value) => Environment.SetEnvironmentVariable("CYLERA_DEVICE_" + setting, value);
 
@@ -125,14 +77,16 @@ namespace CyleRa.Compete.Tests
         /// A view model made as its platform view makes it: on a new view holding the (name, value) properties among
         /// <paramref name="args"/>, with the other arguments, the rest from the Locator.
         /// </summary>
-        private static T Make<T>(out View view, params object[] args)
+        private static T Make<T>(out Screen view, params object[] args)
         {
             var ctor = typeof(T).GetConstructors().MaxBy(c => c.GetParameters().Length);
             var parameters = ctor.GetParameters();
-            view = (View)DispatchProxy.Create(parameters[0].ParameterType, typeof(View));
+            view = (Screen)DispatchProxy.Create(parameters[0].ParameterType, typeof(Screen));
+            // Asked whether to show a modal or a choice it was not told of, the view says no.
+            view.Yes = false;
             foreach (var prop in args.OfType<ITuple>())
             {
-                view.Props[(string)prop[0]] = prop[1];
+                view.Values[(string)prop[0]] = prop[1];
             }
             var given = args.Prepend(view).ToList();
             var get = typeof(Locator).GetMethod(nameof(Locator.Get));
@@ -217,7 +171,7 @@ namespace CyleRa.Compete.Tests
         /// <summary>
         /// What the detail page of competition <paramref name="id"/> (or <paramref name="code"/>) first shows.
         /// </summary>
-        private static Task<object[]> Details(out View view, out CompetitionDetailsViewModel vm, long id = 0, string code = null)
+        private static Task<object[]> Details(out Screen view, out CompetitionDetailsViewModel vm, long id = 0, string code = null)
         {
             vm = Make<CompetitionDetailsViewModel>(out view, ("CompetitionId", id), ("CompetitionSearchCode", code));
             return view.Next("CompetitionDetailResponse", vm.Load);
@@ -246,7 +200,7 @@ namespace CyleRa.Compete.Tests
             var courses = Make<CompetitionSearchCourseViewModel>(out var courseView);
             await courseView.Next("LocationResponse", courses.Load);
             courses.SearchLocation("harbor");
-            var harbor = Of<CompetitionLocationItem>(await courseView.Shown("LocationResponse", 0, a => Of<CompetitionLocationItem>(a).Any(c => c.CourseId == 1001))).Single();
+            var harbor = Of<CompetitionLocationItem>(await courseView.Shown("LocationResponse", a => Of<CompetitionLocationItem>(a).Any(c => c.CourseId == 1001))).Single();
             await courseView.Next("ShowCreateCompetitionDetail", harbor.Click);
 
             var detail = Make<CreateCompetitionDetailViewModel>(out var detailView);
@@ -399,7 +353,7 @@ namespace CyleRa.Compete.Tests
             Assert.Equal("Male", sheet.OfType<JoinCompGenderItem>().Single().Gender);
             var after = await view.Next("CompetitionDetailResponse", sheet.OfType<JoinCompBtnActionItem>().Single().ActionBtn2);
             Assert.Contains(StatusBar(after), s => s.ActionText == "Registered");
-            Assert.Equal(true, view.Props["ShowRegistrationModal"]);
+            Assert.Equal(true, view.Values["ShowRegistrationModal"]);
             Assert.Equal(1, (await Fetch(created.CompetitionId)).Divisions[0].ActiveEntries);
         }
 

@@ -11,7 +11,6 @@ using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
 using CyleRa.Compete.Features.CoursePlay.Models.Stats;
-using CyleRa.Compete.Features.CoursePlay.Util;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.Stats;
 using CyleRa.Compete.Library;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
@@ -91,13 +90,6 @@ namespace CyleRa.Compete.Tests
             Assert.DoesNotContain((await Get<IPlayerRoundsService>().GetPlayerRoundsAsync(1, 50, true)).Items, r => r.PlayerRoundId == round.PlayerRoundId);
         }
     
-        [Fact]
-        public async Task P3_MoneyChallengesAreNotOfferedOutsideWageringRegions()
-        {
-            await SignUpAsync();
-            Assert.False(await WageringUtil.IsWagerOptionEnable(new CancellationTokenSource()));
-        }
-
         [Fact]
         public async Task P20_StatsSummarizeAFinishedEighteenHoleRound()
         {

@@ -218,34 +218,15 @@ namespace CyleRa.Compete.Tests
             var (tee, green) = (feature.TeeBox.GetCoordinate(), feature.GreenCenter.GetCoordinate());
             CyleRa.Compete.Library.Coordinate At(double f) => CyleRa.Compete.Library.Coordinate.Create(tee.Latitude + f * (green.Latitude - tee.Latitude), tee.Longitude + f * (green.Longitude - tee.Longitude));
             var data = Get<CyleRa.Compete.Device.Data.Interfaces.IDeviceDataService>();
-            var movement = Get<IDeviceMovementManager>();
             var still = new[] { 0.0, 0.0, 1.0, 0.0, 0.0, 0.0 };
             async Task WalkTo(CyleRa.Compete.Library.Coordinate c)
             {
                 Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", c.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", c.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                for (var i = 0; i < 300 && !(data.LatestData?.Location is { } l && CyleRa.Compete.Library.Coordinate.GetDistance(l.Coordinate, c) < 2); i++) await Replay(new[] { still });
-                await Replay(Enumerable.Repeat(still, 5));
+                for (var i = 0; i < 300 && !(data.LatestData?.Location is { } l && CyleRa.Compete.Library.Coordinate.GetDistance(l.Coordinate, c) < 2); i++) await DeviceJobs.ReplayAsync(new[] { still });
+                await DeviceJobs.ReplayAsync(Enumerable.Repeat(still, 5));
             }
-            async Task Replay(IEnumerable<double[]> samples)
-            {
-                foreach (var v in samples)
-                {
-                    var framed = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
-                    CyleRa.Compete.Device.Data.Models.MovementData sample = null;
-                    EventHandler<CyleRa.Compete.Device.Data.Models.DeviceData> onData = (s, d) => { if (d.Movement != null && d.Movement == sample) framed.TrySetResult(); };
-                    data.DataUpdated += onData;
-                    sample = new CyleRa.Compete.Device.Data.Models.MovementData { Acceleration = new() { X = v[0], Y = v[1], Z = v[2] }, Rotation = new() { X = v[3], Y = v[4], Z = v[5] } };
-                    (movement.GetType().GetField(nameof(movement.MovementUpdated), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(movement) as EventHandler<CyleRa.Compete.Device.Data.Models.MovementData>)?.Invoke(movement, sample);
-                    movement.Listener?.MovementUpdated(movement, sample);
-                    await framed.Task.WaitAsync(TimeSpan.FromSeconds(10));
-                    data.DataUpdated -= onData;
-                }
-            }
-            var assembly = typeof(CyleRa.Compete.DataProcessing.Detectors.GolfSwingDetector).Assembly;
-            using var reader = new StreamReader(assembly.GetManifestResourceStream(assembly.GetManifestResourceNames().Single(n => n.EndsWith("01-SwingData-FrontRightPocket-Driver.txt"))));
-            var swing = reader.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries).Skip(3)
-                .Select(l => l.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToList();
+            var swing = DeviceJobs.Recorded("01-SwingData-FrontRightPocket-Driver.txt");
 
             var vm = new AutoScoringRoundScoringViewModel(View<ICompetitionRoundScoringViewManager>(out var screen), manager, Get<ICompeteRoundScoringService>(), settings,
                 Get<DeviceHardwareCoordinator>(), data, Get<CyleRa.Compete.Services.AutoScoring.Agents.AutoScoringAgent>());
@@ -255,9 +236,9 @@ namespace CyleRa.Compete.Tests
                 await screen.Shown(nameof(IRoundScoringViewManager.OnRoundGameLoaded));
                 vm.ViewActivated();
                 await WalkTo(At(0));
-                await Replay(swing.Concat(Enumerable.Repeat(swing[^1], 30)));
+                await DeviceJobs.ReplayAsync(swing.Concat(Enumerable.Repeat(swing[^1], 30)));
                 await WalkTo(At(0.5));
-                await Replay(swing.Concat(Enumerable.Repeat(swing[^1], 30)));
+                await DeviceJobs.ReplayAsync(swing.Concat(Enumerable.Repeat(swing[^1], 30)));
                 await WalkTo(At(1));
                 await WalkTo(At(1.6));
                 for (var i = 0; i < 250 && (await Get<IRoundScoringService>().GetRoundGame(true)).PlayerRound.GetRoundHole(1)?.GrossStrokes == null; i++) await Task.Delay(20);

@@ -47,7 +47,7 @@ namespace CyleRa.Compete.Tests
             await screen.Idle();
             vm.SetRoundType(roundType);
             vm.StartRound();
-            return (RoundStartingView)(await screen.Shown(nameof(IRoundSetupViewManager.ContinueToActiveRoundView), 30))[0];
+            return (RoundStartingView)(await screen.Shown(nameof(IRoundSetupViewManager.ContinueToActiveRoundView)))[0];
         }
 
         [Fact]

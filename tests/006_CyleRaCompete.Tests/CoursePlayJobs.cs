@@ -22,29 +22,36 @@ namespace CyleRa.Compete.Tests
     public partial class CoursePlayJobs
     {
         /// <summary>
-        /// A platform view: records every call its view model makes and answers with defaults (visible, no data).
+        /// A platform view: records every call its view model makes, keeps the properties set (in <see cref="Values"/>) and
+        /// answers with defaults (visible, no data).
         /// </summary>
         public class Screen : DispatchProxy
         {
             public readonly ConcurrentQueue<(string Name, object[] Args)> Calls = new();
+            public readonly ConcurrentDictionary<string, object> Values = new();
             public Func<string, object[], object> Answer;
-            private readonly ConcurrentDictionary<string, object> properties = new();
+
+            /// <summary>
+            /// The answer to a yes/no question the view was not told (true: visible, allowed).
+            /// </summary>
+            public bool Yes = true;
 
             protected override object Invoke(MethodInfo method, object[] args)
             {
-                Calls.Enqueue((method.Name, args));
                 if (method.Name.StartsWith("set_"))
                 {
-                    properties[method.Name[4..]] = args[0];
+                    Values[method.Name[4..]] = args[0];
                 }
-                var answer = Answer?.Invoke(method.Name, args) ?? (method.Name.StartsWith("get_") && properties.TryGetValue(method.Name[4..], out var kept) ? kept : null);
+                var answer = Answer?.Invoke(method.Name, args) ?? (method.Name.StartsWith("get_") && Values.TryGetValue(method.Name[4..], out var kept) ? kept : null);
+                // Recorded once answered: waiting for a call also waits for what its answer did.
+                Calls.Enqueue((method.Name, args));
                 if (answer != null || method.ReturnType == typeof(void))
                 {
                     return answer;
                 }
                 if (method.ReturnType == typeof(bool))
                 {
-                    return true;
+                    return Yes;
                 }
                 if (method.ReturnType == typeof(Task))
                 {
@@ -59,21 +66,30 @@ namespace CyleRa.Compete.Tests
             }
 
             /// <summary>
-            /// The arguments of the first call named <paramref name="name"/>, waiting for it.
+            /// The arguments of the <paramref name="skip"/>+1-th call named <paramref name="name"/> that <paramref name="match"/>
+            /// accepts, waiting for it.
             /// </summary>
-            public async Task<object[]> Shown(string name, int seconds = 15)
+            public async Task<object[]> Shown(string name, Func<object[], bool> match = null, int skip = 0, int seconds = 30)
             {
                 for (var end = DateTime.UtcNow.AddSeconds(seconds); DateTime.UtcNow < end; await Task.Delay(20))
                 {
-                    foreach (var call in Calls)
+                    var call = Calls.Where(c => c.Name == name && (match == null || match(c.Args))).Skip(skip).FirstOrDefault();
+                    if (call.Name != null)
                     {
-                        if (call.Name == name)
-                        {
-                            return call.Args;
-                        }
+                        return call.Args;
                     }
                 }
                 throw new TimeoutException($"{name} never shown; got: {string.Join(", ", Calls.Select(c => c.Name))}; alerts: {string.Join(" | ", Alerts.Shown.Select(a => a.Title + ": " + a.Message))}");
+            }
+
+            /// <summary>
+            /// Runs <paramref name="act"/> and waits for the next call named <paramref name="name"/>.
+            /// </summary>
+            public Task<object[]> Next(string name, Action act)
+            {
+                var seen = Calls.Count(c => c.Name == name);
+                act();
+                return Shown(name, skip: seen);
             }
 
             /// <summary>

@@ -41,7 +41,7 @@ namespace CyleRa.Compete.Tests
         /// The platform's motion callback: the manager raises MovementUpdated and tells its listener, as on a device with
         /// motion sensors (the host running the tests has none).
         /// </summary>
-        private static MovementData Move(IDeviceMovementManager manager, double[] v)
+        internal static MovementData Move(IDeviceMovementManager manager, double[] v)
         {
             var sample = new MovementData { Acceleration = new Acceleration { X = v[0], Y = v[1], Z = v[2] }, Rotation = new Rotation { X = v[3], Y = v[4], Z = v[5] } };
             (manager.GetType().GetField(nameof(manager.MovementUpdated), BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(manager) as EventHandler<MovementData>)?.Invoke(manager, sample);
@@ -52,7 +52,7 @@ namespace CyleRa.Compete.Tests
         /// <summary>
         /// Feeds each sample and waits until the data service has framed it, so every sample reaches the frames once or more.
         /// </summary>
-        private static async Task ReplayAsync(IEnumerable<double[]> samples)
+        internal static async Task ReplayAsync(IEnumerable<double[]> samples)
         {
             var service = Get<IDeviceDataService>();
             var movement = Get<IDeviceMovementManager>();
@@ -71,7 +71,7 @@ namespace CyleRa.Compete.Tests
         /// <summary>
         /// The rows of a recorded series shipped with 006 (its template files: dimensions, series count, length, rows).
         /// </summary>
-        private static List<double[]> Recorded(string file)
+        internal static List<double[]> Recorded(string file)
         {
             var assembly = typeof(GolfSwingDetector).Assembly;
             using var reader = new StreamReader(assembly.GetManifestResourceStream(assembly.GetManifestResourceNames().Single(n => n.EndsWith(file))));
@@ -176,7 +176,6 @@ namespace CyleRa.Compete.Tests
         {
             await SignUpAsync("rec");
             var owner = (await Get<IAuthenticationService>().GetUserProfileAsync(false)).Guid;
-            await Get<IDeviceLocationManager>().RequestAuthorization();
             var recorder = new DataRecordingViewModel(View<IDataRecordingViewManager>(out var recording), Get<IDeviceDataService>(), Get<IDataRecordsService>(), Get<IDeviceMovementManager>(), Get<DeviceDoubleTapDetector>());
             recorder.Initialize();
             recorder.ViewActivated();

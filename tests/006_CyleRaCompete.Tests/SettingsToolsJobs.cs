@@ -139,12 +139,6 @@ namespace CyleRa.Compete.Tests
             Assert.False((bool)screen.Calls.Last(c => c.Name == "IsBusy").Args[0]);
         }
 
-        private static async Task<object[]> NthShown(CoursePlayJobs.Screen screen, string name, int n)
-        {
-            for (var i = 0; i < 750 && screen.Calls.Count(c => c.Name == name) < n; i++) await Task.Delay(20);
-            return screen.Calls.Where(c => c.Name == name).ElementAt(n - 1).Args;
-        }
-
         [Fact]
         public async Task H1_LinkAHandicapSeeItsHomeAndUnlinkItInConnectedAccounts()
         {
@@ -174,7 +168,7 @@ namespace CyleRa.Compete.Tests
             usga.SetToggleSwitchAction(switched.Add);
             AlertUtil.Presenter = new AlertScreen { Pick = TextResource.LinkedASccountsConfirmAndUnlink };
             usga.SwitchAction(false);
-            Assert.IsType<NoAccountsItem>(Assert.Single((List<ConnectedAccountsItem>)(await NthShown(screen, nameof(IConnectedAccountsViewManager.LoadItems), 2))[0]));
+            Assert.IsType<NoAccountsItem>(Assert.Single((List<ConnectedAccountsItem>)(await screen.Shown(nameof(IConnectedAccountsViewManager.LoadItems), skip: 1))[0]));
             Assert.Equal(new[] { true, false }, switched);
             Assert.Null(await LinkedHandicapUtil.GetCustomerAccessGolferAsync());
         }

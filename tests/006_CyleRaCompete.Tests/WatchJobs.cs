@@ -72,7 +72,6 @@ namespace CyleRa.Compete.Tests
             await quickScreen.Shown(nameof(IQuickPlayViewManager.ContinueToSetupRoundView));
 
             var courses = new SelectCourseViewModel(View<ISelectCourseViewManager>(out var courseScreen), watch.Rounds, Get<IDeviceLocationManager>(), watch.Data, Get<IGolfCoursesService>());
-            await Get<IDeviceLocationManager>().RequestAuthorization();
             courses.ViewActivated();
             await courseScreen.Shown(nameof(ISelectCourseViewManager.OnCourseSearchResultsUpdated));
             courses.CourseResults[0].Click();
@@ -87,7 +86,7 @@ namespace CyleRa.Compete.Tests
             var holes = new SelectHoleViewModel(View<ISelectHoleViewManager>(out var holeScreen), watch.Rounds, watch.Data);
             holes.SelectHole1();
             holes.StartRound();
-            await holeScreen.Shown(nameof(ISelectHoleViewManager.OnContinueToActiveRound), 30);
+            await holeScreen.Shown(nameof(ISelectHoleViewManager.OnContinueToActiveRound));
             var phoneRound = await Get<IRoundScoringService>().GetRoundGame(false);
             Assert.Equal(courses.CourseResults[0].CourseId, phoneRound.GolfCourse.CourseId);
 
@@ -101,7 +100,7 @@ namespace CyleRa.Compete.Tests
             var input = new RoundScoringInputViewModel(View<IRoundScoringInputViewManager>(out var inputScreen), watch.Data, watch.Game);
             input.SetStrokes(5);
             input.UpdateScore();
-            await inputScreen.Shown(nameof(IRoundScoringInputViewManager.DismissView), 30);
+            await inputScreen.Shown(nameof(IRoundScoringInputViewManager.DismissView));
 
             var phoneHole = (await Get<IRoundScoringService>().GetRoundGame(true)).PlayerRound.Holes.First(h => h.HoleNumber == 1);
             Assert.Equal(5, phoneHole.GrossStrokes);

@@ -207,11 +207,7 @@ public class ScreenJobs
         var them = SignedOutGolfer(out _, other);
         var me = SignedOutGolfer(out var email);
         long swiped = 0;
-        var shown = await RunAsync(them, me, (Func<string>)(() =>
-        {
-            Auth.AuthenticateUserAsync(email(), Password, null).GetAwaiter().GetResult();
-            return "tap tab_account";
-        }), Until("more_findfriends"), "tap more_findfriends", Wait(() => Suggestions()?.Items?.Any(i => i.FullName.Contains(other)) == true), (Func<string>)(() =>
+        var shown = await RunAsync(them, me, AccountTab(email), Until("more_findfriends"), "tap more_findfriends", Wait(() => Suggestions()?.Items?.Any(i => i.FullName.Contains(other)) == true), (Func<string>)(() =>
         {
             // The golfer's suggestion row is swiped left.
             Android.App.Instrumentation.Current.RunOnMainSync(() =>
@@ -242,11 +238,7 @@ public class ScreenJobs
         var them = SignedOutGolfer(out _, other);
         var me = SignedOutGolfer(out var email);
         long? profileId = null;
-        var shown = await RunAsync(them, me, (Func<string>)(() =>
-        {
-            Auth.AuthenticateUserAsync(email(), Password, null).GetAwaiter().GetResult();
-            return "tap tab_account";
-        }), Until("more_findfriends"), "tap more_findfriends", Wait(() => Suggestions()?.Items != null), "type searchBar " + other,
+        var shown = await RunAsync(them, me, AccountTab(email), Until("more_findfriends"), "tap more_findfriends", Wait(() => Suggestions()?.Items != null), "type searchBar " + other,
             Wait(() => (List("recyclerView")?.GetAdapter() as CyleRa.Mobile.Social.Droid.SearchFriend.GnFriendAdapter)?.ItemCount > 0), "tap selectable",
             Until("profileActionButton", v => ((Android.Widget.TextView)v).Text == "Send Request"), "tap profileActionButton",
             Until("profileActionButton", v => ((Android.Widget.TextView)v).Text == "Sent"), (Func<string>)(() =>
@@ -268,6 +260,13 @@ public class ScreenJobs
         Locator.Get<Cylera.Social.Services.IFriendRequestService>().InvalidateCache();
         return Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(false).GetAwaiter().GetResult().ProfileId;
     }
+
+    /// <summary>Signs the golfer in through the app, then opens the Account tab.</summary>
+    private static Func<string> AccountTab(Func<string> email) => () =>
+    {
+        SignIn(email());
+        return "tap tab_account";
+    };
 
     /// <summary>The first golfer asks the second to be friends and the second accepts, through the app's friend requests; the first is signed in after; the second's profile id.</summary>
     private static long Befriend(string first, string second)
@@ -357,11 +356,7 @@ public class ScreenJobs
     {
         var signUp = SignedOutGolfer(out var email);
         string label = null;
-        var shown = await RunAsync(signUp, (Func<string>)(() =>
-        {
-            SignIn(email());
-            return "tap tab_account";
-        }), Until("more_account"), "tap more_account", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), (Func<string>)(() =>
+        var shown = await RunAsync(signUp, AccountTab(email), Until("more_account"), "tap more_account", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), (Func<string>)(() =>
         {
             // The golfer drags the slider half way, then steps it up once.
             Android.App.Instrumentation.Current.RunOnMainSync(() => ((IO.Taltenix.Widget.MultiSlider)List("handicapSlider", typeof(IO.Taltenix.Widget.MultiSlider))).GetThumb(0).SetValue(500));
@@ -387,11 +382,7 @@ public class ScreenJobs
         var photo = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
         var uploaded = false;
         File.WriteAllBytes(photo, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
-        var shown = await RunAsync(signUp, (Func<string>)(() =>
-        {
-            SignIn(email());
-            return "tap tab_account";
-        }), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), "tap editUserPhotoButton", (Func<string>)(() =>
+        var shown = await RunAsync(signUp, AccountTab(email), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), "tap editUserPhotoButton", (Func<string>)(() =>
         {
             // The golfer picks the photo in the system picker; its crop screen confirms.
             Android.App.Instrumentation.Current.RunOnMainSync(() =>
@@ -420,11 +411,7 @@ public class ScreenJobs
             return "look";
         };
         Func<Android.Views.View, bool> stateShown = v => ((Android.Widget.Spinner)v).SelectedItemPosition > 0;
-        var shown = await RunAsync(signUp, (Func<string>)(() =>
-        {
-            SignIn(email());
-            return "tap tab_account";
-        }), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), "tap detailButton", Until("stateProvinceSpinner", stateShown),
+        var shown = await RunAsync(signUp, AccountTab(email), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), "tap detailButton", Until("stateProvinceSpinner", stateShown),
             "type firstNameField Ines", "type genderSpinner 1", "type stateProvinceSpinner 5", "type addressLine1Field 1 Main St", "type postalCodeField 78701", "tap saveButton",
             Until("stateField", v => ((Android.Widget.TextView)v).Text == "California"), "tap detailButton", Until("stateProvinceSpinner", stateShown), "tap cancelButton",
             Until("skillLevelField"), editGolfProfile, Until("skillLevelSpinner", v => ((Android.Widget.Spinner)v).Adapter?.Count > 0),
