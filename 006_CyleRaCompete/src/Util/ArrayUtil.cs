@@ -5,7 +5,7 @@ namespace CyleRa.Compete.Util;
 
 public static class ArrayUtil
 {
-    public static IList<T> ListOrEmpty<T>(IList<T> list)
+    public static IList<T> ListOrEmpty<T>(this IList<T> list)
     {
         return list ?? new List<T>();
     }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Refit;
 using CyleRa.Compete.Services.ScoringEngine.Models;
-using CyleRa.Compete.Library.Collections;
 using CyleRa.Compete.Services.ScoringEngine.Services;
 using CyleRa.Compete.Services.ScoringEngine.Util;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;

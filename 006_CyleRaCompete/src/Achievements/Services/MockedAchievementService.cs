@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using CyleRa.Compete.Achievements.Interfaces;
@@ -13,9 +12,6 @@ namespace CyleRa.Compete.Achievements.Services
     {
         public Task<IList<Achievement>> GetAchivementsByUser(long profileId, int offset, int limit)
         {
-            if (offset < 0) throw new ArgumentOutOfRangeException(nameof(offset));
-            if (limit < 0) throw new ArgumentOutOfRangeException(nameof(limit));
-
             return Task.FromResult<IList<Achievement>>(new List<Achievement>());
         }
     }

@@ -1,4 +1,5 @@
 using CyleRa.Compete.Util;
+using CyleRa.Compete.CoursePlay.Util;
 
 using CyleRa.Compete.Base.Models;
 
@@ -8,7 +9,7 @@ namespace CyleRa.Compete.CoursePlay.Models
     {
         public float HandicapValue { get; set; }
         public string HandicapValueDisplay { get; set; }
-        public string HandicapText => StringUtil.HandicapText(HandicapValue);
+        public string HandicapText => ScorecardUtil.GetHcpText(HandicapValue);
         /// <summary>
         /// The raw handicap float is inserted into the HTML copy, not the formatted HandicapText.
         /// </summary>

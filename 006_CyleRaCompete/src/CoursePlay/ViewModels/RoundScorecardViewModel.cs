@@ -27,7 +27,6 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Compete.Features.HandicapLinking;
 using System.Reactive;
-using System.Reactive.Linq;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame;

@@ -32,11 +32,6 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
     /// </summary>
     public class RoundSetupViewModel : RoundSetupFlowViewModel
     {
-        /// <summary>
-        /// How far the nearest-course lookup reaches, as on the course search screen.
-        /// </summary>
-        public static int NearestCourseRadiusMiles { get; set; } = 5000;
-
         protected IRoundSetupViewManager ViewManager { get; }
 
         protected new ICompeteRoundSetupService RoundSetupService { get; }
@@ -44,12 +39,6 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         protected IRoundConfiguration RoundSetupConfig { get; }
 
         protected IAuthenticationService AuthService { get; }
-
-        protected ICustomerProfileService ProfileService { get; }
-
-        protected IBitmapPhotoRepository BitmapPhotoRepository { get; }
-
-        protected IRoundSettingsService RoundSettingsService { get; }
 
         protected IGolfCoursesService CoursesService { get; }
 
@@ -92,9 +81,6 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             RoundSetupService = roundSetupService;
             RoundSetupConfig = roundSetupConfig ?? throw new ArgumentNullException(nameof(roundSetupConfig));
             AuthService = authService ?? throw new ArgumentNullException(nameof(authService));
-            ProfileService = profileService ?? throw new ArgumentNullException(nameof(profileService));
-            BitmapPhotoRepository = bitmapPhotoRepository ?? throw new ArgumentNullException(nameof(bitmapPhotoRepository));
-            RoundSettingsService = roundSettingsService ?? throw new ArgumentNullException(nameof(roundSettingsService));
             CoursesService = coursesService ?? throw new ArgumentNullException(nameof(coursesService));
             LocationManager = locationManager ?? throw new ArgumentNullException(nameof(locationManager));
 
@@ -237,7 +223,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                     {
                         Latitude = location.Coordinate.Latitude,
                         Longitude = location.Coordinate.Longitude,
-                        Distance = NearestCourseRadiusMiles,
+                        Distance = CourseSearchViewModel.CourseSearchRadiusMiles,
                         Unit = DistanceUnit.Miles,
                         Page = 1,
                         RecordsPerPage = 1,

@@ -52,7 +52,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         }
 
         /// <summary>
-        /// The field initialisers are replaced here, so the first request asks for page 0 with 10
+        /// The field initialisers are replaced here, so the first request asks for page 1 with 10
         /// records per page.
         /// </summary>
         public void Initialize()
