@@ -32,12 +32,6 @@ namespace Android.App
             }
 
             public DateTime Date { get; }
-
-            public int Year => Date.Year;
-
-            public int MonthOfYear => Date.Month - 1;
-
-            public int DayOfMonth => Date.Day;
         }
     }
 }

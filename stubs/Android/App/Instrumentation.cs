@@ -68,9 +68,6 @@ namespace Android.App
             }
         }
 
-        /// <summary>The texts of the toasts shown, oldest first.</summary>
-        public IReadOnlyList<string> Toasts => Android.Widget.Toast.Shown;
-
         /// <summary>Makes the application object (of the manifest's application type).</summary>
         public Application NewApplication(Type type)
         {

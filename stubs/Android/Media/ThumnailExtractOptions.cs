@@ -3,7 +3,6 @@ namespace Android.Media
 {
     public enum ThumnailExtractOptions
     {
-        None = 0,
         RecycleInput = 2,
     }
 }

@@ -8,16 +8,10 @@ namespace Android.OS
     {
         public const int DefaultAmplitude = -1;
 
-        VibrationEffect(long timing, int amplitude)
+        VibrationEffect()
         {
-            Timing = timing;
-            Amplitude = amplitude;
         }
 
-        public long Timing { get; }
-
-        public int Amplitude { get; }
-
-        public static VibrationEffect CreateOneShot(long milliseconds, int amplitude) => new VibrationEffect(milliseconds, amplitude);
+        public static VibrationEffect CreateOneShot(long milliseconds, int amplitude) => new VibrationEffect();
     }
 }

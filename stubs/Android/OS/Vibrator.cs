@@ -1,5 +1,5 @@
-// Stands in for Android.OS.Vibrator (Mono.Android): the device's vibrator; the stand-in counts the
-// vibrations it was asked for.
+// Stands in for Android.OS.Vibrator (Mono.Android): the device's vibrator; the stand-in's device
+// does not vibrate.
 using Android.Runtime;
 
 namespace Android.OS
@@ -10,11 +10,12 @@ namespace Android.OS
         /// <summary>The device's vibrator.</summary>
         internal static Vibrator Device { get; } = new Vibrator();
 
-        /// <summary>The total time (ms) the device was asked to vibrate.</summary>
-        public long VibratedMilliseconds { get; private set; }
+        public void Vibrate(long milliseconds)
+        {
+        }
 
-        public void Vibrate(long milliseconds) => VibratedMilliseconds += milliseconds;
-
-        public void Vibrate(VibrationEffect vibe) => VibratedMilliseconds += vibe.Timing;
+        public void Vibrate(VibrationEffect vibe)
+        {
+        }
     }
 }

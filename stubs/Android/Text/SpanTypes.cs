@@ -3,9 +3,6 @@ namespace Android.Text
 {
     public enum SpanTypes
     {
-        InclusiveExclusive = 17,
         InclusiveInclusive = 18,
-        ExclusiveExclusive = 33,
-        ExclusiveInclusive = 34,
     }
 }

@@ -1,6 +1,5 @@
-// Stands in for Android.Text.SpannableStringBuilder (Mono.Android): text with style spans over ranges.
-using System.Collections.Generic;
-using System.Text;
+// Stands in for Android.Text.SpannableStringBuilder (Mono.Android): text with style spans over ranges
+// (the stand-in's screen prints plain text, so the spans change nothing).
 using Android.Runtime;
 
 namespace Android.Text
@@ -8,26 +7,21 @@ namespace Android.Text
     [Register("android/text/SpannableStringBuilder", DoNotGenerateAcw = true)]
     public class SpannableStringBuilder : Java.Lang.Object, ISpanned
     {
-        readonly StringBuilder text = new StringBuilder();
-        readonly List<(Java.Lang.Object Span, int Start, int End)> spans = new List<(Java.Lang.Object, int, int)>();
-
-        public SpannableStringBuilder()
-        {
-        }
+        readonly string text;
 
         public SpannableStringBuilder(string text)
         {
-            this.text.Append(text);
+            this.text = text;
         }
 
         public int Length() => text.Length;
 
         public char CharAt(int index) => text[index];
 
-        public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags) => spans.Add((what, start, end));
+        public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags)
+        {
+        }
 
-        public IReadOnlyList<(Java.Lang.Object Span, int Start, int End)> Spans => spans;
-
-        public override string ToString() => text.ToString();
+        public override string ToString() => text;
     }
 }

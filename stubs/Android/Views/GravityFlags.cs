@@ -4,8 +4,6 @@ namespace Android.Views
     [System.Flags]
     public enum GravityFlags
     {
-        NoGravity = 0,
-        Start = 8388611,
         End = 8388613,
     }
 }

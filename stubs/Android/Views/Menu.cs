@@ -1,15 +1,12 @@
 // Part of the Android stand-in (no Android counterpart): the IMenu the stand-in's activities and
 // menu providers fill, with its items.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Android.Views
 {
     public class Menu : Java.Lang.Object, IMenu
     {
         readonly List<Item> items = new List<Item>();
-
-        public IReadOnlyList<IMenuItem> Items => items;
 
         public void Clear() => items.Clear();
 
@@ -19,9 +16,6 @@ namespace Android.Views
             items.Add(item);
             return item;
         }
-
-        /// <summary>The item of that title, null when there is none.</summary>
-        public IMenuItem Find(string title) => items.FirstOrDefault(i => i.Title == title);
 
         class Item : Java.Lang.Object, IMenuItem
         {

@@ -6,12 +6,6 @@ namespace Android.Views
     [Register("android/view/MotionEvent", DoNotGenerateAcw = true)]
     public class MotionEvent : Java.Lang.Object
     {
-        public MotionEvent(MotionEventActions action, float rawX)
-        {
-            Action = action;
-            RawX = rawX;
-        }
-
         public MotionEventActions Action { get; }
 
         public float RawX { get; }

@@ -31,7 +31,7 @@ namespace Android.Widget
                 OnItemSelectedListener?.OnNothingSelected(this);
                 return;
             }
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, view, position, id));
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs());
             OnItemSelectedListener?.OnItemSelected(this, view, position, id);
         }
 
@@ -46,21 +46,6 @@ namespace Android.Widget
         /// <summary>Stands in for the arguments of AdapterView's ItemSelected event.</summary>
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
-            {
-                Parent = parent;
-                View = view;
-                Position = position;
-                Id = id;
-            }
-
-            public AdapterView Parent { get; }
-
-            public View View { get; }
-
-            public int Position { get; }
-
-            public long Id { get; }
         }
     }
 }

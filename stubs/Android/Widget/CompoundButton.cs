@@ -30,7 +30,7 @@ namespace Android.Widget
                 if (isChecked == value)
                     return;
                 isChecked = value;
-                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                CheckedChange?.Invoke(this, new CheckedChangeEventArgs());
             }
         }
 
@@ -54,12 +54,6 @@ namespace Android.Widget
         /// <summary>Stands in for the arguments of CompoundButton's CheckedChange event.</summary>
         public class CheckedChangeEventArgs : EventArgs
         {
-            public CheckedChangeEventArgs(bool isChecked)
-            {
-                IsChecked = isChecked;
-            }
-
-            public bool IsChecked { get; }
         }
     }
 }

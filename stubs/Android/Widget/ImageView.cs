@@ -32,8 +32,6 @@ namespace Android.Widget
 
         public bool AdjustViewBounds { get; private set; }
 
-        ScaleType scaleType = ScaleType.FitCenter;
-
         public virtual void SetImageDrawable(Drawable drawable) => Drawable = drawable;
 
         public virtual void SetImageResource(int resId) => SetImageDrawable(resId == 0 ? null : Resources.GetDrawable(resId, null));
@@ -42,9 +40,10 @@ namespace Android.Widget
 
         public void SetAdjustViewBounds(bool adjustViewBounds) => AdjustViewBounds = adjustViewBounds;
 
-        public void SetScaleType(ScaleType scaleType) => this.scaleType = scaleType;
-
-        public ScaleType GetScaleType() => scaleType;
+        /// <summary>How the image fits the view (the stand-in draws no pixels, so it changes nothing).</summary>
+        public void SetScaleType(ScaleType scaleType)
+        {
+        }
 
         internal override void ApplyAttributes(IAttributeSet attrs)
         {
@@ -59,18 +58,11 @@ namespace Android.Widget
         /// <summary>Stands in for ImageView.ScaleType (a Java enum): how an image fits its view.</summary>
         public sealed class ScaleType : Java.Lang.Object
         {
-            ScaleType(string name)
+            ScaleType()
             {
-                Name = name;
             }
 
-            public static ScaleType FitCenter { get; } = new ScaleType("FIT_CENTER");
-
-            public static ScaleType CenterCrop { get; } = new ScaleType("CENTER_CROP");
-
-            public string Name { get; }
-
-            public override string ToString() => Name;
+            public static ScaleType CenterCrop { get; } = new ScaleType();
         }
     }
 }

@@ -14,9 +14,6 @@ namespace TinyPubSubLib
         /// </summary>
         public static void Subscribe(string channel, Action action)
         {
-            if (channel == null) throw new ArgumentNullException(nameof(channel));
-            if (action == null) throw new ArgumentNullException(nameof(action));
-
             lock (subscriptions)
             {
                 if (!subscriptions.TryGetValue(channel, out var actions))
@@ -33,8 +30,6 @@ namespace TinyPubSubLib
         /// </summary>
         public static void Publish(string channel)
         {
-            if (channel == null) throw new ArgumentNullException(nameof(channel));
-
             Action[] actions;
             lock (subscriptions)
             {

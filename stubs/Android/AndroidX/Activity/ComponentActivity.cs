@@ -50,15 +50,6 @@ namespace AndroidX.Activity
                 provider.OnPrepareMenu(OptionsMenu);
         }
 
-        /// <summary>A tap on a menu item: the first provider that handles it; true when one did.</summary>
-        public bool SelectMenuItem(IMenuItem item)
-        {
-            foreach (var provider in menuProviders.ToArray())
-                if (provider.OnMenuItemSelected(item))
-                    return true;
-            return false;
-        }
-
-        public ActivityResultLauncher RegisterForActivityResult(Java.Lang.Object contract, IActivityResultCallback callback) => new ActivityResultLauncher(contract, callback);
+        public ActivityResultLauncher RegisterForActivityResult(Java.Lang.Object contract, IActivityResultCallback callback) => new ActivityResultLauncher();
     }
 }

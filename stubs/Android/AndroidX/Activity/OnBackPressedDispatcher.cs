@@ -20,8 +20,6 @@ namespace AndroidX.Activity
             this.fallback = fallback;
         }
 
-        public void AddCallback(OnBackPressedCallback onBackPressedCallback) => callbacks.Add(onBackPressedCallback);
-
         public void AddCallback(ILifecycleOwner owner, OnBackPressedCallback onBackPressedCallback) => callbacks.Add(onBackPressedCallback);
 
         public void OnBackPressed()

@@ -2,7 +2,6 @@
 // fetches the bytes off the UI thread (http(s) URL or file path), decodes them and, on the UI
 // thread, shows the image and calls Success, or calls Error when the fetch or decoding fails.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -17,7 +16,6 @@ namespace FFImageLoading.Work
     {
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly string url;
-        readonly List<CircleTransformation> transformations = new List<CircleTransformation>();
         Action success;
         Action<Exception> error;
 
@@ -38,11 +36,7 @@ namespace FFImageLoading.Work
             return this;
         }
 
-        public TaskParameter Transform(CircleTransformation transformation)
-        {
-            transformations.Add(transformation);
-            return this;
-        }
+        public TaskParameter Transform(CircleTransformation transformation) => this;
 
         /// <summary>Starts the load into the view; the task ends when the view shows the image or the error was reported.</summary>
         public Task Into(ImageView imageView) => Task.Run(async () =>

@@ -9,9 +9,6 @@ namespace Android.Text.Style
     {
         public ForegroundColorSpan(Color color)
         {
-            ForegroundColor = color;
         }
-
-        public Color ForegroundColor { get; }
     }
 }

@@ -9,9 +9,6 @@ namespace Android.Text.Style
     {
         public StyleSpan(TypefaceStyle style)
         {
-            Style = style;
         }
-
-        public TypefaceStyle Style { get; }
     }
 }

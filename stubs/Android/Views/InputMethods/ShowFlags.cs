@@ -3,8 +3,6 @@ namespace Android.Views.InputMethods
 {
     public enum ShowFlags
     {
-        None = 0,
         Implicit = 1,
-        Forced = 2,
     }
 }

@@ -28,26 +28,11 @@ namespace Yalantis.UCropLib
             this.destination = destination;
         }
 
-        public float AspectRatioX { get; private set; }
-
-        public float AspectRatioY { get; private set; }
-
-        public Options CropOptions { get; private set; }
-
         public static UCrop Of(Android.Net.Uri source, Android.Net.Uri destination) => new UCrop(source, destination);
 
-        public UCrop WithAspectRatio(float x, float y)
-        {
-            AspectRatioX = x;
-            AspectRatioY = y;
-            return this;
-        }
+        public UCrop WithAspectRatio(float x, float y) => this;
 
-        public UCrop WithOptions(Options options)
-        {
-            CropOptions = options;
-            return this;
-        }
+        public UCrop WithOptions(Options options) => this;
 
         public void Start(Activity activity)
         {
@@ -71,15 +56,16 @@ namespace Yalantis.UCropLib
 
         public static Java.Lang.Throwable GetError(Intent result) => result?.GetStringExtra(ExtraError) is string message ? new Java.Lang.Exception(message) : null;
 
+        /// <summary>The crop screen's look and output format (the stand-in's crop screen shows nothing and copies the source).</summary>
         public class Options : Java.Lang.Object
         {
-            public Bitmap.CompressFormat CompressionFormat { get; private set; }
+            public void SetCompressionFormat(Bitmap.CompressFormat format)
+            {
+            }
 
-            public bool CircleDimmedLayer { get; private set; }
-
-            public void SetCompressionFormat(Bitmap.CompressFormat format) => CompressionFormat = format;
-
-            public void SetCircleDimmedLayer(bool isCircle) => CircleDimmedLayer = isCircle;
+            public void SetCircleDimmedLayer(bool isCircle)
+            {
+            }
         }
     }
 }

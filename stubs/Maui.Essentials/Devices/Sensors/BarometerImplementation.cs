@@ -1,6 +1,6 @@
 // Stands in for the barometer sensor of Microsoft.Maui.Essentials: the device has one when the setting PRESSURE (the
-// station pressure in hectopascals) is given; once started, it reports that setting at once and then at the sensor
-// speed's interval (Default 200 ms, UI 60 ms, Game 20 ms, Fastest 5 ms).
+// station pressure in hectopascals) is given; once started, it reports that setting at once and then every 200 ms
+// (the Default sensor speed's interval).
 using System;
 using System.Threading;
 using Microsoft.Maui.ApplicationModel;
@@ -22,7 +22,7 @@ namespace Microsoft.Maui.Devices.Sensors
                 throw new FeatureNotSupportedException("This device has no barometer.");
             }
 
-            var interval = TimeSpan.FromMilliseconds(sensorSpeed switch { SensorSpeed.Fastest => 5, SensorSpeed.Game => 20, SensorSpeed.UI => 60, _ => 200 });
+            var interval = TimeSpan.FromMilliseconds(200);
             Report(null);
             readings = new Timer(Report, null, interval, interval);
         }

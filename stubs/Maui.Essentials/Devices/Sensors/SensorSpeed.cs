@@ -3,9 +3,6 @@ namespace Microsoft.Maui.Devices.Sensors
 {
     public enum SensorSpeed
     {
-        Default,
-        UI,
-        Game,
-        Fastest
+        Default
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for AndroidX.AppCompat.App.ActionBar (Xamarin.AndroidX.AppCompat): the activity's bar,
-// here the toolbar set as support action bar.
+// here the toolbar set as support action bar. Its up button shows while the toolbar has a
+// NavigationClick handler, so the home settings change nothing here.
 using Android.Runtime;
 using AndroidX.AppCompat.Widget;
 
@@ -21,14 +22,16 @@ namespace AndroidX.AppCompat.App
             set => toolbar.Title = value;
         }
 
-        public bool DisplayHomeAsUpEnabled { get; private set; }
+        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp)
+        {
+        }
 
-        public bool HomeButtonEnabled { get; private set; }
+        public void SetHomeButtonEnabled(bool enabled)
+        {
+        }
 
-        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => DisplayHomeAsUpEnabled = showHomeAsUp;
-
-        public void SetHomeButtonEnabled(bool enabled) => HomeButtonEnabled = enabled;
-
-        public void SetHomeAsUpIndicator(int resId) => toolbar.NavigationIcon = resId;
+        public void SetHomeAsUpIndicator(int resId)
+        {
+        }
     }
 }

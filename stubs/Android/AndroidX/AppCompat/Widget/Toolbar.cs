@@ -23,9 +23,6 @@ namespace AndroidX.AppCompat.Widget
 
         public string Title { get; set; }
 
-        /// <summary>The navigation (up) icon's drawable resource; 0 for none.</summary>
-        public int NavigationIcon { get; internal set; }
-
         /// <summary>A tap on the bar: the stand-in takes it as a tap on its navigation (up) button.</summary>
         public override bool PerformClick()
         {

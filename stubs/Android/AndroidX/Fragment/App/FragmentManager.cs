@@ -110,13 +110,14 @@ namespace AndroidX.Fragment.App
             fragment.ParentFragmentManager = null;
         }
 
-        /// <summary>Moves every fragment with its host to a lifecycle state.</summary>
+        /// <summary>Makes the views of the child fragments added while their parent made its view.</summary>
         internal void CreatePendingViews()
         {
             foreach (var fragment in added.Where(f => f.ViewPending).ToList())
                 fragment.PerformCreateView();
         }
 
+        /// <summary>Moves every fragment with its host to a lifecycle state.</summary>
         internal void DispatchState(int newState)
         {
             state = newState;

@@ -6,16 +6,18 @@ namespace AndroidX.RecyclerView.Widget
     {
         internal ItemTouchHelper TouchHelper { get; set; }
 
-        public ItemAnimator Animator { get; private set; }
+        public void SetItemAnimator(ItemAnimator animator)
+        {
+        }
 
-        public void SetItemAnimator(ItemAnimator animator) => Animator = animator;
+        /// <summary>Scrolls a row into view (the stand-in shows every row, so none is off screen).</summary>
+        public void ScrollToPosition(int position)
+        {
+        }
 
-        /// <summary>The adapter position last scrolled to (the stand-in shows every row, so none is off screen).</summary>
-        public int ScrolledToPosition { get; private set; } = -1;
-
-        public void ScrollToPosition(int position) => ScrolledToPosition = position;
-
-        public void SmoothScrollToPosition(int position) => ScrolledToPosition = position;
+        public void SmoothScrollToPosition(int position)
+        {
+        }
 
         /// <summary>Plays the rows' layout animation on the next layout (the stand-in animates nothing).</summary>
         public void ScheduleLayoutAnimation()

@@ -53,8 +53,7 @@ namespace AndroidX.RecyclerView.Widget
 
         public void AddItemDecoration(ItemDecoration decor) => decorations.Add(decor);
 
-        /// <summary>Scrolls by a distance (the host's swipe): tells the scroll listeners; the stand-in
-        /// shows every row already.</summary>
+        /// <summary>Scrolls by a distance: tells the scroll listeners (the stand-in shows every row already).</summary>
         public void ScrollBy(int x, int y)
         {
             foreach (var listener in scrollListeners.ToArray())

@@ -1,5 +1,6 @@
 // Stands in for Google.Android.Material.AppBar.AppBarLayout (Xamarin.Google.Android.Material): a
-// collapsing app bar; the stand-in lays nothing out, so it stays expanded (offset 0).
+// collapsing app bar; the stand-in lays nothing out and scrolls nothing, so it stays expanded
+// (offset 0) and OffsetChanged never comes.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -19,20 +20,20 @@ namespace Google.Android.Material.AppBar
         {
         }
 
-        public event EventHandler<OffsetChangedEventArgs> OffsetChanged;
+        public event EventHandler<OffsetChangedEventArgs> OffsetChanged
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
 
         public int TotalScrollRange => 0;
 
-        /// <summary>Moves the bar (a scroll): tells the listeners the new offset.</summary>
-        public void Offset(int verticalOffset) => OffsetChanged?.Invoke(this, new OffsetChangedEventArgs(verticalOffset));
-
         public class OffsetChangedEventArgs : EventArgs
         {
-            public OffsetChangedEventArgs(int verticalOffset)
-            {
-                VerticalOffset = verticalOffset;
-            }
-
             public int VerticalOffset { get; }
         }
     }

@@ -34,7 +34,7 @@ namespace Google.Android.Material.Tabs
         {
             if (child is TabItem item)
             {
-                var tab = new Tab(this, tabs.Count, item);
+                var tab = new Tab(tabs.Count, item);
                 tabs.Add(tab);
                 item.Click += (sender, e) => Select(tab);
             }
@@ -53,7 +53,7 @@ namespace Google.Android.Material.Tabs
         {
             readonly TextView view;
 
-            internal Tab(TabLayout parent, int position, TextView view)
+            internal Tab(int position, TextView view)
             {
                 Position = position;
                 this.view = view;
