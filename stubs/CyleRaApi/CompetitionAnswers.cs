@@ -1,11 +1,8 @@
 // Stand-in for the CyleRa Graph API's competition service, second part (see CompetitionEndpoints.cs): the answers
 // it builds (competition detail, entries, invites, the scored leaderboard) and the request and response helpers.
-using System.Text.Json;
 using System.Text.Json.Nodes;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer.Handicap;
-using CyleRa.Services.Graph.Abstractions.V2.Contracts.Competition;
-using CyleRa.Services.Graph.Abstractions.V2.Contracts.Invite;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.CompetitionInvite;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard;
@@ -13,9 +10,6 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.WorkflowFlags;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Invite;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
-using CyleRa.Services.Graph.Abstractions.V2.Models.Search;
-using Golf.Abstractions;
-using Golf.Abstractions.Paging;
 using Account = CyleRa.Mobile.Models.DataContracts.CustomerProfileResponse;
 using AccountGender = CyleRa.Mobile.Models.Enumerations.Gender;
 
@@ -63,7 +57,7 @@ namespace CyleRaApi
                 };
                 row.DisplayOrder = i + 1;
             }
-            return rows.Select(p => Typed(p.row)).ToList();
+            return rows.Select(p => GraphAnswers.Typed(p.row, Json)).ToList();
         }
 
         private sealed record Scored(int Thru, int Gross, int Net, int NetToPar, int Points, float? Handicap, List<PlayerRoundHole> Holes);
@@ -272,13 +266,6 @@ namespace CyleRaApi
         private static bool Overlaps(Comp c, DateTime? from, DateTime? to) =>
             (from == null || c.End >= Utc(from.Value)) && (to == null || c.Start <= Utc(to.Value));
 
-        private static double Distance(double lat1, double lon1, double lat2, double lon2, DistanceUnit unit)
-        {
-            double Rad(double d) => d * Math.PI / 180;
-            var a = Math.Pow(Math.Sin(Rad(lat2 - lat1) / 2), 2) + Math.Cos(Rad(lat1)) * Math.Cos(Rad(lat2)) * Math.Pow(Math.Sin(Rad(lon2 - lon1) / 2), 2);
-            return 2 * Math.Asin(Math.Min(1, Math.Sqrt(a))) * (unit == DistanceUnit.Kilometers ? 6371.0088 : 3958.7613);
-        }
-
         private static string NewCode(Store store, int length)
         {
             string code;
@@ -292,23 +279,6 @@ namespace CyleRaApi
 
         private static DateTime Utc(DateTime value) =>
             value.Kind == DateTimeKind.Local ? value.ToUniversalTime() : DateTime.SpecifyKind(value, DateTimeKind.Utc);
-
-        /// <summary>
-        /// One page (1-based) of <paramref name="all"/>; a size of 0 or less means all of them.
-        /// </summary>
-        private static TPage Page<TPage, T>(IEnumerable<T> all, int page, int size) where TPage : PagingResult<T>, new()
-        {
-            var list = all.ToList();
-            page = Math.Max(1, page);
-            size = size <= 0 ? int.MaxValue : size;
-            var skip = (long)(page - 1) * size;
-            return new TPage
-            {
-                Paging = new Paging { Page = page, RecordsPerPage = size },
-                Items = skip >= list.Count ? new List<T>() : list.Skip((int)skip).Take(size).ToList(),
-                TotalRecords = list.Count,
-            };
-        }
 
         private static int Int(HttpRequest request, string name) => int.TryParse(request.Query[name], out var value) ? value : 0;
 
@@ -326,45 +296,16 @@ namespace CyleRaApi
             return values.Count > 0 ? values : null;
         }
 
-        /// <summary>
-        /// The item serialized as its own type, with "$type" naming it for 006's polymorphic converters.
-        /// </summary>
-        private static JsonNode Typed(object value)
-        {
-            var node = JsonSerializer.SerializeToNode(value, value.GetType(), Json);
-            node["$type"] = value.GetType().FullName;
-            return node;
-        }
+        private static Task<T> Read<T>(HttpContext x) => CustomerEndpoints.Read<T>(x);
 
-        private static async Task<T> Read<T>(HttpContext x) where T : class
-        {
-            try
-            {
-                return await JsonSerializer.DeserializeAsync<T>(x.Request.Body, Json);
-            }
-            catch (JsonException)
-            {
-                return null;
-            }
-        }
+        private static IResult Ok<T>(T data) => GraphAnswers.Ok(data, Json);
 
-        private static ResponseResult Success() => new() { ResponseType = ResponseType.Success };
-
-        private static IResult Ok<T>(T data) => Results.Json(new ResponseWrapper<T> { Data = data, ResultMetadata = Success() }, Json);
-
-        private static IResult Done() => Results.Json(new EmptyResponse { ResultMetadata = Success() }, Json);
+        private static IResult Done() => GraphAnswers.Done(Json);
 
         private static IResult NotFound() => Fail(404, "NotFound", "The competition or invite was not found.");
 
         private static IResult SignIn() => Fail(401, "SignInRequired", "Please sign in first.");
 
-        private static IResult Fail(int status, string code, string message) => Results.Json(new ResponseWrapper<object>
-        {
-            ResultMetadata = new ResponseResult
-            {
-                ResponseType = ResponseType.Failure,
-                ErrorDetails = new List<ErrorDetail> { new() { ErrorCode = code, ErrorMessage = message, IsUserFriendly = true } },
-            }
-        }, Json, statusCode: status);
+        private static IResult Fail(int status, string code, string message) => GraphAnswers.Fail(status, code, message, Json);
     }
 }

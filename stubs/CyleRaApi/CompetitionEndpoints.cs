@@ -7,16 +7,13 @@
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
-using CyleRa.Services.Graph.Abstractions.V1.Models.Customer.Handicap;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Invite;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.CompetitionInvite;
-using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.WorkflowFlags;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Invite;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
-using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Search;
 using Golf.Abstractions;
 using Golf.Abstractions.Paging;
@@ -42,9 +39,9 @@ namespace CyleRaApi
         private const string C = "/api/v2/compete/competitions";
 
         /// <summary>
-        /// camelCase, enums as numbers, case-insensitive reading (the clients write PascalCase).
+        /// How answers are written: camelCase, enums as numbers.
         /// </summary>
-        private static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web);
+        private static readonly JsonSerializerOptions Json = CustomerEndpoints.JsonOut;
 
         private static readonly string CodeChars = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789";
 
@@ -111,7 +108,6 @@ namespace CyleRaApi
 
             // Competitions: create, read, search, list, edit, close, cancel.
             app.MapPost(C + "/createSimple", async (HttpContext x) => { return await Create(x, store); });
-            app.MapPost(C, async (HttpContext x) => { return await Create(x, store); });
             app.MapGet(C + "/{id:int}", (HttpContext x, int id) => With(x, store, id, false, (c, me) => Ok(Detail(x, c, me))));
             app.MapGet(C + "/searchCode/{code}", (HttpContext x, string code) =>
             {
@@ -226,7 +222,7 @@ namespace CyleRaApi
                         double? distance = null;
                         if (c.Course?.GeoCoordinate != null && q.GeoCoordinate != null)
                         {
-                            distance = Distance(q.GeoCoordinate.Lat, q.GeoCoordinate.Lon, c.Course.GeoCoordinate.Lat, c.Course.GeoCoordinate.Lon, q.DistanceUnit);
+                            distance = CoursePlayEndpoints.DistanceMeters(q.GeoCoordinate.Lat, q.GeoCoordinate.Lon, c.Course.GeoCoordinate.Lat, c.Course.GeoCoordinate.Lon) / (q.DistanceUnit == DistanceUnit.Kilometers ? 1000 : 1609.344);
                             if (q.Distance > 0 && distance > q.Distance)
                             {
                                 continue;
@@ -240,7 +236,7 @@ namespace CyleRaApi
                         hits.Add(new DistanceSortSearchResult<CompetitionDetail> { Data = Detail(x, c, me), Distance = distance });
                     }
                     var ordered = hits.OrderBy(h => h.Distance ?? double.MaxValue).ThenBy(h => h.Data.StartTimeUtc);
-                    return Ok(Page<PagedSearchResultSet<DistanceSortSearchResult<CompetitionDetail>, CompetitionDetail>, DistanceSortSearchResult<CompetitionDetail>>(
+                    return Ok(GraphAnswers.Page<PagedSearchResultSet<DistanceSortSearchResult<CompetitionDetail>, CompetitionDetail>, DistanceSortSearchResult<CompetitionDetail>>(
                         ordered, q.Paging?.Page ?? 1, q.Paging?.ResultsPerPage ?? 0));
                 }
             });
@@ -261,7 +257,7 @@ namespace CyleRaApi
                         .Where(c => (statuses == null || statuses.Contains((int)c.Status)) && Overlaps(c, from, to))
                         .OrderByDescending(c => c.End).ThenByDescending(c => c.Start)
                         .Select(c => Detail(x, c, me));
-                    return Ok(Page<PagingResult<CompetitionDetail>, CompetitionDetail>(mine, Int(x.Request, "page"), Int(x.Request, "recordsPerPage")));
+                    return Ok(GraphAnswers.Page<PagingResult<CompetitionDetail>, CompetitionDetail>(mine, Int(x.Request, "page"), Int(x.Request, "recordsPerPage")));
                 }
             });
 
@@ -287,7 +283,7 @@ namespace CyleRaApi
                 var withdrawn = Bool(x.Request, "isWithdrawn");
                 var disqualified = Bool(x.Request, "isDisqualified");
                 var entries = c.Entries.Where(e => (withdrawn == null || e.Withdrawn == withdrawn) && (disqualified == null || e.Disqualified == disqualified)).Select(e => ToEntry(x, c, e));
-                return Division(c, divisionId) ?? Ok(Page<PagingResult<CompetitionDivisionEntry>, CompetitionDivisionEntry>(entries, Int(x.Request, "page"), Int(x.Request, "recordsPerPage")));
+                return Division(c, divisionId) ?? Ok(GraphAnswers.Page<PagingResult<CompetitionDivisionEntry>, CompetitionDivisionEntry>(entries, Int(x.Request, "page"), Int(x.Request, "recordsPerPage")));
             }));
             app.MapPut(C + "/{id:int}/divisions/{divisionId:int}/entries/withdraw", (HttpContext x, int id, int divisionId) => With(x, store, id, true, (c, me) =>
             {
@@ -333,7 +329,7 @@ namespace CyleRaApi
 
             // Leaderboard and favourites.
             app.MapGet(C + "/{id:int}/divisions/{divisionId:int}/rounds/{roundId:int}/leaderBoard", (HttpContext x, int id, int divisionId, int roundId) => With(x, store, id, false, (c, me) =>
-                Division(c, divisionId) ?? Round(c, roundId) ?? Ok(Page<PagingResult<JsonNode>, JsonNode>(Leaderboard(x, c, me), Int(x.Request, "page"), Int(x.Request, "recordsPerPage")))));
+                Division(c, divisionId) ?? Round(c, roundId) ?? Ok(GraphAnswers.Page<PagingResult<JsonNode>, JsonNode>(Leaderboard(x, c, me), Int(x.Request, "page"), Int(x.Request, "recordsPerPage")))));
             app.MapPost(C + "/{id:int}/favorites", async (HttpContext x, int id) =>
             {
                 var r = await Read<CreateCompetitionFavoriteGolferRequest>(x);
@@ -366,14 +362,7 @@ namespace CyleRaApi
             {
                 InviteStatus? status = Enum.TryParse<InviteStatus>(x.Request.Query["statusFilter"], true, out var s) ? s : null;
                 var invites = c.Invites.Where(i => status == null || i.Status == status).OrderByDescending(i => i.Created).Select(i => ToInvite(x, c, i));
-                var page = Page<PagingWithAggregatesResult<CompetitionInvite, int>, CompetitionInvite>(invites, Int(x.Request, "page"), Int(x.Request, "recordsPerPage"));
-                page.Aggregates = new Dictionary<string, int>
-                {
-                    ["Pending"] = c.Invites.Count(i => i.Status == InviteStatus.Pending),
-                    ["Accepted"] = c.Invites.Count(i => i.Status == InviteStatus.Accepted),
-                    ["Declined"] = c.Invites.Count(i => i.Status == InviteStatus.Declined),
-                };
-                return Ok(page);
+                return Ok(GraphAnswers.Page<PagingWithAggregatesResult<CompetitionInvite, int>, CompetitionInvite>(invites, Int(x.Request, "page"), Int(x.Request, "recordsPerPage")));
             }));
             app.MapGet(C + "/{id:int}/invites/received", (HttpContext x, int id) =>
             {
@@ -404,8 +393,8 @@ namespace CyleRaApi
                             .SelectMany(c => c.Invites.Where(i => IsFor(i, me, account) && !i.Ignored).Select(i => (c, i)))
                             .Where(p => (statuses == null || statuses.Contains((int)p.i.Status)) && (includeExpired || (p.c.Status == CompetitionStatus.Open && DateTime.UtcNow < p.c.End)))
                             .OrderByDescending(p => p.i.Created)
-                            .Select(p => Typed(ToInvite(x, p.c, p.i)));
-                    return Ok(Page<PagingResult<JsonNode>, JsonNode>(invites, Int(x.Request, "page"), Int(x.Request, "recordsPerPage")));
+                            .Select(p => GraphAnswers.Typed(ToInvite(x, p.c, p.i), Json));
+                    return Ok(GraphAnswers.Page<PagingResult<JsonNode>, JsonNode>(invites, Int(x.Request, "page"), Int(x.Request, "recordsPerPage")));
                 }
             });
             app.MapPatch("/api/v2/invite/received/type/{inviteType}/{referenceId:int}/decline", (HttpContext x, string inviteType, int referenceId) =>

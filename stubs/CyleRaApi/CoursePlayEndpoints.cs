@@ -3,26 +3,19 @@
 // ILinkedHandicapApi and ICustomerProfileApi's e-mail lookup) and for OpenWeatherMap's current-weather call.
 // Courses, side-game templates and each course's weather come from Data/courses.json; outings, rounds, scores,
 // side games and challenges live in memory per host and every total, leaderboard and payout is computed from them.
-// The handicap provider is a plain stand-in: a golfer record per customer, posted scores kept. Not the real server.
+// The handicap provider is a plain stand-in: a golfer record per customer, posted scores checked. Not the real server.
 // This file: the shared store and answers, courses and weather; the other CoursePlay*Endpoints.cs files hold the rest.
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using CyleRa.Mobile.Models.DataContracts;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer.Handicap;
-using CyleRa.Services.Graph.Abstractions.V1.Requests.Customer;
-using CyleRa.Services.Graph.Abstractions.V2.Contracts.Customer.OffPlatformContact;
-using CyleRa.Services.Graph.Abstractions.V2.Contracts.GPA.Golfer;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.OffPlatformContact;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Generic;
-using CyleRa.Services.Graph.Abstractions.V2.Models.GPA;
 using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Search;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Search.Params;
-using Golf.Abstractions;
-using Golf.Abstractions.Paging;
-using GpaGender = CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Common.Gender;
 using V1Gender = CyleRa.Services.Graph.Abstractions.V1.Models.Customer.Gender;
 
 namespace CyleRaApi
@@ -125,7 +118,6 @@ namespace CyleRaApi
             public int NextId = 1;
             public readonly Dictionary<Guid, List<OffPlatformContact>> Contacts = new();
             public readonly Dictionary<Guid, AccessGolfer> Golfers = new();
-            public readonly List<GolferPostScoresRequest> PostedScores = new();
 
             public int NewId() => NextId++;
 
@@ -150,59 +142,24 @@ namespace CyleRaApi
 
         #region Answers
 
-        private static ResponseResult Success => new() { ResponseType = ResponseType.Success };
+        private static IResult Ok<T>(T data) => GraphAnswers.Ok(data, Json);
 
-        private static IResult Ok<T>(T data) => Results.Json(new ResponseWrapper<T> { Data = data, ResultMetadata = Success }, Json);
+        private static IResult Done() => GraphAnswers.Done(Json);
 
-        private static IResult Done() => Results.Json(new EmptyResponse { ResultMetadata = Success }, Json);
-
-        /// <summary>
-        /// A refusal: the HTTP status with the failure metadata the Graph clients read, the message user-friendly.
-        /// </summary>
-        private static IResult Fail(int status, string message) => Results.Json(new EmptyResponse
-        {
-            ResultMetadata = new ResponseResult
-            {
-                ResponseType = ResponseType.Failure,
-                ErrorDetails = new List<ErrorDetail> { new() { ErrorCode = status.ToString(), ErrorMessage = message, IsUserFriendly = true } }
-            }
-        }, Json, statusCode: status);
+        private static IResult Fail(int status, string message) => GraphAnswers.Fail(status, status.ToString(), message, Json);
 
         private static IResult NotSignedIn() => Fail(StatusCodes.Status401Unauthorized, "The customer token is invalid or expired.");
 
         private static IResult NotFound(string what) => Fail(StatusCodes.Status404NotFound, $"The {what} does not exist.");
 
-        private static PagingResult<T> Page<T>(IEnumerable<T> items, int page, int recordsPerPage)
-        {
-            var all = items.ToList();
-            page = Math.Max(page, 1);
-            recordsPerPage = recordsPerPage > 0 ? recordsPerPage : Math.Max(all.Count, 1);
-            return new PagingResult<T>
-            {
-                Paging = new Golf.Abstractions.Paging.Paging { Page = page, RecordsPerPage = recordsPerPage },
-                Items = all.Skip((page - 1) * recordsPerPage).Take(recordsPerPage).ToList(),
-                TotalRecords = all.Count
-            };
-        }
-
-        private static async Task<T> Read<T>(HttpContext context)
-        {
-            try
-            {
-                return await JsonSerializer.DeserializeAsync<T>(context.Request.Body, Json);
-            }
-            catch (JsonException)
-            {
-                return default;
-            }
-        }
+        private static Task<T> Read<T>(HttpContext context) => CustomerEndpoints.Read<T>(context);
 
         private static Guid? CustomerId(CustomerProfileResponse profile) => Guid.TryParse(profile?.CustomerID, out var id) ? id : null;
 
         private static V1Gender ToGender(CyleRa.Mobile.Models.Enumerations.Gender? gender) =>
             gender == CyleRa.Mobile.Models.Enumerations.Gender.Female ? V1Gender.Female : gender == CyleRa.Mobile.Models.Enumerations.Gender.Male ? V1Gender.Male : V1Gender.Unknown;
 
-        private static CustomerProfileSummary Summary(CustomerProfileResponse profile) => profile == null ? null : new CustomerProfileSummary
+        private static CustomerProfileDetail ToProfile(CustomerProfileResponse profile) => profile == null ? null : new CustomerProfileDetail
         {
             CustomerId = CustomerId(profile) ?? Guid.Empty,
             FirstName = profile.FirstName,
@@ -274,7 +231,10 @@ namespace CyleRaApi
             };
         }
 
-        private static double DistanceMeters(double lat1, double lon1, double lat2, double lon2)
+        /// <summary>
+        /// The great-circle distance between two places, in meters (for the competition search too).
+        /// </summary>
+        internal static double DistanceMeters(double lat1, double lon1, double lat2, double lon2)
         {
             double Rad(double d) => d * Math.PI / 180;
             var a = Math.Pow(Math.Sin(Rad(lat2 - lat1) / 2), 2) + Math.Cos(Rad(lat1)) * Math.Cos(Rad(lat2)) * Math.Pow(Math.Sin(Rad(lon2 - lon1) / 2), 2);
@@ -309,7 +269,7 @@ namespace CyleRaApi
                     .Select(c => new DistanceSortSearchResult<GolfCourse> { Data = ToCourse(c), Distance = Math.Round(DistanceMeters(latitude.Value, longitude.Value, c.Lat, c.Lon) / perUnit, 2) })
                     .Where(r => r.Distance <= distance)
                     .OrderBy(r => r.Distance);
-                return Ok(Page(found, page, recordsPerPage));
+                return Ok(GraphAnswers.Page(found, page, recordsPerPage));
             });
 
             app.MapGet(root + "/search/name", (int page, int recordsPerPage, string courseName, string country, HoleFilter? holeFilter) =>
@@ -323,7 +283,7 @@ namespace CyleRaApi
                         && (string.IsNullOrWhiteSpace(country) || country.Equals(c.CountryCode, StringComparison.OrdinalIgnoreCase) || country.Equals(c.Country, StringComparison.OrdinalIgnoreCase)))
                     .OrderBy(c => c.Name)
                     .Select(c => new DistanceSortSearchResult<GolfCourse> { Data = ToCourse(c) });
-                return Ok(Page(found, page, recordsPerPage));
+                return Ok(GraphAnswers.Page(found, page, recordsPerPage));
             });
 
             // OpenWeatherMap's current weather (imperial units): the nearest course's weather within 5 km, else the

@@ -4,7 +4,6 @@
 // challenges with a stake per stage, buy-ins, and each stake's pot paid to its stage's winners; also the
 // customer's off-platform contacts, the e-mail lookup and the handicap provider stand-in (ICustomerOffPlatformContactApi,
 // ICustomerProfileApi, ILinkedHandicapApi). Part of CoursePlayEndpoints (see CoursePlayEndpoints.cs). Not the real server.
-using System.Text.Json;
 using System.Text.Json.Nodes;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
 using CyleRa.Services.Graph.Abstractions.V1.Requests.Customer;
@@ -109,10 +108,7 @@ namespace CyleRaApi
                 entry.NetTotalStrokes = s.Net;
                 entry.GrossTotalStrokes = s.Gross;
                 entry.Holes = s.Holes;
-                // The app picks the entry's class from $type.
-                var node = JsonSerializer.SerializeToNode(entry, entry.GetType(), Json);
-                node["$type"] = $"{entry.GetType().FullName}, {entry.GetType().Assembly.GetName().Name}";
-                return node;
+                return GraphAnswers.Typed(entry, Json);
             }).ToList();
         }
 
@@ -251,7 +247,7 @@ namespace CyleRaApi
                         StageNames = v.Stages.ToDictionary(s => s.Order, s => s.Name)
                     }).ToList()
                 }).Where(t => t.SideGameTemplateVariants.Count > 0);
-                return Ok(Page(templates, page, recordsPerPage));
+                return Ok(GraphAnswers.Page(templates, page, recordsPerPage));
             });
 
             // One game per template variant and round: asking again answers the existing one.
@@ -280,7 +276,7 @@ namespace CyleRaApi
             });
 
             app.MapGet(root, (HttpContext context, int golfOutingId, int golfOutingRoundId) =>
-                WithRound(context, golfOutingId, golfOutingRoundId, true, round => Ok(Page(round.SideGames.Select(g => ToGame(store, g)), 1, 0))));
+                WithRound(context, golfOutingId, golfOutingRoundId, true, round => Ok(GraphAnswers.Page(round.SideGames.Select(g => ToGame(store, g)), 1, 0))));
 
             app.MapGet(root + "/{sideGameId:long}", (HttpContext context, int golfOutingId, int golfOutingRoundId, long sideGameId, bool? includeChallengeResults) =>
                 WithRound(context, golfOutingId, golfOutingRoundId, true, round =>
@@ -355,25 +351,6 @@ namespace CyleRaApi
                 }
             });
 
-            app.MapGet(root + "/{challengeId:int}", (HttpContext context, int challengeId) =>
-                WithChallenge(context, challengeId, (c, _) => Ok(ToChallenge(store, c))));
-
-            app.MapGet(root + "/type/{challengeType:int}/{referenceId:int}", (HttpContext context, int challengeType, int referenceId) =>
-            {
-                lock (store)
-                {
-                    var challenge = challengeType == (int)ChallengeType.CasualPlay ? store.SideGames.FirstOrDefault(g => g.Id == referenceId)?.Challenge : null;
-                    return challenge == null ? NotFound("challenge") : WithChallenge(context, challenge.Id, (c, _) => Ok(ToChallenge(store, c)));
-                }
-            });
-
-            app.MapDelete(root + "/{challengeId:int}", (HttpContext context, int challengeId) =>
-                WithChallenge(context, challengeId, (c, _) =>
-                {
-                    c.Game.Challenge = null;
-                    return Done();
-                }));
-
             // Buys the golfer (given, else the caller's place in the outing) into the named stakes at their buy-in.
             app.MapPost(root + "/{challengeId:int}/buyIn", async (HttpContext context, int challengeId) =>
             {
@@ -409,9 +386,31 @@ namespace CyleRaApi
 
         #region Contacts, customer lookup, linked handicap
 
+        private const string GuestsKey = "CyleRaApi.Guests";
+
+        /// <summary>
+        /// The off-platform contacts (guests) of <paramref name="customer"/>, by last and first name (for the social
+        /// area's recent golfers).
+        /// </summary>
+        internal static List<OffPlatformContact> GuestsOf(HttpContext context, Guid customer) =>
+            context.Items[GuestsKey] is Func<Guid, List<OffPlatformContact>> guests ? guests(customer) : new List<OffPlatformContact>();
+
         private static void MapPeople(WebApplication app, Store store)
         {
             List<OffPlatformContact> ContactsOf(Guid customer) => store.Contacts.TryGetValue(customer, out var list) ? list : store.Contacts[customer] = new List<OffPlatformContact>();
+
+            Func<Guid, List<OffPlatformContact>> guests = customer =>
+            {
+                lock (store)
+                {
+                    return ContactsOf(customer).OrderBy(c => c.LastName).ThenBy(c => c.FirstName).ToList();
+                }
+            };
+            app.Use(async (context, next) =>
+            {
+                context.Items[GuestsKey] = guests;
+                await next();
+            });
 
             OffPlatformContact AddContact(Guid customer, NewOffPlatformContact input)
             {
@@ -423,19 +422,6 @@ namespace CyleRaApi
             bool Valid(NewOffPlatformContact c) => c != null && (!string.IsNullOrWhiteSpace(c.FirstName) || !string.IsNullOrWhiteSpace(c.LastName));
 
             const string contacts = "/api/v2/customer/offPlatformContact";
-            app.MapGet(contacts, (HttpContext context, string filter, int page, int recordsPerPage) =>
-            {
-                if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
-                {
-                    return NotSignedIn();
-                }
-                lock (store)
-                {
-                    var found = ContactsOf(me).Where(c => string.IsNullOrWhiteSpace(filter) || $"{c.FirstName} {c.LastName} {c.EmailAddress}".Contains(filter.Trim(), StringComparison.OrdinalIgnoreCase))
-                        .OrderBy(c => c.LastName).ThenBy(c => c.FirstName);
-                    return Ok(Page(found, page, recordsPerPage));
-                }
-            });
             app.MapPost(contacts, async (HttpContext context) =>
             {
                 var input = await Read<CreateOffPlatformContactRequest>(context);
@@ -514,15 +500,13 @@ namespace CyleRaApi
                 var found = new Dictionary<string, CustomerProfileDetail>();
                 foreach (var email in (input?.EmailAddresses ?? new List<string>()).Where(e => !string.IsNullOrWhiteSpace(e)).Distinct(StringComparer.OrdinalIgnoreCase))
                 {
-                    var profile = CustomerEndpoints.FindCustomer(context, c => string.Equals(c.EmailAddress, email.Trim(), StringComparison.OrdinalIgnoreCase));
-                    var summary = Summary(profile);
-                    found[email] = summary == null ? null : new CustomerProfileDetail { CustomerId = summary.CustomerId, FirstName = summary.FirstName, LastName = summary.LastName, EmailAddress = summary.EmailAddress, Gender = summary.Gender, PrimaryHandicap = summary.PrimaryHandicap };
+                    found[email] = ToProfile(CustomerEndpoints.FindCustomer(context, c => string.Equals(c.EmailAddress, email.Trim(), StringComparison.OrdinalIgnoreCase)));
                 }
                 return Ok((IDictionary<string, CustomerProfileDetail>)found);
             });
 
             // The handicap provider: one golfer record per customer, created when access is requested, its index
-            // the customer's handicap; posted scores are kept.
+            // the customer's handicap.
             app.MapGet("/api/v2/provider", (HttpContext context) =>
                 CustomerEndpoints.GetSignedInCustomer(context) == null ? NotSignedIn() : Ok(new List<GPAProvider> { new() { Name = Provider, IsEnabled = true } }));
 
@@ -552,7 +536,7 @@ namespace CyleRaApi
                         HandicapIndexDisplay = handicap?.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture),
                         AccessStatus = AccessStatus.Active
                     };
-                    return Ok(new EmptyResponse { ResultMetadata = Success });
+                    return Ok(new EmptyResponse { ResultMetadata = GraphAnswers.Success });
                 }
             });
             app.MapGet(golfer + "/customerAccess", (HttpContext context, string provider) =>
@@ -578,27 +562,6 @@ namespace CyleRaApi
                     return g != null && Provider.Equals(provider, StringComparison.OrdinalIgnoreCase)
                         ? Ok(new GolferDetail { GolferId = g.GolferId, FirstName = g.FirstName, LastName = g.LastName, Gender = g.Gender, HandicapIndexValue = g.HandicapIndexValue, HandicapIndexDisplay = g.HandicapIndexDisplay })
                         : NotFound("golfer");
-                }
-            });
-            app.MapPost(golfer + "/{golferId}/postScores", async (HttpContext context, string provider, string golferId) =>
-            {
-                var input = await Read<GolferPostScoresRequest>(context);
-                if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
-                {
-                    return NotSignedIn();
-                }
-                lock (store)
-                {
-                    if (!store.Golfers.TryGetValue(me, out var g) || g.GolferId != golferId || !Provider.Equals(provider, StringComparison.OrdinalIgnoreCase))
-                    {
-                        return Fail(StatusCodes.Status403Forbidden, "The golfer is not linked to this customer.");
-                    }
-                    if (input?.GolfOutingRoundId == null || !Enum.IsDefined(input.Holes))
-                    {
-                        return Fail(StatusCodes.Status400BadRequest, "A posted score needs its round and whether it covers nine or eighteen holes.");
-                    }
-                    store.PostedScores.Add(input);
-                    return Ok(new EmptyResponse { ResultMetadata = Success });
                 }
             });
         }

@@ -1,5 +1,5 @@
 // Stand-in for the CyleRa Graph API's golf outings (called by 006's IGolfOutingsApi): outings with players,
-// rounds, tee groups and assignments, joining by invite or a public link, one player round per golfer and round.
+// rounds, tee groups and assignments, joining a public outing by its link, one player round per golfer and round.
 // Part of CoursePlayEndpoints (see CoursePlayEndpoints.cs). Not the real server.
 using System.Text.Json;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
@@ -142,8 +142,8 @@ namespace CyleRaApi
             AllowNonAdminInvites = o.AllowNonAdminInvites,
             AllowPublicAccess = o.AllowPublicAccess,
             AllowPublicSharingOfScores = o.AllowPublicSharingOfScores,
-            PlayerListPaginated = Page(o.Active.Select(ToPlayer), 1, 0),
-            RoundSummariesPaginated = Page(o.Rounds.Select(r => ToRoundSummary(store, r)), 1, 0)
+            PlayerListPaginated = GraphAnswers.Page(o.Active.Select(ToPlayer), 1, 0),
+            RoundSummariesPaginated = GraphAnswers.Page(o.Rounds.Select(r => ToRoundSummary(store, r)), 1, 0)
         };
 
         private static GolfOutingRoundDetail ToRound(Store store, OutingRound r) => new()
@@ -207,10 +207,9 @@ namespace CyleRaApi
             const string root = "/api/v2/golfOuting";
 
             // Runs the handler for a signed-in member of the outing (or, with anyone, any signed-in customer).
-            IResult WithOuting(HttpContext context, int outingId, bool anyone, Func<Outing, Guid, CyleRa.Mobile.Models.DataContracts.CustomerProfileResponse, IResult> handler)
+            IResult WithOuting(HttpContext context, int outingId, bool anyone, Func<Outing, Guid, IResult> handler)
             {
-                var profile = CustomerEndpoints.GetSignedInCustomer(context);
-                if (CustomerId(profile) is not { } me)
+                if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
                 {
                     return NotSignedIn();
                 }
@@ -225,12 +224,12 @@ namespace CyleRaApi
                     {
                         return Fail(StatusCodes.Status403Forbidden, "The specified user does not have permission to edit the golf outing.");
                     }
-                    return handler(outing, me, profile);
+                    return handler(outing, me);
                 }
             }
 
             IResult WithRound(HttpContext context, int outingId, int roundId, bool anyone, Func<OutingRound, Guid, IResult> handler) =>
-                WithOuting(context, outingId, anyone, (outing, me, _) => outing.Rounds.FirstOrDefault(r => r.Id == roundId) is { } round ? handler(round, me) : NotFound("golf outing round"));
+                WithOuting(context, outingId, anyone, (outing, me) => outing.Rounds.FirstOrDefault(r => r.Id == roundId) is { } round ? handler(round, me) : NotFound("golf outing round"));
 
             app.MapPost(root, async (HttpContext context) =>
             {
@@ -264,12 +263,12 @@ namespace CyleRaApi
             });
 
             app.MapGet(root + "/{golfOutingId:int}", (HttpContext context, int golfOutingId) =>
-                WithOuting(context, golfOutingId, true, (o, _, _) => Ok(ToOuting(store, o))));
+                WithOuting(context, golfOutingId, true, (o, _) => Ok(ToOuting(store, o))));
 
             app.MapPut(root + "/{golfOutingId:int}", async (HttpContext context, int golfOutingId) =>
             {
                 var input = await Read<EditGolfOutingRequest>(context);
-                return WithOuting(context, golfOutingId, false, (o, me, _) =>
+                return WithOuting(context, golfOutingId, false, (o, me) =>
                 {
                     if (o.Admin != me)
                     {
@@ -291,14 +290,14 @@ namespace CyleRaApi
             });
 
             app.MapGet(root + "/{golfOutingId:int}/players", (HttpContext context, int golfOutingId, int page, int recordsPerPage) =>
-                WithOuting(context, golfOutingId, true, (o, _, _) => Ok(Page(o.Active.Select(ToPlayer), page, recordsPerPage))));
+                WithOuting(context, golfOutingId, true, (o, _) => Ok(GraphAnswers.Page(o.Active.Select(ToPlayer), page, recordsPerPage))));
 
             // The admin adds anyone; a member too when non-admin invites are allowed; anyone adds themselves to a
             // public outing. A customer or contact already in the outing is not added twice.
             app.MapPost(root + "/{golfOutingId:int}/players", async (HttpContext context, int golfOutingId) =>
             {
                 var input = await Read<AddGolfOutingPlayerRequest>(context);
-                return WithOuting(context, golfOutingId, true, (o, me, _) =>
+                return WithOuting(context, golfOutingId, true, (o, me) =>
                 {
                     var entries = input?.Players ?? new List<AddGolfOutingPlayerRequest.PlayerEntry>();
                     var onlySelf = entries.Count > 0 && entries.All(e => e.PlayerCustomerId == me);
@@ -332,7 +331,7 @@ namespace CyleRaApi
             });
 
             app.MapDelete(root + "/{golfOutingId:int}/players/{playerId:int}", (HttpContext context, int golfOutingId, int playerId) =>
-                WithOuting(context, golfOutingId, false, (o, _, _) =>
+                WithOuting(context, golfOutingId, false, (o, _) =>
                 {
                     var player = o.Active.FirstOrDefault(p => p.Id == playerId);
                     if (player == null)
@@ -347,7 +346,7 @@ namespace CyleRaApi
             app.MapPut(root + "/{golfOutingId:int}/players/{playerId:int}", async (HttpContext context, int golfOutingId, int playerId) =>
             {
                 var input = await Read<EditGolfOutingPlayerRequest>(context);
-                return WithOuting(context, golfOutingId, false, (o, _, _) =>
+                return WithOuting(context, golfOutingId, false, (o, _) =>
                 {
                     var player = o.Active.FirstOrDefault(p => p.Id == playerId);
                     if (player == null)
@@ -367,55 +366,7 @@ namespace CyleRaApi
             });
 
             app.MapGet(root + "/{golfOutingId:int}/players/self", (HttpContext context, int golfOutingId) =>
-                WithOuting(context, golfOutingId, true, (o, me, _) => o.Active.FirstOrDefault(p => p.CustomerId == me) is { } p ? Ok(ToPlayer(p)) : NotFound("golf outing player")));
-
-            // An invited golfer (by customer or e-mail) takes the place; otherwise a public outing adds them.
-            app.MapPut(root + "/{golfOutingId:int}/players/accept-invite", (HttpContext context, int golfOutingId) =>
-                WithOuting(context, golfOutingId, true, (o, me, profile) =>
-                {
-                    var invited = o.Active.FirstOrDefault(p => p.CustomerId == me)
-                        ?? o.Active.FirstOrDefault(p => p.CustomerId == null && string.Equals(p.Email, profile.EmailAddress, StringComparison.OrdinalIgnoreCase));
-                    if (invited == null)
-                    {
-                        if (!o.AllowPublicAccess)
-                        {
-                            return Fail(StatusCodes.Status403Forbidden, "The specified user does not have permission to edit the golf outing.");
-                        }
-                        if (o.Active.Count() >= o.MaxPlayers)
-                        {
-                            return Fail(StatusCodes.Status400BadRequest, "The max number of players configured would be exceeded by this request.");
-                        }
-                        invited = new Player { Id = store.NewId(), Gender = ToGender(profile.Gender), Handicap = (decimal)(profile.PrimaryHandicap ?? profile.ManualHandicap ?? 0) };
-                        o.Players.Add(invited);
-                    }
-                    invited.CustomerId = me;
-                    invited.Email = profile.EmailAddress;
-                    invited.Given ??= profile.FirstName;
-                    invited.Family ??= profile.LastName;
-                    return Ok(new Golf.Abstractions.EmptyResponse { ResultMetadata = Success });
-                }));
-
-            app.MapGet(root + "/{golfOutingId:int}/rounds", (HttpContext context, int golfOutingId) =>
-                WithOuting(context, golfOutingId, true, (o, _, _) => Ok(Page(o.Rounds.Select(r => ToRoundSummary(store, r)), 1, 0))));
-
-            app.MapPost(root + "/{golfOutingId:int}/rounds", async (HttpContext context, int golfOutingId) =>
-            {
-                var input = await Read<CreateGolfOutingRoundRequest>(context);
-                return WithOuting(context, golfOutingId, false, (o, me, _) =>
-                {
-                    if (o.Admin != me)
-                    {
-                        return Fail(StatusCodes.Status403Forbidden, "The specified user does not have permission to edit the golf outing.");
-                    }
-                    if (CheckRound(store, input) is { } refused)
-                    {
-                        return Fail(StatusCodes.Status400BadRequest, refused);
-                    }
-                    var round = NewRound(store, o, input, Micro(o.Players.First(p => p.CustomerId == me)));
-                    o.Rounds.Add(round);
-                    return Ok(ToRound(store, round));
-                });
-            });
+                WithOuting(context, golfOutingId, true, (o, me) => o.Active.FirstOrDefault(p => p.CustomerId == me) is { } p ? Ok(ToPlayer(p)) : NotFound("golf outing player")));
 
             app.MapGet(root + "/{golfOutingId:int}/rounds/{golfOutingRoundId:int}", (HttpContext context, int golfOutingId, int golfOutingRoundId) =>
                 WithRound(context, golfOutingId, golfOutingRoundId, true, (r, _) => Ok(ToRound(store, r))));

@@ -4,14 +4,10 @@
 // Part of CoursePlayEndpoints (see CoursePlayEndpoints.cs). Not the real server.
 using System.Text.Json;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
-using CyleRa.Services.Graph.Abstractions.V1.Models.Customer.Handicap;
-using CyleRa.Services.Graph.Abstractions.V2.Contracts.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse;
-using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound.Stats;
-using Golf.Abstractions.Paging;
 using V1Gender = CyleRa.Services.Graph.Abstractions.V1.Models.Customer.Gender;
 
 namespace CyleRaApi
@@ -169,7 +165,7 @@ namespace CyleRaApi
                             var detail = ToDetail(store, r);
                             return new PlayerRoundSummary { PlayerRoundId = r.Id, GolfCourse = detail.GolfCourse, TeeTimeUtc = r.TeeTime, ThruHole = detail.ThruHole, TotalGrossStrokes = detail.TotalGrossStrokes };
                         });
-                    return Ok(Page(mine, page, recordsPerPage));
+                    return Ok(GraphAnswers.Page(mine, page, recordsPerPage));
                 }
             });
 
@@ -276,12 +272,6 @@ namespace CyleRaApi
                     return Done();
                 }));
             app.MapDelete(root + "/{playerRoundId:int}/reject", (HttpContext context, int playerRoundId) =>
-                WithPlayerRound(context, playerRoundId, true, (r, _) =>
-                {
-                    r.Deleted = true;
-                    return Done();
-                }));
-            app.MapDelete(root + "/{playerRoundId:int}/delete", (HttpContext context, int playerRoundId) =>
                 WithPlayerRound(context, playerRoundId, true, (r, _) =>
                 {
                     r.Deleted = true;

@@ -266,7 +266,11 @@ namespace CyleRaApi
         internal static IResult Fault(int status, ErrorCode code, string message) =>
             Results.Json(new FaultContract { ErrorCode = code, Message = message }, new JsonSerializerOptions(), statusCode: status);
 
-        private static async Task<T> Read<T>(HttpContext context)
+        /// <summary>
+        /// The request body as <typeparamref name="T"/>, or the default when it is not JSON of that shape (for the other
+        /// areas too).
+        /// </summary>
+        internal static async Task<T> Read<T>(HttpContext context)
         {
             try
             {

@@ -1,11 +1,12 @@
 // Stand-in for the CyleRa customer friends service that 006's ICustomerFriendsApi calls (/api/v1/customer/friends:
-// friends, friend requests received, friend suggestions). It answers from the social area's profiles, requests and
-// friendships, so a request sent here shows on the profiles and in the invitee's notification feed, and the reverse.
+// friends, friend requests received, friend suggestions; /api/v2/customer/socialInteraction: the recent golfers). It
+// answers from the social area's profiles, requests and friendships, so a request sent here shows on the profiles and in
+// the invitee's notification feed, and the reverse.
 using System.Text.Json;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Customer;
 using CyleRa.Services.Graph.Abstractions.V1.Requests.Customer;
-using Golf.Abstractions;
-using Golf.Abstractions.Paging;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.OffPlatformContact;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;
 using Social = Cylera.Social.Model;
 
 namespace CyleRaApi
@@ -39,7 +40,7 @@ namespace CyleRaApi
             FriendRequest Request(Social.FriendRequest r) => new()
             {
                 FriendRequestId = (int)r.FriendRequestId, Status = Enum.Parse<FriendRequestStatus>(r.Status.ToString()), CreatedOnDateTimeUtc = r.CreatedDate,
-                SenderCustomerProfile = Summary(store.Profiles[r.RequestorProfileId]), RecipientCustomerProfile = Summary(store.Profiles[r.InviteeProfileId])
+                SenderCustomerProfile = Summary(store.Profiles[r.RequestorProfileId])
             };
 
             IResult Answer(Social.FriendRequest r, bool accept)
@@ -50,10 +51,11 @@ namespace CyleRaApi
                 return Done();
             }
 
+            IEnumerable<Profile> Friends(Profile me) => store.Profiles.Values.Where(p => store.AreFriends(me.Details.ProfileId, p.Details.ProfileId)).OrderBy(p => p.Details.FirstName);
+
             app.MapGet(root, (HttpContext context, int? page, int? recordsPerPage, string nameFilter) => With(context, null, (me, _) =>
-                Ok(Paged(store.Profiles.Values.Where(p => store.AreFriends(me.Details.ProfileId, p.Details.ProfileId)
-                                                          && (nameFilter == null || $"{p.Details.FirstName} {p.Details.LastName}".Contains(nameFilter, StringComparison.OrdinalIgnoreCase)))
-                    .OrderBy(p => p.Details.FirstName).Select(Summary), page, recordsPerPage))));
+                Ok(GraphAnswers.Page(Friends(me).Where(p => nameFilter == null || $"{p.Details.FirstName} {p.Details.LastName}".Contains(nameFilter, StringComparison.OrdinalIgnoreCase))
+                    .Select(Summary), page ?? 1, recordsPerPage ?? 0))));
 
             // Accepts the other customer's pending request, or sends them one.
             app.MapPut(root + "/add/{customerId}", (HttpContext context, string customerId) => With(context, customerId, (me, other) =>
@@ -81,13 +83,9 @@ namespace CyleRaApi
                 return Ok(Request(request));
             }));
 
-            app.MapDelete(root + "/{customerId}", (HttpContext context, string customerId) => With(context, customerId, (me, other) =>
-                store.Friends.Remove((Math.Min(me.Details.ProfileId, other.Details.ProfileId), Math.Max(me.Details.ProfileId, other.Details.ProfileId)))
-                    ? Done() : Fail(404, "This customer is not a friend.")));
-
             app.MapGet(root + "/requests/received", (HttpContext context, FriendRequestStatus statusFilter, int? page, int? recordsPerPage) => With(context, null, (me, _) =>
-                Ok(Paged(store.Requests.Where(r => r.InviteeProfileId == me.Details.ProfileId && r.Status.ToString() == statusFilter.ToString())
-                    .OrderByDescending(r => r.CreatedDate).Select(Request), page, recordsPerPage))));
+                Ok(GraphAnswers.Page(store.Requests.Where(r => r.InviteeProfileId == me.Details.ProfileId && r.Status.ToString() == statusFilter.ToString())
+                    .OrderByDescending(r => r.CreatedDate).Select(Request), page ?? 1, recordsPerPage ?? 0))));
 
             app.MapPut(root + "/requests/received/{customerId}", (HttpContext context, string customerId) => With(context, customerId, (me, other) =>
                 Answer(store.Pending(other.Details.ProfileId, me.Details.ProfileId), true)));
@@ -99,9 +97,9 @@ namespace CyleRaApi
             app.MapGet(root + "/suggestions", (HttpContext context, int? page, int? recordsPerPage) => With(context, null, (me, _) =>
             {
                 var others = CustomerEndpoints.Customers(context).Where(c => c.CustomerID != me.CustomerId).Select(store.Ensure).ToList();
-                return Ok(Paged(others.Where(p => !me.DismissedSuggestions.Contains(p.Details.ProfileId)
+                return Ok(GraphAnswers.Page(others.Where(p => !me.DismissedSuggestions.Contains(p.Details.ProfileId)
                                                   && store.Relationship(me.Details.ProfileId, p.Details.ProfileId) == Social.ProfileRelationshipType.None)
-                    .Select(Summary), page, recordsPerPage));
+                    .Select(Summary), page ?? 1, recordsPerPage ?? 0));
             }));
 
             app.MapPost(root + "/suggestions/reject", async (HttpContext context) =>
@@ -113,22 +111,28 @@ namespace CyleRaApi
                     return Done();
                 });
             });
+
+            // The recent golfers (006's GetSocialInteractionUsers): the caller's friends, then its off-platform contacts
+            // (guests) from the course-play area, those whose name or e-mail holds the filter; profileTypeFilter
+            // (Customer or Guest, by name or number, repeated or comma-joined) picks the kinds, none given both.
+            app.MapGet("/api/v2/customer/socialInteraction", (HttpContext context, string filter, int? page, int? recordsPerPage, string[] profileTypeFilter) => With(context, null, (me, _) =>
+            {
+                var kinds = profileTypeFilter.SelectMany(f => f.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+                    .Select(f => Enum.TryParse<ProfileTypeFilter>(f, true, out var kind) ? kind : (ProfileTypeFilter?)null).ToList();
+                bool Wanted(ProfileTypeFilter kind) => kinds.Count == 0 || kinds.Contains(kind);
+                bool Matches(string first, string last, string email) => string.IsNullOrWhiteSpace(filter) || $"{first} {last} {email}".Contains(filter.Trim(), StringComparison.OrdinalIgnoreCase);
+                var friends = Wanted(ProfileTypeFilter.Customer) ? Friends(me).Select(Summary).Where(f => Matches(f.FirstName, f.LastName, f.EmailAddress)) : Enumerable.Empty<CustomerProfileSummary>();
+                var guests = Wanted(ProfileTypeFilter.Guest) ? CoursePlayEndpoints.GuestsOf(context, Guid.Parse(me.CustomerId)).Where(g => Matches(g.FirstName, g.LastName, g.EmailAddress)) : Enumerable.Empty<OffPlatformContact>();
+                var entries = friends.Select(f => GraphAnswers.Typed(new RecentSocialInteractionCustomerProfileEntry { CustomerProfile = f }, JsonOut))
+                    .Concat(guests.Select(g => GraphAnswers.Typed(new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = g }, JsonOut)));
+                return Ok(GraphAnswers.Page(entries, page ?? 1, Math.Max(recordsPerPage ?? 20, 1)));
+            }));
         }
 
-        private static PagingResult<T> Paged<T>(IEnumerable<T> all, int? page, int? perPage)
-        {
-            var list = all.ToList();
-            int p = Math.Max(page ?? 1, 1), size = perPage is > 0 ? perPage.Value : Math.Max(list.Count, 1);
-            return new PagingResult<T> { Paging = new Paging { Page = p, RecordsPerPage = size }, Items = list.Skip((int)Math.Min((long)(p - 1) * size, int.MaxValue)).Take(size).ToList(), TotalRecords = list.Count };
-        }
+        private static IResult Ok<T>(T data) => GraphAnswers.Ok(data, JsonOut);
 
-        private static IResult Ok<T>(T data) => Results.Json(new ResponseWrapper<T> { Data = data, ResultMetadata = new ResponseResult { ResponseType = ResponseType.Success } }, JsonOut);
+        private static IResult Done() => GraphAnswers.Done(JsonOut);
 
-        private static IResult Done() => Results.Json(new EmptyResponse { ResultMetadata = new ResponseResult { ResponseType = ResponseType.Success } }, JsonOut);
-
-        private static IResult Fail(int status, string message) => Results.Json(new EmptyResponse
-        {
-            ResultMetadata = new ResponseResult { ResponseType = ResponseType.Failure, ErrorDetails = new List<ErrorDetail> { new() { ErrorCode = status.ToString(), ErrorMessage = message, IsUserFriendly = true } } }
-        }, JsonOut, statusCode: status);
+        private static IResult Fail(int status, string message) => GraphAnswers.Fail(status, status.ToString(), message, JsonOut);
     }
 }

@@ -98,7 +98,7 @@ namespace CyleRaApi
                     if (feed == null) return Results.Unauthorized();
                     int start = Guid.TryParse(fromId, out var from) ? Math.Max(feed.FindIndex(n => n.Id == from), 0) : 0;
                     var page = feed.Skip(start + Math.Max(offset, 0)).Take(limit <= 0 ? feed.Count : limit).ToList();
-                    return Results.Json(page, new System.Text.Json.JsonSerializerOptions(System.Text.Json.JsonSerializerDefaults.Web)); // enums as numbers, as the app reads them
+                    return Results.Json(page, CustomerEndpoints.JsonOut);
                 }
             });
             app.MapGet("/{appName}/unseen-unread-count", (HttpContext context, string appName) =>

@@ -6,7 +6,6 @@ using System.Text;
 using System.Text.Json;
 using CyleRa.Services.Graph.Abstractions.V2.Contracts.Customer.MELRONIX;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.MELRONIX;
-using Golf.Abstractions;
 
 namespace CyleRaApi
 {
@@ -56,7 +55,7 @@ namespace CyleRaApi
                 }
                 lock (links)
                 {
-                    return links.Remove(me.CustomerID) ? Results.Json(new EmptyResponse { ResultMetadata = Success }, CustomerEndpoints.JsonOut) : NotLinked();
+                    return links.Remove(me.CustomerID) ? GraphAnswers.Done(CustomerEndpoints.JsonOut) : NotLinked();
                 }
             });
 
@@ -91,14 +90,9 @@ namespace CyleRaApi
             }
         }
 
-        private static ResponseResult Success => new() { ResponseType = ResponseType.Success };
+        private static IResult Ok<T>(T data) => GraphAnswers.Ok(data, CustomerEndpoints.JsonOut);
 
-        private static IResult Ok<T>(T data) => Results.Json(new ResponseWrapper<T> { Data = data, ResultMetadata = Success }, CustomerEndpoints.JsonOut);
-
-        private static IResult Fail(int status, string message) => Results.Json(new EmptyResponse
-        {
-            ResultMetadata = new ResponseResult { ResponseType = ResponseType.Failure, ErrorDetails = new List<ErrorDetail> { new() { ErrorCode = status.ToString(), ErrorMessage = message, IsUserFriendly = true } } }
-        }, CustomerEndpoints.JsonOut, statusCode: status);
+        private static IResult Fail(int status, string message) => GraphAnswers.Fail(status, status.ToString(), message, CustomerEndpoints.JsonOut);
 
         private static IResult NotSignedIn() => Fail(StatusCodes.Status401Unauthorized, "The customer token is invalid or expired.");
 

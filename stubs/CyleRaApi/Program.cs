@@ -17,7 +17,6 @@ namespace CyleRaApi
             app.MapLookups();
             app.MapAppVersion();
             app.MapSocial();
-            app.MapSocialInteraction();
             app.MapActivityFeed();
             app.MapNotifications();
             app.MapDeviceRegistration();

@@ -17,7 +17,7 @@ namespace CyleRaApi
         /// Answers carry enums as numbers, as the app's Refit settings (no string-enum converter) read them; requests are
         /// read with <see cref="Json"/>, which takes names or numbers.
         /// </summary>
-        private static readonly JsonSerializerOptions JsonOut = new(JsonSerializerDefaults.Web);
+        private static readonly JsonSerializerOptions JsonOut = CustomerEndpoints.JsonOut;
 
         private sealed class Profile
         {
