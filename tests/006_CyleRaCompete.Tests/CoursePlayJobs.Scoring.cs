@@ -243,6 +243,8 @@ namespace CyleRa.Compete.Tests
                 await WalkTo(At(1.6));
                 for (var i = 0; i < 250 && (await Get<IRoundScoringService>().GetRoundGame(true)).PlayerRound.GetRoundHole(1)?.GrossStrokes == null; i++) await Task.Delay(20);
                 Assert.Equal(2, (int?)(await Get<IRoundScoringService>().GetRoundGame(true)).PlayerRound.GetRoundHole(1)?.GrossStrokes);
+                // The scored hole moves the round to the next hole half a second later: that lands here, not in the next test.
+                await Task.Delay(700);
             }
             finally
             {

@@ -47,7 +47,13 @@ namespace CyleRa.Compete.Tests
             await screen.Idle();
             vm.SetRoundType(roundType);
             vm.StartRound();
-            return (RoundStartingView)(await screen.Shown(nameof(IRoundSetupViewManager.ContinueToActiveRoundView)))[0];
+            var started = (RoundStartingView)(await screen.Shown(nameof(IRoundSetupViewManager.ContinueToActiveRoundView)))[0];
+            // The round game manager takes up the started round and its hole in the background: that lands here, not in
+            // a hole the test selects next.
+            var round = (await Get<IRoundScoringService>().GetRoundGame(false)).PlayerRound.PlayerRoundId;
+            for (var i = 0; i < 250 && Get<IRoundGameManager>().RoundGame?.PlayerRound?.PlayerRoundId != round; i++) await Task.Delay(20);
+            await Task.Delay(100);
+            return started;
         }
 
         [Fact]

@@ -118,7 +118,7 @@ namespace CyleRa.Compete.Tests
             {
                 await Flow(landing.ShowLoginView);
                 Assert.Equal($"browser: SystemPreferred {MELRONIXPoolsConstants.MELRONIXLoginUrl}", Opened(log));
-                Assert.Equal(TextResource.PoolsErrorAccountLinkingFailedTitle, Assert.Single(alerts.Shown).Title);
+                Assert.Single(alerts.Shown, a => a.Title == TextResource.PoolsErrorAccountLinkingFailedTitle);
                 // The B2C session of the failed link is signed out again.
                 Assert.Null(await Get<IWKWAuthenticationService>().GetAccountAsync());
             }

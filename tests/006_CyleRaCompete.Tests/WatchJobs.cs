@@ -89,6 +89,8 @@ namespace CyleRa.Compete.Tests
             await holeScreen.Shown(nameof(ISelectHoleViewManager.OnContinueToActiveRound));
             var phoneRound = await Get<IRoundScoringService>().GetRoundGame(false);
             Assert.Equal(courses.CourseResults[0].CourseId, phoneRound.GolfCourse.CourseId);
+            // The phone pushes the started round to the watch, whose card shows the round its manager holds.
+            for (var i = 0; i < 250 && watch.Game.RoundGame == null; i++) await Task.Delay(20);
 
             var card = new RoundScorecardViewModel(View<IRoundScorecardViewManager>(out var cardScreen), watch.Rounds, watch.Game, watch.Data, Get<ICustomerProfileService>());
             card.ViewActivated();
@@ -104,6 +106,8 @@ namespace CyleRa.Compete.Tests
 
             var phoneHole = (await Get<IRoundScoringService>().GetRoundGame(true)).PlayerRound.Holes.First(h => h.HoleNumber == 1);
             Assert.Equal(5, phoneHole.GrossStrokes);
+            // The phone's round moves to the next hole half a second later: that lands here, not in the next test.
+            await Task.Delay(700);
 
             // A casual round has no competition, so its leaderboard says so.
             new RoundLeaderboardViewModel(View<IRoundLeaderboardViewManager>(out var board), watch.Game, watch.Competitions).ViewActivated();
@@ -113,6 +117,9 @@ namespace CyleRa.Compete.Tests
 
             await watch.Rounds.EndRoundGame(false);
             Assert.Null(await Get<IRoundScoringService>().GetRoundGame(true));
+            // The watch stays paired with the phone's session, so its round manager, which hands every hole the phone
+            // selects back to the phone, goes with the test.
+            watch.Game.Dispose();
         }
     }
 }
