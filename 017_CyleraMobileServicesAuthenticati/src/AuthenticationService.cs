@@ -90,9 +90,11 @@ namespace Cylera.Mobile.Services.AuthenticationService
             }
 
             userProfile = profileResponse.Result;
-            if (finalAuthenticationTask != null)
+            // A caller with no final step hands back no task (014's account creation).
+            var finalTask = finalAuthenticationTask?.Invoke();
+            if (finalTask != null)
             {
-                await finalAuthenticationTask();
+                await finalTask;
             }
             AuthenticationSuccess?.Invoke(this, new AuthenticationSuccessEventArgs());
         }

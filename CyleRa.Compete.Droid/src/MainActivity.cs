@@ -73,6 +73,18 @@ namespace CyleRa.Compete.Droid
 
                 return new global::CyleRa.Compete.Droid.Screens.MoreMenuScreen();
             },
+
+            // Competitions (Screens/Competitions)
+
+            // Course-play setup (Screens/CoursePlay)
+
+            // The round (Screens/Round)
+
+            // Results, sharing and stats (Screens/Results)
+
+            // Account, social, handicap, pools, settings (Screens/Account, Screens/Settings)
+
+            // Developer tools (Screens/Developer)
         };
 
         /// <summary>

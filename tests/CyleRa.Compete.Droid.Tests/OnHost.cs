@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Cylera.Mobile.Services.Authentication.Models;
+using Cylera.Mobile.Services.AuthenticationService;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Droid;
+using CyleRaApi;
+
+/// <summary>
+/// What the screen job tests share: the backend stand-in, a program run on the host with typed
+/// commands, waits for what the screen shows, and golfers made through the app.
+/// </summary>
+internal static class OnHost
+{
+    internal const string Password = "Secret123";
+    private static readonly Lazy<Task> Backend = new Lazy<Task>(StartBackendAsync);
+    private static Microsoft.AspNetCore.Builder.WebApplication api;
+
+    private static async Task StartBackendAsync()
+    {
+        // A program started earlier in this process keeps the API address it was given, so the
+        // backend comes back on that address when there was one.
+        var url = Environment.GetEnvironmentVariable("CYLERA_API_BASE_URL")?.TrimEnd('/');
+        if (url == null)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            url = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}";
+            listener.Stop();
+        }
+
+        api = CyleRaApiHost.Build(url);
+        await api.StartAsync();
+        Environment.SetEnvironmentVariable("CYLERA_API_BASE_URL", url + "/");
+        Environment.SetEnvironmentVariable("CYLERA_CACHE_DIR", Path.Combine(Path.GetTempPath(), "cylera-screens-" + Guid.NewGuid().ToString("N")));
+    }
+
+    /// <summary>
+    /// Runs the program on the host with the lines given (a Func line runs at that point, on the
+    /// started program, and gives the command to type); returns what the screen showed.
+    /// </summary>
+    internal static async Task<string> RunAsync(params object[] lines)
+    {
+        await Backend.Value;
+        var screen = new StringWriter();
+        var exit = await Task.Run(() => Android.Host.AndroidHost.Run(typeof(MainApplication).Assembly.Location, new Script(lines), screen));
+        Assert.Equal(0, exit);
+        return screen.ToString();
+    }
+
+    /// <summary>Waits (up to 10 s) until a view of that id is shown (it and its parents visible) and passes the check; then shows the screen again.</summary>
+    internal static Func<string> Until(string id, Func<Android.Views.View, bool> check = null) => () =>
+    {
+        var instrumentation = Android.App.Instrumentation.Current;
+        var framework = id.StartsWith("android:", StringComparison.Ordinal);
+        var number = instrumentation.Application.Resources.GetIdentifier(framework ? id.Substring(8) : id, "id", framework ? "android" : instrumentation.Application.PackageName);
+        return Wait(() => instrumentation.Windows.Any(w => Shown(w.DecorView.FindViewById(number)) is { } v && (check == null || check(v))))();
+    };
+
+    /// <summary>Waits (up to 10 s, on the main thread) until the condition holds, then shows the screen again; fails the test when it never does.</summary>
+    internal static Func<string> Wait(Func<bool> condition) => () =>
+    {
+        var instrumentation = Android.App.Instrumentation.Current;
+        for (var i = 0; i < 100; i++)
+        {
+            var met = false;
+            instrumentation.RunOnMainSync(() => met = condition());
+            if (met)
+            {
+                return "look";
+            }
+
+            Task.Delay(100).Wait();
+        }
+
+        throw new TimeoutException("The screen did not get there in 10 s.");
+    };
+
+    internal static Android.Views.View Shown(Android.Views.View view)
+    {
+        for (var v = view; v != null; v = v.Parent as Android.Views.View)
+        {
+            if (v.Visibility != Android.Views.ViewStates.Visible)
+            {
+                return null;
+            }
+        }
+
+        return view;
+    }
+
+
+    /// <summary>The list (or the view of that type) of that id on screen (the top window's first).</summary>
+    internal static AndroidX.RecyclerView.Widget.RecyclerView List(string id) => (AndroidX.RecyclerView.Widget.RecyclerView)List(id, typeof(AndroidX.RecyclerView.Widget.RecyclerView));
+
+    internal static Android.Views.View List(string id, Type type)
+    {
+        var instrumentation = Android.App.Instrumentation.Current;
+        var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
+        return instrumentation.Windows.Select(w => w.DecorView.FindViewById(number)).LastOrDefault(type.IsInstanceOfType);
+    }
+
+    internal static IAuthenticationService Auth => Locator.Get<IAuthenticationService>();
+
+
+    /// <summary>Signs a fresh golfer up through the app, then out; the command to run next.</summary>
+    internal static Func<string> SignedOutGolfer(out Func<string> email, string lastName = "Golfer")
+    {
+        var address = $"u.{Guid.NewGuid():N}@example.com";
+        email = () => address;
+        return () =>
+        {
+            Auth.CreateUserAsync(address, Password, new UserProfile { FirstName = "Una", LastName = lastName, Address = new UserProfileAddress { City = "Austin", StateProvinceCode = "TX", Country = "US" } }, null).GetAwaiter().GetResult();
+            // Their social profile comes with the first social screen they open.
+            Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(false).GetAwaiter().GetResult();
+            Auth.InvalidateAuthenticationAsync().GetAwaiter().GetResult();
+            return "tap tab_stats";
+        };
+    }
+
+
+    /// <summary>Signs the golfer in through the app; their social profile id.</summary>
+    internal static long SignIn(string email)
+    {
+        Auth.AuthenticateUserAsync(email, Password, null).GetAwaiter().GetResult();
+        Locator.Get<Cylera.Social.Services.IFriendRequestService>().InvalidateCache();
+        return Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(false).GetAwaiter().GetResult().ProfileId;
+    }
+
+    /// <summary>Signs the golfer in through the app, then opens the Account tab.</summary>
+    internal static Func<string> AccountTab(Func<string> email) => () =>
+    {
+        SignIn(email());
+        return "tap tab_account";
+    };
+
+    /// <summary>The first golfer asks the second to be friends and the second accepts, through the app's friend requests; the first is signed in after; the second's profile id.</summary>
+    internal static long Befriend(string first, string second)
+    {
+        var requests = Locator.Get<Cylera.Social.Services.IFriendRequestService>();
+        var secondId = SignIn(second);
+        var answered = new TaskCompletionSource<Cylera.Social.Model.FriendRequest>();
+        EventHandler<Cylera.Social.Model.FriendRequest> onAnswer = (s, r) => answered.TrySetResult(r);
+        requests.FriendRequestResponse += onAnswer;
+        SignIn(first);
+        requests.SendFriendRequestByProfileId(secondId);
+        answered.Task.WaitAsync(TimeSpan.FromSeconds(10)).GetAwaiter().GetResult();
+        answered = new TaskCompletionSource<Cylera.Social.Model.FriendRequest>();
+        SignIn(second);
+        requests.AcceptFriendRequest(requests.GetPendingFriendRequestAsync(1, 10).GetAwaiter().GetResult().Items.Single().FriendRequestId);
+        Assert.Equal(Cylera.Social.Model.FriendRequestStatus.Accepted, answered.Task.WaitAsync(TimeSpan.FromSeconds(10)).GetAwaiter().GetResult().Status);
+        requests.FriendRequestResponse -= onAnswer;
+        SignIn(first);
+        return secondId;
+    }
+
+    /// <summary>A split-payment foursome booked by the signed-in golfer (outside the app, in the backend).</summary>
+    internal static long BookReservation()
+    {
+        var id = Random.Shared.Next(1000, int.MaxValue);
+        SocialEndpoints.AddReservation(api, new SocialEndpoints.Reservation
+        {
+            ReservationId = id, OwnerCustomerId = Auth.GetUserProfileAsync().GetAwaiter().GetResult().Guid,
+            Detail = new Cylera.Social.Model.ReservationDetail { ReservationID = id, Players = 4, IsGroupReservation = true, Time = DateTime.Now.AddDays(3), FacilityDetail = new Cylera.Social.Model.FacilityDetail { Id = 5, Name = "Pine Links" } },
+        });
+        return id;
+    }
+
+    /// <summary>Taps the row at that position of the list of that id.</summary>
+    internal static Func<string> TapRow(string list, int position) => () =>
+    {
+        Android.App.Instrumentation.Current.RunOnMainSync(() => List(list).GetChildAt(position).PerformClick());
+        return "look";
+    };
+
+
+    /// <summary>The host's input: the lines in order, a Func run when its line is read.</summary>
+    internal sealed class Script : TextReader
+    {
+        private readonly Queue<object> lines;
+
+        public Script(IEnumerable<object> lines)
+        {
+            this.lines = new Queue<object>(lines);
+        }
+
+        public override string ReadLine()
+        {
+            if (lines.Count == 0)
+            {
+                return null;
+            }
+
+            var line = lines.Dequeue();
+            return line as string ?? ((Func<string>)line)();
+        }
+    }
+}
