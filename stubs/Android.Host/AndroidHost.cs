@@ -2,9 +2,11 @@
 // the touch input): it loads the app head's assembly, reads its AndroidManifest.xml, creates its
 // Application and launcher activity through the stand-in's Instrumentation (which runs their
 // lifecycle), prints the windows on screen as view trees (type#id "text") and takes
-// "tap <id>", "type <id> <text>" (a spinner: the item's position), "back" and "quit" lines, ids by
-// name or number.
+// "tap <id>", "type <id> <text>" (a spinner: the item's position), "swipe <id> left|right" (a list's
+// row), "back" and "quit" lines, ids by name or number. Commands reach the top window only; "<id>#<n>"
+// is the n-th (from 0) view of that id in it, where rows repeat one id.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -15,6 +17,7 @@ using Android.Content;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
+using AndroidX.RecyclerView.Widget;
 
 namespace Android.Host
 {
@@ -99,9 +102,19 @@ namespace Android.Host
                             }
                         });
                     }
+                    else if (command == "swipe" && words.Length == 3 && (words[2] == "left" || words[2] == "right"))
+                    {
+                        instrumentation.RunOnMainSync(() =>
+                        {
+                            if (!Swipe(Find(instrumentation, words[1]), words[2] == "left" ? ItemTouchHelper.Left : ItemTouchHelper.Right))
+                            {
+                                screen.WriteLine("(nothing happens)");
+                            }
+                        });
+                    }
                     else
                     {
-                        screen.WriteLine("commands: tap <id> | type <id> <text> | back | quit");
+                        screen.WriteLine("commands: tap <id> | type <id> <text> | swipe <id> left|right | back | quit");
                     }
                 }
                 catch (Exception ex) when (ex is InvalidOperationException || ex is InvalidCastException || ex is FormatException)
@@ -136,14 +149,56 @@ namespace Android.Host
             return name == null ? fallback : head.GetTypes().Single(t => t.FullName == name || t.GetCustomAttribute<RegisterAttribute>(false)?.Name.Replace('/', '.') == name);
         }
 
+        /// <summary>
+        /// The view of that id ("name", "android:name" or a number; "#n" the n-th of that id) in the top window.
+        /// </summary>
         private static View Find(Instrumentation instrumentation, string id)
         {
             var app = instrumentation.Application;
-            var number = int.TryParse(id, out var value) ? value
-                : id.StartsWith("android:", StringComparison.Ordinal) ? app.Resources.GetIdentifier(id.Substring(8), "id", "android")
-                : app.Resources.GetIdentifier(id, "id", app.PackageName);
-            return instrumentation.Windows.Reverse().Select(w => w.DecorView.FindViewById(number)).FirstOrDefault(v => v != null)
+            var hash = id.LastIndexOf('#');
+            var position = hash > 0 && int.TryParse(id.Substring(hash + 1), out var n) ? n : 0;
+            var name = hash > 0 ? id.Substring(0, hash) : id;
+            var number = int.TryParse(name, out var value) ? value
+                : name.StartsWith("android:", StringComparison.Ordinal) ? app.Resources.GetIdentifier(name.Substring(8), "id", "android")
+                : app.Resources.GetIdentifier(name, "id", app.PackageName);
+            var top = instrumentation.Windows.LastOrDefault()?.DecorView;
+            return (top == null ? Enumerable.Empty<View>() : Tree(top)).Where(v => v.Id == number).Skip(position).FirstOrDefault()
                 ?? throw new InvalidOperationException($"No view {id} on screen.");
+        }
+
+        /// <summary>
+        /// The view and the views under it, in the order they are printed.
+        /// </summary>
+        private static IEnumerable<View> Tree(View view)
+        {
+            yield return view;
+            if (view is ViewGroup group)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    foreach (var child in Tree(group.GetChildAt(i)))
+                    {
+                        yield return child;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Swipes the list row that holds the view; true when the list took the swipe.
+        /// </summary>
+        private static bool Swipe(View view, int direction)
+        {
+            for (var row = view; row != null; row = row.Parent as View)
+            {
+                if (row.Parent is RecyclerView list)
+                {
+                    var position = Enumerable.Range(0, list.ChildCount).First(i => list.GetChildAt(i) == row);
+                    return list.Swipe(position, direction);
+                }
+            }
+
+            return false;
         }
 
         private static void Print(Instrumentation instrumentation, TextWriter screen)

@@ -48,7 +48,24 @@ internal static class OnHost
     {
         await Backend.Value;
         var screen = new StringWriter();
-        var exit = await Task.Run(() => Android.Host.AndroidHost.Run(typeof(MainApplication).Assembly.Location, new Script(lines), screen));
+        int exit;
+        try
+        {
+            exit = await Task.Run(() => Android.Host.AndroidHost.Run(typeof(MainApplication).Assembly.Location, new Script(lines), screen));
+        }
+        catch (TimeoutException ex)
+        {
+            // The program stays as it was left: its activities go, so the next test starts its own.
+            var instrumentation = Android.App.Instrumentation.Current;
+            foreach (var activity in instrumentation.Activities.Reverse())
+            {
+                instrumentation.RunOnMainSync(activity.Finish);
+            }
+
+            var shown = screen.ToString();
+            throw new TimeoutException(ex.Message + " Last screen:\n" + shown.Substring(Math.Max(0, shown.LastIndexOf("----", StringComparison.Ordinal))), ex);
+        }
+
         Assert.Equal(0, exit);
         return screen.ToString();
     }

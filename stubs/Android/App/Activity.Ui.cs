@@ -139,6 +139,7 @@ namespace Android.App
         internal virtual void PerformDestroy()
         {
             IsDestroyed = true;
+            Dialog.RemoveWindowsOf(this);
             OnDestroy();
             Application?.Dispatch(c => c.OnActivityDestroyed(this));
         }

@@ -111,6 +111,17 @@ namespace Android.App
             DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>Takes the dialogs of a destroyed activity off the screen, as Android drops a leaked window.</summary>
+        internal static void RemoveWindowsOf(Context context)
+        {
+            lock (showing)
+            {
+                foreach (var dialog in showing.Where(d => d.Context == context))
+                    dialog.IsShowing = false;
+                showing.RemoveAll(d => d.Context == context);
+            }
+        }
+
         /// <summary>Cancels the dialog: tells the cancel listeners, then dismisses it.</summary>
         public void Cancel()
         {
