@@ -77,6 +77,14 @@ namespace CyleRa.Compete.Droid
             // Competitions (Screens/Competitions)
 
             // Course-play setup (Screens/CoursePlay)
+            ["feature_play"] = _ => new global::CyleRa.Compete.Droid.Screens.CoursePlay.CoursePlayLandingScreen(),
+            ["course_search"] = _ => new global::CyleRa.Compete.Droid.Screens.CoursePlay.CourseSearchScreen(),
+            [RoundSetupScreen] = setup => new global::CyleRa.Compete.Droid.Screens.CoursePlay.RoundSetupScreen(setup),
+            ["select_side_games"] = roundStarted => new global::CyleRa.Compete.Droid.Screens.CoursePlay.SelectSideGamesScreen(roundStarted),
+            ["select_side_game_detail"] = _ => new global::CyleRa.Compete.Droid.Screens.CoursePlay.SelectSideGameDetailScreen(),
+            ["side_game_detail_challenge"] = editing => new global::CyleRa.Compete.Droid.Screens.CoursePlay.SideGameDetailChallengeScreen(editing is true),
+            ["select_challenges"] = _ => new global::CyleRa.Compete.Droid.Screens.CoursePlay.SelectChallengesScreen(),
+            ["create_side_game_challenge"] = _ => new global::CyleRa.Compete.Droid.Screens.CoursePlay.CreateSideGameChallengeScreen(),
 
             // The round (Screens/Round)
 

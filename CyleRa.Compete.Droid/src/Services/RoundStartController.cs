@@ -1,6 +1,8 @@
 using System;
 using CyleRa.Compete.CoursePlay.Interfaces;
+using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.Services.AppSettings.Model;
+using CyleRa.Compete.Util;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 
 namespace CyleRa.Compete.Droid.Services
@@ -14,7 +16,11 @@ namespace CyleRa.Compete.Droid.Services
 
         public void SetupGroupScoringRound(Guid inviteeID, int outingID, int outingRoundID, IRoundConfiguration roundConfig) => Open(MainActivity.RoundSetupScreen, roundConfig);
 
-        public void SetupQuickGroupScoringRound(Guid inviteeID, int outingID, int outingRoundID, IRoundConfiguration roundConfig) => Open(MainActivity.RoundSetupScreen, roundConfig);
+        /// <summary>
+        /// The joined round is already the phone's round (resumed and its scorecard accepted): its hole screen.
+        /// </summary>
+        public void SetupQuickGroupScoringRound(Guid inviteeID, int outingID, int outingRoundID, IRoundConfiguration roundConfig) =>
+            RoundStartUtil.GetCoursePlayStartingViewAsync().ContinueWith(view => ThreadingUtil.RunOnUiThread(() => ContinueToRoundScoring(view.Result)));
 
         public void SetupCompetitionRound(CompetitionDetail competition, IRoundConfiguration roundConfig) => Open(MainActivity.RoundSetupScreen, (competition, roundConfig));
 

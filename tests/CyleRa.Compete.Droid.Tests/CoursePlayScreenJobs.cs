@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.CoursePlay.Util;
+using CyleRa.Compete.DeepLinking.Models;
+using CyleRa.Compete.DeepLinking.Services;
+using CyleRa.Compete.DeepLinking.Util;
+using CyleRa.Compete.Droid;
+using CyleRa.Compete.Droid.Screens.CoursePlay;
+using CyleRa.Compete.Services.GraphApi.Interfaces.Scoring;
+using CyleRa.Compete.Services.ScoringEngine.Interfaces;
+using CyleRa.Compete.Util;
+using Newtonsoft.Json.Linq;
+using static OnHost;
+
+/// <summary>
+/// Jobs P1-P6: the Play tab and the course-play setup screens on the host, against the backend stand-in.
+/// The device stands in New York: Harbor Pines Golf Club (1001) is the nearest course, Cedar Ridge Golf
+/// Course (1002) is found by name.
+/// </summary>
+public class CoursePlayScreenJobs
+{
+    private const string RoundScoring = "Round Scoring";
+
+    [Fact]
+    public async Task P1_CourseSelectListsTheNearestCoursesFindsOneByNameAndPicksIt()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, PlayTab(email), "tap play_course_select", Until("play_course_row"), "type play_search_text Cedar",
+            Until("play_course_row", v => Text(v).StartsWith("Cedar Ridge")), TapText("play_course_row", "Cedar Ridge"), Until("play_setup_round"), "quit");
+
+        // Nearest first, then the name's match; the pick is the setup's course and the screen closed.
+        Assert.Contains("Nearest Courses", shown);
+        Assert.Matches("play_search_heading \"Nearest Courses\"\\s+LinearLayout#play_search_results\\s+TextView#play_course_row \"Harbor Pines Golf Club", shown);
+        Assert.Contains("play_search_heading \"Search Results\"", shown);
+        Assert.Equal(1002, Locator.Get<IRoundSetupService>().SelectedGolfCourse.CourseId);
+    }
+
+    [Fact]
+    public async Task P2_RoundSetupTakesTheSearchedCourseItsTeesAndHandicapScoring()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_course", v => Text(v).StartsWith("Harbor Pines")),
+            "tap play_setup_course", Until("play_course_row"), "type play_search_text Cedar", TapText("play_course_row", "Cedar Ridge"),
+            Until("play_setup_course", v => Text(v).StartsWith("Cedar Ridge")), "tap play_setup_tees", Until("play_setup_pick"), "tap play_setup_pick#1",
+            Until("play_setup_tees", v => Text(v).Contains("Gold")), "tap play_setup_handicap", "tap play_setup_pick#0",
+            Until("play_setup_handicap", v => Text(v).EndsWith(TextResource.On)), "tap play_setup_games", Until("play_games_primary"), "quit");
+
+        // The course's tees were offered; the choices went to the setup on the way to the side games.
+        Assert.Contains("TextView#play_setup_pick \"Black\"", shown);
+        Assert.Contains("TextView#play_setup_pick \"Silver\"", shown);
+        var setup = Locator.Get<CyleRa.Compete.Services.CoursePlay.Interfaces.ICompeteRoundSetupService>();
+        Assert.Equal((1002, "Gold", 100, 1), (setup.SelectedGolfCourse.CourseId, setup.SelectedMarker.Name, setup.HandicapPercentage, setup.StartingHole));
+    }
+
+    [Fact]
+    public async Task P3_SideGamesWithAStakeAndAChallengeStartTheRoundWithBoth()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await WithWageringRegion(() => RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), "tap play_setup_games",
+            Until("play_game_row"), TapText("play_game_row", "Nassau"), Until("play_wager_amount"), "type play_wager_amount 5", Until("play_wager_total", v => Text(v).EndsWith("= 15")), "tap play_detail_add",
+            Until("play_games_secondary"), TapText("play_game_row", "Stableford"), Until("play_wager_amount"), "tap play_detail_add",
+            Until("play_games_selected", v => Text(v).Contains("Stableford")), "tap play_games_secondary", Until("play_challenge_row"), TapText("play_challenge_row", "Stableford"),
+            Until("play_create_save"), "tap play_create_more", "tap play_create_save", Until("play_challenges_selected", v => Text(v).Contains("Stableford")),
+            "tap play_challenges_start", Until("main_screen_title", v => Text(v) == RoundScoring), "quit"));
+
+        // Nassau staked 5 a stage over its three stages; Stableford's challenge made on the challenges screen (6, one stage).
+        Assert.Contains("Nassau (Stroke Play): 15", shown);
+        Assert.Contains("TextView#play_challenges_selected \"Nassau: 15\\nStableford: 6\"", shown);
+        var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
+        var games = await Locator.Get<IGolfOutingsService>().GetSideGames(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
+        Assert.Equal(new[] { "Nassau", "Stableford" }, games.Items.Select(g => g.SideGameTemplateName).OrderBy(n => n));
+    }
+
+    [Fact]
+    public async Task P4_StartRoundFromThePlayTabLandsOnTheHoleScreenAndTheBackendHoldsTheRound()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), "tap play_setup_start",
+            Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
+
+        Assert.Contains("play_setup_course \"Harbor Pines Golf Club", shown);
+        var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
+        Assert.Equal(1001, round.GolfCourse.CourseId);
+        var held = await Locator.Get<IGolfOutingsService>().GetGolfOutingRound(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
+        Assert.Equal(new Guid((await Auth.GetUserProfileAsync()).Guid), Assert.Single(held.PlayerRounds).PlayerCustomerId);
+    }
+
+    [Fact]
+    public async Task P5_ASecondGolferJoinsThePublicRoundFromItsLinkAndLandsOnItsHoleScreen()
+    {
+        var ann = SignedOutGolfer(out var annEmail, "Ann");
+        var bob = SignedOutGolfer(out var bobEmail, "Bob");
+        string link = null;
+        var shown = await RunAsync(ann, bob, PlayTab(annEmail), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), "tap play_setup_start",
+            Until("main_screen_title", v => Text(v) == RoundScoring), (Func<string>)(() =>
+            {
+                // Ann makes her round public and shares its link (its QR code holds the same link); Bob signs in on his phone.
+                Assert.True(OutingsUtil.ToggleRoundPublicAsync().GetAwaiter().GetResult());
+                link = DeepLinkUtil.GetJoinUrlAsync().GetAwaiter().GetResult();
+                SignIn(bobEmail());
+                return "tap tab_stats";
+            }), "tap tab_play", Until("play_setup_round"), (Func<string>)(() =>
+            {
+                // The link as the app reads it, joined from Bob's Play tab as the link's handling does.
+                Assert.True(new DeepLinkParser().TryParseUri(new Uri(link), out var deepLink));
+                var query = Assert.IsType<OutingsQuery>(deepLink.Query);
+                var playTab = MainActivity.Current.SupportFragmentManager.Fragments.OfType<CoursePlayLandingScreen>().Single();
+                _ = OutingsUtil.JoinPublicRoundAsync(playTab, query.ID, query.RoundID, () => throw new InvalidOperationException("The join failed."));
+                return "look";
+            }), Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
+
+        Assert.Equal(DeepLinkType.JoinOutingRound, (new DeepLinkParser().TryParseUri(new Uri(link), out var parsed), parsed.Type).Item2);
+        var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
+        var held = await Locator.Get<IGolfOutingsService>().GetGolfOutingRound(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
+        Assert.Equal(2, held.PlayerRounds.Count);
+        Assert.Equal(new Guid((await Auth.GetUserProfileAsync()).Guid), held.PlayerRounds.Single(r => r.PlayerRoundId == round.UserRoundId).PlayerCustomerId);
+    }
+
+    [Fact]
+    public async Task P6_AfterTheProgramIsStartedAgainThePlayTabResumesTheRound()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), "tap play_setup_start",
+            Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
+        var started = (await Locator.Get<IRoundScoringService>().GetRoundGame()).UserRoundId;
+
+        var shown = await RunAsync(Until("play_resume"), "tap play_resume", Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
+
+        Assert.Contains("Button#play_resume \"Resume Round: Harbor Pines Golf Club\"", shown);
+        Assert.Equal(started, (await Locator.Get<IRoundScoringService>().GetRoundGame()).UserRoundId);
+    }
+
+    [Fact]
+    public async Task P2_WithoutLocationNoCourseIsNearAndStartingReportsTheMissingCourseOnTheScreen()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_PERMISSION_LOCATIONWHENINUSE", "Denied");
+        string shown;
+        try
+        {
+            shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_course", v => ((Android.Widget.TextView)v).Enabled), "tap play_setup_start",
+                Until("play_setup_course", v => ((Android.Widget.TextView)v).Error != null), "tap play_setup_course", Until("play_search_empty"), "quit");
+        }
+        finally
+        {
+            // The golfer allows location again for the tests after.
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_PERMISSION_LOCATIONWHENINUSE", null);
+            await Locator.Get<CyleRa.Compete.Device.Services.Interfaces.IDeviceLocationManager>().RequestAuthorization();
+        }
+
+        // The course row asks for a course and says so when the round is started; no round began.
+        Assert.Contains($"play_setup_course \"{TextResource.SelectCourse}\" (error: {TextResource.SelectCourse})", shown);
+        Assert.Contains($"play_search_empty \"{TextResource.ErrorMessageNoNearbyCourses}\"", shown);
+        Assert.DoesNotContain(RoundScoring, shown);
+        Assert.Null(await Locator.Get<IRoundScoringService>().GetRoundGame());
+    }
+
+    [Fact]
+    public async Task P3_OutsideTheWageringRegionsGamesTakeNoStakeAndOnlyOneGameACategory()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), "tap play_setup_games",
+            Until("play_game_row"), TapText("play_game_row", "Stroke Play"), Until("play_detail_add"), "tap play_detail_add", Until("play_games_selected", v => Text(v) == "Stroke Play"),
+            TapText("play_game_row", "Nassau"), Until("android:button1"), "tap android:button1", "quit");
+
+        // No wager on the Play tab, the plain game sheet, no challenges; Nassau is refused beside Stroke Play.
+        Assert.Contains("Button#play_wager [gone]", shown);
+        Assert.DoesNotContain("play_wager_amount", shown);
+        Assert.Contains("Button#play_games_secondary [gone]", shown);
+        Assert.Contains(string.Format(TextResource.SideGameLimitSelectionTitle, "Traditional"), shown);
+    }
+
+    /// <summary>The fresh golfer signs in through the app and opens the Play tab.</summary>
+    private static Func<string> PlayTab(Func<string> email) => () =>
+    {
+        SignIn(email());
+        return "tap tab_play";
+    };
+
+    /// <summary>Taps the first view of that id whose text holds the text (waiting for it).</summary>
+    private static Func<string> TapText(string id, string text) => () =>
+    {
+        var command = "look";
+        Wait(() =>
+        {
+            var index = Views(id).FindIndex(v => Text(v).Contains(text));
+            command = $"tap {id}#{index}";
+            return index >= 0;
+        })();
+        return command;
+    };
+
+    private static string Text(Android.Views.View view) => ((Android.Widget.TextView)view).Text;
+
+    /// <summary>The views of that id in the top window, in the order the host counts them.</summary>
+    private static List<Android.Views.View> Views(string id)
+    {
+        var instrumentation = Android.App.Instrumentation.Current;
+        var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
+        var found = new List<Android.Views.View>();
+        void Walk(Android.Views.View view)
+        {
+            if (view.Id == number)
+            {
+                found.Add(view);
+            }
+
+            if (view is Android.Views.ViewGroup group)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    Walk(group.GetChildAt(i));
+                }
+            }
+        }
+
+        Walk(instrumentation.Windows.Last().DecorView);
+        return found;
+    }
+
+    /// <summary>
+    /// Runs with the remote configuration's wagering regions holding the device's country (US), as the
+    /// configuration of a region that allows money games would.
+    /// </summary>
+    private static async Task<string> WithWageringRegion(Func<Task<string>> run)
+    {
+        // The device's facts stay in the shipped file.
+        if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CYLERA_DEVICE_SETTINGS")))
+        {
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_SETTINGS", HeadSettings.FilePath);
+        }
+
+        var settings = HeadSettings.Read();
+        settings["REMOTE_CONFIG"]["BaseAppSettings"]["wageringRegions"] = new JArray("US");
+        var file = Path.Combine(Path.GetTempPath(), $"cylera-wagering-{Guid.NewGuid():N}.json");
+        File.WriteAllText(file, settings.ToString());
+        Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", file);
+        try
+        {
+            return await run();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", null);
+            File.Delete(file);
+        }
+    }
+}
