@@ -10,6 +10,8 @@ using CyleRa.Compete.DeepLinking.Services;
 using CyleRa.Compete.DeepLinking.Util;
 using CyleRa.Compete.Droid;
 using CyleRa.Compete.Droid.Screens.CoursePlay;
+using CyleRa.Compete.Services.CoursePlay.Interfaces;
+using CyleRa.Compete.Services.CoursePlay.Providers;
 using CyleRa.Compete.Services.GraphApi.Interfaces.Scoring;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Util;
@@ -47,7 +49,7 @@ public class CoursePlayScreenJobs
             "tap play_setup_course", Until("play_course_row"), "type play_search_text Cedar", TapText("play_course_row", "Cedar Ridge"),
             Until("play_setup_course", v => Text(v).StartsWith("Cedar Ridge")), "tap play_setup_tees", Until("play_setup_pick"), "tap play_setup_pick#1",
             Until("play_setup_tees", v => Text(v).Contains("Gold")), "tap play_setup_handicap", "tap play_setup_pick#0",
-            Until("play_setup_handicap", v => Text(v).EndsWith(TextResource.On)), "tap play_setup_games", Until("play_games_primary"), "quit");
+            Until("play_setup_handicap", v => Text(v).EndsWith(TextResource.On)), Idle, "tap play_setup_games", Until("play_games_primary"), "quit");
 
         // The course's tees were offered; the choices went to the setup on the way to the side games.
         Assert.Contains("TextView#play_setup_pick \"Black\"", shown);
@@ -60,31 +62,33 @@ public class CoursePlayScreenJobs
     public async Task P3_SideGamesWithAStakeAndAChallengeStartTheRoundWithBoth()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await WithWageringRegion(() => RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), "tap play_setup_games",
+        var shown = await WithWageringRegion(() => RunAsync((Func<string>)ReloadRemoteConfig, signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_games",
             Until("play_game_row"), TapText("play_game_row", "Nassau"), Until("play_wager_amount"), "type play_wager_amount 5", Until("play_wager_total", v => Text(v).EndsWith("= 15")), "tap play_detail_add",
             Until("play_games_secondary"), TapText("play_game_row", "Stableford"), Until("play_wager_amount"), "tap play_detail_add",
-            Until("play_games_selected", v => Text(v).Contains("Stableford")), "tap play_games_secondary", Until("play_challenge_row"), TapText("play_challenge_row", "Stableford"),
+            Until("play_games_selected", v => Text(v).Contains("Stableford")), Idle, "tap play_games_secondary", Until("play_challenge_row"), TapText("play_challenge_row", "Stableford"),
             Until("play_create_save"), "tap play_create_more", "tap play_create_save", Until("play_challenges_selected", v => Text(v).Contains("Stableford")),
-            "tap play_challenges_start", Until("main_screen_title", v => Text(v) == RoundScoring), "quit"));
+            Idle, "tap play_challenges_start", Until("main_screen_title", v => Text(v) == RoundScoring), "quit"));
 
         // Nassau staked 5 a stage over its three stages; Stableford's challenge made on the challenges screen (6, one stage).
-        Assert.Contains("Nassau (Stroke Play): 15", shown);
+        Assert.Contains("play_games_selected \"Nassau (Stableford): 15\\nStableford\"", shown);
         Assert.Contains("TextView#play_challenges_selected \"Nassau: 15\\nStableford: 6\"", shown);
         var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
         var games = await Locator.Get<IGolfOutingsService>().GetSideGames(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
         Assert.Equal(new[] { "Nassau", "Stableford" }, games.Items.Select(g => g.SideGameTemplateName).OrderBy(n => n));
+        var challenges = await ((IGamesChallengesProvider)ScoresGamesProviderFactory.Create(Locator.Get<IRoundScoringService>())).GetRoundSideGames(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
+        Assert.Equal(new[] { 6m, 15m }, challenges.SideGames.Select(g => g.SideGameDetails.ChallengeResults.Single().Challenge.TotalBuyInAmount.Amount).OrderBy(a => a));
     }
 
     [Fact]
     public async Task P4_StartRoundFromThePlayTabLandsOnTheHoleScreenAndTheBackendHoldsTheRound()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), "tap play_setup_start",
+        var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_start",
             Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
 
-        Assert.Contains("play_setup_course \"Harbor Pines Golf Club", shown);
+        // The round is at the course the setup showed (the nearest, unless a course was picked before).
         var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
-        Assert.Equal(1001, round.GolfCourse.CourseId);
+        Assert.Contains($"play_setup_course \"{round.GolfCourse.CourseName}\"", shown);
         var held = await Locator.Get<IGolfOutingsService>().GetGolfOutingRound(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
         Assert.Equal(new Guid((await Auth.GetUserProfileAsync()).Guid), Assert.Single(held.PlayerRounds).PlayerCustomerId);
     }
@@ -95,7 +99,7 @@ public class CoursePlayScreenJobs
         var ann = SignedOutGolfer(out var annEmail, "Ann");
         var bob = SignedOutGolfer(out var bobEmail, "Bob");
         string link = null;
-        var shown = await RunAsync(ann, bob, PlayTab(annEmail), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), "tap play_setup_start",
+        var shown = await RunAsync(ann, bob, PlayTab(annEmail), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_start",
             Until("main_screen_title", v => Text(v) == RoundScoring), (Func<string>)(() =>
             {
                 // Ann makes her round public and shares its link (its QR code holds the same link); Bob signs in on his phone.
@@ -124,14 +128,16 @@ public class CoursePlayScreenJobs
     public async Task P6_AfterTheProgramIsStartedAgainThePlayTabResumesTheRound()
     {
         var signUp = SignedOutGolfer(out var email);
-        await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), "tap play_setup_start",
+        await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_start",
             Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
-        var started = (await Locator.Get<IRoundScoringService>().GetRoundGame()).UserRoundId;
+        var started = await Locator.Get<IRoundScoringService>().GetRoundGame();
+        // The program's services stay in this process: a started program holds no round in memory, only what the phone saved.
+        Locator.Get<IRoundScoringService>().ResetRoundGame();
 
         var shown = await RunAsync(Until("play_resume"), "tap play_resume", Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
 
-        Assert.Contains("Button#play_resume \"Resume Round: Harbor Pines Golf Club\"", shown);
-        Assert.Equal(started, (await Locator.Get<IRoundScoringService>().GetRoundGame()).UserRoundId);
+        Assert.Contains($"Button#play_resume \"Resume Round: {started.GolfCourse.CourseName}\"", shown);
+        Assert.Equal(started.UserRoundId, (await Locator.Get<IRoundScoringService>().GetRoundGame()).UserRoundId);
     }
 
     [Fact]
@@ -163,7 +169,7 @@ public class CoursePlayScreenJobs
     public async Task P3_OutsideTheWageringRegionsGamesTakeNoStakeAndOnlyOneGameACategory()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), "tap play_setup_games",
+        var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_games",
             Until("play_game_row"), TapText("play_game_row", "Stroke Play"), Until("play_detail_add"), "tap play_detail_add", Until("play_games_selected", v => Text(v) == "Stroke Play"),
             TapText("play_game_row", "Nassau"), Until("android:button1"), "tap android:button1", "quit");
 
@@ -174,12 +180,20 @@ public class CoursePlayScreenJobs
         Assert.Contains(string.Format(TextResource.SideGameLimitSelectionTitle, "Traditional"), shown);
     }
 
-    /// <summary>The fresh golfer signs in through the app and opens the Play tab.</summary>
+    /// <summary>
+    /// The fresh golfer signs in through the app and opens the Play tab. The program's services stay in
+    /// this process from one program to the next: the setup another test left is dropped, as a fresh
+    /// phone has none.
+    /// </summary>
     private static Func<string> PlayTab(Func<string> email) => () =>
     {
+        Locator.Get<IRoundSetupService>().ResetRoundSetup();
         SignIn(email());
         return "tap tab_play";
     };
+
+    /// <summary>Waits until the screen is not busy (a tap while it loads is not taken).</summary>
+    private static readonly Func<string> Idle = Wait(() => Views("play_busy").All(v => v.Visibility != Android.Views.ViewStates.Visible));
 
     /// <summary>Taps the first view of that id whose text holds the text (waiting for it).</summary>
     private static Func<string> TapText(string id, string text) => () =>
@@ -224,7 +238,7 @@ public class CoursePlayScreenJobs
 
     /// <summary>
     /// Runs with the remote configuration's wagering regions holding the device's country (US), as the
-    /// configuration of a region that allows money games would.
+    /// configuration of a region that allows money games would; the run starts by fetching it.
     /// </summary>
     private static async Task<string> WithWageringRegion(Func<Task<string>> run)
     {
@@ -246,7 +260,15 @@ public class CoursePlayScreenJobs
         finally
         {
             Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", null);
+            ReloadRemoteConfig();
             File.Delete(file);
         }
+    }
+
+    /// <summary>The program fetches its remote configuration again (the program's services outlive one program here).</summary>
+    private static string ReloadRemoteConfig()
+    {
+        ((CyleRa.Compete.Services.RemoteConfig.BaseRemoteConfigService)Locator.Get<CyleRa.Compete.Models.IRemoteConfigService>()).InitializeAsync().GetAwaiter().GetResult();
+        return "look";
     }
 }

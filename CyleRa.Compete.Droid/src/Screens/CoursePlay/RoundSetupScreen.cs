@@ -77,7 +77,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
         public void UpdateUi()
         {
             var items = viewModel.RoundSetupItems;
-            Row(Resource.Id.play_setup_course, viewModel.CourseItem, items, $"{viewModel.CourseItem.NameText} {viewModel.CourseItem.AddressText}".Trim());
+            Row(Resource.Id.play_setup_course, viewModel.CourseItem, items, viewModel.CourseItem.NameText);
             Row(Resource.Id.play_setup_holes, viewModel.RoundTypeItem, items, $"{viewModel.RoundTypeItem.TitleText}: {viewModel.RoundTypeItem.GetRoundTypeTitle(viewModel.RoundTypeItem.Data)}");
             Row(Resource.Id.play_setup_starting_hole, viewModel.StartingHoleItem, items, $"{viewModel.StartingHoleItem.NameText}: {viewModel.StartingHoleItem.ValueText}");
             Row(Resource.Id.play_setup_tees, viewModel.TeeMarkerItem, items, $"{viewModel.TeeMarkerItem.NameText}: {viewModel.TeeMarkerItem.ValueText}");

@@ -26,6 +26,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
     {
         private SelectChallengesViewModel viewModel;
         private bool detailOpen;
+        private bool busy;
         private View view;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -47,6 +48,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             // The new challenge's sheet saved into the view model: nothing to load again.
             detailOpen = false;
             RefreshChallengeGroups();
+            IsBusy(busy);
             return view;
         }
 
@@ -60,7 +62,11 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             base.OnDestroyView();
         }
 
-        public void IsBusy(bool isBusy) => view.FindViewById(Resource.Id.play_busy).Visibility = isBusy ? ViewStates.Visible : ViewStates.Gone;
+        public void IsBusy(bool isBusy)
+        {
+            busy = isBusy;
+            view.FindViewById(Resource.Id.play_busy).Visibility = isBusy ? ViewStates.Visible : ViewStates.Gone;
+        }
 
         /// <summary>
         /// The games by challenge type (a picked one marked), the challenges made and start.

@@ -33,6 +33,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
         private SelectSideGamesViewModel viewModel;
         private bool wagering;
         private bool detailOpen;
+        private bool busy;
         private View view;
 
         public SelectSideGamesScreen(object argument)
@@ -57,6 +58,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             // The detail is a sheet over the games: its choice is already in the view model.
             detailOpen = false;
             RefreshSideGameItems();
+            IsBusy(busy);
             return view;
         }
 
@@ -70,7 +72,11 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             base.OnDestroyView();
         }
 
-        public void IsBusy(bool isBusy) => view.FindViewById(Resource.Id.play_busy).Visibility = isBusy ? ViewStates.Visible : ViewStates.Gone;
+        public void IsBusy(bool isBusy)
+        {
+            busy = isBusy;
+            view.FindViewById(Resource.Id.play_busy).Visibility = isBusy ? ViewStates.Visible : ViewStates.Gone;
+        }
 
         /// <summary>
         /// The games by category (a game's state beside it), the games picked and the actions.
