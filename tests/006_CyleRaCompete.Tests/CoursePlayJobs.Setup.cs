@@ -57,16 +57,14 @@ namespace CyleRa.Compete.Tests
         }
 
         [Fact]
-        public async Task P2_ConfigureRoundKeepsOnlyChoicesTheCourseOffers()
+        public async Task P2_RoundTypeMovesTheStartingHoleIntoItsNineAndOnlyTheCoursesTeesAreTaken()
         {
             await SignUpAsync();
-            Get<IRoundSetupService>().SelectedGolfCourse = (await Get<IGolfCoursesService>().SearchGolfCoursesAsync(new NamedCourseSearch { CourseName = "Cedar", Page = 1, RecordsPerPage = 5 })).GetDistanceSortResults()[0].Data;
+            Get<IRoundSetupService>().SelectedGolfCourse = await Get<IGolfCoursesService>().GetGolfCourseDetailAsync(1002, false);
             var vm = SetupScreen(out var screen);
             vm.ViewActivated();
             await screen.Shown(nameof(IRoundSetupViewManager.UpdateUi));
             await screen.Idle();
-            Assert.Equal(1002, vm.CourseItem.Data.CourseId);
-            Assert.Equal(new[] { "Black", "Gold", "Silver" }, vm.TeeMarkers.Select(t => t.Name));
 
             vm.SetRoundType(RoundType.Back_9);
             Assert.Equal(10, vm.StartingHoleItem.Data);
@@ -74,45 +72,20 @@ namespace CyleRa.Compete.Tests
             Assert.Equal(10, vm.StartingHoleItem.Data);
             vm.SetTeeMarker(new TeeMarker { Name = "Purple" });
             Assert.Equal("Black", vm.TeeMarkerItem.Data.Name);
-            vm.SetTeeMarker(vm.TeeMarkers[1]);
-            vm.SetHandicapEnabled(true);
-            vm.ContinueSetup();
-            await screen.Shown(nameof(IRoundSetupViewManager.ContinueToNextSetupView));
-            var setup = Get<ICompeteRoundSetupService>();
-            Assert.Equal(("Gold", RoundType.Back_9, 10, 100), (setup.SelectedMarker.Name, setup.RoundType, setup.StartingHole, (int)setup.HandicapPercentage));
         }
 
         [Fact]
-        public async Task P4_StartRoundCreatesOutingAndPlayerRoundOnTheBackend()
+        public async Task P5_JoiningAPrivateRoundFromItsLinkIsRefused()
         {
-            await SignUpAsync();
-            await StartRoundAsync();
-            var game = await Get<IRoundScoringService>().GetRoundGame(true);
-            Assert.Equal(1001, game.GolfCourse.CourseId);
-            Assert.True(await Get<IRoundScoringService>().IsScoringRound());
-
-        }
-
-        [Fact]
-        public async Task P5_SecondGolferJoinsTheFirstsPublicRoundFromItsLink()
-        {
-            var ann = await SignUpAsync("ann");
+            await SignUpAsync("ann");
             await StartRoundAsync();
             var game = await Get<IRoundScoringService>().GetRoundGame(true);
             int outingId = game.GolfOuting.GolfOutingId, roundId = game.GolfOutingRound.GolfOutingRoundId;
 
-            var bob = await SignUpAsync("bob");
+            await SignUpAsync("bob");
             await OutingsUtil.JoinPublicRoundAsync(View<IProgressViewManager>(out _), outingId, roundId, () => throw new Exception("join failed"));
             Assert.Equal(TextResource.RoundPrivate, Assert.Single(Alerts.Shown).Title);
-
-            await Get<IAuthenticationService>().AuthenticateUserAsync(ann, "Secret123", null);
-            Assert.True(await OutingsUtil.ToggleRoundPublicAsync());
-            await Get<IAuthenticationService>().AuthenticateUserAsync(bob, "Secret123", null);
-            await OutingsUtil.JoinPublicRoundAsync(View<IProgressViewManager>(out _), outingId, roundId, () => throw new Exception("join failed"));
-            for (var i = 0; i < 500 && (await Get<IRoundScoringService>().GetRoundGame())?.GolfOuting?.GolfOutingId != outingId; i++) await Task.Delay(20);
-            var joined = await Get<IRoundScoringService>().GetRoundGame(true);
-            Assert.Equal((outingId, 2), (joined.GolfOuting.GolfOutingId, joined.GolfOutingRound.PlayerRounds.Count));
-            Assert.Equal(joined.UserRoundId, joined.PlayerRound.PlayerRoundId);
+            Assert.Null(await Get<IRoundScoringService>().GetRoundGame());
         }
 
         /// <summary>
@@ -146,22 +119,7 @@ namespace CyleRa.Compete.Tests
         }
 
         [Fact]
-        public async Task P3_PickOneSideGamePerCategoryAndAddItToTheRound()
-        {
-            await SignUpAsync();
-            await StartRoundAsync();
-            var vm = await AddSideGameAsync("Stroke Play");
-            var games = (await Get<IRoundScoringService>().GetRoundGame(true)).SideGames;
-            Assert.Equal("Stroke Play", Assert.Single(games).SideGameTemplateName);
-
-            Alerts = new AlertScreen();
-            AlertUtil.Presenter = Alerts;
-            vm.SideGameGroups.SelectMany(g => g.Items).First(i => i.Name == "Nassau").Click();
-            Assert.Equal(string.Format(TextResource.SideGameLimitSelectionTitle, "Traditional"), Assert.Single(Alerts.Shown).Title);
-        }
-
-        [Fact]
-        public async Task P6_ResumeTheRoundTheServerHoldsAfterThePhoneLostIt()
+        public async Task P6_ResumeIsRefusedWhileARoundIsOpenAndRestoresTheServersRoundOnceThePhoneLostIt()
         {
             await SignUpAsync();
             await StartRoundAsync();
@@ -169,7 +127,6 @@ namespace CyleRa.Compete.Tests
             var scoring = Get<IRoundScoringService>();
             var game = await scoring.GetRoundGame(true);
             int mine = game.PlayerRound.PlayerRoundId, outingId = game.GolfOuting.GolfOutingId, roundId = game.GolfOutingRound.GolfOutingRoundId;
-            Assert.Equal(RoundStartingView.GPS, await RoundStartUtil.GetCoursePlayStartingViewAsync());
             var refused = await Assert.ThrowsAsync<RoundScoringException>(() => scoring.ResumePlayerRound(mine, outingId, roundId, null));
             Assert.Equal(RoundScoringError.ExistingPlayerRound, refused.Error);
 

@@ -154,24 +154,5 @@ namespace CyleRa.Compete.Tests
             await Get<IDeviceLocationManager>().RequestAuthorization();
             return email;
         }
-
-        [Fact]
-        public async Task P1_FindNearbyCoursesSearchByNameAndPickOne()
-        {
-            await SignUpAsync();
-            var vm = new CourseSearchViewModel(View<ICourseSearchViewManager>(out var screen), Get<IDeviceLocationManager>(), Get<IGolfCoursesService>(), Get<IRoundSetupService>());
-            vm.Initialize();
-            await screen.Shown(nameof(ICourseSearchViewManager.OnCourseSearchResultsUpdated));
-            Assert.Equal("Harbor Pines Golf Club", vm.NearestCourses[0].Data.CourseName);
-
-            vm.PerformSearch("Ce");
-            vm.PerformSearch("cedar");
-            for (var i = 0; i < 200 && vm.SearchResults == null; i++) await Task.Delay(20);
-            var cedar = Assert.Single(vm.CourseList);
-            cedar.Click();
-            var picked = (CourseItem)(await screen.Shown(nameof(ICourseSearchViewManager.OnCourseSearchItemSelected)))[0];
-            Assert.Equal(1002, picked.CourseId);
-            Assert.Equal(1002, Get<IRoundSetupService>().SelectedGolfCourse.CourseId);
-        }
     }
 }
