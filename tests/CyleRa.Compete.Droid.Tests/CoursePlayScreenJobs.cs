@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using CyleRa.Compete.Bootstrapping;
-using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.DeepLinking.Models;
 using CyleRa.Compete.DeepLinking.Services;
 using CyleRa.Compete.DeepLinking.Util;
@@ -99,7 +98,7 @@ public class CoursePlayScreenJobs
         var ann = SignedOutGolfer(out var annEmail, "Ann");
         var bob = SignedOutGolfer(out var bobEmail, "Bob");
         string link = null;
-        var shown = await RunAsync(ann, bob, PlayTab(annEmail), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_start",
+        await RunAsync(ann, bob, PlayTab(annEmail), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_start",
             Until("main_screen_title", v => Text(v) == RoundScoring), (Func<string>)(() =>
             {
                 // Ann makes her round public and shares its link (its QR code holds the same link); Bob signs in on his phone.
@@ -111,13 +110,13 @@ public class CoursePlayScreenJobs
             {
                 // The link as the app reads it, joined from Bob's Play tab as the link's handling does.
                 Assert.True(new DeepLinkParser().TryParseUri(new Uri(link), out var deepLink));
+                Assert.Equal(DeepLinkType.JoinOutingRound, deepLink.Type);
                 var query = Assert.IsType<OutingsQuery>(deepLink.Query);
                 var playTab = MainActivity.Current.SupportFragmentManager.Fragments.OfType<CoursePlayLandingScreen>().Single();
                 _ = OutingsUtil.JoinPublicRoundAsync(playTab, query.ID, query.RoundID, () => throw new InvalidOperationException("The join failed."));
                 return "look";
             }), Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
 
-        Assert.Equal(DeepLinkType.JoinOutingRound, (new DeepLinkParser().TryParseUri(new Uri(link), out var parsed), parsed.Type).Item2);
         var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
         var held = await Locator.Get<IGolfOutingsService>().GetGolfOutingRound(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
         Assert.Equal(2, held.PlayerRounds.Count);
