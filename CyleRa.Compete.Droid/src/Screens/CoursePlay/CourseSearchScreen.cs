@@ -31,6 +31,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             search.Hint = TextResource.CourseSearchPlaceholder;
             search.TextChanged += (s, e) => viewModel.PerformSearch(search.Text);
                         viewModel.Initialize();
+            CoursePlayLandingScreen.ShowTitle(this, Resource.String.screen_course_search);
             return view;
         }
 

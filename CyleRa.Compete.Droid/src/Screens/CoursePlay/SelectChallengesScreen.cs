@@ -49,6 +49,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             detailOpen = false;
             RefreshChallengeGroups();
             IsBusy(busy);
+            CoursePlayLandingScreen.ShowTitle(this, Resource.String.screen_select_challenges);
             return view;
         }
 
