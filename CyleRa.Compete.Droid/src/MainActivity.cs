@@ -83,6 +83,23 @@ namespace CyleRa.Compete.Droid
             // Results, sharing and stats (Screens/Results)
 
             // Account, social, handicap, pools, settings (Screens/Account, Screens/Settings)
+            [global::CyleRa.Compete.Droid.Screens.Account.GolfIDAuthScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Account.GolfIDAuthScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Account.SuggestedFriendsScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Account.SuggestedFriendsScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Account.ActivityFeedScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Account.ActivityFeedScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Account.NotificationFeedScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Account.NotificationFeedScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Settings.LinkHandicapInitScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.LinkHandicapInitScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Settings.LinkedHandicapHomeScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.LinkedHandicapHomeScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Settings.ConnectedAccountsScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.ConnectedAccountsScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Settings.PoolsLoginScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.PoolsLoginScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Settings.PoolsWebViewScreen.Name] = page => new global::CyleRa.Compete.Droid.Screens.Settings.PoolsWebViewScreen((global::CyleRa.Compete.Droid.Screens.Settings.PoolsWebViewScreen.Page)page),
+            [global::CyleRa.Compete.Droid.Screens.Settings.WebViewScreen.Name] = url => new global::CyleRa.Compete.Droid.Screens.Settings.WebViewScreen((string)url),
+            [global::CyleRa.Compete.Droid.Screens.Settings.AppIntroScreen.GpsName] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.AppIntroScreen(false),
+            [global::CyleRa.Compete.Droid.Screens.Settings.AppIntroScreen.NotificationsName] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.AppIntroScreen(true),
+            [global::CyleRa.Compete.Droid.Screens.Settings.GeneralSettingsScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.GeneralSettingsScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Settings.ReviewAppScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.ReviewAppScreen(),
+            // The more menu's Privacy item (and the account-settings link) is the settings list, whose
+            // Social Preferences row opens 028's privacy settings; this replaces the entry above.
+            ["feature_privacy"] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.GeneralSettingsScreen(),
 
             // Developer tools (Screens/Developer)
         };

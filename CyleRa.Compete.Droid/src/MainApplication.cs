@@ -73,6 +73,7 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IDataRecordUploader, CyleRa.Compete.DataRecording.Services.MessageGatewayDataRecordUploader>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<ISFMCDataUpdater, SFMCDataUpdater>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IPoolsFlowViewManager, PoolsFlowViewManager>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterType<CyleRa.Compete.Services.IntroScreen.IAppIntroScreenService, AppIntroScreenService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterInstance<CyleRa.Compete.Services.Wearables.Interfaces.IXPCSessionService>(WatchSessionService.CreatePhoneEnd(), LifetimeManagers.SingletonInstanceManager);
         }
 

@@ -3,8 +3,9 @@
 // Application and launcher activity through the stand-in's Instrumentation (which runs their
 // lifecycle), prints the windows on screen as view trees (type#id "text") and takes
 // "tap <id>", "type <id> <text>" (a spinner: the item's position), "swipe <id> left|right" (a list's
-// row), "back" and "quit" lines, ids by name or number. Commands reach the top window only; "<id>#<n>"
-// is the n-th (from 0) view of that id in it, where rows repeat one id.
+// row), "follow <id> <url>" (a link followed in a web view), "back" and "quit" lines, ids by name or
+// number. Commands reach the top window only; "<id>#<n>" is the n-th (from 0) view of that id in it,
+// where rows repeat one id.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -112,9 +113,13 @@ namespace Android.Host
                             }
                         });
                     }
+                    else if (command == "follow" && words.Length == 3)
+                    {
+                        instrumentation.RunOnMainSync(() => ((Android.Webkit.WebView)Find(instrumentation, words[1])).FollowLink(words[2]));
+                    }
                     else
                     {
-                        screen.WriteLine("commands: tap <id> | type <id> <text> | swipe <id> left|right | back | quit");
+                        screen.WriteLine("commands: tap <id> | type <id> <text> | swipe <id> left|right | follow <id> <url> | back | quit");
                     }
                 }
                 catch (Exception ex) when (ex is InvalidOperationException || ex is InvalidCastException || ex is FormatException)

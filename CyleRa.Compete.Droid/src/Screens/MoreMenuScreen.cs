@@ -14,7 +14,8 @@ namespace CyleRa.Compete.Droid.Screens
 {
     /// <summary>
     /// The Account tab signed in: the more menu (006's MoreMenuViewModel). The name opens the
-    /// personal profile, the account button the account edit screen, a feature row its feature.
+    /// personal profile, the account button the account edit screen, a feature row its feature;
+    /// the account area's own screens that nothing else opens have a button each.
     /// </summary>
     public class MoreMenuScreen : Fragment, IMoreMenuViewManager
     {
@@ -30,6 +31,10 @@ namespace CyleRa.Compete.Droid.Screens
             view.FindViewById(Resource.Id.more_account).Click += (s, e) => viewModel.PerformAccountAction();
             view.FindViewById(Resource.Id.more_create_account).Click += (s, e) => viewModel.PerformCreateAccountAction();
             view.FindViewById(Resource.Id.more_log_in_out).Click += (s, e) => viewModel.PerformLogInOrOutAction();
+            view.FindViewById(Resource.Id.acct_more_suggested_friends).Click += (s, e) => MainActivity.Current?.OpenScreen(Account.SuggestedFriendsScreen.Name, null);
+            view.FindViewById(Resource.Id.acct_more_activity).Click += (s, e) => MainActivity.Current?.OpenScreen(Account.ActivityFeedScreen.Name, null);
+            view.FindViewById(Resource.Id.acct_more_notifications).Click += (s, e) => MainActivity.Current?.OpenScreen(Account.NotificationFeedScreen.Name, null);
+            view.FindViewById(Resource.Id.acct_more_review).Click += (s, e) => MainActivity.Current?.OpenScreen(Settings.ReviewAppScreen.Name, null);
             viewModel.Initialize();
             return view;
         }

@@ -1,3 +1,4 @@
+using Android.Views;
 using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Mobile.GeoData.Service.Interfaces;
@@ -9,7 +10,8 @@ namespace CyleRa.Compete.Droid.Screens
 {
     /// <summary>
     /// The signed-in golfer's own profile (028), from the more menu's name: account and social
-    /// sections with their edit screens, and the photo picked and cropped by its activity.
+    /// sections with their edit screens, and the photo picked and cropped by its activity;
+    /// Compete's card and tab follow them.
     /// </summary>
     public class PersonalProfileScreen : BasePersonalProfileFragment
     {
@@ -25,6 +27,12 @@ namespace CyleRa.Compete.Droid.Screens
         {
             Activity?.Finish();
             MainActivity.Current?.ShowLoginView();
+        }
+
+        protected override void SetupContentView(View view, ViewGroup container)
+        {
+            base.SetupContentView(view, container);
+            ContentView.AddView(new Account.CompetePersonalProfileCard(Activity, ContentView).View);
         }
 
         protected override BaseCustomerProfileEditFragment GetCustomerProfileEditFragment() => new CustomerProfileEditScreen();

@@ -1,3 +1,5 @@
+using Android.OS;
+using Android.Views;
 using Cylera.Mobile.Services.AuthenticationService;
 using Cylera.Social.Services;
 using CyleRa.Compete.Bootstrapping;
@@ -10,12 +12,27 @@ namespace CyleRa.Compete.Droid.Screens
 {
     /// <summary>
     /// A golfer's public profile (028), opened from find friends, the friends list and the
-    /// notifications; the friend count opens the friends list.
+    /// notifications; the friend count opens the friends list. Compete's card and tab follow it.
     /// </summary>
     public class PublicProfileScreen : BasePublicProfileFragment
     {
+        private Account.CompetePublicProfileCard competeCard;
+
         public PublicProfileScreen(long profileId) : base(profileId)
         {
+        }
+
+        public override void OnViewCreated(View view, Bundle savedInstanceState)
+        {
+            base.OnViewCreated(view, savedInstanceState);
+            competeCard = new Account.CompetePublicProfileCard(Activity, ContentView, ProfileId ?? 0);
+            ContentView.AddView(competeCard.View);
+        }
+
+        public override void OnDestroyView()
+        {
+            competeCard?.Invalidate();
+            base.OnDestroyView();
         }
 
         protected override IAuthenticationService AuthenticationService => Locator.Get<IAuthenticationService>();

@@ -1,21 +1,21 @@
-using System;
+using CyleRa.Compete.Droid.Screens.Settings;
 using CyleRa.Compete.Features.Pools;
-using Microsoft.Maui.ApplicationModel;
 
 namespace CyleRa.Compete.Droid.Services
 {
     /// <summary>
-    /// The pools flow's pages: the head has no web view screen for them, so they open in the browser.
+    /// The pools flow's pages open in the pools web view, over the screen on top of the launcher.
     /// </summary>
     public class PoolsFlowViewManager : IPoolsFlowViewManager
     {
-        public void OpenMELRONIXUrl(string url, bool isSignedIn) => Open(url);
+        public void OpenMELRONIXUrl(string url, bool isSignedIn) => Open(url, false);
 
-        public void OpenSignUpView(string url, bool forceClearCache) => Open(url);
+        public void OpenSignUpView(string url, bool forceClearCache) => Open(url, forceClearCache);
 
-        private static void Open(string url)
+        private static void Open(string url, bool clearCache)
         {
-            _ = Browser.Default.OpenAsync(new Uri(url), BrowserLaunchMode.SystemPreferred);
+            var launcher = MainActivity.Current;
+            launcher?.RunOnUiThread(() => launcher.OpenScreen(PoolsWebViewScreen.Name, new PoolsWebViewScreen.Page(url, clearCache)));
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for Android.App.Application (Mono.Android): the app's process-wide context; it tells
-// its registered lifecycle callbacks about every activity.
+// its registered lifecycle callbacks about every activity; its synchronization context runs what is
+// posted to it on the UI thread.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -25,6 +26,9 @@ namespace Android.App
         public static Context Context => Instrumentation.Current?.Application;
 
         public override Context ApplicationContext => this;
+
+        /// <summary>The UI thread's synchronization context: what is posted to it runs on the UI thread.</summary>
+        public static System.Threading.SynchronizationContext SynchronizationContext { get; } = new UiSynchronizationContext();
 
         public virtual void OnCreate()
         {
@@ -68,5 +72,13 @@ namespace Android.App
 
             void OnActivityDestroyed(Activity activity);
         }
+    }
+
+    /// <summary>Runs what is posted on the UI thread, after the action running there.</summary>
+    sealed class UiSynchronizationContext : System.Threading.SynchronizationContext
+    {
+        public override void Post(System.Threading.SendOrPostCallback d, object state) => Instrumentation.Post(() => d(state));
+
+        public override void Send(System.Threading.SendOrPostCallback d, object state) => Instrumentation.RunOnUi(() => d(state));
     }
 }

@@ -110,9 +110,10 @@ public class CompetePublicProfileCardViewModel : BaseViewModel
     }
     private void FriendRequestResponse(object sender, FriendRequest friendRequest)
     {
+        // The service also answers a cancelled (rejected) request: only an open one shows as sent.
         RunOnUiThread(() =>
         {
-            ViewManager.UpdateToolbarData(true);
+            ViewManager.UpdateToolbarData(friendRequest.Status == FriendRequestStatus.Pending);
         });
 
         // Stored so CancelFriendRequest can reject this request by its id.
