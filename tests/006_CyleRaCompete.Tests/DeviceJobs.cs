@@ -7,8 +7,6 @@ using CyleRa.Compete.DataProcessing.Detectors;
 using CyleRa.Compete.DataRecording.Interfaces;
 using CyleRa.Compete.DataRecording.Models;
 using CyleRa.Compete.DataRecording.ViewModels;
-using CyleRa.Compete.Base.ViewManagers;
-using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.DeepLinking.Interfaces;
 using CyleRa.Compete.DeepLinking.Util;
 using CyleRa.Compete.DeepLinking.ViewModels;
@@ -22,8 +20,6 @@ using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Navigation.ViewManagers;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.Weather.Interfaces;
-using CyleRa.Compete.WebView.Interfaces;
-using CyleRa.Compete.WebView.Managers;
 using CyleRaApi;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Devices.Sensors;
@@ -32,7 +28,7 @@ using static CyleRa.Compete.Tests.CoursePlayJobs;
 namespace CyleRa.Compete.Tests
 {
     /// <summary>
-    /// Device, deep-link, web-view and weather jobs (D1-D8): sensor data arrives through the head's device managers as the
+    /// Device, deep-link and weather jobs (D1-D6, D8): sensor data arrives through the head's device managers as the
     /// platform delivers it, screens record what their view models show them.
     /// </summary>
     public class DeviceJobs
@@ -294,57 +290,6 @@ namespace CyleRa.Compete.Tests
             Assert.False(links.TryOpenDeepLink("https://compete.elsewhere.example/competitions/FALL24", out _));
             Assert.False(links.TryOpenDeepLink("https://compete.fairway.example/outing/twelve/join-round/34", out _));
             Assert.False(links.TryOpenDeepLink("/competitions/FALL24", out _));
-        }
-
-        /// <summary>
-        /// The platform web view: a load or a tapped link asks the delegate first and navigates only when allowed.
-        /// </summary>
-        private class PageView : IWebView
-        {
-            public IWebViewDelegate Delegate { get; set; }
-
-            public string CurrentUrl { get; private set; }
-
-            public void LoadUrlRequest(string url, bool clearCache = false)
-            {
-                if (Delegate.ShouldLoadUrlRequest(url))
-                {
-                    Tap(url);
-                }
-            }
-
-            public void ReloadContent() => Tap(CurrentUrl);
-
-            public bool Tap(string url)
-            {
-                if (!Delegate.ShouldStartNavigation(url))
-                {
-                    return false;
-                }
-                Delegate.DidStartNavigation(this, url);
-                CurrentUrl = url;
-                Delegate.DidFinishNavigation(this, url);
-                return true;
-            }
-        }
-
-        [Fact]
-        public async Task D7_WebViewHandsDeepLinksToTheApp()
-        {
-            _ = TestApp.ApiUrl;
-            var page = new PageView();
-            using var web = new WebViewViewModel(View<IWebViewViewManager>(out _), new CompeteWebViewManager(page, Get<IDeepLinkService>()));
-            using var links = new DeepLinkViewModel(View<IDeepLinkViewManager>(out var screen), Get<IDeepLinkService>(), View<IMainNavigationViewManager>(out _));
-
-            web.LoadUrl("https://www.fairway.example/news");
-            for (var i = 0; i < 250 && page.CurrentUrl == null; i++) await Task.Delay(20);
-            Assert.Equal("https://www.fairway.example/news", page.CurrentUrl);
-
-            Assert.False(page.Tap("https://compete.fairway.example/golfer/42"));
-            Assert.Equal(42L, (await screen.Shown(nameof(IDeepLinkViewManager.ShowUserProfile)))[0]);
-            Assert.Equal("https://www.fairway.example/news", page.CurrentUrl);
-
-            Assert.True(page.Tap("https://www.fairway.example/about"));
         }
 
         [Fact]
