@@ -194,6 +194,7 @@ namespace _Microsoft.Android.Resource.Designer
             public const int acct_review_send = 0x7f0fa025;
             public const int acct_review_thanks = 0x7f0fa026;
             public const int acct_review_done = 0x7f0fa027;
+            public const int acct_suggest_dismiss = 0x7f0fa028;
         }
     }
 }

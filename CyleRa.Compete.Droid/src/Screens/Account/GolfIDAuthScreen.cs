@@ -95,27 +95,18 @@ namespace CyleRa.Compete.Droid.Screens.Account
 
         public void UpdateMarketingCloudID() => ContactDataUpdater.UpdateContactData();
 
-        public void Close() => Ui(Leave);
+        /// <summary>
+        /// Back from the e-mail step: the screen it was opened over shows again.
+        /// </summary>
+        public void Close() => Ui(() => Activity?.SupportFragmentManager.PopBackStack());
 
         public void IsBusy(bool isBusy) => Ui(() => Show(Resource.Id.acct_auth_busy, isBusy));
 
         /// <summary>
-        /// Signed in (the core has opened the Play tab): the form leaves, and a first install goes
-        /// on to the intro screens.
+        /// Signed in (the core has opened the Play tab): the log-in's activity finishes (in the
+        /// launcher the form is popped), and a first install goes on to the intro screens.
         /// </summary>
         private void OnSignedIn() => Ui(() =>
-        {
-            Leave();
-            if (Locator.Get<IAppIntroScreenService>().IsFirstInstall)
-            {
-                MainActivity.Current?.OpenScreen(AppIntroScreen.GpsName, null);
-            }
-        });
-
-        /// <summary>
-        /// Out of the log-in's activity the form finishes it; in the launcher it is popped.
-        /// </summary>
-        private void Leave()
         {
             if (Activity is ScreenActivity screens)
             {
@@ -125,7 +116,12 @@ namespace CyleRa.Compete.Droid.Screens.Account
             {
                 Activity?.SupportFragmentManager.PopBackStack();
             }
-        }
+
+            if (Locator.Get<IAppIntroScreenService>().IsFirstInstall)
+            {
+                MainActivity.Current?.OpenScreen(AppIntroScreen.GpsName, null);
+            }
+        });
 
         private void ShowChecklist(List<PasswordChecklistItem> checklist)
         {

@@ -14,8 +14,8 @@ namespace CyleRa.Compete.Droid.Screens.Account
 {
     /// <summary>
     /// Golfers the signed-in golfer may know (006's SuggestedFriendsViewModel), from the Account
-    /// tab: a row's name opens their public profile, Add sends a friend request, Dismiss drops the
-    /// suggestion; either takes the row away.
+    /// tab: a row's name opens their public profile, Send Request sends a friend request, Dismiss
+    /// drops the suggestion; either takes the row away.
     /// </summary>
     public class SuggestedFriendsScreen : Fragment, ISuggestedFriendViewManager
     {
@@ -51,10 +51,16 @@ namespace CyleRa.Compete.Droid.Screens.Account
                 var row = LayoutInflater.From(view.Context).Inflate(Resource.Layout.acct_row_suggested_friend, list, false);
                 row.FindViewById<TextView>(Resource.Id.acct_suggest_name).Text = friend.FullName;
                 row.FindViewById<TextView>(Resource.Id.acct_suggest_address).Text = friend.Address;
-                row.FindViewById<TextView>(Resource.Id.acct_suggest_add).Text = friend.ActiveBtnText;
-                row.FindViewById<TextView>(Resource.Id.acct_suggest_dismiss).Text = friend.DisableBtnText;
+                var add = row.FindViewById<TextView>(Resource.Id.acct_suggest_add);
+                add.Text = friend.ActiveBtnText;
                 row.FindViewById(Resource.Id.acct_suggest_name).Click += (s, e) => friend.ShowPublicProfileAction();
-                row.FindViewById(Resource.Id.acct_suggest_add).Click += (s, e) => friend.SendFriendRequestAction();
+                add.Click += (s, e) =>
+                {
+                    // Sent, the button stays disabled until the row goes.
+                    add.Text = friend.DisableBtnText;
+                    add.Enabled = false;
+                    friend.SendFriendRequestAction();
+                };
                 row.FindViewById(Resource.Id.acct_suggest_dismiss).Click += (s, e) => friend.RemoveSuggestedFriendAction();
                 list.AddView(row);
                 rows[friend.CustomerId] = row;

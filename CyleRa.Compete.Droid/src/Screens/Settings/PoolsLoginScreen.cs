@@ -50,8 +50,16 @@ namespace CyleRa.Compete.Droid.Screens.Settings
             view.FindViewById(Resource.Id.acct_pools_privacy).Click += (s, e) => viewModel.OpenCompetePrivacyPolicy();
             view.FindViewById(Resource.Id.acct_pools_gamble).Click += (s, e) => viewModel.OpenBeGambleAware();
             ShowTerms();
-            viewModel.Load();
             return view;
+        }
+
+        /// <summary>
+        /// Shown again (back from the app's log-in, say), the landing reads the golfer's state anew.
+        /// </summary>
+        public override void OnResume()
+        {
+            base.OnResume();
+            viewModel.Load();
         }
 
         public override void OnDestroyView()
