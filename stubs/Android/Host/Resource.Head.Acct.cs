@@ -6,13 +6,11 @@ namespace _Microsoft.Android.Resource.Designer
     {
         public partial class Id
         {
-            public const int acct_my_card = 0x7f08a000;
             public const int acct_my_busy = 0x7f08a001;
             public const int acct_my_name = 0x7f08a002;
             public const int acct_my_handicap = 0x7f08a003;
             public const int acct_my_stats = 0x7f08a004;
             public const int acct_my_rounds = 0x7f08a005;
-            public const int acct_card = 0x7f08a006;
             public const int acct_card_busy = 0x7f08a007;
             public const int acct_card_name = 0x7f08a008;
             public const int acct_card_place = 0x7f08a009;
@@ -105,7 +103,6 @@ namespace _Microsoft.Android.Resource.Designer
             public const int acct_pools_gamble = 0x7f08a060;
             public const int acct_review_busy = 0x7f08a061;
             public const int acct_review_home = 0x7f08a062;
-            public const int acct_review_question = 0x7f08a063;
             public const int acct_review_rate = 0x7f08a064;
             public const int acct_review_feedback = 0x7f08a065;
             public const int acct_review_form = 0x7f08a066;
