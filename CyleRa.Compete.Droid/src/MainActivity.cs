@@ -47,7 +47,6 @@ namespace CyleRa.Compete.Droid
             [LoginScreen] = _ => new global::CyleRa.Compete.Droid.Screens.LoginScreen(),
             [PasswordRecoveryScreen] = _ => new global::CyleRa.Compete.Droid.Screens.PasswordRecoveryScreen(),
             [PrivacySettingsScreen] = _ => new global::CyleRa.Compete.Droid.Screens.PrivacySettingsScreen(),
-            ["feature_privacy"] = _ => new global::CyleRa.Compete.Droid.Screens.PrivacySettingsScreen(),
             [AccountCreationScreen] = _ => new global::CyleRa.Compete.Droid.Screens.AccountCreationScreen(),
             [FindFriendsScreen] = _ => new global::CyleRa.Compete.Droid.Screens.FindFriendsScreen(),
             ["feature_findfriends"] = _ => new global::CyleRa.Compete.Droid.Screens.FindFriendsScreen(),
