@@ -44,7 +44,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
 		/// <summary>
 		/// Falls back to the first round in the outing when no round matches UserRoundId.
 		/// </summary>
-		[DataMember]
+		[IgnoreDataMember]
 		public PlayerRoundDetail UserPlayerRound => GolfOutingRound?.PlayerRounds?.FirstOrDefault(x => x.PlayerRoundId == UserRoundId) ?? GolfOutingRound?.PlayerRounds?.FirstOrDefault();
 		[DataMember]
 		public int UserRoundId { get; set; }
