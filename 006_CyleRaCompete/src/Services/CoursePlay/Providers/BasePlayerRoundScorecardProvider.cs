@@ -50,7 +50,9 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
             // request. The timestamp uses local time.
             if (TeeGroupsTask == null || TeeGroupsTimeStamp == null || TeeGroupsTimeStamp.Value.AddSeconds(2) < System.DateTime.Now)
             {
-                TeeGroupsTask = Locator.Get<IGolfOutingsService>().GetTeeGroups(outingID, outingRound.GolfOutingRoundId);
+                // A device with no outings service (the watch, which reaches no API as the golfer)
+                // builds the card without tee groups.
+                TeeGroupsTask = Locator.Get<IGolfOutingsService>()?.GetTeeGroups(outingID, outingRound.GolfOutingRoundId) ?? Task.FromResult<IList<GolfOutingRoundTeeGroup>>(new List<GolfOutingRoundTeeGroup>());
                 TeeGroupsTimeStamp = DateTime.Now;
             }
             else
@@ -252,7 +254,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
             var playersByGroupId = playerRounds.GroupBy(x => x.GolfOutingRoundTeeGroupId).ToList();
             
             //If the coursePlay API failed to retrieve the tee group, do it manually
-            if (playersByGroupId.Count != teeGroups.Count)
+            if (playersByGroupId.Count != teeGroups.Count && Locator.Get<IGolfOutingsService>() != null)
             {
                 var firstPlayerRound = playerRounds.FirstOrDefault();
                 if (firstPlayerRound != null)
