@@ -66,7 +66,8 @@ namespace CyleRa.Compete.WatchApp.Core.Api
             // polymorphic types.
             HttpMessageHandler standardMessageHandler = GetStandardMessageHandler();
 
-            this._httpClientGraph = GetGraphHttpClient(standardMessageHandler);
+            // The API base is the app's one setting, as for the phone's clients.
+            this._httpClientGraph = GetGraphHttpClient(standardMessageHandler, CyleRa.Compete.CyleRaApi.CyleRaApiSetup.BaseUrl);
 
             SetHttpClientTimeouts();
         }
