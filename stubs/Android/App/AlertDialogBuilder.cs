@@ -65,6 +65,12 @@ namespace Android.App
 
         public TBuilder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(p.Text(textId), handler);
 
+        public TBuilder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler)
+        {
+            p.Button(DialogButtonType.Neutral, text, handler);
+            return (TBuilder)this;
+        }
+
         private protected void SetButton(DialogButtonType type, string text, IDialogInterfaceOnClickListener listener) => p.Button(type, text, listener);
 
         public TDialog Create() => NewDialog(context, p);

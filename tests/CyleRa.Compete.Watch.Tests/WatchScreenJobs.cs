@@ -1,0 +1,92 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Services.ScoringEngine.Interfaces;
+using static OnHost;
+
+// The host runs one program at a time in this process (static Locator and settings): no test runs beside another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Job D9: the watch's program on the host beside the phone's, the two on the watch link.
+/// </summary>
+public class WatchScreenJobs
+{
+    /// <summary>
+    /// The phone's program listens on its own free port, named before the first phone program of
+    /// this process starts its watch service.
+    /// </summary>
+    static WatchScreenJobs()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        Environment.SetEnvironmentVariable("CYLERA_WATCH_LINK_PORT", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+        listener.Stop();
+    }
+
+    [Fact]
+    public async Task D9_QuickPlayOnTheWatchScoresAHoleThatThePhoneShows()
+    {
+        var golfer = SignedOutGolfer(out var email, "Wrist");
+        string card = null, board = null;
+        await RunAsync(golfer, (Func<string>)(() =>
+        {
+            SignIn(email());
+            using var watch = WatchProgram.Start();
+            watch.Until("watch_quick_primary \"Quick Play\"");
+            watch.Send("tap watch_quick_primary");
+            watch.Until("android:button1 \"Continue\"");
+            watch.Send("tap android:button1");
+            watch.Until("watch_course_row \"");
+            watch.Send("tap watch_course_row#0");
+            watch.Until("watch_tee_row \"");
+            watch.Send("tap watch_tee_row#0");
+            watch.Until("watch_hole_1");
+            watch.Send("tap watch_hole_1");
+            watch.Until("watch_round_hole \"Hole 1\"");
+            watch.Send("tap watch_round_scorecard");
+            watch.Until("watch_card_hole \"HOLE 1 ");
+            watch.Send("tap watch_card_hole#0");
+            watch.Until("watch_input_strokes");
+            watch.Send("type watch_input_strokes 5");
+            watch.Send("tap watch_input_save");
+            card = watch.Until("  5\"");
+            watch.Send("back");
+            watch.Until("watch_round_leaderboard");
+            watch.Send("tap watch_round_leaderboard");
+            board = watch.Until("android:title");
+            return "look";
+        }), "quit");
+
+        // The card shows the hole's five strokes; a quick round has no competition, so its leaderboard says so.
+        Assert.Contains("watch_card_hole \"HOLE 1  PAR 4  5\"", card);
+        Assert.Contains("+1  OUT 5  IN 0  TOT 5\"", card);
+        Assert.Contains("\"Unable to get the competition leaderboard\"", board);
+        Assert.DoesNotContain("watch_board_row \"", board);
+
+        // The phone's round is the watch's: the hole's strokes are on it.
+        var round = await Locator.Get<IRoundScoringService>().GetRoundGame(true);
+        Assert.Equal(5, round.PlayerRound.Holes.Single(h => h.HoleNumber == 1).GrossStrokes);
+    }
+
+    [Fact]
+    public async Task D9_WithNoGolferSignedInOnThePhoneTheWatchAsksForTheSignInUntilThereIsOne()
+    {
+        var golfer = SignedOutGolfer(out var email);
+        string before = null, after = null;
+        await RunAsync(golfer, (Func<string>)(() =>
+        {
+            using var watch = WatchProgram.Start();
+            before = watch.Until("watch_home_message \"Sign in");
+            SignIn(email());
+            after = watch.Until("watch_quick_primary \"Quick Play\"");
+            return "look";
+        }), "quit");
+
+        Assert.DoesNotContain("watch_quick_primary", before);
+        Assert.Contains("watch_quick_initials \"UG\"", after);
+    }
+}
