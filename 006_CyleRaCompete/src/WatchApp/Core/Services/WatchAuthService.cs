@@ -101,8 +101,7 @@ public class WatchAuthService : IWatchAuthService
 
     protected async Task SetAccountInfo(AccountInfo? accountInfo)
     {
-        // The old entry is removed before inserting, because InsertObject uses Dictionary.Add,
-        // which throws on a key that is already present.
+        // The old entry is removed first, so a null account leaves none.
         await Cache.InvalidateObject<AccountInfo?>(DataCache.AccountInfoKey);
         
         if (accountInfo != null)

@@ -179,9 +179,9 @@ public class WatchCacheService : IWatchCacheService
             ExpiresAt = expiration == null ? null : DateTime.UtcNow.Add(expiration.Value) // In memory everything is UTC
         };
         
-        // Add throws if the key already exists, so callers must invalidate the key before
-        // inserting it again.
-        WatchCache.Add(typePrefixedKey, cacheEntry);
+        // An insert replaces the key's entry: two account pushes at once both remove it, then
+        // both insert.
+        WatchCache[typePrefixedKey] = cacheEntry;
         await SaveCacheToStorage(); // Currently saving to storage on every call, could be a performance hit
     }
 
