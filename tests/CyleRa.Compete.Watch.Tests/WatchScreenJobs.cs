@@ -82,11 +82,12 @@ public class WatchScreenJobs
             using var watch = WatchProgram.Start();
             before = watch.Until("watch_home_message \"Sign in");
             SignIn(email());
-            after = watch.Until("watch_quick_primary \"Quick Play\"");
+            // Quick play, with a round to resume when the phone still holds an earlier test's round.
+            after = watch.Until("watch_quick_initials \"UG\"");
             return "look";
         }), "quit");
 
         Assert.DoesNotContain("watch_quick_primary", before);
-        Assert.Contains("watch_quick_initials \"UG\"", after);
+        Assert.Contains("watch_quick_primary", after);
     }
 }
