@@ -99,7 +99,7 @@ namespace CyleRaApi
                 var others = CustomerEndpoints.Customers(context).Where(c => c.CustomerID != me.CustomerId).Select(store.Ensure).ToList();
                 return Ok(GraphAnswers.Page(others.Where(p => !me.DismissedSuggestions.Contains(p.Details.ProfileId)
                                                   && store.Relationship(me.Details.ProfileId, p.Details.ProfileId) == Social.ProfileRelationshipType.None)
-                    .Select(Summary), page ?? 1, recordsPerPage ?? 0));
+                    .OrderByDescending(p => p.Details.ProfileId).Select(Summary), page ?? 1, recordsPerPage ?? 0));
             }));
 
             app.MapPost(root + "/suggestions/reject", async (HttpContext context) =>

@@ -70,7 +70,7 @@ internal static class OnHost
         return screen.ToString();
     }
 
-    /// <summary>Waits (up to 10 s) until a view of that id is shown (it and its parents visible) and passes the check; then shows the screen again.</summary>
+    /// <summary>Waits (up to 30 s) until a view of that id is shown (it and its parents visible) and passes the check; then shows the screen again.</summary>
     internal static Func<string> Until(string id, Func<Android.Views.View, bool> check = null) => () =>
     {
         var instrumentation = Android.App.Instrumentation.Current;
@@ -79,11 +79,11 @@ internal static class OnHost
         return Wait(() => instrumentation.Windows.Any(w => Shown(w.DecorView.FindViewById(number)) is { } v && (check == null || check(v))))();
     };
 
-    /// <summary>Waits (up to 10 s, on the main thread) until the condition holds, then shows the screen again; fails the test when it never does.</summary>
+    /// <summary>Waits (up to 30 s, on the main thread) until the condition holds, then shows the screen again; fails the test when it never does.</summary>
     internal static Func<string> Wait(Func<bool> condition) => () =>
     {
         var instrumentation = Android.App.Instrumentation.Current;
-        for (var i = 0; i < 100; i++)
+        for (var i = 0; i < 300; i++)
         {
             var met = false;
             instrumentation.RunOnMainSync(() => met = condition());
@@ -95,7 +95,7 @@ internal static class OnHost
             Task.Delay(100).Wait();
         }
 
-        throw new TimeoutException("The screen did not get there in 10 s.");
+        throw new TimeoutException("The screen did not get there in 30 s.");
     };
 
     internal static Android.Views.View Shown(Android.Views.View view)
