@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Android.Content;
+using Android.Hardware;
 using CyleRa.Compete.Device.Data.Models;
 using CyleRa.Compete.Device.Services.DataTypes;
 using CyleRa.Compete.Device.Services.Interfaces;
@@ -9,11 +11,14 @@ using CyleRa.Compete.Library;
 namespace CyleRa.Compete.Droid.Services
 {
     /// <summary>
-    /// The motion sensors of the device the head runs on: this one has none, so the manager says it
-    /// is unavailable and a started update stream reports that failure.
+    /// The device's motion from its accelerometer (in g, gravity included) and gyroscope, sampled at the update
+    /// interval: each accelerometer reading makes a movement sample with the latest rotation, passed through the
+    /// data transformers. A device without an accelerometer reports a started update stream as failed.
     /// </summary>
-    public class DeviceMovementManager : IDeviceMovementManager
+    public class DeviceMovementManager : Java.Lang.Object, IDeviceMovementManager, ISensorEventListener
     {
+        private Rotation rotation;
+
         public event EventHandler<MovementData> MovementUpdated;
 
         public event EventHandler<Exception> MovementUpdateFailed;
@@ -26,7 +31,7 @@ namespace CyleRa.Compete.Droid.Services
 
         public bool IsUpdatingMovement { get; private set; }
 
-        public bool IsAvailable => false;
+        public bool IsAvailable => Sensors?.GetDefaultSensor(SensorType.Accelerometer) != null;
 
         public AuthorizationType PreferredAuthorization => AuthorizationType.WhenInUse;
 
@@ -35,23 +40,77 @@ namespace CyleRa.Compete.Droid.Services
         /// </summary>
         public AuthorizationStatus AuthorizationStatus => AuthorizationStatus.Authorized;
 
+        private static SensorManager Sensors => (SensorManager)Android.App.Application.Context?.GetSystemService(Context.SensorService);
+
         public Task<AuthorizationStatus> RequestAuthorization() => Task.FromResult(AuthorizationStatus);
 
         /// <summary>
-        /// Reports the failure without counting as updating, so a listener that restarts a running
-        /// manager on failure does not start it again from inside this call.
+        /// Listens to the sensors at the update interval; without an accelerometer it reports the failure
+        /// without counting as updating, so a listener that restarts a running manager on failure does not
+        /// start it again from inside this call.
         /// </summary>
         public void StartUpdatingMovement()
         {
-            IsUpdatingMovement = IsAvailable;
-            var error = new NotSupportedException("This device has no motion sensor.");
-            MovementUpdateFailed?.Invoke(this, error);
-            Listener?.MovementUpdateFailed(this, error);
+            if (IsUpdatingMovement)
+            {
+                return;
+            }
+
+            var sensors = Sensors;
+            var accelerometer = sensors?.GetDefaultSensor(SensorType.Accelerometer);
+            if (accelerometer == null)
+            {
+                var error = new NotSupportedException("This device has no motion sensor.");
+                MovementUpdateFailed?.Invoke(this, error);
+                Listener?.MovementUpdateFailed(this, error);
+                return;
+            }
+
+            // As on Android, a sampling period above SensorDelay.Normal is given in microseconds.
+            var period = (SensorDelay)(int)(UpdateInterval * 1000000);
+            rotation = default;
+            IsUpdatingMovement = true;
+            if (sensors.GetDefaultSensor(SensorType.Gyroscope) is { } gyroscope)
+            {
+                sensors.RegisterListener(this, gyroscope, period);
+            }
+
+            sensors.RegisterListener(this, accelerometer, period);
         }
 
         public void StopUpdatingMovement()
         {
-            IsUpdatingMovement = false;
+            if (IsUpdatingMovement)
+            {
+                Sensors?.UnregisterListener(this);
+                IsUpdatingMovement = false;
+            }
+        }
+
+        public void OnAccuracyChanged(Sensor sensor, SensorStatus accuracy)
+        {
+        }
+
+        public void OnSensorChanged(SensorEvent e)
+        {
+            if (e.Sensor.Type == SensorType.Gyroscope)
+            {
+                rotation = new Rotation { X = e.Values[0], Y = e.Values[1], Z = e.Values[2] };
+                return;
+            }
+
+            var movement = new MovementData
+            {
+                Acceleration = new Acceleration { X = e.Values[0] / SensorManager.StandardGravity, Y = e.Values[1] / SensorManager.StandardGravity, Z = e.Values[2] / SensorManager.StandardGravity },
+                Rotation = rotation
+            };
+            foreach (var transformer in DataTransformers)
+            {
+                movement = transformer.TransformData(movement);
+            }
+
+            MovementUpdated?.Invoke(this, movement);
+            Listener?.MovementUpdated(this, movement);
         }
     }
 }

@@ -36,6 +36,10 @@ namespace Android.Content
 
         public const string VibratorManagerService = "vibrator_manager";
 
+        public const string SensorService = "sensor";
+
+        public const string ClipboardService = "clipboard";
+
         public ContentResolver ContentResolver { get; } = new ContentResolver();
 
         /// <summary>The app's cache folder (under the machine's temp folder, one per package).</summary>
@@ -49,12 +53,14 @@ namespace Android.Content
             }
         }
 
-        /// <summary>A system service by name (the keyboard); null for one the stand-in's device lacks.</summary>
+        /// <summary>A system service by name (the keyboard, the vibrator, the motion sensors, the clipboard); null for one the stand-in's device lacks.</summary>
         public virtual Java.Lang.Object GetSystemService(string name)
         {
             return name == InputMethodService ? Views.InputMethods.InputMethodManager.Instance
                 : name == VibratorService ? Android.OS.Vibrator.Device
                 : name == VibratorManagerService ? new Android.OS.VibratorManager()
+                : name == SensorService ? Android.Hardware.SensorManager.Device
+                : name == ClipboardService ? ClipboardManager.Device
                 : (Java.Lang.Object)null;
         }
 
