@@ -2,12 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.App;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.DeepLinking.Interfaces;
+using CyleRa.Compete.DeepLinking.Util;
+using CyleRa.Compete.DeepLinking.ViewModels;
+using CyleRa.Compete.Droid.Services;
 using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Navigation.ViewManagers;
 using CyleRa.Compete.Navigation.ViewModels;
@@ -85,6 +90,16 @@ namespace CyleRa.Compete.Droid
             // Account, social, handicap, pools, settings (Screens/Account, Screens/Settings)
 
             // Developer tools (Screens/Developer)
+            ["feature_developermode"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.DeveloperModeScreen(),
+            ["feature_qatoggles"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.QATogglesScreen(),
+            ["feature_devicelogs"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.DeviceLogsScreen(),
+            ["feature_simulatedcrash"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.SimulatedCrashScreen(),
+            ["feature_datarecording"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.DataRecordingScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Developer.DataRecordingScreen.SavedDataRecordsScreen] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.SavedDataRecordsScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Developer.SavedDataRecordsScreen.SavedDataRecordDetailScreen] = record => new global::CyleRa.Compete.Droid.Screens.Developer.SavedDataRecordDetailScreen((global::CyleRa.Compete.DataRecording.Models.DataRecord)record),
+            ["feature_golfswingtester"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.GolfSwingTesterScreen(),
+            ["feature_debug"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.GpsLogReaderScreen(),
+            ["feature_deeplinktesting"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.DeepLinkTestingScreen(),
         };
 
         /// <summary>
@@ -98,6 +113,7 @@ namespace CyleRa.Compete.Droid
         private LinearLayout tabBar;
         private TextView screenTitle;
         private TextView invitesBadge;
+        private DeepLinkViewModel deepLinks;
 
         /// <summary>
         /// The launcher while it exists, for the services that navigate.
@@ -120,10 +136,23 @@ namespace CyleRa.Compete.Droid
             ViewModel = new MainNavigationViewModel(this);
             ViewModel.Initialize();
             ViewModel.SelectDefaultFeatureItem();
+            deepLinks = new DeepLinkViewModel(new DeepLinkViewManager(), Locator.Get<IDeepLinkService>(), this);
+            Open(Intent);
+        }
+
+        /// <summary>
+        /// The launcher runs once (singleTask): a later app link or tapped notification comes here.
+        /// </summary>
+        protected override void OnNewIntent(Intent intent)
+        {
+            base.OnNewIntent(intent);
+            Intent = intent;
+            Open(intent);
         }
 
         protected override void OnDestroy()
         {
+            deepLinks?.Dispose();
             ViewModel?.Dispose();
             if (Current == this)
             {
@@ -237,6 +266,22 @@ namespace CyleRa.Compete.Droid
             }
 
             transaction.Commit();
+        }
+
+        /// <summary>
+        /// An app link (a VIEW intent's URI) opens what it names; a tapped notification's intent carries its data
+        /// in the extras.
+        /// </summary>
+        private static void Open(Intent intent)
+        {
+            if (intent?.Action == Intent.ActionView && intent.Data != null)
+            {
+                DeepLinkUtil.TryOpenUrl(intent.Data.ToString());
+            }
+            else if (intent?.Extras != null)
+            {
+                PushMessagingService.OpenNotification(intent.Extras);
+            }
         }
 
         private void ShowProfileBadge()

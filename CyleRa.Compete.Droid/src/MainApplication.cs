@@ -43,6 +43,7 @@ namespace CyleRa.Compete.Droid
             HeadSettings.Apply();
 
             ModuleLoader.Loader.Load(RegisterPlatformDependencies);
+            GpsConsole.Shared.LogService = Locator.Get<ILogService>();
             Locator.Get<CyleRa.Compete.WatchApp.Core.Interfaces.IWatchAppService>().Initialize();
             PushMessagingService.Start();
 

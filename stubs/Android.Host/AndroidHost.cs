@@ -4,13 +4,20 @@
 // lifecycle), prints the windows on screen as view trees (type#id "text") and takes
 // "tap <id>", "type <id> <text>" (a spinner: the item's position), "swipe <id> left|right" (a list's
 // row), "back" and "quit" lines, ids by name or number. Commands reach the top window only; "<id>#<n>"
-// is the n-th (from 0) view of that id in it, where rows repeat one id.
+// is the n-th (from 0) view of that id in it, where rows repeat one id. What reaches the device from
+// outside: "open <link>" (an app link: the VIEW intent goes to the activity whose intent filter takes the
+// link's scheme and host, else to the browser), "notification <json>" (the user taps a push notification:
+// the launcher gets the JSON object's entries as its intent's extras, as Firebase delivers a message's
+// data) and "motion [<file>]" (the golfer moves the device as the recording the setting names, or that
+// file, from now). A running activity whose launch mode is singleTask or singleInstance (or singleTop,
+// on top) gets a new intent in OnNewIntent.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
+using System.Text.Json;
 using System.Xml.Linq;
 using Android.App;
 using Android.Content;
@@ -112,12 +119,41 @@ namespace Android.Host
                             }
                         });
                     }
+                    else if (command == "open" && words.Length == 2)
+                    {
+                        var link = new System.Uri(words[1]);
+                        var target = application.Elements("activity").FirstOrDefault(a => Takes(a, link));
+                        var view = new Intent(app, target == null ? null : ManifestType(head, target, null)) { Action = Intent.ActionView, Data = Android.Net.Uri.Parse(words[1]) };
+                        if (target == null)
+                        {
+                            app.StartActivity(view);
+                            screen.WriteLine("(no activity takes the link: the browser opens it)");
+                        }
+                        else
+                        {
+                            Deliver(instrumentation, target, view);
+                        }
+                    }
+                    else if (command == "notification" && words.Length > 1)
+                    {
+                        var tapped = new Intent(app, ManifestType(head, launcher, null));
+                        foreach (var entry in JsonDocument.Parse(line.Trim().Substring(command.Length)).RootElement.EnumerateObject())
+                        {
+                            tapped.PutExtra(entry.Name, entry.Value.ValueKind == JsonValueKind.String ? entry.Value.GetString() : entry.Value.GetRawText());
+                        }
+
+                        Deliver(instrumentation, launcher, tapped);
+                    }
+                    else if (command == "motion")
+                    {
+                        Android.Hardware.SensorManager.PlayMotion(words.Length > 1 ? line.Trim().Substring(command.Length).Trim() : null);
+                    }
                     else
                     {
-                        screen.WriteLine("commands: tap <id> | type <id> <text> | swipe <id> left|right | back | quit");
+                        screen.WriteLine("commands: tap <id> | type <id> <text> | swipe <id> left|right | open <link> | notification <json> | motion [<file>] | back | quit");
                     }
                 }
-                catch (Exception ex) when (ex is InvalidOperationException || ex is InvalidCastException || ex is FormatException)
+                catch (Exception ex) when (ex is InvalidOperationException || ex is InvalidCastException || ex is FormatException || ex is JsonException || ex is IOException)
                 {
                     screen.WriteLine(ex.Message);
                 }
@@ -147,6 +183,34 @@ namespace Android.Host
         {
             var name = (string)element.Attribute(AndroidNs + "name");
             return name == null ? fallback : head.GetTypes().Single(t => t.FullName == name || t.GetCustomAttribute<RegisterAttribute>(false)?.Name.Replace('/', '.') == name);
+        }
+
+        /// <summary>
+        /// Whether an activity's intent filters take a VIEW intent for the link (its scheme and host).
+        /// </summary>
+        private static bool Takes(XElement activity, System.Uri link)
+        {
+            string Name(XElement element, string attribute) => (string)element.Attribute(AndroidNs + attribute);
+            return activity.Elements("intent-filter").Any(filter => filter.Elements("action").Any(a => Name(a, "name") == Intent.ActionView)
+                && filter.Elements("data").Any(d => Name(d, "scheme") == link.Scheme) && filter.Elements("data").Any(d => Name(d, "host") == link.Host));
+        }
+
+        /// <summary>
+        /// Starts the manifest's activity for the intent, or hands the intent to its running instance when the
+        /// activity's launch mode says so.
+        /// </summary>
+        private static void Deliver(Instrumentation instrumentation, XElement activity, Intent intent)
+        {
+            var mode = (string)activity.Attribute(AndroidNs + "launchMode");
+            var running = instrumentation.Activities.LastOrDefault(a => a.GetType() == intent.ComponentType);
+            if (running != null && (mode == "singleTask" || mode == "singleInstance" || (mode == "singleTop" && running == instrumentation.Activities.Last())))
+            {
+                instrumentation.NewIntentSync(running, intent);
+            }
+            else
+            {
+                instrumentation.StartActivitySync(intent);
+            }
         }
 
         /// <summary>

@@ -1,30 +1,18 @@
-using System.Reflection;
-using System.Text.Json;
-using Cylera.Mobile.Services.AuthenticationService;
-using CyleRa.Compete.Alerts.Util;
-using CyleRa.Compete.CoursePlay.Debugging;
-using CyleRa.Compete.DataProcessing.Detectors;
-using CyleRa.Compete.DataRecording.Interfaces;
-using CyleRa.Compete.DataRecording.Models;
-using CyleRa.Compete.DataRecording.ViewModels;
 using CyleRa.Compete.Base.ViewManagers;
 using CyleRa.Compete.Base.ViewModels;
+using CyleRa.Compete.DataProcessing.Detectors;
+using CyleRa.Compete.DataRecording.Models;
 using CyleRa.Compete.DeepLinking.Interfaces;
-using CyleRa.Compete.DeepLinking.Util;
 using CyleRa.Compete.DeepLinking.ViewModels;
 using CyleRa.Compete.Device.Data.Interfaces;
 using CyleRa.Compete.Device.Data.Models;
-using CyleRa.Compete.Device.Services.DataTypes;
 using CyleRa.Compete.Device.Services.Interfaces;
-using CyleRa.Compete.Device.Services.Managers;
 using CyleRa.Compete.Library;
-using CyleRa.Compete.Navigation.Models;
 using CyleRa.Compete.Navigation.ViewManagers;
 using CyleRa.Compete.Services.Common;
 using CyleRa.Compete.Services.Weather.Interfaces;
 using CyleRa.Compete.WebView.Interfaces;
 using CyleRa.Compete.WebView.Managers;
-using CyleRaApi;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Devices.Sensors;
 using static CyleRa.Compete.Tests.CoursePlayJobs;
@@ -32,39 +20,39 @@ using static CyleRa.Compete.Tests.CoursePlayJobs;
 namespace CyleRa.Compete.Tests
 {
     /// <summary>
-    /// Device, deep-link, web-view and weather jobs (D1-D8): sensor data arrives through the head's device managers as the
-    /// platform delivers it, screens record what their view models show them.
+    /// Device, deep-link, web-view and weather jobs (D5-D8; D1-D4 and D6's links are screen jobs in CyleRa.Compete.Droid.Tests):
+    /// location, motion and weather through the head's platform services, screens record what their view models show them.
     /// </summary>
     public class DeviceJobs
     {
         /// <summary>
-        /// The platform's motion callback: the manager raises MovementUpdated and tells its listener, as on a device with
-        /// motion sensors (the host running the tests has none).
-        /// </summary>
-        internal static MovementData Move(IDeviceMovementManager manager, double[] v)
-        {
-            var sample = new MovementData { Acceleration = new Acceleration { X = v[0], Y = v[1], Z = v[2] }, Rotation = new Rotation { X = v[3], Y = v[4], Z = v[5] } };
-            (manager.GetType().GetField(nameof(manager.MovementUpdated), BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(manager) as EventHandler<MovementData>)?.Invoke(manager, sample);
-            manager.Listener?.MovementUpdated(manager, sample);
-            return sample;
-        }
-
-        /// <summary>
-        /// Feeds each sample and waits until the data service has framed it, so every sample reaches the frames once or more.
+        /// The golfer moves the device as the samples (acceleration in g, rotation in rad/s) 20 times a second, as a recording in the
+        /// data recordings' form played on the device's sensors; done once the data service has framed past the last one.
         /// </summary>
         internal static async Task ReplayAsync(IEnumerable<double[]> samples)
         {
-            var service = Get<IDeviceDataService>();
-            var movement = Get<IDeviceMovementManager>();
-            foreach (var v in samples)
+            var start = DateTime.UtcNow;
+            var recording = new DataRecord
             {
-                var framed = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
-                MovementData sample = null;
-                EventHandler<DeviceData> onData = (s, d) => { if (d.Movement != null && d.Movement == sample) framed.TrySetResult(); };
-                service.DataUpdated += onData;
-                sample = Move(movement, v);
-                await framed.Task.WaitAsync(TimeSpan.FromSeconds(10));
+                Data = samples.Select((v, i) => new DeviceData { Time = start.AddSeconds(i * 0.05), Movement = new MovementData { Acceleration = new Acceleration { X = v[0], Y = v[1], Z = v[2] }, Rotation = new Rotation { X = v[3], Y = v[4], Z = v[5] } } }).ToList()
+            };
+            var path = Path.Combine(Path.GetTempPath(), $"cylera-motion-{Guid.NewGuid():N}.json");
+            File.WriteAllText(path, Newtonsoft.Json.JsonConvert.SerializeObject(recording));
+            var service = Get<IDeviceDataService>();
+            var framed = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+            DateTime end = DateTime.MaxValue;
+            EventHandler<DeviceData> onData = (s, d) => { if (d.Time > end) framed.TrySetResult(); };
+            service.DataUpdated += onData;
+            try
+            {
+                end = DateTime.UtcNow.AddSeconds(recording.Data.Count * 0.05 + 0.3);
+                Android.Hardware.SensorManager.PlayMotion(path);
+                await framed.Task.WaitAsync(TimeSpan.FromSeconds(10 + recording.Data.Count * 0.05));
+            }
+            finally
+            {
                 service.DataUpdated -= onData;
+                File.Delete(path);
             }
         }
 
@@ -77,168 +65,6 @@ namespace CyleRa.Compete.Tests
             using var reader = new StreamReader(assembly.GetManifestResourceStream(assembly.GetManifestResourceNames().Single(n => n.EndsWith(file))));
             return reader.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries).Skip(3)
                 .Select(l => l.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToList();
-        }
-
-        /// <summary>
-        /// Runs <paramref name="job"/> with the data service streaming at the course-play rate, as a round does.
-        /// </summary>
-        private static async Task WithDataStreamingAsync(Func<Task> job)
-        {
-            _ = TestApp.ApiUrl;
-            await Get<IDeviceLocationManager>().RequestAuthorization();
-            var service = Get<IDeviceDataService>();
-            Get<DeviceHardwareCoordinator>().SetUsageLevel(HardwareUsageType.CoursePlay);
-            service.StartUpdatingData();
-            try
-            {
-                await job();
-            }
-            finally
-            {
-                service.StopUpdatingData();
-                Get<DeviceHardwareCoordinator>().SetUsageLevel(HardwareUsageType.Default);
-            }
-        }
-
-        [Fact]
-        public async Task D1_LocationAndMovementCombineIntoDeviceFrames()
-        {
-            await WithDataStreamingAsync(async () =>
-            {
-                var service = Get<IDeviceDataService>();
-                var combined = new TaskCompletionSource<DeviceData>();
-                EventHandler<DeviceData> onData = (s, d) => { if (d.Location != null && d.AccelerationX == 0.25) combined.TrySetResult(d); };
-                service.DataUpdated += onData;
-                Assert.Equal(0.05, Get<IDeviceMovementManager>().UpdateInterval);
-                Move(Get<IDeviceMovementManager>(), new[] { 0.25, -0.5, 1.0, 0.1, 0.2, 0.3 });
-                var frame = await combined.Task.WaitAsync(TimeSpan.FromSeconds(10));
-                service.DataUpdated -= onData;
-
-                Assert.Equal(40.7128, frame.Latitude, 4);
-                Assert.Equal(-74.006, frame.Longitude, 4);
-                Assert.Equal(0.3, frame.RotationZ);
-                Assert.Contains(frame, service.Data);
-            });
-        }
-
-        [Fact]
-        public async Task D2_ReplayedSwingIsDetectedAndStillSeriesIsNot()
-        {
-            await WithDataStreamingAsync(async () =>
-            {
-                var detector = Get<GolfSwingDetector>();
-                var detections = 0;
-                EventHandler onSwing = (s, e) => Interlocked.Increment(ref detections);
-                detector.Detected += onSwing;
-                detector.StartMonitoringActivity();
-                try
-                {
-                    await ReplayAsync(Enumerable.Range(0, 90).Select(i => new[] { 0.0, 0.0, 1.0, 0.0, 0.0, 0.0 }));
-                    Assert.Equal(0, detections);
-
-                    var swing = Recorded("01-SwingData-FrontRightPocket-Driver.txt");
-                    await ReplayAsync(swing.Concat(Enumerable.Repeat(swing[^1], 30)));
-                    Assert.Equal(1, detections);
-                    Assert.Equal((int)SwingTemplate.Driver, detector.ContinuousDTW.CurrentPredictedTemplate.Id);
-                }
-                finally
-                {
-                    detector.StopMonitoringActivity();
-                    detector.Detected -= onSwing;
-                }
-            });
-        }
-
-        [Fact]
-        public void D2_DoubleTapIsDetectedAndRestingIsNot()
-        {
-            _ = TestApp.ApiUrl;
-            var movement = Get<IDeviceMovementManager>();
-            using var detector = Get<DeviceDoubleTapDetector>();
-            var taps = 0;
-            detector.Detected += (s, e) => taps++;
-
-            foreach (var _ in Enumerable.Range(0, 60))
-            {
-                Move(movement, new[] { 0.0, 0.0, 1.0, 0, 0, 0 });
-            }
-            Assert.Equal(0, taps);
-
-            foreach (var g in Recorded("DoubleTapAccelerationData.txt").Select(r => r[0]))
-            {
-                Move(movement, new[] { 0.0, 0.0, g, 0, 0, 0 });
-            }
-            Assert.Equal(1, taps);
-        }
-
-        [Fact]
-        public async Task D3_RecordListAndUploadASwingRecording()
-        {
-            await SignUpAsync("rec");
-            var owner = (await Get<IAuthenticationService>().GetUserProfileAsync(false)).Guid;
-            var recorder = new DataRecordingViewModel(View<IDataRecordingViewManager>(out var recording), Get<IDeviceDataService>(), Get<IDataRecordsService>(), Get<IDeviceMovementManager>(), Get<DeviceDoubleTapDetector>());
-            recorder.Initialize();
-            recorder.ViewActivated();
-            recorder.ToggleRecording();
-            Assert.Equal("Stop Recording", recorder.RecordingActionText);
-            await ReplayAsync(Recorded("05-SwingData-FrontRightPocket-Chip.txt").Take(10));
-            recorder.ToggleRecording();
-            recorder.SaveRecording("Chip at 7", SwingTemplate.Chip, DeviceType.Phone, DevicePosition.FrontRightPocket);
-            var created = (DataRecord)(await recording.Shown(nameof(IDataRecordingViewManager.OnDataRecordCreated)))[0];
-            Assert.True(recording.Got(nameof(IDataRecordingViewManager.OnDataUpdated)));
-            var samples = created.Data.Count;
-            Assert.InRange(samples, 10, 1000);
-
-            var list = new SavedDataRecordsViewModel(View<ISavedDataRecordsViewManager>(out var listed), Get<IDataRecordsService>());
-            list.RefreshDataRecords();
-            await listed.Shown(nameof(ISavedDataRecordsViewManager.OnDataRecordsLoaded));
-            list.SelectDataRecord(list.DataRecords.IndexOf(created));
-            var picked = (DataRecord)(await listed.Shown(nameof(ISavedDataRecordsViewManager.OnDataRecordSelected)))[0];
-            Assert.Equal("Chip at 7", picked.Name);
-
-            // A new recording clears the live samples; the saved one keeps its own.
-            recorder.ToggleRecording();
-            recorder.ViewDeactivated();
-            Assert.Equal(samples, picked.Data.Count);
-
-            var detail = new SavedDataRecordDetailViewModel(View<ISavedDataRecordDetailViewManager>(out var shown), picked, Get<IDataRecordsService>(), Get<IDataRecordUploader>());
-            detail.UploadDataRecord();
-            await shown.Shown(nameof(ISavedDataRecordDetailViewManager.OnDataRecordUploadSuccess));
-            Assert.True(picked.Uploaded);
-            var sent = DataRecordingEndpoints.Events.Last();
-            Assert.Equal("swing", sent.GetProperty("eventType").GetString());
-            Assert.Equal(owner, sent.GetProperty("customerId").GetString());
-            Assert.Equal((int)SwingTemplate.Chip, sent.GetProperty("parameters").GetProperty("SwingTemplate").GetInt32());
-            Assert.Equal(samples, sent.GetProperty("parameters").GetProperty("SensorData").GetArrayLength());
-        }
-
-        [Fact]
-        public async Task D4_SaveAGpsLogThenListOpenAndDeleteIt()
-        {
-            _ = TestApp.ApiUrl;
-            var marker = "fix " + Guid.NewGuid().ToString("N");
-            GpsConsole.Shared.LogService = Get<ILogService>();
-            GpsConsole.Shared.Clear();
-            GpsConsole.Shared.Write("GPS", marker);
-            var saved = new TaskCompletionSource();
-            GpsConsole.Shared.SaveLog(() => saved.TrySetResult());
-            await saved.Task.WaitAsync(TimeSpan.FromSeconds(10));
-
-            var vm = new GpsLogReaderViewModel(View<IGpsLogReaderViewManager>(out var screen), Get<ILogService>());
-            vm.LoadView();
-            var newest = ((IList<LogItem>)(await screen.Shown(nameof(IGpsLogReaderViewManager.OnLogItems)))[0]).MaxBy(i => i.Name);
-            newest.Click();
-            var opened = await screen.Shown(nameof(IGpsLogReaderViewManager.OnLogOpened));
-            Assert.Equal(newest.Name, opened[0]);
-            Assert.Contains("[GPS] " + marker, (string)opened[1]);
-
-            var alerts = new AlertScreen { Pick = "Delete" };
-            AlertUtil.Presenter = alerts;
-            newest.Delete();
-            var path = Path.Combine(GpsLogService.LogFolderPath, newest.Name);
-            for (var i = 0; i < 250 && (await Get<ILogService>().GetLogs()).Contains(path); i++) await Task.Delay(20);
-            Assert.DoesNotContain(path, await Get<ILogService>().GetLogs());
-            Assert.StartsWith("Delete `", Assert.Single(alerts.Shown).Title);
         }
 
         [Fact]
@@ -267,23 +93,6 @@ namespace CyleRa.Compete.Tests
             {
                 Environment.SetEnvironmentVariable("CYLERA_DEVICE_MOCK_LOCATION", null);
             }
-        }
-
-        [Fact]
-        public async Task D6_DeepLinksOpenTheirScreens()
-        {
-            _ = TestApp.ApiUrl;
-            using var vm = new DeepLinkViewModel(View<IDeepLinkViewManager>(out var screen), Get<IDeepLinkService>(), View<IMainNavigationViewManager>(out var tabs));
-
-            Assert.True(DeepLinkUtil.TryOpenUrl(DeepLinkUtil.GetCompetitionLeaderboard("fall24")));
-            Assert.Equal("fall24", (await screen.Shown(nameof(IDeepLinkViewManager.ShowCompetitionLeaderboard)))[0]);
-
-            Assert.True(Get<IDeepLinkService>().TryOpenDeepLink("compete://compete.fairway.example/outing/12/join-round/34", out var join));
-            Assert.Equal(new object[] { 12, 34 }, await screen.Shown(nameof(IDeepLinkViewManager.JoinRound)));
-
-            Assert.True(DeepLinkUtil.TryOpenUrl(DeepLinkUtil.GetInvitesTabUrl()));
-            Assert.Equal(FeatureItem.Invites, (await tabs.Shown(nameof(IMainNavigationViewManager.SelectFeatureItem)))[0]);
-            Assert.True(screen.Got(nameof(IDeepLinkViewManager.VerifyTopViewPreviousFeatureActivation)));
         }
 
         [Fact]

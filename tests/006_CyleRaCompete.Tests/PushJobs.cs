@@ -1,23 +1,7 @@
-using Akavache;
 using Cylera.Mobile.Services.Authentication.Providers;
 using Cylera.Mobile.Services.AuthenticationService;
-using Cylera.Notifications.Model;
-using Cylera.Notifications.Model.Enums;
-using CyleRa.Compete.Base.Models;
-using CyleRa.Compete.DeepLinking.Interfaces;
-using CyleRa.Compete.DeepLinking.ViewModels;
-using CyleRa.Compete.Features.Invites.Models;
-using CyleRa.Compete.Features.Invites.ViewManagers;
-using CyleRa.Compete.Features.Invites.ViewModels;
-using CyleRa.Compete.Navigation.Models;
-using CyleRa.Compete.Navigation.ViewManagers;
-using CyleRa.Compete.Notifications.Models;
-using CyleRa.Compete.Notifications.Util;
-using CyleRa.Compete.Services.GraphApi.Interfaces;
-using CyleRa.Compete.Services.Invites.Interfaces;
 using CyleRa.Compete.Services.NotificationApi;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Customer;
-using CyleRa.Social.Media;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Devices;
 using Refit;
@@ -26,8 +10,8 @@ using static CyleRa.Compete.Tests.CoursePlayJobs;
 namespace CyleRa.Compete.Tests
 {
     /// <summary>
-    /// Push jobs (H3): logging in registers this device for push with the backend, logging out unregisters it, and a
-    /// tapped notification opens the screen it names.
+    /// Push jobs (H3): logging in registers this device for push with the backend, logging out unregisters it (a tapped
+    /// notification opening its screen is a screen job in CyleRa.Compete.Droid.Tests).
     /// </summary>
     public class PushJobs
     {
@@ -55,32 +39,11 @@ namespace CyleRa.Compete.Tests
         }
 
         [Fact]
-        public async Task H3_LogInRegistersThisDeviceAndATappedFriendRequestOpensTheInvites()
+        public async Task H3_LogInRegistersThisDeviceWithTheBackend()
         {
             var hal = await SignUpAsync("hal");
-            var halId = (await Get<IAuthenticationService>().GetUserProfileAsync()).Guid;
-            await SignUpAsync("ivy");
-            var ivy = await Get<IAuthenticationService>().GetUserProfileAsync();
-            await Get<ICustomerFriendsService>().AcceptOrSendFriendRequestAsync(halId);
-            await Get<IAuthenticationService>().AuthenticateUserAsync(hal, "Secret123", null);
-
             var device = await RegisteredAsync(hal, d => d.Active && !string.IsNullOrEmpty(d.PushToken));
             Assert.Equal((DeviceInfo.Name, DeviceInfo.Platform.ToString()), (device.DeviceName, device.OS));
-
-            // Tapped, a push without an app link opens the notifications; the friend request's notice opens the invites tab, which lists it.
-            using var links = new DeepLinkViewModel(View<IDeepLinkViewManager>(out var screen), Get<IDeepLinkService>(), View<IMainNavigationViewManager>(out var tabs));
-            RemoteNotificationUtil.HandleNotification(new NotificationPayload(new Dictionary<string, string> { ["title"] = "Friend request" }));
-            await screen.Shown(nameof(IDeepLinkViewManager.ShowNotifications));
-            CustomerNotificationUtil.HandleNotification(new CustomerNotificationResponse
-            {
-                Type = NotificationType.FriendRequestRecieved,
-                Data = new CustomerNotificationFriendRequest { Sender = new SenderInfo { CustomerId = Guid.Parse(ivy.Guid) }, Recipient = new RecipientInfo { CustomerId = Guid.Parse(halId) } }
-            });
-            Assert.Equal(FeatureItem.Invites, (await tabs.Shown(nameof(IMainNavigationViewManager.SelectFeatureItem)))[0]);
-            var inbox = new InvitationViewModel(View<IInvitationViewManager>(out var invites), Get<ICompeteInvitationService>(), Get<IBitmapPhotoRepository>(), Get<IAuthenticationService>(), Get<IBlobCache>());
-            inbox.Load(true);
-            var items = (IList<ViewItem>)(await invites.Shown(nameof(IInvitationViewManager.ReloadInvitations)))[0];
-            Assert.Equal("Ivy Golfer", items.OfType<FriendRequestViewItem>().Single().SenderFullName);
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
+using CyleRa.Compete.CoursePlay.Debugging;
 using CyleRa.Compete.Device.Data.Models;
 using CyleRa.Compete.Device.Services.DataTypes;
 using CyleRa.Compete.Device.Services.Interfaces;
@@ -12,7 +14,8 @@ namespace CyleRa.Compete.Droid.Services
 {
     /// <summary>
     /// The device's position from the platform's geolocation: one-off requests, and while updating,
-    /// a fix every second that is reported once the device has moved the minimum displacement.
+    /// a fix every second that is reported once the device has moved the minimum displacement (and written to
+    /// the GPS console).
     /// </summary>
     public class DeviceLocationManager : IDeviceLocationManager
     {
@@ -88,6 +91,7 @@ namespace CyleRa.Compete.Droid.Services
                 }
 
                 lastReported = location;
+                GpsConsole.Shared.Write("GPS", string.Format(CultureInfo.InvariantCulture, "{0:0.000000}, {1:0.000000} ±{2:0} m", location.Coordinate.Latitude, location.Coordinate.Longitude, location.HorizontalAccuracy));
                 LocationUpdated?.Invoke(this, location);
                 Listener?.LocationUpdated(this, location);
             }

@@ -1,8 +1,14 @@
 using System;
+using System.Linq;
 using System.Reactive.Linq;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Akavache;
+using Android.OS;
+using Cylera.Notifications.Model;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.Notifications.Models;
+using CyleRa.Compete.Notifications.Util;
 using CyleRa.Compete.Services.NotificationsService;
 using CyleRa.Compete.Util;
 using TinyPubSubLib;
@@ -11,11 +17,20 @@ namespace CyleRa.Compete.Droid.Services
 {
     /// <summary>
     /// The platform's push messaging without Firebase: this install's push token is made once and kept in the
-    /// local cache, and handed to the core's push service whenever the core asks for it (after each log-in).
+    /// local cache, and handed to the core's push service whenever the core asks for it (after each log-in). A
+    /// tapped notification's data reaches the launcher as its intent's extras, as Firebase delivers it.
     /// </summary>
     public static class PushMessagingService
     {
         private const string TokenKey = "push-token";
+
+        /// <summary>
+        /// The data entry of a customer notice (what the notification feed lists): the notice's data as JSON,
+        /// "$type" naming its kind.
+        /// </summary>
+        private const string NoticeDataKey = "Data";
+
+        private static readonly JsonSerializerOptions NoticeJson = new JsonSerializerOptions { PropertyNameCaseInsensitive = true, Converters = { new CustomerNotificationConverter() } };
 
         /// <summary>
         /// Creates the core's push service, which from then on follows log-in and log-out, and answers its token requests.
@@ -24,6 +39,23 @@ namespace CyleRa.Compete.Droid.Services
         {
             var pushService = Locator.Get<IPushService>();
             TinyPubSub.Subscribe(Constants.Notifications.RefreshPushDeviceToken, () => _ = RegisterTokenAsync(pushService));
+        }
+
+        /// <summary>
+        /// Opens what a tapped notification is about: a customer notice its competition, the invites or the Play tab;
+        /// any other notification its app link, or the notifications.
+        /// </summary>
+        public static void OpenNotification(Bundle data)
+        {
+            var payload = new NotificationPayload(data.KeySet().ToDictionary(key => key, key => data.GetString(key)));
+            if (payload.TryGetValue(NoticeDataKey, out var notice))
+            {
+                CustomerNotificationUtil.HandleNotification(new CustomerNotificationResponse { Data = JsonSerializer.Deserialize<CustomerNotificationBase>(notice, NoticeJson) });
+            }
+            else
+            {
+                RemoteNotificationUtil.HandleNotification(payload);
+            }
         }
 
         private static async Task RegisterTokenAsync(IPushService pushService)

@@ -15,7 +15,7 @@ namespace CyleRa.Compete.Droid.Services
         /// <summary>
         /// What Android reports for the advertising id when none may be used.
         /// </summary>
-        private const string NoAdvertisingId = "00000000-0000-0000-0000-000000000000";
+        internal const string NoAdvertisingId = "00000000-0000-0000-0000-000000000000";
 
         private readonly Dictionary<string, string> attributes = new Dictionary<string, string>();
 

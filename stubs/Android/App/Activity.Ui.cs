@@ -104,6 +104,11 @@ namespace Android.App
         {
         }
 
+        /// <summary>An intent for the running activity (its launch mode is singleTop or singleTask).</summary>
+        protected virtual void OnNewIntent(Intent intent)
+        {
+        }
+
         internal virtual void PerformCreate(Bundle savedInstanceState)
         {
             OnCreate(savedInstanceState);
@@ -143,6 +148,8 @@ namespace Android.App
             OnDestroy();
             Application?.Dispatch(c => c.OnActivityDestroyed(this));
         }
+
+        internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
 
         internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
     }

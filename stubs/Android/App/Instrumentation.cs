@@ -98,6 +98,21 @@ namespace Android.App
             return started;
         }
 
+        /// <summary>Hands an intent to a running activity as its launch mode asks: the activities over it finish
+        /// (singleTask), then it is paused, gets the intent and is resumed.</summary>
+        public void NewIntentSync(Activity activity, Intent intent)
+        {
+            RunOnMainSync(() =>
+            {
+                foreach (var over in activities.Skip(activities.IndexOf(activity) + 1).Reverse().ToList())
+                    over.Finish();
+                if (activity.IsResumed)
+                    activity.PerformPause();
+                activity.PerformNewIntent(intent);
+                activity.PerformResume();
+            });
+        }
+
         /// <summary>Presses back: cancels the top dialog, else tells the top activity.</summary>
         public void SendBackSync()
         {

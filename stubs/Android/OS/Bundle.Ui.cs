@@ -12,6 +12,8 @@ namespace Android.OS
         {
         }
 
+        public ICollection<string> KeySet() => values.Keys.ToList();
+
         public void PutString(string key, string value) => values[key] = value;
 
         public void PutInt(string key, int value) => values[key] = value;
