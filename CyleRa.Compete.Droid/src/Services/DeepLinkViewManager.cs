@@ -6,7 +6,8 @@ namespace CyleRa.Compete.Droid.Services
 {
     /// <summary>
     /// Where an opened deep link leads (the launcher's DeepLinkViewModel): each member opens its screen by name
-    /// over the tabs; a link to the Invites tab first closes what is open over the tabs.
+    /// over the tabs, on the UI thread (a notice's link comes from a background lookup); a link to the Invites tab
+    /// first closes what is open over the tabs.
     /// </summary>
     public class DeepLinkViewManager : IDeepLinkViewManager, IProgressViewManager
     {
@@ -23,7 +24,7 @@ namespace CyleRa.Compete.Droid.Services
         /// <summary>
         /// No screen shows another golfer's round: the Play tab, as the view model does for a link without its ids.
         /// </summary>
-        public void OpenPublicRound(int outingID, int outingRoundID) => MainActivity.Current?.NavigateToPlayTab();
+        public void OpenPublicRound(int outingID, int outingRoundID) => MainActivity.Current?.RunOnUiThread(() => MainActivity.Current?.NavigateToPlayTab());
 
         public void JoinRound(int outingID, int outingRoundID)
         {
@@ -38,13 +39,13 @@ namespace CyleRa.Compete.Droid.Services
 
         public void ShowUserProfile(long id) => Open(MainActivity.PublicProfileScreen, id);
 
-        public void VerifyTopViewPreviousFeatureActivation()
+        public void VerifyTopViewPreviousFeatureActivation() => MainActivity.Current?.RunOnUiThread(() =>
         {
             var screens = MainActivity.Current?.SupportFragmentManager;
             while (screens?.BackStackEntryCount > 0 && screens.PopBackStackImmediate())
             {
             }
-        }
+        });
 
         /// <summary>
         /// No view model asks to resume a round through a link.
@@ -59,6 +60,6 @@ namespace CyleRa.Compete.Droid.Services
         {
         }
 
-        private static void Open(string screen, object argument = null) => MainActivity.Current?.OpenScreen(screen, argument);
+        private static void Open(string screen, object argument = null) => MainActivity.Current?.RunOnUiThread(() => MainActivity.Current?.OpenScreen(screen, argument));
     }
 }
