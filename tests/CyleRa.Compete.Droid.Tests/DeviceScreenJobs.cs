@@ -78,15 +78,18 @@ public class DeviceScreenJobs
         var signUp = SignedOutGolfer(out var email);
         using var device = new Device(email());
         var ingest = Environment.GetEnvironmentVariable("CYLERA_INGEST_URL");
-        Environment.SetEnvironmentVariable("CYLERA_INGEST_URL", Environment.GetEnvironmentVariable("CYLERA_API_BASE_URL") + "api/v1/compete/ingest/nowhere");
         try
         {
             var saved = await Locator.Get<IDataRecordsService>().GetDataRecordCount();
             DataRecord record = null;
             var shown = await RunAsync(signUp, AccountTab(email), Until("more_developermode"), "tap more_developermode", "tap dev_datarecording", Until("dev_rec_save", v => !v.Enabled),
                 "tap dev_rec_toggle", Shows("dev_rec_sample", "samples"), "tap dev_rec_toggle", "tap dev_rec_save", Shows("dev_rec_saved", "Saved"),
-                "tap dev_rec_records", Shows("dev_records_title", $"{saved + 1} Saved Recordings"), $"tap dev_record_row#{saved}", "tap dev_record_upload", Shows("dev_record_status", "Upload failed"),
-                (Func<string>)(() =>
+                "tap dev_rec_records", Shows("dev_records_title", $"{saved + 1} Saved Recordings"), $"tap dev_record_row#{saved}", (Func<string>)(() =>
+                {
+                    // The ingest the program was given (its API base's), at a path it does not serve.
+                    Environment.SetEnvironmentVariable("CYLERA_INGEST_URL", Environment.GetEnvironmentVariable("CYLERA_INGEST_URL").Replace("/webhook", "/nowhere"));
+                    return "tap dev_record_upload";
+                }), Shows("dev_record_status", "Upload failed"), (Func<string>)(() =>
                 {
                     record = Locator.Get<IDataRecordsService>().GetDataRecords().GetAwaiter().GetResult().Last();
                     return "tap dev_record_delete";
