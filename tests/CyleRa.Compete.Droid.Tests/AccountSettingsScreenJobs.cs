@@ -322,21 +322,18 @@ public class AccountSettingsScreenJobs
     }
 
     [Fact]
-    public async Task D7_TheWebViewLoadsAPageKeepsItWhenALinkIsADeepLinkAndFollowsOtherLinks()
+    public async Task D7_TheWebViewLoadsAPageOpensADeepLinkInTheAppAndFollowsOtherLinks()
     {
-        var signUp = SignedOutGolfer(out var email);
-        var opened = new List<DeepLink>();
-        EventHandler<DeepLink> onOpen = (s, link) => opened.Add(link);
+        var signUp = SignedOutGolfer(out var email, "Webview");
         var shown = await RunAsync(signUp, AccountTab(email), Until("more_privacy"), "tap more_privacy", Wait(() => Row("acct_setting", TextResource.TermsOfUse) >= 0), TapBeside("acct_setting", "acct_setting", TextResource.TermsOfUse),
             Until("acct_web_view", v => WebPage(v) == TextResource.TermsOfUseUrl), (Func<string>)(() =>
             {
-                Locator.Get<IDeepLinkService>().OpenDeepLink += onOpen;
-                return "follow acct_web_view https://compete.fairway.example/golfer/42";
-            }), Wait(() => opened.Count == 1), "follow acct_web_view https://www.cylera.example/about", Until("acct_web_view", v => WebPage(v) == "https://www.cylera.example/about"), "quit");
-        Locator.Get<IDeepLinkService>().OpenDeepLink -= onOpen;
+                var me = Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(false).GetAwaiter().GetResult().ProfileId;
+                return "follow acct_web_view https://compete.fairway.example/golfer/" + me;
+            }), Until("acct_card_name", v => ((TextView)v).Text == "Una Webview"), "back",
+            Until("acct_web_view", v => WebPage(v) == TextResource.TermsOfUseUrl), "follow acct_web_view https://www.cylera.example/about", Until("acct_web_view", v => WebPage(v) == "https://www.cylera.example/about"), "quit");
 
-        // The deep link went to the app and the page stayed (the web view never showed it); the other link loaded.
-        Assert.Equal(DeepLinkType.UserProfileView, opened.Single().Type);
+        // The deep link opened the golfer's profile in the app and the page stayed (the web view never showed it); the other link loaded.
         var pages = shown.Split('\n').Where(l => l.Contains("WebView#acct_web_view")).Select(l => l.Substring(l.LastIndexOf(' ') + 1)).Where(p => p.StartsWith("http")).Distinct();
         Assert.Equal(new[] { TextResource.TermsOfUseUrl, "https://www.cylera.example/about" }, pages);
     }
