@@ -24,11 +24,11 @@ namespace Cylera.AmazingViews.Common
             PercEagle = percEagle;
             RotationAngle = rotationAngle;
             StartAngle = startAngle;
-            // The cast truncates rather than rounds, so 99.7 becomes 99 and throws, while 100.9
-            // becomes 100 and passes.
-            var sum = (int)(PercOther + PercDouble + PercBogey + PercPar + PercBirdie + PercEagle);
+            // Rounded to the nearest whole number, so slices rounded for display (66.7, 16.7,
+            // 16.6 adding up to 99.99999 in floats) pass, while 99.4 or 100.6 throws.
+            var sum = (int)Math.Round(PercOther + PercDouble + PercBogey + PercPar + PercBirdie + PercEagle);
 
-            // All zeros is accepted as an empty chart. Any other total must truncate to exactly
+            // All zeros is accepted as an empty chart. Any other total must round to exactly
             // 100.
             if (sum != 100 && sum != 0)
             {
@@ -40,9 +40,8 @@ namespace Cylera.AmazingViews.Common
         {
             get
             {
-                // The same truncation applies here, so a total below 1, such as 0.5, counts as no
-                // data.
-                var sum = (int)(PercOther + PercDouble + PercBogey + PercPar + PercBirdie + PercEagle);
+                // The same rounding applies here, so a total up to 0.5 counts as no data.
+                var sum = (int)Math.Round(PercOther + PercDouble + PercBogey + PercPar + PercBirdie + PercEagle);
                 return sum != 0;
             }
         }
