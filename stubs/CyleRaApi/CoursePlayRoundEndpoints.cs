@@ -110,6 +110,7 @@ namespace CyleRaApi
                 ThruHole = scored.Count > 0 ? (byte)scored.Count : null,
                 TeeTimeUtc = r.TeeTime,
                 IsFinalized = r.Finalized,
+                ScoredInProvider = store.ScoredIn(r),
                 TotalGrossStrokes = scored.Count > 0 ? (short)scored.Sum(h => h.GrossStrokes) : null,
                 TotalNetStrokes = scored.Count > 0 ? (short)scored.Sum(h => h.NetStrokes ?? 0) : null,
                 GrossToPar = scored.Count > 0 ? scored.Sum(h => h.GrossStrokes - h.Par) : null,
@@ -163,7 +164,7 @@ namespace CyleRaApi
                         .Select(r =>
                         {
                             var detail = ToDetail(store, r);
-                            return new PlayerRoundSummary { PlayerRoundId = r.Id, GolfCourse = detail.GolfCourse, TeeTimeUtc = r.TeeTime, ThruHole = detail.ThruHole, TotalGrossStrokes = detail.TotalGrossStrokes };
+                            return new PlayerRoundSummary { PlayerRoundId = r.Id, GolfCourse = detail.GolfCourse, TeeTimeUtc = r.TeeTime, ThruHole = detail.ThruHole, TotalGrossStrokes = detail.TotalGrossStrokes, ScoredInProvider = detail.ScoredInProvider };
                         });
                     return Ok(GraphAnswers.Page(mine, page, recordsPerPage));
                 }
