@@ -81,6 +81,17 @@ namespace CyleRa.Compete.Droid
             // The round (Screens/Round)
 
             // Results, sharing and stats (Screens/Results)
+            [global::CyleRa.Compete.Droid.Screens.Results.RoundScorecardConfirmationScreen.Name] = outingRound => new global::CyleRa.Compete.Droid.Screens.Results.RoundScorecardConfirmationScreen((global::CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting.GolfOutingRoundDetail)outingRound),
+            [global::CyleRa.Compete.Droid.Screens.Results.LinkHandicapPostScoreScreen.Name] = request => new global::CyleRa.Compete.Droid.Screens.Results.LinkHandicapPostScoreScreen((global::CyleRa.Compete.Droid.Screens.Results.LinkHandicapPostScoreScreen.Request)request),
+            [global::CyleRa.Compete.Droid.Screens.Results.ShareRoundScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Results.ShareRoundScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Results.ScoresGamesScreen.Name] = ids => new global::CyleRa.Compete.Droid.Screens.Results.ScoresGamesScreen(ids as int[]),
+            [global::CyleRa.Compete.Droid.Screens.Results.PastScoresGamesScreen.Name] = ids => new global::CyleRa.Compete.Droid.Screens.Results.PastScoresGamesScreen((int[])ids),
+            [global::CyleRa.Compete.Droid.Screens.Results.GamesLeaderboardScreen.Name] = source => new global::CyleRa.Compete.Droid.Screens.Results.GamesLeaderboardScreen((global::CyleRa.Compete.Droid.Screens.Results.GamesLeaderboardScreen.Source)source),
+            [global::CyleRa.Compete.Droid.Screens.Results.PendingResultsScreen.Name] = source => new global::CyleRa.Compete.Droid.Screens.Results.PendingResultsScreen((global::CyleRa.Compete.Droid.Screens.Results.PendingResultsScreen.Source)source),
+            [global::CyleRa.Compete.Droid.Screens.Results.PayoutsScreen.Name] = source => new global::CyleRa.Compete.Droid.Screens.Results.PayoutsScreen((global::CyleRa.Compete.Droid.Screens.Results.PendingResultsScreen.Source)source),
+            [global::CyleRa.Compete.Droid.Screens.Results.RoundSummarySetupScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Results.RoundSummarySetupScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Results.CoursePlayStatsScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Results.CoursePlayStatsScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Results.RoundHistoryScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Results.RoundHistoryScreen(),
 
             // Account, social, handicap, pools, settings (Screens/Account, Screens/Settings)
 

@@ -1,0 +1,478 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using Android.Widget;
+using Cylera.Mobile.Services.AuthenticationService;
+using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.CoursePlay.Models;
+using CyleRa.Compete.CoursePlay.ViewManagers;
+using CyleRa.Compete.CoursePlay.ViewModels;
+using CyleRa.Compete.Device.Services.Interfaces;
+using CyleRa.Compete.Droid;
+using CyleRa.Compete.Droid.Screens.Results;
+using CyleRa.Compete.Features.CoursePlay.ViewModels;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard;
+using CyleRa.Compete.Features.HandicapLinking;
+using CyleRa.Compete.Services.CoursePlay.Interfaces;
+using CyleRa.Compete.Services.CoursePlay.Models;
+using CyleRa.Compete.Services.CoursePlay.Providers;
+using CyleRa.Compete.Services.DataContainer.Interfaces;
+using CyleRa.Compete.Services.GraphApi.Interfaces;
+using CyleRa.Compete.Services.GraphApi.Interfaces.Scoring;
+using CyleRa.Compete.Services.GraphApi.Services;
+using CyleRa.Compete.Services.ScoringEngine.Interfaces;
+using CyleRa.Compete.Util;
+using CyleRa.Services.Graph.Abstractions.V2.Contracts.GPA.Golfer;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.OffPlatformContact;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
+using CyleRa.Social.Media;
+using Java.Interop;
+using Newtonsoft.Json.Linq;
+using static OnHost;
+
+/// <summary>
+/// Jobs P15-P21: a finished round's confirmation and posting, sharing, scores and games, the side-game leaderboard,
+/// challenge results and payouts, the stats and the round summary, on the head's screens on the host. The round is
+/// set up and played through the app's services (the setup, golfer and scoring screens are other areas').
+/// </summary>
+public class ResultsScreenJobs
+{
+    [Fact]
+    public async Task P15_ConfirmTheFinishedRoundAndPostItsScoreInsideTheHandicapRegions()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await InRegions(() => RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            LinkHandicap(email());
+            Played.Start();
+            Played.Score(_ => 4);
+            Open(RoundScorecardConfirmationScreen.Name, Played.End());
+            return "look";
+        }), Until("res_confirm_post", v => v.Enabled), "tap res_confirm_post", Until("res_post_scores", v => !string.IsNullOrEmpty(((TextView)v).Text)),
+            "tap res_post_submit", Until("res_confirm_posted"), Until("res_confirm_post", v => !v.Enabled), "quit"));
+
+        // The sheet showed the front, back and total; the confirmation the score posted.
+        Assert.Contains("res_post_scores \"36  36  72\"", shown);
+        Assert.Contains($"res_confirm_posted \"{string.Format(TextResource.PostScoreHeaderText, 72)}\"", shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)));
+        // The provider keeps the score: its history has the round's revision.
+        var history = await LinkedHandicapUtil.GetHandicapRevisionHistory();
+        Assert.Equal(DateTime.Now.Date, Assert.Single(history.HandicapRevisions).RevisionDate.Date);
+    }
+
+    [Fact]
+    public async Task P19_OutsideTheWageringAndHandicapRegionsAPastRoundShowsNeitherResultsNorPosting()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await Behind(() => RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            LinkHandicap(email());
+            Played.Start();
+            Played.AddGuest();
+            Played.AddSideGame("Stroke Play");
+            Played.Score(_ => 4);
+            Played.End();
+            return "tap tab_stats";
+        }), Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_player"), "tap res_sg_tab_games", Until("res_gl_golfer"), "quit"));
+
+        // The linked golfer's finished round offers no posting here, and its games no results or payouts.
+        var last = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+        Assert.Contains("res_sg_post [gone]", last);
+        Assert.Contains("res_sg_results [gone]", last);
+        Assert.DoesNotContain("res_po_row", last);
+    }
+
+    [Fact]
+    public async Task P16_ShareTheRoundsLinkAndQrCodeAndLetAnyoneWithItJoin()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var link = string.Empty;
+        var shown = await RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            Played.Start();
+            Open(ShareRoundScreen.Name, null);
+            return "look";
+        }), Until("res_share_link_text", v => !string.IsNullOrEmpty(((TextView)v).Text)), Until("res_share_privacy", v => ((TextView)v).Text == TextResource.Private), "tap res_share_privacy",
+            Until("res_share_privacy", v => ((TextView)v).Text == TextResource.Public), (Func<string>)(() =>
+            {
+                Android.App.Instrumentation.Current.RunOnMainSync(() => link = ((TextView)List("res_share_link_text", typeof(TextView))).Text);
+                return "tap res_share_send";
+            }), "quit");
+
+        var game = await Locator.Get<IRoundScoringService>().GetRoundGame(true);
+        Assert.EndsWith($"/outing/{game.GolfOuting.GolfOutingId}/join-round/{game.GolfOutingRound.GolfOutingRoundId}", link);
+        Assert.Contains("ImageView#res_share_qr <", shown);
+        Assert.Contains("res_share_private_header \"" + TextResource.PrivateRoundHeader, shown);
+        Assert.True((await Locator.Get<IGolfOutingsService>().GetGolfOutingAsync(game.GolfOuting.GolfOutingId)).AllowPublicAccess);
+        Assert.Equal(link, Android.App.Instrumentation.Current.ExternalIntents.Last().Chosen.GetStringExtra(Android.Content.Intent.ExtraText));
+    }
+
+    [Fact]
+    public async Task P17_ReadTheScoresLiveThenThePastRoundFromTheHistoryAndDeleteIt()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            Played.Start();
+            Played.Score(hole => hole == 1 ? 6 : 0);
+            Open(ScoresGamesScreen.Name, null);
+            return "look";
+        }), Until("res_summary_players"), "back", Until("res_sg_player", v => ((TextView)v).Text?.Contains("6 -") == true), (Func<string>)(() =>
+        {
+            Played.Score(hole => 4);
+            Played.End();
+            return "tap tab_stats";
+        }), Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_player", v => ((TextView)v).Text?.Contains(" 36 36 72") == true),
+            "tap res_sg_delete", Until("res_hist_empty"), "quit");
+
+        // Live, the first hole's 6; past, the full card; deleted, gone from the golfer's rounds.
+        Assert.Contains("res_sg_player \"Una Golfer  6 - - - - - - - - - - - - - - - - -  6 0 6 (6)\"", shown);
+        Assert.Empty((await Locator.Get<IPlayerRoundsService>().GetPlayerRoundsAsync(1, 50, null)).Items);
+    }
+
+    [Fact]
+    public async Task P18_TheGamesPartRanksTheRoundsGolfersOnTheSideGameLeaderboard()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            Played.Start();
+            Played.AddGuest();
+            Played.AddSideGame("Stroke Play");
+            Played.Score(_ => 4, guest: _ => 5);
+            Open(ScoresGamesScreen.Name, null);
+            return "look";
+        }), Until("res_summary_players"), "back", Until("res_sg_tab_games"), "tap res_sg_tab_games", UntilRows("res_gl_golfer", 2), "quit");
+
+        // The golfer's 72 leads the guest's 90.
+        var board = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)).Split('\n').Where(l => l.Contains("res_gl_golfer")).ToList();
+        Assert.Equal(2, board.Count);
+        Assert.Contains("\"1  ", board[0]);
+        Assert.Contains("Una", board[0]);
+        Assert.Contains("Sam", board[1]);
+    }
+
+    [Fact]
+    public async Task P19_AWagersResultsAndPayoutsShowInThePastRoundInsideTheWageringRegions()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await InRegions(() => RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            Played.Start();
+            Played.AddGuest();
+            Played.AddSideGame("Nassau", stake: 5);
+            Played.BuyIn();
+            // Front nine: 36 to the guest's 45; back nine: 36 to 35; the round: 72 to 80.
+            Played.Score(_ => 4, guest: h => h <= 9 ? 5 : h == 18 ? 3 : 4);
+            Played.End();
+            return "tap tab_stats";
+        }), Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_tab_games"), "tap res_sg_tab_games",
+            Until("res_po_row"), UntilRows("res_pr_stage", 6), "quit"));
+
+        var last = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+        // The golfer won the front and the round, the guest the back: 5 up in all; the guest owes them 5.
+        Assert.Contains("res_pr_player \"1  Una Golfer  72 (72)  +5\"", last);
+        Assert.Equal(new[] { "+ 5", "- 5", "+ 5" }, last.Split('\n').Where(l => l.Contains("res_pr_stage")).Take(3).Select(l => l.TrimEnd().TrimEnd('"').Split("  ").Last()));
+        Assert.Contains($"res_po_row \"Sam Guest {TextResource.PayoutsOwes} {TextResource.PayoutsYou} 5.00\"", last);
+    }
+
+    [Fact]
+    public async Task P20_TheStatsTabAsksToSignInThenShowsTheScoresChartAndHistory()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, Until("res_stats_signin_action"), (Func<string>)(() =>
+        {
+            SignIn(email());
+            Played.Start();
+            // 4, 5, 3 round the course: 3 birdies and an eagle, 10 pars, 3 bogeys and a double in 72.
+            Played.Score(hole => hole % 3 + 3);
+            Played.End();
+            JniCallLog.Clear();
+            return "tap tab_stats";
+        }), Until("res_stats_chart"), "tap res_stats_history", Until("res_hist_row"), "quit");
+
+        Assert.Contains("res_stats_signin_message \"You must log in or create an account to view statistics and round history.\"", shown);
+        Assert.Contains("res_stats_value \"Best  72\"", shown);
+        Assert.Contains("res_stats_value \"Birdie or Better  22.2%\"", shown);
+        Assert.Contains("res_stats_value \"Bogey  16.7%\"", shown);
+        // The chart is drawn with the percentages: double or worse, bogey, par, birdie or better.
+        var drawn = JniCallLog.Calls.Last(c => c.ToString().Contains("drawStatsCanvas"));
+        Assert.Equal(new[] { 0f, 5.6f, 16.7f, 55.5f, 22.2f, 0f }, drawn.Arguments.Skip(2).Take(6).Select(a => MathF.Round((float)a, 1)));
+        Assert.Contains("res_hist_row \"", shown);
+        Assert.Contains("Harbor Pines Golf Club  18 Holes  72", shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)));
+    }
+
+    [Fact]
+    public async Task P21_TheRoundSummaryShowsTheGolfersAndSideGamesWhenScoresAndGamesFirstOpen()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            Played.Start();
+            Played.AddGuest();
+            Played.AddSideGame("Stableford");
+            Open(ScoresGamesScreen.Name, null);
+            return "look";
+        }), Until("res_summary_game"), "quit");
+
+        Assert.Contains("res_summary_players \"2 golfers\"", shown);
+        Assert.Contains("res_summary_game \"Stableford\"", shown);
+    }
+
+    /// <summary>Waits (up to 10 s) until that many views of that id are shown.</summary>
+    private static Func<string> UntilRows(string id, int count) => Wait(() =>
+    {
+        var instrumentation = Android.App.Instrumentation.Current;
+        var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
+        IEnumerable<Android.Views.View> Tree(Android.Views.View view) => new[] { view }.Concat(view is Android.Views.ViewGroup group ? Enumerable.Range(0, group.ChildCount).SelectMany(i => Tree(group.GetChildAt(i))) : Enumerable.Empty<Android.Views.View>());
+        return instrumentation.Windows.SelectMany(w => Tree(w.DecorView)).Count(v => v.Id == number && Shown(v) != null) >= count;
+    });
+
+    /// <summary>Opens the screen as the area that leads to it would.</summary>
+    private static void Open(string screen, object argument) => Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(screen, argument));
+
+    /// <summary>Links the signed-in golfer's handicap with the provider, as the linking screen does.</summary>
+    private static void LinkHandicap(string email) =>
+        Locator.Get<ILinkedHandicapService>().RequestHandicapAccessAsync(new GolferAccessRequest { Email = email }, "GHIN", "7654321").GetAwaiter().GetResult();
+
+    /// <summary>
+    /// Runs the programs with settings whose remote configuration lists the device's country (the device is in New
+    /// York) as a wagering and a handicap-posting region.
+    /// </summary>
+    private static async Task<string> InRegions(Func<Task<string>> run)
+    {
+        var settings = HeadSettings.Read();
+        settings["REMOTE_CONFIG"]["BaseAppSettings"]["wageringRegions"] = new JArray("US");
+        settings["REMOTE_CONFIG"]["LinkedHandicapConfig"]["regions"] = new JArray("US");
+        var file = Path.Combine(Path.GetTempPath(), "cylera-regions-" + Guid.NewGuid().ToString("N") + ".json");
+        File.WriteAllText(file, settings.ToString());
+        Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", file);
+        try
+        {
+            return await Behind(run);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", null);
+        }
+    }
+
+    /// <summary>
+    /// Runs the programs with the region checks asked afresh: the handicap check keeps its answer for 20 minutes in
+    /// a static, which outlives a program on this host (one process runs every test's programs), so it is forgotten
+    /// before and after, as a new process would.
+    /// </summary>
+    private static async Task<string> Behind(Func<Task<string>> run)
+    {
+        void Forget()
+        {
+            foreach (var name in new[] { "IsEnabled", "LastChecked" })
+            {
+                typeof(LinkedHandicapUtil).GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+        }
+
+        Forget();
+        try
+        {
+            return await run();
+        }
+        finally
+        {
+            Forget();
+        }
+    }
+
+    /// <summary>
+    /// A round set up and played through the app's services and the view models of the setup, golfer and
+    /// scoring screens (other areas' screens), each with a stand-in view.
+    /// </summary>
+    private static class Played
+    {
+        private static T Get<T>() => Locator.Get<T>();
+
+        /// <summary>Picks Harbor Pines and starts an 18-hole round on the setup screen (P4's path).</summary>
+        public static void Start()
+        {
+            Get<IDeviceLocationManager>().RequestAuthorization().GetAwaiter().GetResult();
+            Get<IRoundSetupService>().SelectedGolfCourse = Get<IGolfCoursesService>().GetGolfCourseDetailAsync(1001, false).GetAwaiter().GetResult();
+            var setup = new RoundSetupViewModel(Standin.Of<IRoundSetupViewManager>(out var view), Get<ICompeteRoundSetupService>(), Get<IRoundScoringService>(), RoundConfigFactory.Create(),
+                Get<IAuthenticationService>(), Get<ICustomerProfileService>(), Get<IBitmapPhotoRepository>(), Get<IRoundSettingsService>(), Get<IGolfCoursesService>(), Get<IDeviceLocationManager>());
+            setup.ViewActivated();
+            view.Shown(nameof(IRoundSetupViewManager.UpdateUi));
+            view.Idle();
+            setup.SetRoundType(RoundType.Standard_18_Holes);
+            setup.StartRound();
+            view.Shown(nameof(IRoundSetupViewManager.ContinueToActiveRoundView));
+            // The round game manager takes the started round up in the background, and its hole half a second on.
+            var round = Get<IRoundScoringService>().GetRoundGame(false).GetAwaiter().GetResult().PlayerRound.PlayerRoundId;
+            for (var i = 0; i < 250 && Get<IRoundGameManager>().RoundGame?.PlayerRound?.PlayerRoundId != round; i++)
+            {
+                Task.Delay(20).Wait();
+            }
+
+            Task.Delay(700).Wait();
+        }
+
+        /// <summary>Adds the guest Sam Guest to the golfer's group on the manage-golfers screen (P13's path).</summary>
+        public static void AddGuest()
+        {
+            var golfers = new ManageRoundGolfersViewModel(Standin.Of<IManageRoundGolfersViewManager>(out _));
+            golfers.Initialize().GetAwaiter().GetResult();
+            var guest = new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = new OffPlatformContact { FirstName = "Sam", LastName = "Guest" } };
+            golfers.AddGolfersAsync(golfers.PlayerRoundsByGroupId.Keys.First() ?? 0, new() { guest }).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// Picks the side game on the side-games screen and its detail sheet (with a stake per stage, the wager sheet),
+        /// then saves (P3's path).
+        /// </summary>
+        public static void AddSideGame(string name, int stake = 0)
+        {
+            var games = new SelectSideGamesViewModel(Standin.Of<ISelectSideGamesViewManager>(out var view), Get<IRoundSetupService>(), Get<IRoundScoringService>(), Get<ISideGamesService>(), Get<IDataContainer>(),
+                1001, true, (IGamesChallengesProvider)ScoresGamesProviderFactory.Create(Get<IRoundScoringService>()), Get<ISideGameChallengesService>());
+            games.ViewActivated();
+            view.Shown(nameof(ISelectSideGamesViewManager.RefreshSelectedSideGameItems));
+            games.SideGameGroups.SelectMany(g => g.Items).First(i => i.Name == name).Click();
+            view.Shown(nameof(ISelectSideGamesViewManager.ShowSideGameDetail));
+            if (stake > 0)
+            {
+                var wager = new SideGameDetailChallengeViewModel(Standin.Of<ISideGameDetailChallengeViewManager>(out _), Get<IDataContainer>());
+                wager.Initialize();
+                wager.UpdateChallengeAmount(stake);
+                wager.AddSideGameAndChallenge();
+            }
+            else
+            {
+                var detail = new SelectSideGameDetailViewModel(Standin.Of<ISelectSideGameDetailViewManager>(out _), Get<IDataContainer>());
+                detail.Initialize();
+                detail.AddSideGame();
+            }
+
+            games.PerformPrimaryAction();
+            view.Shown(nameof(ISelectSideGamesViewManager.ReturnToRound));
+        }
+
+        /// <summary>Each golfer buys in to the round's challenge on their golfer sheet (the round's owner toggles the guest in).</summary>
+        public static void BuyIn()
+        {
+            var cards = RoundScorecardProviderFactory.Create(Get<IRoundScoringService>().GetRoundGame(true).GetAwaiter().GetResult()).GetRoundScorecard().GetAwaiter().GetResult()
+                .ScorecardsGroups.SelectMany(g => g.Scorecards).ToList();
+            foreach (var card in cards)
+            {
+                var golfer = new EditGolferDetailsViewModel(Standin.Of<IEditGolferDetailsViewManager>(out var sheet), card.PlayerRoundDetail.PlayerCustomerId == null, true, card,
+                    Get<IRoundScoringService>().GetRoundGame().GetAwaiter().GetResult().SideGames);
+                golfer.Initialize();
+                var optIn = ((List<CyleRa.Compete.Base.Models.ViewItem>)sheet.Shown(nameof(IEditGolferDetailsViewManager.UpdateUI))[2]).OfType<ChallengeOptInViewItem>().Single();
+                var joined = new TaskCompletionSource();
+                optIn.OnToggle(true, () => joined.TrySetResult());
+                joined.Task.WaitAsync(TimeSpan.FromSeconds(15)).GetAwaiter().GetResult();
+            }
+        }
+
+        /// <summary>Enters the strokes of each hole (0: unscored) for the golfer, and for a guest as given.</summary>
+        public static void Score(Func<int, int> strokes, Func<int, int> guest = null)
+        {
+            var game = Get<IRoundScoringService>().GetRoundGame(true).GetAwaiter().GetResult();
+            Get<IRoundGameManager>().UpdateScoresAsync(new ScoreUpdateRequest
+            {
+                HoleScores = game.GolfOutingRound.PlayerRounds
+                    .SelectMany(r => Enumerable.Range(1, 18).Select(h => new HoleScoreChange { PlayerRoundId = r.PlayerRoundId, HoleNumber = h, Strokes = r.PlayerCustomerId == null ? (guest ?? strokes)(h) : strokes(h), Putts = 2 }))
+                    .Where(s => s.Strokes > 0).ToList()
+            }).GetAwaiter().GetResult();
+        }
+
+        /// <summary>Ends the round, saving it (P14's path); the finished outing round.</summary>
+        public static GolfOutingRoundDetail End() => Get<IRoundScoringService>().EndPlayerRound(true).GetAwaiter().GetResult();
+    }
+
+    /// <summary>
+    /// The view of a screen that is another area's: answers with defaults (visible, no data) and records the calls
+    /// its view model makes, so the test can wait for one.
+    /// </summary>
+    public class Standin : DispatchProxy
+    {
+        private readonly ConcurrentQueue<(string Name, object[] Args)> calls = new();
+        private readonly ConcurrentDictionary<string, object> values = new();
+
+        public static T Of<T>(out Standin view) where T : class
+        {
+            var proxy = Create<T, Standin>();
+            view = (Standin)(object)proxy;
+            return proxy;
+        }
+
+        protected override object Invoke(MethodInfo method, object[] args)
+        {
+            if (method.Name.StartsWith("set_", StringComparison.Ordinal))
+            {
+                values[method.Name[4..]] = args[0];
+            }
+
+            var kept = method.Name.StartsWith("get_", StringComparison.Ordinal) && values.TryGetValue(method.Name[4..], out var value) ? value : null;
+            calls.Enqueue((method.Name, args));
+            var type = method.ReturnType;
+            if (kept != null || type == typeof(void))
+            {
+                return kept;
+            }
+
+            if (type == typeof(bool))
+            {
+                return true;
+            }
+
+            if (type == typeof(Task))
+            {
+                return Task.CompletedTask;
+            }
+
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>))
+            {
+                var result = type.GetGenericArguments()[0];
+                return typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(result).Invoke(null, new[] { result.IsValueType ? Activator.CreateInstance(result) : null });
+            }
+
+            return type.IsValueType ? Activator.CreateInstance(type) : null;
+        }
+
+        /// <summary>The arguments of the first call of that name, waiting (up to 15 s) for it.</summary>
+        public object[] Shown(string name)
+        {
+            for (var i = 0; i < 750; i++)
+            {
+                var call = calls.FirstOrDefault(c => c.Name == name);
+                if (call.Name != null)
+                {
+                    return call.Args;
+                }
+
+                Task.Delay(20).Wait();
+            }
+
+            throw new TimeoutException($"{name} never shown; got: {string.Join(", ", calls.Select(c => c.Name))}");
+        }
+
+        /// <summary>Waits until the view model has cleared its busy indicator.</summary>
+        public void Idle()
+        {
+            for (var i = 0; i < 500 && !(calls.LastOrDefault(c => c.Name == "IsBusy").Args is [false]); i++)
+            {
+                Task.Delay(20).Wait();
+            }
+        }
+    }
+}
