@@ -34,7 +34,6 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Social.Media;
 using Java.Interop;
-using Newtonsoft.Json.Linq;
 using static OnHost;
 
 /// <summary>
@@ -45,10 +44,10 @@ using static OnHost;
 public class ResultsScreenJobs
 {
     [Fact]
-    public async Task P15_ConfirmTheFinishedRoundAndPostItsScoreInsideTheHandicapRegions()
+    public async Task P15_ConfirmTheFinishedRoundAndPostItsScoreInAHandicapRegion()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await InRegions(() => RunAsync(signUp, (Func<string>)(() =>
+        var shown = await InCanada(() => RunAsync(signUp, (Func<string>)(() =>
         {
             SignIn(email());
             LinkHandicap(email());
@@ -80,8 +79,8 @@ public class ResultsScreenJobs
             Played.AddSideGame("Stroke Play");
             Played.Score(_ => 4);
             Played.End();
-            return "tap tab_stats";
-        }), Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_player"), "tap res_sg_tab_games", Until("res_gl_golfer"), "quit"));
+            return "tap tab_play";
+        }), "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_player"), "tap res_sg_tab_games", Until("res_gl_golfer"), "quit"));
 
         // The linked golfer's finished round offers no posting here, and its games no results or payouts.
         var last = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
@@ -131,7 +130,8 @@ public class ResultsScreenJobs
         {
             Played.Score(hole => 4);
             Played.End();
-            return "tap tab_stats";
+            // Back on the Stats tab, the scores header opens the history.
+            return "back";
         }), Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_player", v => ((TextView)v).Text?.Contains(" 36 36 72") == true),
             "tap res_sg_delete", Until("res_hist_empty"), "quit");
 
@@ -155,19 +155,16 @@ public class ResultsScreenJobs
             return "look";
         }), Until("res_summary_players"), "back", Until("res_sg_tab_games"), "tap res_sg_tab_games", UntilRows("res_gl_golfer", 2), "quit");
 
-        // The golfer's 72 leads the guest's 90.
-        var board = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)).Split('\n').Where(l => l.Contains("res_gl_golfer")).ToList();
-        Assert.Equal(2, board.Count);
-        Assert.Contains("\"1  ", board[0]);
-        Assert.Contains("Una", board[0]);
-        Assert.Contains("Sam", board[1]);
+        // The golfer's 72 (level par) leads the guest's 90.
+        var board = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)).Split('\n').Where(l => l.Contains("res_gl_golfer")).Select(l => l.Trim()).ToList();
+        Assert.Equal(new[] { "TextView#res_gl_golfer \"1  U. Golfer  18  E\"", "TextView#res_gl_golfer \"2  S. Guest  18  +18\"" }, board);
     }
 
     [Fact]
-    public async Task P19_AWagersResultsAndPayoutsShowInThePastRoundInsideTheWageringRegions()
+    public async Task P19_AWagersResultsAndPayoutsShowInThePastRoundInAWageringRegion()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await InRegions(() => RunAsync(signUp, (Func<string>)(() =>
+        var shown = await InCanada(() => RunAsync(signUp, (Func<string>)(() =>
         {
             SignIn(email());
             Played.Start();
@@ -177,8 +174,8 @@ public class ResultsScreenJobs
             // Front nine: 36 to the guest's 45; back nine: 36 to 35; the round: 72 to 80.
             Played.Score(_ => 4, guest: h => h <= 9 ? 5 : h == 18 ? 3 : 4);
             Played.End();
-            return "tap tab_stats";
-        }), Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_tab_games"), "tap res_sg_tab_games",
+            return "tap tab_play";
+        }), "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_tab_games"), "tap res_sg_tab_games",
             Until("res_po_row"), UntilRows("res_pr_stage", 6), "quit"));
 
         var last = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
@@ -192,16 +189,19 @@ public class ResultsScreenJobs
     public async Task P20_TheStatsTabAsksToSignInThenShowsTheScoresChartAndHistory()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await RunAsync(signUp, Until("res_stats_signin_action"), (Func<string>)(() =>
+        var shown = await RunAsync(signUp, (Func<string>)(() =>
         {
+            // The golfer played a round, then signed out.
             SignIn(email());
             Played.Start();
             // 4, 5, 3 round the course: 3 birdies and an eagle, 10 pars, 3 bogeys and a double in 72.
             Played.Score(hole => hole % 3 + 3);
             Played.End();
+            Auth.InvalidateAuthenticationAsync().GetAwaiter().GetResult();
             JniCallLog.Clear();
-            return "tap tab_stats";
-        }), Until("res_stats_chart"), "tap res_stats_history", Until("res_hist_row"), "quit");
+            return "tap tab_play";
+        }), "tap tab_stats", Until("res_stats_signin_action"), "tap res_stats_signin_action", (Func<string>)(() => "type email_address_ed " + email()), "type password_ed " + Password, "tap logInBtn",
+            Until("res_stats_chart"), "tap res_stats_history", Until("res_hist_row"), "quit");
 
         Assert.Contains("res_stats_signin_message \"You must log in or create an account to view statistics and round history.\"", shown);
         Assert.Contains("res_stats_value \"Best  72\"", shown);
@@ -249,24 +249,27 @@ public class ResultsScreenJobs
         Locator.Get<ILinkedHandicapService>().RequestHandicapAccessAsync(new GolferAccessRequest { Email = email }, "GHIN", "7654321").GetAwaiter().GetResult();
 
     /// <summary>
-    /// Runs the programs with settings whose remote configuration lists the device's country (the device is in New
-    /// York) as a wagering and a handicap-posting region.
+    /// Runs the programs with the device in Toronto: in Canada, which the head's remote configuration lists as a
+    /// wagering and a handicap-posting region (the device's own place, New York, is in neither).
     /// </summary>
-    private static async Task<string> InRegions(Func<Task<string>> run)
+    private static async Task<string> InCanada(Func<Task<string>> run)
     {
-        var settings = HeadSettings.Read();
-        settings["REMOTE_CONFIG"]["BaseAppSettings"]["wageringRegions"] = new JArray("US");
-        settings["REMOTE_CONFIG"]["LinkedHandicapConfig"]["regions"] = new JArray("US");
-        var file = Path.Combine(Path.GetTempPath(), "cylera-regions-" + Guid.NewGuid().ToString("N") + ".json");
-        File.WriteAllText(file, settings.ToString());
-        Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", file);
+        var place = new Dictionary<string, string> { ["LATITUDE"] = "43.6532", ["LONGITUDE"] = "-79.3832", ["COUNTRY_CODE"] = "CA" };
+        foreach (var (name, value) in place)
+        {
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_" + name, value);
+        }
+
         try
         {
             return await Behind(run);
         }
         finally
         {
-            Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", null);
+            foreach (var name in place.Keys)
+            {
+                Environment.SetEnvironmentVariable("CYLERA_DEVICE_" + name, null);
+            }
         }
     }
 
@@ -307,6 +310,11 @@ public class ResultsScreenJobs
         /// <summary>Picks Harbor Pines and starts an 18-hole round on the setup screen (P4's path).</summary>
         public static void Start()
         {
+            // The scorecard and side-game providers share their last requests for a few seconds in statics, which
+            // outlive a program on this host: the round starts without another test's, as in a process of its own.
+            RoundScoringScoresGamesProvider.RoundScorecardTask = null;
+            BasePlayerRoundScorecardProvider.TeeGroupsTask = null;
+            BaseRoundSideGamesProvider.CompeteGameStageTasks = null;
             Get<IDeviceLocationManager>().RequestAuthorization().GetAwaiter().GetResult();
             Get<IRoundSetupService>().SelectedGolfCourse = Get<IGolfCoursesService>().GetGolfCourseDetailAsync(1001, false).GetAwaiter().GetResult();
             var setup = new RoundSetupViewModel(Standin.Of<IRoundSetupViewManager>(out var view), Get<ICompeteRoundSetupService>(), Get<IRoundScoringService>(), RoundConfigFactory.Create(),

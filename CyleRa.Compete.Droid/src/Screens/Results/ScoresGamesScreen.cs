@@ -2,6 +2,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Android.Views;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.CoursePlay.Util;
 using CyleRa.Compete.CoursePlay.ViewModels;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Models;
@@ -85,8 +86,8 @@ namespace CyleRa.Compete.Droid.Screens.Results
                 Find<Android.Widget.LinearLayout>(Resource.Id.res_sg_scorecard).RemoveAllViews();
                 foreach (var card in scorecard?.ScorecardsGroups?.SelectMany(g => g.Scorecards ?? Enumerable.Empty<PlayerScorecard>()) ?? Enumerable.Empty<PlayerScorecard>())
                 {
-                    var holes = string.Join(" ", (card.Scores ?? Enumerable.Empty<HoleScore>()).Select(h => h.GrossScore?.ToString() ?? "-"));
-                    AddRow(Resource.Id.res_sg_scorecard, Resource.Id.res_sg_player, $"{card.Player?.Name}  {holes}  {card.GrossScoreOut} {card.GrossScoreIn} {card.GrossScoreTotal} ({card.NetScoreTotal})");
+                    var holes = string.Join(" ", (card.Scores ?? Enumerable.Empty<HoleScore>()).Select(h => h.GrossScore > 0 ? h.GrossScore.ToString() : "-"));
+                    AddRow(Resource.Id.res_sg_scorecard, Resource.Id.res_sg_player, $"{card.Player.GetName()}  {holes}  {card.GrossScoreOut} {card.GrossScoreIn} {card.GrossScoreTotal} ({card.NetScoreTotal})");
                 }
 
                 Show(Resource.Id.res_sg_confirm, ViewModel.ShowConfirmationBtn);
@@ -119,7 +120,10 @@ namespace CyleRa.Compete.Droid.Screens.Results
 
         public void IsBusy(bool isBusy) => OnUi(() => Show(Resource.Id.res_sg_busy, isBusy));
 
-        public void PresentRoundSummarySheet() => OnUi(() => MainActivity.Current?.OpenScreen(RoundSummarySetupScreen.Name, null));
+        /// <summary>
+        /// The summary is a sheet over this screen, which stays (its load goes on below it).
+        /// </summary>
+        public void PresentRoundSummarySheet() => OnUi(() => ((AndroidX.Fragment.App.DialogFragment)MainActivity.Screens[RoundSummarySetupScreen.Name](null)).Show(ChildFragmentManager, RoundSummarySetupScreen.Name));
 
         /// <summary>
         /// A golfer who joined someone else's round gets the quick-join sheet instead (no area has

@@ -280,7 +280,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
                     var mainProfile = await ProfileService.GetCustomerProfileAsync(PlayerRound.PlayerCustomerId.Value.ToString());
                     // IsLinkedGolfer is only ever set to true here and never reset, so once it is
                     // set it stays set for the life of this view model.
-                    if (LinkedHandicapEnabled && mainProfile?.PrimaryHandicap.HandicapProviderId == 3)
+                    if (LinkedHandicapEnabled && mainProfile?.PrimaryHandicap?.HandicapProviderId == 3)
                     {
                         IsLinkedGolfer = true;
                     }
@@ -300,7 +300,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
                     if (PlayerRound?.PlayerCustomerId != null)
                     {
                         var profile = await ProfileService.GetCustomerProfileAsync(PlayerRound.PlayerCustomerId.Value.ToString());
-                        if (LinkedHandicapEnabled && profile?.PrimaryHandicap.HandicapProviderId == 3)
+                        if (LinkedHandicapEnabled && profile?.PrimaryHandicap?.HandicapProviderId == 3)
                         {
                             editable = true;
                         }
