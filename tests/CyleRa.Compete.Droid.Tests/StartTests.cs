@@ -37,7 +37,7 @@ public class StartTests
 
         // The Play tab opens first; the tapped Stats tab takes its place.
         Assert.Contains("main_screen_title \"Play\"", shown);
-        Assert.Contains("main_screen_title \"Stats\"", shown);
+        Assert.Contains("main_screen_title \"Statistics and Scoring\"", shown);
 
         // Every registration the core and the head made resolves.
         var container = (IUnityContainer)typeof(Locator).GetField("container", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
