@@ -126,13 +126,12 @@ public class ResultsScreenJobs
             Played.Score(hole => hole == 1 ? 6 : 0);
             Open(ScoresGamesScreen.Name, null);
             return "look";
-        }), Until("res_summary_players"), "back", Until("res_sg_player", v => ((TextView)v).Text?.Contains("6 -") == true), (Func<string>)(() =>
+        }), Until("res_summary_players"), "back", Until("res_sg_player", v => ((TextView)v).Text?.Contains("6 -") == true), "back", (Func<string>)(() =>
         {
             Played.Score(hole => 4);
             Played.End();
-            // Back on the Stats tab, the scores header opens the history.
-            return "back";
-        }), Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_player", v => ((TextView)v).Text?.Contains(" 36 36 72") == true),
+            return "tap tab_play";
+        }), "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_player", v => ((TextView)v).Text?.Contains(" 36 36 72") == true),
             "tap res_sg_delete", Until("res_hist_empty"), "quit");
 
         // Live, the first hole's 6; past, the full card; deleted, gone from the golfer's rounds.
