@@ -1,3 +1,6 @@
+using Android.OS;
+using Android.Views;
+using AndroidX.AppCompat.App;
 using Cylera.Mobile.Services.Authentication.Droid.Views.Account;
 using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.Services.Authentication.Providers;
@@ -9,8 +12,8 @@ using CyleRa.Mobile.GeoData.Service.Interfaces;
 namespace CyleRa.Compete.Droid.Screens
 {
     /// <summary>
-    /// The account creation wizard (014), over the log-in screen: back on the first step returns to
-    /// it; a created account finishes the log-in activity.
+    /// The account creation wizard (014), over the log-in screen: back goes back a step, and on the
+    /// first step returns to the log-in; a created account finishes the log-in activity.
     /// </summary>
     public class AccountCreationScreen : AccountCreationView
     {
@@ -25,5 +28,11 @@ namespace CyleRa.Compete.Droid.Screens
         public override IAccountCreationConfigurationProvider ConfigurationProvider => Locator.Get<IAccountCreationConfigurationProvider>();
 
         protected override void ShowAuthenticationView() => Activity?.SupportFragmentManager.PopBackStack();
+
+        public override void OnViewCreated(View view, Bundle savedInstanceState)
+        {
+            base.OnViewCreated(view, savedInstanceState);
+            Activity.OnBackPressedDispatcher.AddCallback(this, new HandleOnBackPressedCallback((AppCompatActivity)Activity, GoBack));
+        }
     }
 }

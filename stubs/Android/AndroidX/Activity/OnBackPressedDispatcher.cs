@@ -1,6 +1,7 @@
 // Stands in for AndroidX.Activity.OnBackPressedDispatcher (Xamarin.AndroidX.Activity): hands back
-// to the last added enabled callback, else to the activity's default (pop the fragment back
-// stack, else finish).
+// to the last added enabled callback whose owner is started (a fragment's callback counts from its
+// start to its stop, as AndroidX adds and removes it), else to the activity's default (pop the
+// fragment back stack, else finish).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +13,7 @@ namespace AndroidX.Activity
     [Register("androidx/activity/OnBackPressedDispatcher", DoNotGenerateAcw = true)]
     public sealed class OnBackPressedDispatcher : Java.Lang.Object
     {
-        readonly List<OnBackPressedCallback> callbacks = new List<OnBackPressedCallback>();
+        readonly List<(ILifecycleOwner Owner, OnBackPressedCallback Callback)> callbacks = new List<(ILifecycleOwner, OnBackPressedCallback)>();
         readonly Action fallback;
 
         internal OnBackPressedDispatcher(Action fallback)
@@ -20,11 +21,11 @@ namespace AndroidX.Activity
             this.fallback = fallback;
         }
 
-        public void AddCallback(ILifecycleOwner owner, OnBackPressedCallback onBackPressedCallback) => callbacks.Add(onBackPressedCallback);
+        public void AddCallback(ILifecycleOwner owner, OnBackPressedCallback onBackPressedCallback) => callbacks.Add((owner, onBackPressedCallback));
 
         public void OnBackPressed()
         {
-            var callback = callbacks.LastOrDefault(c => c.Enabled);
+            var callback = callbacks.LastOrDefault(c => c.Callback.Enabled && (c.Owner is not Fragment.App.Fragment fragment || fragment.State >= Fragment.App.Fragment.Started)).Callback;
             if (callback != null)
                 callback.HandleOnBackPressed();
             else
