@@ -64,11 +64,10 @@ namespace CyleRa.Compete.Droid
             ["feature_invites"] = _ => new global::CyleRa.Compete.Droid.Screens.NotificationsScreen(),
             ["feature_account"] = _ =>
             {
-                // Signed out, the Account tab asks for the log-in screen first; signed in it shows the more menu.
+                // The more menu; signed out, the log-in screen opens over it first, and the menu shows the golfer once signed in.
                 if (!Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().IsUserLoggedIn)
                 {
                     Current?.ShowLoginView();
-                    return null;
                 }
 
                 return new global::CyleRa.Compete.Droid.Screens.MoreMenuScreen();
