@@ -97,6 +97,7 @@ namespace CyleRa.Compete.Droid
         private LinearLayout tabBar;
         private TextView screenTitle;
         private TextView invitesBadge;
+        private string tabScreen;
 
         /// <summary>
         /// The launcher while it exists, for the services that navigate.
@@ -113,6 +114,10 @@ namespace CyleRa.Compete.Droid
             screenTitle = FindViewById<TextView>(Resource.Id.main_screen_title);
             invitesBadge = FindViewById<TextView>(Resource.Id.main_invites_badge);
             Current = this;
+            // Back shows the title of the screen it returns to.
+            SupportFragmentManager.BackStackChanged += (sender, args) => screenTitle.Text = TitleOf(SupportFragmentManager.BackStackEntryCount > 0
+                ? SupportFragmentManager.GetBackStackEntryAt(SupportFragmentManager.BackStackEntryCount - 1).Name
+                : tabScreen);
 
             Locator.Get<IPlatformNavigationService>().Initialize(this);
             Locator.Get<INavigationService>().Initialize(this);
@@ -222,8 +227,15 @@ namespace CyleRa.Compete.Droid
         /// </summary>
         public void OpenScreen(string screen, object argument, bool overCurrent = true)
         {
-            screenTitle.Text = Text("screen_" + screen, Text(screen));
             var fragment = Screens.TryGetValue(screen, out var create) ? create(argument) : null;
+            if (create != null && fragment == null)
+            {
+                // It opened in an activity of its own.
+                return;
+            }
+
+            tabScreen = overCurrent ? tabScreen : screen;
+            screenTitle.Text = TitleOf(screen);
             if (fragment == null)
             {
                 return;
@@ -246,6 +258,11 @@ namespace CyleRa.Compete.Droid
                 tabs[account].Text = Text("feature_account") + (profileBadge ? " \u2022" : string.Empty);
             }
         }
+
+        /// <summary>
+        /// A screen's title: its screen_ string, else the string of its name, else the name.
+        /// </summary>
+        private string TitleOf(string screen) => Text("screen_" + screen, Text(screen));
 
         private int Identifier(string name, string type, int fallback)
         {

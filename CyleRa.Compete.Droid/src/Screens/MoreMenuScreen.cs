@@ -52,7 +52,8 @@ namespace CyleRa.Compete.Droid.Screens
                 {
                     var name = item.ToString().ToLowerInvariant();
                     // The view's context: the menu may be told after it left the screen.
-                    var row = new TextView(view.Context) { Text = item.ToString() };
+                    var label = view.Resources.GetIdentifier("feature_" + name, "string", view.Context.PackageName);
+                    var row = new TextView(view.Context) { Text = label != 0 ? view.Resources.GetString(label) : item.ToString() };
                     var id = view.Resources.GetIdentifier("more_" + name, "id", view.Context.PackageName);
                     if (id != 0)
                     {

@@ -1,6 +1,7 @@
 // Stands in for AndroidX.Fragment.App.FragmentManager (Xamarin.AndroidX.Fragment): the fragments
 // of an activity (or of a parent fragment). Transactions run when committed (at once, not posted)
-// and the back stack undoes them.
+// and the back stack undoes them; its entries keep the names they were added with.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Runtime;
@@ -13,6 +14,7 @@ namespace AndroidX.Fragment.App
         readonly FragmentActivity activity;
         readonly List<Fragment> added = new List<Fragment>();
         readonly List<List<FragmentTransaction.Op>> backStack = new List<List<FragmentTransaction.Op>>();
+        readonly List<string> backStackNames = new List<string>();
         int state;
 
         internal FragmentManager(FragmentActivity activity)
@@ -34,6 +36,11 @@ namespace AndroidX.Fragment.App
 
         public int BackStackEntryCount => backStack.Count;
 
+        /// <summary>Raised when an entry was put on the back stack or taken off it.</summary>
+        public event EventHandler BackStackChanged;
+
+        public IBackStackEntry GetBackStackEntryAt(int index) => new BackStackEntry(backStackNames[index]);
+
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag);
@@ -49,6 +56,7 @@ namespace AndroidX.Fragment.App
                 return false;
             var ops = backStack[backStack.Count - 1];
             backStack.RemoveAt(backStack.Count - 1);
+            backStackNames.RemoveAt(backStackNames.Count - 1);
             for (var i = ops.Count - 1; i >= 0; i--)
             {
                 var op = ops[i];
@@ -57,10 +65,11 @@ namespace AndroidX.Fragment.App
                 else
                     Add(op.Fragment, op.ContainerId, op.Tag);
             }
+            BackStackChanged?.Invoke(this, EventArgs.Empty);
             return true;
         }
 
-        internal void Execute(List<FragmentTransaction.Op> ops, bool addToBackStack)
+        internal void Execute(List<FragmentTransaction.Op> ops, bool addToBackStack, string backStackName = null)
         {
             var done = new List<FragmentTransaction.Op>();
             foreach (var op in ops)
@@ -88,7 +97,11 @@ namespace AndroidX.Fragment.App
                 }
             }
             if (addToBackStack)
+            {
                 backStack.Add(done);
+                backStackNames.Add(backStackName);
+                BackStackChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         void Add(Fragment fragment, int containerId, string tag)
@@ -115,6 +128,22 @@ namespace AndroidX.Fragment.App
         {
             foreach (var fragment in added.Where(f => f.ViewPending).ToList())
                 fragment.PerformCreateView();
+        }
+
+        /// <summary>An entry of the back stack.</summary>
+        public interface IBackStackEntry
+        {
+            string Name { get; }
+        }
+
+        sealed class BackStackEntry : Java.Lang.Object, IBackStackEntry
+        {
+            public BackStackEntry(string name)
+            {
+                Name = name;
+            }
+
+            public string Name { get; }
         }
 
         /// <summary>Moves every fragment with its host to a lifecycle state.</summary>

@@ -37,6 +37,7 @@ namespace AndroidX.Fragment.App
         readonly FragmentManager manager;
         readonly List<Op> ops = new List<Op>();
         bool addToBackStack;
+        string backStackName;
         bool committed;
 
         internal FragmentTransaction(FragmentManager manager)
@@ -62,6 +63,7 @@ namespace AndroidX.Fragment.App
         public FragmentTransaction AddToBackStack(string name)
         {
             addToBackStack = true;
+            backStackName = name;
             return this;
         }
 
@@ -90,7 +92,7 @@ namespace AndroidX.Fragment.App
             if (committed)
                 throw new System.InvalidOperationException("commit already called");
             committed = true;
-            manager.Execute(ops, addToBackStack);
+            manager.Execute(ops, addToBackStack, backStackName);
             return addToBackStack ? manager.BackStackEntryCount - 1 : -1;
         }
     }
