@@ -108,13 +108,12 @@ namespace CyleRaApi
         }
 
         /// <summary>
-        /// The privacy settings offered: yes/no settings and visibility settings.
+        /// The privacy settings offered: yes/no settings and visibility settings, those the app labels (041's, ids 1-13).
         /// </summary>
-        private static readonly List<PrivacySetting> Catalogue = Enum.GetValues<PrivacySettingsEnum>().Select(id =>
+        private static readonly List<PrivacySetting> Catalogue = Enum.GetValues<PrivacySettingsEnum>().Where(id => id < PrivacySettingsEnum.FindMeSetting).Select(id =>
         {
             bool yesNo = id is PrivacySettingsEnum.AllowFriendRequests or PrivacySettingsEnum.SearchVisibility or PrivacySettingsEnum.ReceiveInvitesToPlay
-                or PrivacySettingsEnum.ReceiveInvitesToBook or PrivacySettingsEnum.GroupScoringInvitesFromNonFriends or PrivacySettingsEnum.FindMeSetting
-                or PrivacySettingsEnum.FriendRequestsSetting or PrivacySettingsEnum.Shareable;
+                or PrivacySettingsEnum.ReceiveInvitesToBook or PrivacySettingsEnum.GroupScoringInvitesFromNonFriends;
             var options = yesNo
                 ? new[] { PrivacySettingsOptionsEnum.On, PrivacySettingsOptionsEnum.Off }
                 : new[] { PrivacySettingsOptionsEnum.Public, PrivacySettingsOptionsEnum.Friends, PrivacySettingsOptionsEnum.Private };
