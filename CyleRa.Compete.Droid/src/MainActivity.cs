@@ -60,7 +60,7 @@ namespace CyleRa.Compete.Droid
                 return null;
             },
             [ReservationScreen] = reservationId => global::CyleRa.Compete.Droid.Screens.ReservationScreen.For(Convert.ToInt64(reservationId)),
-            [FriendsScreen] = reservation => global::CyleRa.Compete.Droid.Screens.FriendsScreen.For(reservation as global::CyleRa.Compete.Droid.Screens.FriendsScreen.Invite),
+            [FriendsScreen] = argument => argument is long profileId ? global::CyleRa.Compete.Droid.Screens.FriendsScreen.Of(profileId) : global::CyleRa.Compete.Droid.Screens.FriendsScreen.For(argument as global::CyleRa.Compete.Droid.Screens.FriendsScreen.Invite),
             ["feature_invites"] = _ => new global::CyleRa.Compete.Droid.Screens.NotificationsScreen(),
             ["feature_account"] = _ =>
             {

@@ -7,7 +7,8 @@ using CyleRa.Social.ViewModels.Friends;
 namespace CyleRa.Compete.Droid.Screens
 {
     /// <summary>
-    /// The friends list (028); with a reservation in its arguments, inviting friends to it.
+    /// The friends list (028): the signed-in golfer's, or another golfer's; with a reservation in
+    /// its arguments, inviting friends to it.
     /// </summary>
     public class FriendsScreen : BaseFriendFragment
     {
@@ -29,6 +30,14 @@ namespace CyleRa.Compete.Droid.Screens
                 screen.Arguments.PutBoolean("IsSplitPayment", invite.IsSplitPayment);
             }
 
+            return screen;
+        }
+
+        /// <summary>The friends of that golfer.</summary>
+        public static FriendsScreen Of(long profileId)
+        {
+            var screen = new FriendsScreen { Arguments = new Bundle() };
+            screen.Arguments.PutLong("FriendProfileId", profileId);
             return screen;
         }
 

@@ -10,7 +10,7 @@ namespace CyleRa.Compete.Droid.Screens
 {
     /// <summary>
     /// A golfer's public profile (028), opened from find friends, the friends list and the
-    /// notifications; the friend count opens the friends list.
+    /// notifications; the friend count opens their friends list.
     /// </summary>
     public class PublicProfileScreen : BasePublicProfileFragment
     {
@@ -30,7 +30,7 @@ namespace CyleRa.Compete.Droid.Screens
 
         public override void OnNotAuthenticated() => MainActivity.Current?.ShowLoginView();
 
-        public override void OnShowFriendListView() => MainActivity.Current?.OpenScreen(MainActivity.FriendsScreen, null);
+        public override void OnShowFriendListView() => MainActivity.Current?.OpenScreen(MainActivity.FriendsScreen, ProfileId);
 
         public override void OnShowScorecardsView() => MainActivity.Current?.OpenScreen("scorecards", null);
 
