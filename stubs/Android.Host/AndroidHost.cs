@@ -2,8 +2,9 @@
 // the touch input): it loads the app head's assembly, reads its AndroidManifest.xml, creates its
 // Application and launcher activity through the stand-in's Instrumentation (which runs their
 // lifecycle), prints the windows on screen as view trees (type#id "text") and takes
-// "tap <id>", "type <id> <text>" (a spinner: the item's position), "swipe <id> left|right" (a list's
-// row), "back" and "quit" lines, ids by name or number. Commands reach the top window only; "<id>#<n>"
+// "tap <id>" (a view that is not clickable passes the tap to the clickable view it is in),
+// "type <id> <text>" (a spinner: the item's position), "swipe <id> left|right" (a list's row),
+// "back" and "quit" lines, ids by name or number. Commands reach the top window only; "<id>#<n>"
 // is the n-th (from 0) view of that id in it, where rows repeat one id.
 using System;
 using System.Collections.Generic;
@@ -81,7 +82,10 @@ namespace Android.Host
                     {
                         instrumentation.RunOnMainSync(() =>
                         {
-                            if (!Find(instrumentation, words[1]).PerformClick())
+                            // As a touch does, a tap on a view that is not clickable goes to the clickable view it is in.
+                            var view = Find(instrumentation, words[1]);
+                            var around = view.Clickable ? null : Around(view).FirstOrDefault(v => v.Clickable);
+                            if (!view.PerformClick() && around?.PerformClick() != true)
                             {
                                 screen.WriteLine("(nothing happens)");
                             }
@@ -181,6 +185,17 @@ namespace Android.Host
                         yield return child;
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// The views the view is in, nearest first.
+        /// </summary>
+        private static IEnumerable<View> Around(View view)
+        {
+            for (var parent = view.Parent as View; parent != null; parent = parent.Parent as View)
+            {
+                yield return parent;
             }
         }
 

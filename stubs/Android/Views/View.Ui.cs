@@ -190,6 +190,8 @@ namespace Android.Views
             }
             if (attrs.GetAttributeValue(XmlAttributeSet.AndroidNamespace, "enabled") == "false")
                 Enabled = false;
+            if (attrs.GetAttributeValue(XmlAttributeSet.AndroidNamespace, "clickable") is { } clickable)
+                Clickable = clickable == "true";
             var width = attrs.GetAttributeValue(XmlAttributeSet.AndroidNamespace, "layout_width");
             var height = attrs.GetAttributeValue(XmlAttributeSet.AndroidNamespace, "layout_height");
             LayoutParameters = new ViewGroup.LayoutParams(Size(width), Size(height));
