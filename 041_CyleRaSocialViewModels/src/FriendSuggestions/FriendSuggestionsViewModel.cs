@@ -20,6 +20,9 @@ namespace CyleRa.Social.ViewModels.FriendSuggestions
         protected int page;
         protected readonly int resultsPerPage;
 
+        /// <summary>The golfer whose friend request is on its way, shown as pending until it is refused.</summary>
+        protected long? requestedProfileId;
+
         public FriendSuggestionsViewModel(IFriendSuggestionsViewManager viewManager, IFriendSuggestionsServiceProvider serviceProvider, int resultsPerPage = 10)
         {
             this.viewManager = viewManager;
@@ -83,6 +86,14 @@ namespace CyleRa.Social.ViewModels.FriendSuggestions
 
         protected virtual void OnError(object sender, ResponseErrorEventArgs e)
         {
+            // A refused request leaves the golfer as they were: the suggestions load again.
+            if (requestedProfileId is long profileId)
+            {
+                requestedProfileId = null;
+                serviceProvider.SocialSearchFriendService.UpdateCachedProfileRelationshipStatus(profileId, ProfileRelationshipType.None);
+                LoadFriendSuggestions(false);
+            }
+
             // A null argument, as passed from the error-list handler, falls through to the general
             // error text.
             if(e?.StatusCode == System.Net.HttpStatusCode.BadRequest)
@@ -129,10 +140,11 @@ namespace CyleRa.Social.ViewModels.FriendSuggestions
 
         /// <summary>
         /// The cached relationship status is marked as pending before the request is sent, so a
-        /// search shows the change at once.
+        /// search shows the change at once; OnError rolls it back if the request fails.
         /// </summary>
         public virtual void SendFriendRequest(long profileId)
         {
+            requestedProfileId = profileId;
             serviceProvider.SocialSearchFriendService.UpdateCachedProfileRelationshipStatus(profileId, ProfileRelationshipType.PendingInviteeConfirmation);
             serviceProvider.FriendRequestService.SendFriendRequestByProfileId(profileId);
         }

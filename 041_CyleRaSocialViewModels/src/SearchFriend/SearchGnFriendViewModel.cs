@@ -22,6 +22,11 @@ namespace CyleRa.Social.ViewModels.SearchFriend
 
         protected bool lastQueryEmpty;
 
+        protected string lastQuery;
+
+        /// <summary>The golfer whose friend request is on its way, shown as pending until it is refused.</summary>
+        protected long? requestedProfileId;
+
         public int ResultsPerPage { get; protected set; }
 
         public int Page { get; protected set; }
@@ -52,6 +57,7 @@ namespace CyleRa.Social.ViewModels.SearchFriend
             // This flag is checked again when results arrive, so a response for an earlier query
             // is dropped once the search box has been cleared.
             this.lastQueryEmpty = string.IsNullOrWhiteSpace(query);
+            this.lastQuery = query;
 
             if(lastQueryEmpty)
             {
@@ -80,7 +86,8 @@ namespace CyleRa.Social.ViewModels.SearchFriend
         public virtual void SendFriendRequest(long profileId)
         {
             // The cached status is updated before the request is sent, so the item shows as
-            // invited at once. It is not rolled back here if the request fails.
+            // invited at once; OnFriendRequestResponseError rolls it back if the request fails.
+            requestedProfileId = profileId;
             serviceProvider.SocialSearchFriendService.UpdateCachedProfileRelationshipStatus(profileId, Cylera.Social.Model.ProfileRelationshipType.PendingInviteeConfirmation);
             serviceProvider.FriendRequestService.SendFriendRequestByProfileId(profileId);
         }
@@ -129,6 +136,14 @@ namespace CyleRa.Social.ViewModels.SearchFriend
 
         protected virtual void OnFriendRequestResponseError(object sender, ResponseErrorEventArgs e)
         {
+            // A refused request leaves the golfer as they were: the results show them again from the cache.
+            if (requestedProfileId is long profileId)
+            {
+                requestedProfileId = null;
+                serviceProvider.SocialSearchFriendService.UpdateCachedProfileRelationshipStatus(profileId, Cylera.Social.Model.ProfileRelationshipType.None);
+                PerformSearch(lastQuery);
+            }
+
             // 400 Bad Request gets the "cannot send to this user" message. Every other status gets
             // the generic error.
             if (e.StatusCode == HttpStatusCode.BadRequest)
@@ -143,6 +158,7 @@ namespace CyleRa.Social.ViewModels.SearchFriend
 
         protected virtual void OnFriendRequestResponse(object sender, Cylera.Social.Model.FriendRequest e)
         {            
+            requestedProfileId = null;
         }     
         
         protected virtual void InvokeActionOnMainThread(Action action) => viewManager.InvokeActionOnMainThread(action);
