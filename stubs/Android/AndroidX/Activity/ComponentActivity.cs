@@ -50,6 +50,6 @@ namespace AndroidX.Activity
                 provider.OnPrepareMenu(OptionsMenu);
         }
 
-        public ActivityResultLauncher RegisterForActivityResult(Java.Lang.Object contract, IActivityResultCallback callback) => new ActivityResultLauncher();
+        public ActivityResultLauncher RegisterForActivityResult(Java.Lang.Object contract, IActivityResultCallback callback) => new ActivityResultLauncher(contract, callback);
     }
 }
