@@ -2,7 +2,8 @@
 // friend requests, friends, friend suggestions, privacy settings and reservation invites, kept in memory.
 // A profile's relationship is computed for the caller (the CustomerToken's customer, or the search's
 // profileReference). Photos are kept as files in the folder the setting CYLERA_PHOTO_DIR names
-// (default: a temporary folder) and served under /social/photos/{name}.
+// (default: a temporary folder) and served under /social/photos/{name}. Reservations and their play invites
+// come from a data file (SocialReservationData.cs), or from AddReservation.
 using System.Text.Json;
 using Cylera.Social.Model;
 using CyleRa.Mobile.Models.DataContracts;
@@ -76,6 +77,11 @@ namespace CyleRaApi
                     }
                 };
                 Profiles[id] = profile;
+                // Invites sent to the customer's e-mail address before they signed up are theirs now.
+                foreach (var detail in Invites.SelectMany(i => i.Details).Where(d => d.InviteeProfile == null && string.Equals(d.InviteeEmailAddress, customer.EmailAddress, StringComparison.OrdinalIgnoreCase)))
+                {
+                    detail.InviteeProfile = View(profile, null);
+                }
                 return profile;
             }
 
@@ -169,6 +175,7 @@ namespace CyleRaApi
         public static void MapSocial(this WebApplication app)
         {
             var store = new Store();
+            LoadReservations(app, store);
             Stores.Add(app, store);
             app.Use(async (context, next) =>
             {
