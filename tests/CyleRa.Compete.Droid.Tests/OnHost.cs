@@ -70,13 +70,13 @@ internal static class OnHost
         return screen.ToString();
     }
 
-    /// <summary>Waits (up to 10 s) until a view of that id is shown (it and its parents visible) and passes the check; then shows the screen again.</summary>
+    /// <summary>Waits (up to 10 s) until a view of that id (any of them, where rows repeat it) is shown (it and its parents visible) and passes the check; then shows the screen again.</summary>
     internal static Func<string> Until(string id, Func<Android.Views.View, bool> check = null) => () =>
     {
         var instrumentation = Android.App.Instrumentation.Current;
         var framework = id.StartsWith("android:", StringComparison.Ordinal);
         var number = instrumentation.Application.Resources.GetIdentifier(framework ? id.Substring(8) : id, "id", framework ? "android" : instrumentation.Application.PackageName);
-        return Wait(() => instrumentation.Windows.Any(w => Shown(w.DecorView.FindViewById(number)) is { } v && (check == null || check(v))))();
+        return Wait(() => instrumentation.Windows.Any(w => Tree(w.DecorView).Any(v => v.Id == number && Shown(v) != null && (check == null || check(v)))))();
     };
 
     /// <summary>Waits (up to 10 s, on the main thread) until the condition holds, then shows the screen again; fails the test when it never does.</summary>
@@ -125,10 +125,10 @@ internal static class OnHost
     internal static IAuthenticationService Auth => Locator.Get<IAuthenticationService>();
 
 
-    /// <summary>Signs a fresh golfer up through the app, then out; the command to run next.</summary>
-    internal static Func<string> SignedOutGolfer(out Func<string> email, string lastName = "Golfer")
+    /// <summary>Signs a fresh golfer up through the app (with that address, else a new one), then out; the command to run next.</summary>
+    internal static Func<string> SignedOutGolfer(out Func<string> email, string lastName = "Golfer", string address = null)
     {
-        var address = $"u.{Guid.NewGuid():N}@example.com";
+        address ??= $"u.{Guid.NewGuid():N}@example.com";
         email = () => address;
         return () =>
         {
@@ -188,12 +188,32 @@ internal static class OnHost
         return id;
     }
 
-    /// <summary>Taps the row at that position of the list of that id.</summary>
-    internal static Func<string> TapRow(string list, int position) => () =>
+    /// <summary>
+    /// The host's command on the first view of that id in the top window that passes the check, by its position: "tap nameProfile#3";
+    /// with rowOf, on the view of that id in the same row as the first view of id rowOf that passes it.
+    /// </summary>
+    internal static Func<string> On(string command, string id, Func<Android.Views.View, bool> check, string argument = null, string rowOf = null) => () =>
     {
-        Android.App.Instrumentation.Current.RunOnMainSync(() => List(list).GetChildAt(position).PerformClick());
-        return "look";
+        var position = -1;
+        Android.App.Instrumentation.Current.RunOnMainSync(() =>
+        {
+            var instrumentation = Android.App.Instrumentation.Current;
+            var number = instrumentation.Application.Resources.GetIdentifier(rowOf ?? id, "id", instrumentation.Application.PackageName);
+            var views = Tree(instrumentation.Windows.Last().DecorView).Where(v => v.Id == number).ToList();
+            position = views.FindIndex(v => check(v));
+        });
+        return $"{command} {id}#{position} {argument}".TrimEnd();
     };
+
+    /// <summary>The view and the views under it, in the order the host prints them.</summary>
+    private static IEnumerable<Android.Views.View> Tree(Android.Views.View view) =>
+        new[] { view }.Concat(view is Android.Views.ViewGroup group ? Enumerable.Range(0, group.ChildCount).SelectMany(i => Tree(group.GetChildAt(i))) : Enumerable.Empty<Android.Views.View>());
+
+    /// <summary>The last screen the host printed.</summary>
+    internal static string Last(string shown) => shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+
+    /// <summary>Whether the view is a text showing that text.</summary>
+    internal static bool Says(this Android.Views.View view, string text) => view is Android.Widget.TextView label && label.Text.Contains(text);
 
 
     /// <summary>The host's input: the lines in order, a Func run when its line is read.</summary>

@@ -24,14 +24,16 @@ public class ScreenJobs
     public async Task U1_AccountTabSignedOutOpensLogInWhichSignsIn()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await RunAsync(signUp, "tap tab_account", (Func<string>)(() => "type email_address_ed " + email()), "type password_ed wrong-password", "tap logInBtn", Until("android:button1"), "tap android:button1", "type password_ed " + Password, "tap logInBtn", Until("tab_account"), (Func<string>)(() => Auth.IsUserLoggedIn ? "quit" : "back"), "quit");
+        var shown = await RunAsync(signUp, "tap tab_account", (Func<string>)(() => "type email_address_ed " + email()), "type password_ed wrong-password", "tap logInBtn", Until("android:button1"), "tap android:button1", "type password_ed " + Password, "tap logInBtn", Until("more_title", v => v.Says("Una")), "quit");
 
         Assert.Contains("logInBtn", shown);
         Assert.Contains("email_address_ed", shown);
         Assert.True(Auth.IsUserLoggedIn);
-        // Signed in, the log-in activity finished and the tabs show again.
-        var last = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
-        Assert.Contains("tab_account", last);
+        // Signed in, the log-in activity finished and the Account tab shows the more menu, its items named.
+        var last = Last(shown);
+        Assert.Contains("more_title \"Una\"", last);
+        Assert.Contains("main_screen_title \"Account\"", last);
+        Assert.Contains("more_findfriends \"Find Friends\"", last);
         Assert.DoesNotContain("logInBtn", last);
     }
 
@@ -49,29 +51,39 @@ public class ScreenJobs
     [Fact]
     public async Task U8_PrivacySettingsListTheSettingsAndSaveAPickedValue()
     {
-        var signIn = SignedOutGolfer(out var email);
-        var shown = await RunAsync(signIn, (Func<string>)(() =>
-        {
-            Auth.AuthenticateUserAsync(email(), Password, null).GetAwaiter().GetResult();
-            Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(MainActivity.PrivacySettingsScreen, null));
-            return "tap tab_stats";
-        }), Until("privacy_settings_description"), "quit");
+        var signUp = SignedOutGolfer(out var email);
+        const string friendRequests = "Receive Friend Requests";
+        var shown = await RunAsync(signUp, AccountTab(email), Until("more_privacy"), "tap more_privacy", Until("privacy_settings_description", v => v.Says(friendRequests)),
+            On("tap", "privacy_settings_description", v => v.Says(friendRequests)), Until("privacy_settings_value_description"), On("tap", "privacy_settings_value_description", v => v.Says("No")),
+            Wait(() => List("privacy_settings_value_description", typeof(Android.Widget.TextView)) == null), "back", Until("more_privacy"), "tap more_privacy",
+            Until("privacy_settings_value", v => v.Parent is Android.Views.ViewGroup row && row.GetChildAt(0).Says(friendRequests) && v.Says("No")), "quit");
 
-        Assert.Contains("privacy_settings_recyclerView", shown);
-        Assert.Contains("privacy_settings_description", shown);
+        // Every setting has its label and its value; back shows the menu's title again; the picked value is saved and shows when
+        // the screen opens again.
+        var screens = shown.Split("----");
+        var settings = screens.Last(s => s.Contains("privacy_settings_description"));
+        Assert.Contains("main_screen_title \"Social Preferences\"", settings);
+        Assert.Contains(screens.SkipWhile(s => !s.Contains("privacy_settings_description")), s => s.Contains("more_privacy") && s.Contains("main_screen_title \"Account\""));
+        Assert.DoesNotContain("privacy_settings_description \"\"", settings);
+        Assert.DoesNotContain("privacy_settings_value \"\"", settings);
+        var profileId = SignIn(email());
+        var saved = await Locator.Get<Cylera.Social.Model.ISocialPrivacySettingsApiProvider>().GetPrivacySettingsForProfileAsync(profileId);
+        Assert.Equal((int)Cylera.Social.Model.PrivacySettingsOptionsEnum.Off, saved.Result.Single(p => p.Id == (int)Cylera.Social.Model.PrivacySettingsEnum.AllowFriendRequests).Value);
     }
 
     [Fact]
-    public async Task U12_InvitesTabShowsNotificationsAndAsksSignedOutGolfersToSignIn()
+    public async Task U12_InvitesTabAsksSignedOutGolfersToLogInThenListsTheirPlayInvite()
     {
-        var shown = await RunAsync((Func<string>)(() =>
-        {
-            Auth.InvalidateAuthenticationAsync().GetAwaiter().GetResult();
-            return "tap tab_invites";
-        }), Until("actionBtn"), "quit");
+        // The backend's data file books Pat Host's round at Pine Links with a play invite to this address.
+        var signUp = SignedOutGolfer(out var email, "Invited", "una.invited@example.com");
+        var shown = await RunAsync(signUp, "tap tab_invites", Until("actionBtn"), "tap actionBtn", Until("logInBtn"), (Func<string>)(() => "type email_address_ed " + email()),
+            "type password_ed " + Password, "tap logInBtn", Until("facilityName", v => v.Says("Pine Links")), "tap declineBtn", Wait(() => List("facilityName", typeof(Android.Widget.TextView)) == null), "quit");
 
-        Assert.Contains("recyclerView", shown);
-        Assert.Contains("actionBtn", shown);
+        // Signed out, the card's Log in button opened the log-in; signed in, the invite showed and was declined.
+        Assert.Contains("actionBtn \"Log in\"", shown);
+        Assert.Contains("invitationLabel \"Pat Host has invited you to play a round at\"", shown);
+        var invites = await Locator.Get<Cylera.Social.Services.IInvitePlayService>().GetReservationInvitesReceivedByProfileAsync(1, 10, null, null, null, false, false);
+        Assert.Equal(Cylera.Social.Model.ReservationInviteStatus.Rejected, invites.Items.Single().Status);
     }
 
     [Fact]
@@ -84,12 +96,14 @@ public class ScreenJobs
             return "tap tab_account";
         }), "tap createAccountBtn", "type emailEd " + address, "type usernameEd u" + Guid.NewGuid().ToString("N").Substring(0, 10), "type passwordEd " + Password, "tap continueButton", Until("firstNameEd"),
             "type firstNameEd Nia", "type lastNameEd Newgolfer", "type phoneNumberEd 5125550100", "tap continueButton", Until("android:button1"), "tap android:button1",
-            "tap age_switch", "tap continueButton", Until("cityEd"), Until("spinner_country", v => ((Android.Widget.Spinner)v).Adapter?.Count > 1), "type spinner_country 1",
+            "tap age_switch", "tap continueButton", Until("cityEd"), "back", Until("firstNameEd"), "tap continueButton", Until("cityEd"), Until("spinner_country", v => ((Android.Widget.Spinner)v).Adapter?.Count > 1), "type spinner_country 1",
             Until("spinner_state", v => ((Android.Widget.Spinner)v).Adapter?.Count > 1), "type spinner_state 3", "type cityEd Austin", "type zipcodeEd 78701", "tap continueButton",
             Wait(() => Auth.IsUserLoggedIn && Android.App.Instrumentation.Current.Activities.Count == 1), "quit");
 
-        // The age check refused the golfer first; the account was created with the three steps' values.
+        // The age check refused the golfer first; back on the last step went back a step; the account was created with
+        // the three steps' values, and the wizard closed on the signed-in Account tab.
         Assert.Contains("button1", shown);
+        Assert.Contains("more_title", Last(shown));
         Assert.True(Auth.IsUserLoggedIn);
         var profile = await Auth.GetUserProfileAsync(true);
         Assert.Equal(address, profile.EmailAddress, ignoreCase: true);
@@ -106,18 +120,13 @@ public class ScreenJobs
         long swiped = 0;
         var shown = await RunAsync(them, me, AccountTab(email), Until("more_findfriends"), "tap more_findfriends", Wait(() => Suggestions()?.Items?.Any(i => i.FullName.Contains(other)) == true), (Func<string>)(() =>
         {
-            // The golfer's suggestion row is swiped left.
-            Android.App.Instrumentation.Current.RunOnMainSync(() =>
-            {
-                var item = Suggestions().Items.First(i => i.FullName.Contains(other));
-                swiped = item.ProfileDetails.ProfileId;
-                Assert.True(List("recyclerView").Swipe(Suggestions().Items.IndexOf(item) + 1, AndroidX.RecyclerView.Widget.ItemTouchHelper.Left));
-            });
-            return "type searchBar " + other;
-        }), Until("nameProfile", v => ((Android.Widget.TextView)v).Text.Contains(other)), "quit");
+            Android.App.Instrumentation.Current.RunOnMainSync(() => swiped = Suggestions().Items.First(i => i.FullName.Contains(other)).ProfileDetails.ProfileId);
+            return "look";
+        }), On("swipe", "nameProfile", v => v.Says(other), "left"), Wait(() => Suggestions()?.Items?.Any(i => i.FullName.Contains(other)) == false), "type searchBar " + other,
+            Wait(() => List("recyclerView")?.GetAdapter() is CyleRa.Mobile.Social.Droid.SearchFriend.GnFriendAdapter), Until("nameProfile", v => v.Says(other)), "quit");
 
         // The search found them; the dismissed suggestion is gone from the backend's suggestions.
-        Assert.Contains($"nameProfile \"Una {other}\"", shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)));
+        Assert.Contains($"nameProfile \"Una {other}\"", Last(shown));
         var service = Locator.Get<Cylera.Social.Services.IFriendRequestService>();
         var suggestions = new TaskCompletionSource<IList<long>>();
         service.FriendSuggestionsResponse += (s, page) => suggestions.TrySetResult(page.Items.Select(p => p.ProfileId).ToList());
@@ -165,33 +174,39 @@ public class ScreenJobs
             return "look";
         }), Until("action_button"), "tap action_button", Until("nameProfile", v => ((Android.Widget.TextView)v).Text.Contains(other)), "tap selectable",
             "tap btn_add_email", Until("btn_accept"), "type email guest@example.com", "tap btn_accept", Wait(() => List("recyclerview_invitee")?.ChildCount == 2),
-            TapRow("recyclerview_invitee", 0), Until("profile_name"), "tap btn_close", "tap btn_main_action", Until("action_button", v => ((Android.Widget.TextView)v).Text != null), "quit");
+            On("tap", "textView", v => !v.Says("@")), Until("profile_name"), "tap btn_close", "tap btn_main_action", Until("action_button"), Wait(() => List("recyclerview")?.ChildCount == 2),
+            On("tap", "textView", v => !v.Says("@")), Until("status_text"), "tap image_profile", Until("nameLabel"), "tap friendCountLabel", Until("nameProfile"), "quit");
 
-        // The pop-up showed the friend; the backend holds both invites.
+        // The pop-ups showed the friend, the reservation's block lists both invites pending and the friend's pop-up opened their
+        // profile; the backend holds both invites.
         Assert.Contains($"profile_name \"Una {other}\"", shown);
+        Assert.Contains("status_text \"Pending\"", shown);
+        Assert.Contains($"nameLabel \"Una {other}\"", shown);
+        // Their friend count opened their friends: the golfer who invited them.
+        Assert.Contains($"nameProfile \"Una Golfer\"", Last(shown));
+        Assert.DoesNotContain($"nameProfile \"Una {other}\"", Last(shown));
         var invites = await Locator.Get<Cylera.Social.Services.IInvitePlayService>().GetInvitesByReservationAsync(reservation, false);
         Assert.Equal(new[] { "guest@example.com", "Una " + other }, invites.Items.Select(i => i.InviteeEmailAddress ?? $"{i.InviteeProfile.FirstName} {i.InviteeProfile.LastName}").OrderBy(n => n));
     }
 
     [Fact]
-    public async Task U11_ReservationBlockListsTheInviteesWhosePopUpOpensTheirProfile()
+    public async Task U11_APlayInviteAcceptedOpensTheReservationsBlockNamingTheInviter()
     {
-        var other = "Invitee" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        var them = SignedOutGolfer(out var theirEmail, other);
-        var me = SignedOutGolfer(out var email);
-        var shown = await RunAsync(them, me, (Func<string>)(() =>
+        // The backend's data file books Pat Host's round at Pine Links with a play invite to this address.
+        var signUp = SignedOutGolfer(out var email, "Invited", "ira.invited@example.com");
+        var shown = await RunAsync(signUp, (Func<string>)(() =>
         {
-            var friend = Befriend(email(), theirEmail());
-            var reservation = BookReservation();
-            var invites = Locator.Get<Cylera.Social.Services.IInvitePlayService>();
-            Assert.True(invites.CreateReservationInviteAsync(reservation, new List<long> { friend }, new List<string> { "guest@example.com" }, true).GetAwaiter().GetResult());
-            Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(MainActivity.ReservationScreen, reservation));
-            return "look";
-        }), Wait(() => List("recyclerview")?.ChildCount == 2), TapRow("recyclerview", 1), Until("status_text"), "tap image_profile", Until("nameLabel"), "quit");
+            SignIn(email());
+            return "tap tab_invites";
+        }), Until("facilityName", v => v.Says("Pine Links")), "tap acceptBtn", Until("btn_view_reservation"), "tap btn_view_reservation", Until("guest_description"), "quit");
 
-        // Both invitees are pending; the friend's pop-up opened their public profile.
-        Assert.Contains("status_text \"Pending\"", shown);
-        Assert.Contains($"nameLabel \"Una {other}\"", shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)));
+        // The pop-up told of the accepted invite; the reservation's block names the inviter.
+        Assert.Contains("textView \"You accepted Pat Host's invite to play at Pine Links", shown);
+        var block = Last(shown);
+        Assert.Contains("main_screen_title \"Reservation\"", block);
+        Assert.Contains("guest_description \"You accepted Pat Host's invitation to play.\"", block);
+        var invites = await Locator.Get<Cylera.Social.Services.IInvitePlayService>().GetReservationInvitesReceivedByProfileAsync(1, 10, null, null, null, false, false);
+        Assert.Equal(Cylera.Social.Model.ReservationInviteStatus.Accepted, invites.Items.Single().Status);
     }
 
     [Fact]
@@ -223,21 +238,22 @@ public class ScreenJobs
     {
         var signUp = SignedOutGolfer(out var email);
         var photo = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
-        var uploaded = false;
         File.WriteAllBytes(photo, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
-        var shown = await RunAsync(signUp, AccountTab(email), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), "tap editUserPhotoButton", (Func<string>)(() =>
+        // The device's photo picker picks that file; its crop screen confirms.
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_PICKED_PHOTO", photo);
+        string shown;
+        try
         {
-            // The golfer picks the photo in the system picker; its crop screen confirms.
-            Android.App.Instrumentation.Current.RunOnMainSync(() =>
-            {
-                var activity = Android.App.Instrumentation.Current.Activities.OfType<CyleRa.Compete.Droid.Screens.PersonalProfileActivity>().Single();
-                activity.SupportFragmentManager.Fragments.OfType<CyleRa.Compete.Droid.Screens.PersonalProfileScreen>().Single().OnProfileUpdated = () => uploaded = true;
-                activity.OnActivityResult(Android.Net.Uri.FromFile(new Java.IO.File(photo)));
-            });
-            return "look";
-        }), Wait(() => uploaded), "quit");
+            shown = await RunAsync(signUp, AccountTab(email), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), "tap editUserPhotoButton",
+                Until("userPhotoImageView", v => ((Android.Widget.ImageView)v).Drawable != null), Wait(() => List("editUserPhotoProgressbar", typeof(Android.Widget.ProgressBar))?.Visibility == Android.Views.ViewStates.Gone), "quit");
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_PICKED_PHOTO", null);
+        }
 
         Assert.Contains("lastNameField [disabled] \"Golfer\"", shown);
+        Assert.Contains("userPhotoImageView <bitmap 1x1>", Last(shown));
         var profile = await Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(true);
         Assert.False(string.IsNullOrEmpty(profile.AvatarUrl));
     }
@@ -247,12 +263,8 @@ public class ScreenJobs
     {
         var signUp = SignedOutGolfer(out var email);
         var chipSelected = false;
-        Func<string> editGolfProfile = () =>
-        {
-            // The golf profile's section header (the third row of the profile) has its own Edit.
-            Android.App.Instrumentation.Current.RunOnMainSync(() => ((CyleRa.Mobile.Social.Droid.ProfileScreen.Views.ProfileSectionHeaderView)((Android.Views.ViewGroup)List("contentView", typeof(Android.Widget.LinearLayout))).GetChildAt(2)).DetailButton.PerformClick());
-            return "look";
-        };
+        // The golf profile's section header (the second) has its own Edit.
+        const string editGolfProfile = "tap detailButton#1";
         Func<Android.Views.View, bool> stateShown = v => ((Android.Widget.Spinner)v).SelectedItemPosition > 0;
         var shown = await RunAsync(signUp, AccountTab(email), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), "tap detailButton", Until("stateProvinceSpinner", stateShown),
             "type firstNameField Ines", "type genderSpinner 1", "type stateProvinceSpinner 5", "type addressLine1Field 1 Main St", "type postalCodeField 78701", "tap saveButton",
@@ -265,7 +277,9 @@ public class ScreenJobs
                 return "quit";
             }));
 
-        // Opened, the account info showed the saved Texas; reopened, the saved changes.
+        // The edit screens' buttons say what they do. Opened, the account info showed the saved Texas; reopened, the saved changes.
+        Assert.Contains("cancelButton \"Cancel\"", shown);
+        Assert.Contains("saveButton \"Save\"", shown);
         var accountScreens = shown.Split("----").Where(s => s.Contains("CustomerProfileEditingView")).ToList();
         Assert.Contains(accountScreens, s => s.Contains("firstNameField \"Una\"") && s.Contains("TextView \"Texas\""));
         Assert.Contains("firstNameField \"Ines\"", accountScreens.Last());
@@ -282,6 +296,31 @@ public class ScreenJobs
         var social = await Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(true);
         Assert.Equal((Cylera.Social.Model.SkillLevel.Advanced, Cylera.Social.Model.GolfFrequency.OncePerWeek), (social.SkillLevel, social.GolfFrequency));
         Assert.True(social.PlayStyle?.HasOption(CyleRa.Social.ViewModels.ProfileScreen.Util.ResourceUtil.PlayStyleList[0]));
+    }
+
+    [Fact]
+    public async Task U14_AFriendRequestTheGolferRefusesLeavesTheirRowOfferingTheRequest()
+    {
+        var other = "Closed" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        var them = SignedOutGolfer(out var theirEmail, other);
+        var me = SignedOutGolfer(out var email);
+        Func<Android.Views.View, bool> theirs = v => v.Says(other);
+        var shown = await RunAsync(them, me, (Func<string>)(() =>
+        {
+            // They accept no friend requests.
+            var settings = Locator.Get<Cylera.Social.Model.ISocialPrivacySettingsApiProvider>();
+            var update = new Cylera.Social.Model.ProfilePrivacySettingForUpdate { SettingId = (int)Cylera.Social.Model.PrivacySettingsEnum.AllowFriendRequests, SettingDataValueId = (int)Cylera.Social.Model.PrivacySettingsOptionsEnum.Off };
+            Assert.True(settings.UpdatePrivacySettingsForProfileAsync(SignIn(theirEmail()), new List<Cylera.Social.Model.ProfilePrivacySettingForUpdate> { update }).GetAwaiter().GetResult().Success);
+            return AccountTab(email)();
+        }), Until("more_findfriends"), "tap more_findfriends", Wait(() => Suggestions()?.Items?.Any(i => i.FullName.Contains(other)) == true),
+            // Their suggestion's Add, then the found golfer's Add: the action dialog tells of each refusal.
+            On("tap", "requestTag", theirs, rowOf: "nameProfile"), Until("android:button1"), "tap android:button1", Wait(() => Suggestions()?.Items?.Single(i => i.FullName.Contains(other)).Type == CyleRa.Social.ViewModels.SearchFriend.SearchItemActionType.FriendRequest),
+            "type searchBar " + other, Wait(() => List("recyclerView")?.GetAdapter() is CyleRa.Mobile.Social.Droid.SearchFriend.GnFriendAdapter { ItemCount: > 0 }), "tap requestTag",
+            Until("android:button1"), "tap android:button1", Until("requestTag"), "quit");
+
+        Assert.Contains($"android:message \"{CyleRa.Social.ViewModels.Utils.CommonText.FriendRequestError1}\"", shown);
+        Assert.Contains("requestTag \"Add\"", Last(shown));
+        Assert.Contains("pendingTag [gone]", Last(shown));
     }
 
     private static CyleRa.Mobile.Social.Droid.SearchFriend.FriendsSuggestionAdapter Suggestions() => List("recyclerView")?.GetAdapter() as CyleRa.Mobile.Social.Droid.SearchFriend.FriendsSuggestionAdapter;
