@@ -284,15 +284,17 @@ namespace CyleRaApi
             {
                 lock (store) return store.Friends.Remove((Math.Min(profileId, friendId), Math.Max(profileId, friendId))) ? Results.Ok() : Results.NotFound();
             });
-            app.MapGet("/social/profiles/{profileId:long}/friend-suggestions", (long profileId, int page, [Microsoft.AspNetCore.Mvc.FromQuery(Name = "results-per-page")] int perPage) =>
+            app.MapGet("/social/profiles/{profileId:long}/friend-suggestions", (HttpContext context, long profileId, int page, [Microsoft.AspNetCore.Mvc.FromQuery(Name = "results-per-page")] int perPage) =>
             {
                 lock (store)
                 {
                     if (!store.Profiles.TryGetValue(profileId, out var me)) return Results.NotFound();
-                    // Everyone not yet a friend, not asked either way and not dismissed.
+                    // Every golfer of the app (the data file's reservation owners are not) not yet a friend, not asked either way and
+                    // not dismissed.
                     var suggestions = store.Profiles.Values
                         .Where(p => p.Details.ProfileId != profileId && !me.DismissedSuggestions.Contains(p.Details.ProfileId)
-                                    && store.Relationship(profileId, p.Details.ProfileId) == ProfileRelationshipType.None)
+                                    && store.Relationship(profileId, p.Details.ProfileId) == ProfileRelationshipType.None
+                                    && CustomerEndpoints.FindCustomer(context, c => c.CustomerID == p.CustomerId) != null)
                         .Select(p => store.View(p, profileId));
                     return Results.Json(Page(suggestions, page, perPage), JsonOut);
                 }
