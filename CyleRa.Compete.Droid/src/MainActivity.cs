@@ -64,15 +64,14 @@ namespace CyleRa.Compete.Droid
                 return null;
             },
             [ReservationScreen] = reservationId => global::CyleRa.Compete.Droid.Screens.ReservationScreen.For(Convert.ToInt64(reservationId)),
-            [FriendsScreen] = reservation => global::CyleRa.Compete.Droid.Screens.FriendsScreen.For(reservation as global::CyleRa.Compete.Droid.Screens.FriendsScreen.Invite),
+            [FriendsScreen] = argument => argument is long profileId ? global::CyleRa.Compete.Droid.Screens.FriendsScreen.Of(profileId) : global::CyleRa.Compete.Droid.Screens.FriendsScreen.For(argument as global::CyleRa.Compete.Droid.Screens.FriendsScreen.Invite),
             ["feature_invites"] = _ => new global::CyleRa.Compete.Droid.Screens.NotificationsScreen(),
             ["feature_account"] = _ =>
             {
-                // Signed out, the Account tab asks for the log-in screen first; signed in it shows the more menu.
+                // The more menu; signed out, the log-in screen opens over it first, and the menu shows the golfer once signed in.
                 if (!Locator.Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().IsUserLoggedIn)
                 {
                     Current?.ShowLoginView();
-                    return null;
                 }
 
                 return new global::CyleRa.Compete.Droid.Screens.MoreMenuScreen();
@@ -149,6 +148,7 @@ namespace CyleRa.Compete.Droid
         private TextView screenTitle;
         private TextView invitesBadge;
         private DeepLinkViewModel deepLinks;
+        private string tabScreen;
 
         /// <summary>
         /// The launcher while it exists, for the services that navigate.
@@ -165,6 +165,10 @@ namespace CyleRa.Compete.Droid
             screenTitle = FindViewById<TextView>(Resource.Id.main_screen_title);
             invitesBadge = FindViewById<TextView>(Resource.Id.main_invites_badge);
             Current = this;
+            // Back shows the title of the screen it returns to.
+            SupportFragmentManager.BackStackChanged += (sender, args) => screenTitle.Text = TitleOf(SupportFragmentManager.BackStackEntryCount > 0
+                ? SupportFragmentManager.GetBackStackEntryAt(SupportFragmentManager.BackStackEntryCount - 1).Name
+                : tabScreen);
 
             Locator.Get<IPlatformNavigationService>().Initialize(this);
             Locator.Get<INavigationService>().Initialize(this);
@@ -287,8 +291,15 @@ namespace CyleRa.Compete.Droid
         /// </summary>
         public void OpenScreen(string screen, object argument, bool overCurrent = true)
         {
-            screenTitle.Text = Text("screen_" + screen, Text(screen));
             var fragment = Screens.TryGetValue(screen, out var create) ? create(argument) : null;
+            if (create != null && fragment == null)
+            {
+                // It opened in an activity of its own.
+                return;
+            }
+
+            tabScreen = overCurrent ? tabScreen : screen;
+            screenTitle.Text = TitleOf(screen);
             if (fragment == null)
             {
                 return;
@@ -327,6 +338,11 @@ namespace CyleRa.Compete.Droid
                 tabs[account].Text = Text("feature_account") + (profileBadge ? " \u2022" : string.Empty);
             }
         }
+
+        /// <summary>
+        /// A screen's title: its screen_ string, else the string of its name, else the name.
+        /// </summary>
+        private string TitleOf(string screen) => Text("screen_" + screen, Text(screen));
 
         private int Identifier(string name, string type, int fallback)
         {

@@ -2,7 +2,8 @@
 // friend requests, friends, friend suggestions, privacy settings and reservation invites, kept in memory.
 // A profile's relationship is computed for the caller (the CustomerToken's customer, or the search's
 // profileReference). Photos are kept as files in the folder the setting CYLERA_PHOTO_DIR names
-// (default: a temporary folder) and served under /social/photos/{name}.
+// (default: a temporary folder) and served under /social/photos/{name}. Reservations and their play invites
+// come from a data file (SocialReservationData.cs), or from AddReservation.
 using System.Text.Json;
 using Cylera.Social.Model;
 using CyleRa.Mobile.Models.DataContracts;
@@ -76,6 +77,11 @@ namespace CyleRaApi
                     }
                 };
                 Profiles[id] = profile;
+                // Invites sent to the customer's e-mail address before they signed up are theirs now.
+                foreach (var detail in Invites.SelectMany(i => i.Details).Where(d => d.InviteeProfile == null && string.Equals(d.InviteeEmailAddress, customer.EmailAddress, StringComparison.OrdinalIgnoreCase)))
+                {
+                    detail.InviteeProfile = View(profile, null);
+                }
                 return profile;
             }
 
@@ -108,13 +114,12 @@ namespace CyleRaApi
         }
 
         /// <summary>
-        /// The privacy settings offered: yes/no settings and visibility settings.
+        /// The privacy settings offered: yes/no settings and visibility settings, those the app labels (041's, ids 1-13).
         /// </summary>
-        private static readonly List<PrivacySetting> Catalogue = Enum.GetValues<PrivacySettingsEnum>().Select(id =>
+        private static readonly List<PrivacySetting> Catalogue = Enum.GetValues<PrivacySettingsEnum>().Where(id => id < PrivacySettingsEnum.FindMeSetting).Select(id =>
         {
             bool yesNo = id is PrivacySettingsEnum.AllowFriendRequests or PrivacySettingsEnum.SearchVisibility or PrivacySettingsEnum.ReceiveInvitesToPlay
-                or PrivacySettingsEnum.ReceiveInvitesToBook or PrivacySettingsEnum.GroupScoringInvitesFromNonFriends or PrivacySettingsEnum.FindMeSetting
-                or PrivacySettingsEnum.FriendRequestsSetting or PrivacySettingsEnum.Shareable;
+                or PrivacySettingsEnum.ReceiveInvitesToBook or PrivacySettingsEnum.GroupScoringInvitesFromNonFriends;
             var options = yesNo
                 ? new[] { PrivacySettingsOptionsEnum.On, PrivacySettingsOptionsEnum.Off }
                 : new[] { PrivacySettingsOptionsEnum.Public, PrivacySettingsOptionsEnum.Friends, PrivacySettingsOptionsEnum.Private };
@@ -170,6 +175,7 @@ namespace CyleRaApi
         public static void MapSocial(this WebApplication app)
         {
             var store = new Store();
+            LoadReservations(app, store);
             Stores.Add(app, store);
             app.Use(async (context, next) =>
             {
@@ -278,15 +284,17 @@ namespace CyleRaApi
             {
                 lock (store) return store.Friends.Remove((Math.Min(profileId, friendId), Math.Max(profileId, friendId))) ? Results.Ok() : Results.NotFound();
             });
-            app.MapGet("/social/profiles/{profileId:long}/friend-suggestions", (long profileId, int page, [Microsoft.AspNetCore.Mvc.FromQuery(Name = "results-per-page")] int perPage) =>
+            app.MapGet("/social/profiles/{profileId:long}/friend-suggestions", (HttpContext context, long profileId, int page, [Microsoft.AspNetCore.Mvc.FromQuery(Name = "results-per-page")] int perPage) =>
             {
                 lock (store)
                 {
                     if (!store.Profiles.TryGetValue(profileId, out var me)) return Results.NotFound();
-                    // Everyone not yet a friend, not asked either way and not dismissed, the newest golfers first.
+                    // Every golfer of the app (the data file's reservation owners are not) not yet a friend, not asked either way and
+                    // not dismissed, the newest golfers first.
                     var suggestions = store.Profiles.Values
                         .Where(p => p.Details.ProfileId != profileId && !me.DismissedSuggestions.Contains(p.Details.ProfileId)
-                                    && store.Relationship(profileId, p.Details.ProfileId) == ProfileRelationshipType.None)
+                                    && store.Relationship(profileId, p.Details.ProfileId) == ProfileRelationshipType.None
+                                    && CustomerEndpoints.FindCustomer(context, c => c.CustomerID == p.CustomerId) != null)
                         .OrderByDescending(p => p.Details.ProfileId)
                         .Select(p => store.View(p, profileId));
                     return Results.Json(Page(suggestions, page, perPage), JsonOut);

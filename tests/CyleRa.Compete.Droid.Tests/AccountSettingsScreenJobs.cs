@@ -106,17 +106,24 @@ public class AccountSettingsScreenJobs
     }
 
     [Fact]
-    public async Task S8_PrivacySettingsFromTheAccountTabShowInCompeteOrderAndKeepAChange()
+    public async Task U8_S8_PrivacySettingsFromTheAccountTabShowEveryLabelInCompeteOrderAndKeepAChange()
     {
         var signUp = SignedOutGolfer(out var email);
         var allow = Named(PrivacySettingsEnum.AllowFriendRequests);
         var off = PrivacyUtil.GetPrivacySettingOptionString(PrivacySettingsOptionsEnum.Off);
         var shown = await RunAsync(signUp, AccountTab(email), Until("more_privacy"), "tap more_privacy", Wait(() => Row("acct_setting", TextResource.PrivacySettings) >= 0), TapBeside("acct_setting", "acct_setting", TextResource.PrivacySettings),
             Wait(() => Row("privacy_settings_description", allow) >= 0), TapBeside("action_view", "privacy_settings_description", allow), Until("privacy_settings_value_description"), TapBeside("action_view_values", "privacy_settings_value_description", off),
-            Wait(() => Row("privacy_settings_value", off) >= 0 && Row("privacy_settings_value", off) == Row("privacy_settings_description", allow)), "quit");
+            Wait(() => Row("privacy_settings_value", off) >= 0 && Row("privacy_settings_value", off) == Row("privacy_settings_description", allow)), "back", Until("acct_setting"), "quit");
+
+        // Every setting has its label and its value (028's screen, U8); back shows the settings' title again.
+        var screens = shown.Split("----");
+        var last = screens.Last(s => s.Contains("privacy_settings_description"));
+        Assert.Contains("main_screen_title \"Social Preferences\"", last);
+        Assert.DoesNotContain("privacy_settings_description \"\"", last);
+        Assert.DoesNotContain("privacy_settings_value \"\"", last);
+        Assert.Contains("main_screen_title \"Settings\"", screens.Last());
 
         // Settings outside Compete's sequence come first, then 7, 6, 3, 8, 2, 13, 5 in that order.
-        var last = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
         var ordered = new[] { 7, 6, 3, 8, 2, 13, 5 }.Select(id => Named((PrivacySettingsEnum)id)).ToList();
         var rows = last.Split('\n').Where(l => l.Contains("privacy_settings_description")).Select(l => l.Substring(l.IndexOf('"') + 1).TrimEnd('"')).ToList();
         Assert.Equal(ordered, rows.Skip(rows.Count - ordered.Count));

@@ -31,7 +31,7 @@ public class CoursePlayScreenJobs
     {
         var signUp = SignedOutGolfer(out var email);
         var shown = await RunAsync(signUp, PlayTab(email), "tap play_course_select", Until("play_course_row"), "type play_search_text Cedar",
-            Until("play_course_row", v => Text(v).StartsWith("Cedar Ridge")), TapText("play_course_row", "Cedar Ridge"), Until("play_setup_round"), "quit");
+            Until("play_search_heading", v => Text(v) == "Search Results"), TapText("play_course_row", "Cedar Ridge"), Until("play_setup_round"), "quit");
 
         // Nearest first, then the name's match; the pick is the setup's course and the screen closed.
         Assert.Contains("Nearest Courses", shown);
@@ -105,17 +105,8 @@ public class CoursePlayScreenJobs
                 Assert.True(OutingsUtil.ToggleRoundPublicAsync().GetAwaiter().GetResult());
                 link = DeepLinkUtil.GetJoinUrlAsync().GetAwaiter().GetResult();
                 SignIn(bobEmail());
-                return "tap tab_stats";
-            }), "tap tab_play", Until("play_setup_round"), (Func<string>)(() =>
-            {
-                // The link as the app reads it, joined from Bob's Play tab as the link's handling does.
-                Assert.True(new DeepLinkParser().TryParseUri(new Uri(link), out var deepLink));
-                Assert.Equal(DeepLinkType.JoinOutingRound, deepLink.Type);
-                var query = Assert.IsType<OutingsQuery>(deepLink.Query);
-                var playTab = MainActivity.Current.SupportFragmentManager.Fragments.OfType<CoursePlayLandingScreen>().Single();
-                _ = OutingsUtil.JoinPublicRoundAsync(playTab, query.ID, query.RoundID, () => throw new InvalidOperationException("The join failed."));
-                return "look";
-            }), Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
+                return "back";
+            }), Until("play_setup_round"), (Func<string>)(() => "open " + link), Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
 
         var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
         var held = await Locator.Get<IGolfOutingsService>().GetGolfOutingRound(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
@@ -188,7 +179,9 @@ public class CoursePlayScreenJobs
     {
         Locator.Get<IRoundSetupService>().ResetRoundSetup();
         SignIn(email());
-        return "tap tab_play";
+        // The Play tab opened at the start, signed out: the golfer comes back to it signed in.
+        Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen("feature_play", null, false));
+        return "look";
     };
 
     /// <summary>Waits until the screen is not busy (a tap while it loads is not taken).</summary>
