@@ -79,6 +79,18 @@ namespace CyleRa.Compete.Droid
             // Course-play setup (Screens/CoursePlay)
 
             // The round (Screens/Round)
+            [global::CyleRa.Compete.Droid.Screens.Round.RoundScoringScreen.Name] = startingView => new global::CyleRa.Compete.Droid.Screens.Round.RoundScoringScreen(startingView as global::CyleRa.Compete.Services.AppSettings.Model.RoundStartingView? ?? default),
+            [global::CyleRa.Compete.Droid.Screens.Round.RoundScoringInputScreen.Name] = request => new global::CyleRa.Compete.Droid.Screens.Round.RoundScoringInputScreen((global::CyleRa.Compete.Droid.Screens.Round.RoundScoringInputScreen.Request)request),
+            [global::CyleRa.Compete.Droid.Screens.Round.RoundScorecardScoreInputScreen.Name] = provider => new global::CyleRa.Compete.Droid.Screens.Round.RoundScorecardScoreInputScreen(false, provider as global::CyleRa.Compete.Services.CoursePlay.Interfaces.IRoundScorecardProvider),
+            [global::CyleRa.Compete.Droid.Screens.Round.RoundScorecardScoreInputScreen.QuickName] = provider => new global::CyleRa.Compete.Droid.Screens.Round.RoundScorecardScoreInputScreen(true, provider as global::CyleRa.Compete.Services.CoursePlay.Interfaces.IRoundScorecardProvider),
+            [global::CyleRa.Compete.Droid.Screens.Round.RoundScorecardPlayerScreen.Name] = player => new global::CyleRa.Compete.Droid.Screens.Round.RoundScorecardPlayerScreen(global::CyleRa.Compete.Droid.Screens.Round.RoundScorecardPlayerScreen.From(player)),
+            [global::CyleRa.Compete.Droid.Screens.Round.RoundScoringSettingsScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Round.RoundScoringSettingsScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Round.ManageRoundGolfersScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Round.ManageRoundGolfersScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Round.RoundUpdateGolferScreen.Name] = golfer => new global::CyleRa.Compete.Droid.Screens.Round.RoundUpdateGolferScreen((global::CyleRa.Compete.CoursePlay.Models.RoundGolferItem)golfer),
+            [global::CyleRa.Compete.Droid.Screens.Round.EditGolferDetailsScreen.Name] = request => new global::CyleRa.Compete.Droid.Screens.Round.EditGolferDetailsScreen((global::CyleRa.Compete.Droid.Screens.Round.EditGolferDetailsScreen.Request)request),
+            [global::CyleRa.Compete.Droid.Screens.Round.ChangeGroupScreen.Name] = request => new global::CyleRa.Compete.Droid.Screens.Round.ChangeGroupScreen((global::CyleRa.Compete.Droid.Screens.Round.ChangeGroupScreen.Request)request),
+            [global::CyleRa.Compete.Droid.Screens.Round.FriendListScreen.GroupName] = request => new global::CyleRa.Compete.Droid.Screens.Round.FriendListScreen((global::CyleRa.Compete.Droid.Screens.Round.FriendListScreen.GroupRequest)request),
+            [global::CyleRa.Compete.Droid.Screens.Round.FriendListScreen.CompInvitesName] = ids => new global::CyleRa.Compete.Droid.Screens.Round.FriendListScreen(global::CyleRa.Compete.Droid.Screens.Round.FriendListScreen.CompInvitesRequest.From(ids)),
 
             // Results, sharing and stats (Screens/Results)
 

@@ -52,5 +52,9 @@ namespace Microsoft.Maui.ApplicationModel
         public class ContactsRead : BasePermission
         {
         }
+
+        public class PostNotifications : BasePermission
+        {
+        }
     }
 }
