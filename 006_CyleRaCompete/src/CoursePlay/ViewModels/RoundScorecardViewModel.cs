@@ -523,7 +523,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             }
             var columns = holes;
 
-            var matrix = new Matrix<ViewItem>(rows, columns);
+            var matrix = new Matrix<ViewItem>(rows, columns) { Direction = MatrixDirection.ByRow };
 
             for (int r = 0; r < rows; r++)
             {
