@@ -7,10 +7,13 @@ using CyleRa.Compete.CoursePlay.Interfaces;
 using CyleRa.Compete.Droid;
 using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
+using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Models;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.OffPlatformContact;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;
 using static OnHost;
 
 /// <summary>
@@ -42,7 +45,47 @@ public class RoundScreenJobs
         return "look";
     };
 
+    /// <summary>
+    /// A guest, Sam, in the golfer's group from the start.
+    /// </summary>
+    private static void WithGuest(ICompeteRoundSetupService setup) => setup.GuestGolfers.Add(new PlayerGroup
+    {
+        GroupId = 0,
+        Golfers = new List<RecentSocialInteractionProfileEntryBase> { new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = new OffPlatformContact { FirstName = "Sam", LastName = "Guest", Handicap = 0 } } },
+    });
+
     private static Func<string> Text(string id, string text) => Until(id, v => ((Android.Widget.TextView)v).Text == text);
+
+    /// <summary>
+    /// The texts of the shown views of that id on the top window, in screen order.
+    /// </summary>
+    private static IList<string> Texts(string id)
+    {
+        var instrumentation = Android.App.Instrumentation.Current;
+        var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
+        var found = new List<string>();
+        void Walk(Android.Views.View view)
+        {
+            if (view.Id == number && Shown(view) != null)
+            {
+                found.Add((view as Android.Widget.TextView)?.Text);
+            }
+
+            for (var i = 0; i < ((view as Android.Views.ViewGroup)?.ChildCount ?? 0); i++)
+            {
+                Walk(((Android.Views.ViewGroup)view).GetChildAt(i));
+            }
+        }
+
+        Walk(instrumentation.Windows.Last().DecorView);
+        return found;
+    }
+
+    /// <summary>Waits until no view of that id is shown (a screen's busy indicator: its view model loaded).</summary>
+    private static Func<string> Gone(string id) => Wait(() => Texts(id).Count == 0);
+
+    /// <summary>Waits until the texts of that id pass the check.</summary>
+    private static Func<string> UntilTexts(string id, Func<IList<string>, bool> check) => Wait(() => check(Texts(id)));
 
     private static string Last(string shown) => shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
 
@@ -60,4 +103,51 @@ public class RoundScreenJobs
         var last18 = shown.Substring(shown.LastIndexOf("round_title \"Hole 18\"", StringComparison.Ordinal));
         Assert.Contains("round_next [gone]", last18);
     }
+
+    [Fact]
+    public async Task P8_TheGolfersRowsOpenTheInputWhichSavesStrokesAndPuttsForBothGolfers()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, StartedRound(email, WithGuest), UntilTexts("round_golfer", r => r.Count == 2), "tap round_golfer#0", Until("round_input_strokes"),
+            "type round_input_strokes 5", "type round_input_putts 2", "tap round_input_save", UntilTexts("round_golfer", r => r.Count == 2 && r[0].Contains("  5  ")),
+            "tap round_golfer#1", Until("round_input_strokes"), "type round_input_strokes 4", "type round_input_putts 1", "tap round_input_save", Text("round_title", "Hole 2"), "quit");
+
+        // The input opened on par with two putts; both golfers' holes are on the backend.
+        Assert.Contains("round_input_info \"Hole 1  \u2022  Par 4", shown);
+        var holes = Game().GolfOutingRound.PlayerRounds.OrderBy(r => r.PlayerCustomerId == null).Select(r => r.GetRoundHole(1)).ToList();
+        Assert.Equal(new[] { (5, (byte?)2), (4, (byte?)1) }, holes.Select(h => ((int)h.GrossStrokes, h.Putts)));
+    }
+
+    /// <summary>
+    /// Opens the in-round scorecard (what the in-round scores and games screen shows) over the hole screen.
+    /// </summary>
+    private static Func<string> Scorecard(string screen) => () =>
+    {
+        Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(screen, null));
+        return "look";
+    };
+
+    [Fact]
+    public async Task P9_ScorecardTakesATypedScoreThenQuickInputScoresTwoHolesAndShowsTheTotals()
+    {
+        // 18 holes with out and in: a golfer's row has 20 cells, the guest's row follows.
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, StartedRound(email, WithGuest), UntilTexts("round_golfer", r => r.Count == 2), Scorecard("round_scorecard_quick_input"),
+            UntilTexts("round_card_player", r => r.Count == 2), Gone("round_card_busy"), "tap round_card_quick", "tap round_card_score#20", Until("round_input_strokes"), "type round_input_strokes 3", "tap round_input_save",
+            UntilTexts("round_card_score", r => r.Count == 40 && r[20] == "3"), Gone("round_card_busy"), "tap round_card_score#0", Until("round_card_keypad"), "tap round_card_key#4", "tap round_card_key#3",
+            "tap round_card_quick", UntilTexts("round_card_total", r => r.Count == 2 && r[0] == "9"), "quit");
+
+        // Quick input went on along the golfer's holes; the scorecard read the saved scores.
+        var scores = Texts(Last(shown), "round_card_score");
+        Assert.Equal(new[] { "5", "4" }, scores.Take(2));
+        Assert.Equal("3", scores[20]);
+        var rounds = Game().GolfOutingRound.PlayerRounds.OrderBy(r => r.PlayerCustomerId == null).ToList();
+        Assert.Equal(new int?[] { 5, 4, 3 }, new[] { rounds[0].GetRoundHole(1)?.GrossStrokes, rounds[0].GetRoundHole(2)?.GrossStrokes, rounds[1].GetRoundHole(1)?.GrossStrokes }.Select(g => (int?)g));
+    }
+
+    /// <summary>
+    /// The texts of the views of that id in a printed screen.
+    /// </summary>
+    private static IList<string> Texts(string screen, string id) =>
+        screen.Split('\n').Where(l => l.TrimStart().Contains("#" + id + " ")).Select(l => l.Substring(l.IndexOf('"') + 1).TrimEnd('"')).ToList();
 }

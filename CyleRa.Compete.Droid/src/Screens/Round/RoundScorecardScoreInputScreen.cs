@@ -103,11 +103,14 @@ namespace CyleRa.Compete.Droid.Screens.Round
         public void OnPlayerScoreUpdated(IndexPair scoreItemIndexPath) => OnUi(ShowScores);
 
         /// <summary>
-        /// Opens the score input for the cell's hole; what it saves goes to this screen's view
-        /// model as it is then, and the cell is let go.
+        /// Opens the score input for the cell's hole; what it saves goes through the view model
+        /// that opened it (it knows the group shown), then the scorecard shown lets the cell go.
         /// </summary>
-        public void ShowScoreUpdateView(HoleScoreChange scoreChangeContext) =>
-            Open(RoundScoringInputScreen.Name, new RoundScoringInputScreen.Request(scoreChangeContext, request => ScoreInput?.UpdateScore(request, () => ScoreInput?.ClearSelectedHole())));
+        public void ShowScoreUpdateView(HoleScoreChange scoreChangeContext)
+        {
+            var card = ScoreInput;
+            Open(RoundScoringInputScreen.Name, new RoundScoringInputScreen.Request(scoreChangeContext, request => card.UpdateScore(request, () => ScoreInput?.ClearSelectedHole())));
+        }
 
         public void CloseScorecardView() => GoBack();
 
