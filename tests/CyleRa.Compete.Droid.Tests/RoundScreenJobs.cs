@@ -4,9 +4,11 @@ using System.Linq;
 using System.Threading.Tasks;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.Interfaces;
+using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Droid;
 using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
+using CyleRa.Compete.Services.CoursePlay.Models;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
@@ -23,13 +25,15 @@ using static OnHost;
 public class RoundScreenJobs
 {
     /// <summary>
-    /// Signs the golfer in, starts an 18-hole round at Harbor Pines through the app's round setup
-    /// and scoring services (the Play tab's round setup does the same), and opens the round as the
-    /// round start does; the command to run next.
+    /// Signs the golfer in (who lets the app use the device's location, as its intro asks), starts an
+    /// 18-hole round at Harbor Pines through the app's round setup and scoring services (the Play
+    /// tab's round setup does the same), and opens the round as the round start does; the command
+    /// to run next.
     /// </summary>
     private static Func<string> StartedRound(Func<string> email, Action<ICompeteRoundSetupService> setUp = null) => () =>
     {
         SignIn(email());
+        Locator.Get<IDeviceLocationManager>().RequestAuthorization().GetAwaiter().GetResult();
         var setup = Locator.Get<ICompeteRoundSetupService>();
         var course = Locator.Get<IGolfCoursesService>().GetGolfCourseDetailAsync(1001, false).GetAwaiter().GetResult();
         setup.SelectedGolfCourse = course;
@@ -150,4 +154,79 @@ public class RoundScreenJobs
     /// </summary>
     private static IList<string> Texts(string screen, string id) =>
         screen.Split('\n').Where(l => l.TrimStart().Contains("#" + id + " ")).Select(l => l.Substring(l.IndexOf('"') + 1).TrimEnd('"')).ToList();
+
+    /// <summary>The device stand-in's position (and barometer reading, hPa) from now on; nulls: back to its settings.</summary>
+    private static void Device(string latitude, string longitude, string pressure = null)
+    {
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", latitude);
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", longitude);
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_PRESSURE", pressure);
+    }
+
+    private static int Number(string text) => int.TryParse(text, out var value) ? value : -1;
+
+    [Fact]
+    public async Task P10_HoleScreenReadsTheGreensDistancesFromTheDevicesPositionWithTheWindAndAltitude()
+    {
+        // Hole 1's tee at Harbor Pines, where the barometer reads 1005 hPa (the course's weather: 1017 hPa at sea level).
+        var signUp = SignedOutGolfer(out var email);
+        var fromTee = 0;
+        Device("39.4021", "-74.5893", "1005");
+        try
+        {
+            var shown = await RunAsync(signUp, StartedRound(email), Until("round_gps_front", v => (fromTee = Number(((Android.Widget.TextView)v).Text)) > 0), (Func<string>)(() =>
+            {
+                // The golfer walks half way up the hole.
+                Device("39.40334", "-74.58795", "1005");
+                return "look";
+            }), Until("round_gps_front", v => Number(((Android.Widget.TextView)v).Text) is var front && front > 0 && front < fromTee * 3 / 4),
+                Until("round_altitude", v => Number(((Android.Widget.TextView)v).Text.Split(' ')[0]) > 0), "quit");
+
+            var last = Last(shown);
+            Assert.InRange(Number(Texts(last, "round_gps_front").Single()), fromTee / 2 - 30, fromTee / 2 + 10);
+            Assert.Contains("round_wind \"", last);
+            Assert.Contains(" SW\"", Texts(last, "round_wind").Single() + "\"");
+            Assert.Equal("109 Yards", Texts(last, "round_altitude").Single());
+        }
+        finally
+        {
+            Device(null, null);
+        }
+    }
+
+    /// <summary>
+    /// Waits for the alert's action of that title (a sheet's button, or an alert's own) and taps it.
+    /// </summary>
+    private static Func<string> TapAction(string title) => () =>
+    {
+        Android.Views.View action = null;
+        Wait(() => (action = Views(Android.App.Instrumentation.Current.Windows.Last().DecorView).OfType<Android.Widget.Button>().FirstOrDefault(b => b.Text == title && Shown(b) != null)) != null)();
+        return "tap " + action.Id;
+    };
+
+    private static IEnumerable<Android.Views.View> Views(Android.Views.View view) =>
+        new[] { view }.Concat(Enumerable.Range(0, (view as Android.Views.ViewGroup)?.ChildCount ?? 0).SelectMany(i => Views(((Android.Views.ViewGroup)view).GetChildAt(i))));
+
+    [Fact]
+    public async Task P11_RoundSettingsFromTheOptionsSwitchToMetresAndAutomaticScoringAndTheHoleShowsMetres()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        try
+        {
+            var shown = await RunAsync(signUp, StartedRound(email), Text("round_title", "Hole 1"), Until("round_distance", v => ((Android.Widget.TextView)v).Text.EndsWith("Yards")), "tap round_options",
+                TapAction(CyleRa.Compete.Util.TextResource.Settings), UntilTexts("round_settings_unit", r => r.Count == 2), "tap round_settings_unit#1",
+                UntilTexts("round_settings_unit", r => r.Count == 2 && r[1].StartsWith("\u2713")), "tap round_settings_auto_scoring", Until("round_settings_auto_scoring", v => ((Android.Widget.Switch)v).Checked),
+                "back", Until("round_distance", v => ((Android.Widget.TextView)v).Text.EndsWith("Meters")), "quit");
+
+            Assert.Contains("round_settings_unit \"\u2713 Yards\"", shown);
+            var settings = Locator.Get<IRoundSettingsService>();
+            await settings.LoadRoundSettings();
+            Assert.Equal((UnitOfMeasure.Metric, true), (settings.RoundSettings.Unit, settings.RoundSettings.AutoScoringEnabled));
+        }
+        finally
+        {
+            // The settings stay on the phone: the next golfer's round starts as a first round does.
+            await Locator.Get<IRoundSettingsService>().PerformOperation(s => (s.Unit, s.AutoScoringEnabled) = (UnitOfMeasure.Imperial, false));
+        }
+    }
 }
