@@ -9,6 +9,7 @@ using CyleRa.Compete.Droid;
 using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Models;
+using CyleRa.Compete.Services.CoursePlay.Services;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
@@ -227,6 +228,94 @@ public class RoundScreenJobs
         {
             // The settings stay on the phone: the next golfer's round starts as a first round does.
             await Locator.Get<IRoundSettingsService>().PerformOperation(s => (s.Unit, s.AutoScoringEnabled) = (UnitOfMeasure.Imperial, false));
+        }
+    }
+
+    /// <summary>
+    /// The platform's motion callback, as on a device with motion sensors (the host has none): the
+    /// movement manager raises its update with the sample; then waits until the data service framed it.
+    /// </summary>
+    private static async Task ReplayAsync(IEnumerable<double[]> samples)
+    {
+        var service = Locator.Get<CyleRa.Compete.Device.Data.Interfaces.IDeviceDataService>();
+        var movement = Locator.Get<IDeviceMovementManager>();
+        foreach (var v in samples)
+        {
+            var framed = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+            var sample = new CyleRa.Compete.Device.Data.Models.MovementData
+            {
+                Acceleration = new CyleRa.Compete.Library.Acceleration { X = v[0], Y = v[1], Z = v[2] },
+                Rotation = new CyleRa.Compete.Library.Rotation { X = v[3], Y = v[4], Z = v[5] },
+            };
+            EventHandler<CyleRa.Compete.Device.Data.Models.DeviceData> onData = (s, d) => { if (d.Movement == sample) framed.TrySetResult(); };
+            service.DataUpdated += onData;
+            (movement.GetType().GetField(nameof(movement.MovementUpdated), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(movement) as EventHandler<CyleRa.Compete.Device.Data.Models.MovementData>)?.Invoke(movement, sample);
+            movement.Listener?.MovementUpdated(movement, sample);
+            await framed.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            service.DataUpdated -= onData;
+        }
+    }
+
+    /// <summary>
+    /// A driver swing recorded in the front right pocket (one of 006's swing templates), then rest.
+    /// </summary>
+    private static List<double[]> Swing()
+    {
+        var assembly = typeof(CyleRa.Compete.DataProcessing.Detectors.GolfSwingDetector).Assembly;
+        using var reader = new System.IO.StreamReader(assembly.GetManifestResourceStream(assembly.GetManifestResourceNames().Single(n => n.EndsWith("01-SwingData-FrontRightPocket-Driver.txt"))));
+        var rows = reader.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries).Skip(3)
+            .Select(l => l.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToList();
+        return rows.Concat(Enumerable.Repeat(rows[^1], 30)).ToList();
+    }
+
+    [Fact]
+    public async Task P12_WithAutomaticScoringTheHoleScreenScoresTheSwingsBetweenTeeAndGreen()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var still = new[] { 0.0, 0.0, 1.0, 0.0, 0.0, 0.0 };
+        try
+        {
+            var shown = await RunAsync(signUp, (Func<string>)(() =>
+            {
+                // The golfer turned automatic scoring on in an earlier round's settings.
+                SignIn(email());
+                Locator.Get<IRoundSettingsService>().PerformOperation(s => s.AutoScoringEnabled = true).GetAwaiter().GetResult();
+                return "look";
+            }), StartedRound(email), Text("round_title", "Hole 1"), (Func<string>)(() =>
+            {
+                // Hole 1's tee, a swing, half way, a swing, the green and on past it, the device in the golfer's pocket.
+                var feature = Locator.Get<IRoundGameManager>().GetHoleFeature(1);
+                var (tee, green) = (feature.TeeBox.GetCoordinate(), feature.GreenCenter.GetCoordinate());
+                var data = Locator.Get<CyleRa.Compete.Device.Data.Interfaces.IDeviceDataService>();
+                void WalkTo(double f)
+                {
+                    var c = CyleRa.Compete.Library.Coordinate.Create(tee.Latitude + f * (green.Latitude - tee.Latitude), tee.Longitude + f * (green.Longitude - tee.Longitude));
+                    Device(c.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture), c.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    for (var i = 0; i < 300 && !(data.LatestData?.Location is { } l && CyleRa.Compete.Library.Coordinate.GetDistance(l.Coordinate, c) < 2); i++)
+                    {
+                        ReplayAsync(new[] { still }).GetAwaiter().GetResult();
+                    }
+
+                    ReplayAsync(Enumerable.Repeat(still, 5)).GetAwaiter().GetResult();
+                }
+
+                var swing = Swing();
+                WalkTo(0);
+                ReplayAsync(swing).GetAwaiter().GetResult();
+                WalkTo(0.5);
+                ReplayAsync(swing).GetAwaiter().GetResult();
+                WalkTo(1);
+                WalkTo(1.6);
+                return "look";
+            }), Text("round_title", "Hole 2"), "quit");
+
+            // The scored hole moved the screen on; the backend holds the two strokes.
+            Assert.Equal(2, (int?)Game().PlayerRound.GetRoundHole(1)?.GrossStrokes);
+        }
+        finally
+        {
+            Device(null, null);
+            await Locator.Get<IRoundSettingsService>().PerformOperation(s => s.AutoScoringEnabled = false);
         }
     }
 }
