@@ -224,7 +224,7 @@ namespace CyleRaApi
             LastName = a.LastName,
             EmailAddress = a.EmailAddress,
             Gender = a.Gender switch { AccountGender.Male => Gender.Male, AccountGender.Female => Gender.Female, _ => Gender.Unknown },
-            PrimaryHandicap = a.PrimaryHandicap == null ? null : new CustomerHandicap { HandicapValue = a.PrimaryHandicap },
+            PrimaryHandicap = new CustomerHandicap { HandicapValue = a.PrimaryHandicap },
         };
 
         private static (Account Account, Guid? Id) Caller(HttpContext x)
