@@ -743,7 +743,7 @@ public class ManageRoundGolfersViewModel : BaseViewModel
                 entry.FamilyName = customerProfile.CustomerProfile.LastName;
 
                 // round handicap maps to primary handicap or zero
-                entry.RoundHandicapIndex = customerProfile.CustomerProfile.PrimaryHandicap.HandicapProviderId == 3
+                entry.RoundHandicapIndex = customerProfile.CustomerProfile.PrimaryHandicap?.HandicapProviderId == 3
                     ? (decimal)customerProfile.CustomerProfile.PrimaryHandicap.HandicapValue
                     : 0;
 
