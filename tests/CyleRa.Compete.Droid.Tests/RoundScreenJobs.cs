@@ -318,4 +318,72 @@ public class RoundScreenJobs
             await Locator.Get<IRoundSettingsService>().PerformOperation(s => s.AutoScoringEnabled = false);
         }
     }
+
+    /// <summary>The hole screen's options sheet, then its manage-golfers action.</summary>
+    private static readonly object[] ManageGolfers = { Text("round_title", "Hole 1"), "tap round_options", TapAction(CyleRa.Compete.Util.TextResource.ManageGolfers), UntilTexts("round_manage_golfer", r => r.Count >= 1) };
+
+    [Fact]
+    public async Task P13_ManageGolfersAddsATypedGuestThenMovesThemToASecondGroup()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var guest = $"sam.{Guid.NewGuid():N}@example.com";
+        var shown = await RunAsync(new object[] { signUp, StartedRound(email) }.Concat(ManageGolfers).Concat(new object[]
+        {
+            "tap round_manage_add_golfer", Until("round_friends_add_guest"), "tap round_friends_add_guest", Until("round_friends_form_first"),
+            "type round_friends_form_first Sam", "type round_friends_form_last Guest", "type round_friends_form_email " + guest, "type round_friends_form_handicap 12.5", "tap round_friends_form_add",
+            UntilTexts("round_friends_selected_golfer", r => r.Contains("Sam Guest  (Guest)")), "tap round_friends_done", UntilTexts("round_manage_golfer", r => r.Count == 2),
+            "tap round_manage_golfer#1", TapAction(CyleRa.Compete.Util.TextResource.ChangeGroup), UntilTexts("round_change_group_group", r => r.Count == 2), "tap round_change_group_group#1",
+            TapAction(CyleRa.Compete.Util.TextResource.AreYouSureChangeGroupConfirm), UntilTexts("round_manage_group", r => r.Count == 2), "quit",
+        }).ToArray());
+
+        // The guest joined the golfer's group, then moved to a group of their own.
+        Assert.Contains("round_change_group_group \"\u2713 Group One  2 player(s)\"", shown);
+        var groups = Game().GolfOutingRound.PlayerRounds.GroupBy(r => r.GolfOutingInfo.GolfOutingRoundTeeGroupId).ToList();
+        Assert.Equal(2, groups.Count);
+        Assert.Contains(groups, g => g.Single().PlayerEmailAddress == guest || g.Single().FirstName == "Sam");
+    }
+
+    /// <summary>The contact the phone's contact picker hands back (the device stand-in's settings); nulls: none.</summary>
+    private static void PickedContact(string given, string family, string email)
+    {
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_PICKED_CONTACT_GIVEN_NAME", given);
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_PICKED_CONTACT_FAMILY_NAME", family);
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_PICKED_CONTACT_EMAIL", email);
+    }
+
+    [Fact]
+    public async Task S14_ThePickerAddsAFriendAndAGuestFromThePhonesContactsToTheGroup()
+    {
+        var friend = "Friend" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        var them = SignedOutGolfer(out var theirEmail, friend);
+        var me = SignedOutGolfer(out var email);
+        var rita = $"rita.{Guid.NewGuid():N}@example.com";
+        PickedContact("Rita", "Contact", rita);
+        try
+        {
+            var shown = await RunAsync(new object[] { them, me, (Func<string>)(() =>
+            {
+                Befriend(email(), theirEmail());
+                return "look";
+            }), StartedRound(email) }.Concat(ManageGolfers).Concat(new object[]
+            {
+                "tap round_manage_add_golfer", UntilTexts("round_friends_golfer", r => r.Any(n => n.Contains(friend))), (Func<string>)(() => "tap round_friends_golfer#" + Texts("round_friends_golfer").ToList().FindIndex(n => n.Contains(friend))),
+                UntilTexts("round_friends_golfer", r => r.Any(n => n.Contains(friend) && n.EndsWith("\u2713"))), "tap round_friends_add_guest", Until("round_friends_form_contacts"), "tap round_friends_form_contacts",
+                Until("round_friends_form_email", v => ((Android.Widget.TextView)v).Text == rita), "tap round_friends_form_add", UntilTexts("round_friends_selected_golfer", r => r.Count == 2),
+                "tap round_friends_done", UntilTexts("round_manage_golfer", r => r.Count == 3), "quit",
+            }).ToArray());
+
+            // The picker listed the friend and filled the guest form from the contact; both joined the golfer's group.
+            Assert.Contains("round_friends_form_first \"Rita\"", shown);
+            var rounds = Game().GolfOutingRound.PlayerRounds;
+            Assert.Equal(3, rounds.Count);
+            Assert.Single(rounds.Select(r => r.GolfOutingInfo.GolfOutingRoundTeeGroupId).Distinct());
+            Assert.Contains(rounds, r => r.FirstName == "Rita" && r.PlayerCustomerId == null);
+            Assert.Contains(rounds, r => r.LastName == friend && r.PlayerCustomerId != null);
+        }
+        finally
+        {
+            PickedContact(null, null, null);
+        }
+    }
 }
