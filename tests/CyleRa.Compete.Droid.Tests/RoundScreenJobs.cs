@@ -196,12 +196,19 @@ public class RoundScreenJobs
     }
 
     /// <summary>
-    /// Waits for the alert's action of that title (a sheet's button, or an alert's own) and taps it.
+    /// Waits for the alert's action of that title (a sheet's button, or an alert's own) and taps it;
+    /// what the alert says goes to <paramref name="seen"/>.
     /// </summary>
-    private static Func<string> TapAction(string title) => () =>
+    private static Func<string> TapAction(string title, List<string> seen = null) => () =>
     {
         Android.Views.View action = null;
-        Wait(() => (action = Views(Android.App.Instrumentation.Current.Windows.Last().DecorView).OfType<Android.Widget.Button>().FirstOrDefault(b => b.Text == title && Shown(b) != null)) != null)();
+        Wait(() =>
+        {
+            var views = Views(Android.App.Instrumentation.Current.Windows.Last().DecorView).ToList();
+            action = views.OfType<Android.Widget.Button>().FirstOrDefault(b => b.Text == title && Shown(b) != null);
+            seen?.AddRange(action == null ? Enumerable.Empty<string>() : views.OfType<Android.Widget.TextView>().Select(v => v.Text));
+            return action != null;
+        })();
         return "tap " + action.Id;
     };
 
@@ -385,5 +392,20 @@ public class RoundScreenJobs
         {
             PickedContact(null, null, null);
         }
+    }
+
+    [Fact]
+    public async Task P14_EndingWithHolesUnscoredIsReportedThenExitWithoutSavingEndsTheRound()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var alert = new List<string>();
+        var shown = await RunAsync(signUp, StartedRound(email), Text("round_title", "Hole 1"), "tap round_options", TapAction(CyleRa.Compete.Util.TextResource.EndRound),
+            TapAction(CyleRa.Compete.Util.TextResource.EndRoundActionExitWithoutSaving, alert), Text("main_screen_title", "Play"), "quit");
+
+        // No hole had strokes: the screen said so and offered to finish scoring; the round is over, unsaved.
+        Assert.Contains(CyleRa.Compete.Util.TextResource.EndRoundMessageCasualMainPlayerScoringIncomplete, alert);
+        Assert.Contains(CyleRa.Compete.Util.TextResource.EndRoundActionFinishScoring, alert);
+        Assert.False(await Locator.Get<IRoundScoringService>().IsScoringRound());
+        Assert.DoesNotContain("round_title", Last(shown));
     }
 }

@@ -116,12 +116,7 @@ namespace CyleRa.Compete.Droid.Screens.Round
 
         public void ContinueToConfirmationView(GolfOutingRoundDetail outingRoundDetail) => Open("round_scorecard_confirmation", outingRoundDetail);
 
-        public void ShowPlayTab() => OnUi(() =>
-        {
-            var launcher = MainActivity.Current;
-            launcher?.OnNavigateToHomeRequested(false);
-            launcher?.NavigateToPlayTab();
-        });
+        public void ShowPlayTab() => ShowPlay();
 
         /// <summary>
         /// Every cell of the grid is on the screen at once, so none needs scrolling to.

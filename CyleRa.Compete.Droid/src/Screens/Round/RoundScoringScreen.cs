@@ -195,13 +195,10 @@ namespace CyleRa.Compete.Droid.Screens.Round
             }
         });
 
-        public void OnRoundGameEnded() => OnUi(() =>
-        {
-            // The round is over: back to the Play tab with nothing over it.
-            var launcher = MainActivity.Current;
-            launcher?.OnNavigateToHomeRequested(false);
-            launcher?.NavigateToPlayTab();
-        });
+        /// <summary>
+        /// The round is over: back to the Play tab.
+        /// </summary>
+        public void OnRoundGameEnded() => ShowPlay();
 
         public void ShowRoundSettings() => Open(RoundScoringSettingsScreen.Name, null);
 

@@ -2,6 +2,7 @@ using System;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using CyleRa.Compete.Navigation.Models;
 using Fragment = AndroidX.Fragment.App.Fragment;
 
 namespace CyleRa.Compete.Droid.Screens.Round
@@ -99,5 +100,15 @@ namespace CyleRa.Compete.Droid.Screens.Round
         protected void GoBack() => OnUi(() => ParentFragmentManager?.PopBackStackImmediate());
 
         protected static void Open(string screen, object argument) => MainActivity.Current?.OpenScreen(screen, argument);
+
+        /// <summary>
+        /// The Play tab with nothing over it (the round's screens close).
+        /// </summary>
+        protected void ShowPlay() => OnUi(() =>
+        {
+            var launcher = MainActivity.Current;
+            launcher?.OnNavigateToHomeRequested(false);
+            launcher?.ActivateMainFeature(FeatureItem.Play, launcher.FeatureItems.IndexOf(FeatureItem.Play));
+        });
     }
 }
