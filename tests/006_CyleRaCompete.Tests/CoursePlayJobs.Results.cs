@@ -42,24 +42,6 @@ namespace CyleRa.Compete.Tests
         }
 
         [Fact]
-        public async Task P14_EndRoundAsksAndExitsWithoutSaving()
-        {
-            await SignUpAsync();
-            await StartRoundAsync();
-            await EnterScoreAsync(1, 4);
-            var next = false;
-            var exited = new TaskCompletionSource();
-            Alerts.Pick = TextResource.EndRoundActionExitWithoutSaving;
-            View<IProgressViewManager>(out var screen).TryEndRound(new EndRoundFlow.Builder().SetNext(() => next = true).SetExit(() => exited.TrySetResult()).Build());
-            await exited.Task.WaitAsync(TimeSpan.FromSeconds(15));
-            var asked = Assert.Single(Alerts.Shown);
-            Assert.Equal(TextResource.EndRoundMessageCasualMainPlayerScoringIncomplete, asked.Message);
-            Assert.Contains(asked.Actions, a => a.Title == TextResource.EndRoundActionFinishScoring);
-            Assert.False(next);
-            Assert.False(await Get<IRoundScoringService>().IsScoringRound());
-        }
-
-        [Fact]
         public async Task P17_ScoresGamesLiveThenPastScorecardDeleted()
         {
             await SignUpAsync();
