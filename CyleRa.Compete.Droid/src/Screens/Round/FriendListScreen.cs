@@ -89,12 +89,12 @@ namespace CyleRa.Compete.Droid.Screens.Round
 
         protected override void OnViewGone()
         {
-            viewModel?.Dispose();
+            Release(viewModel);
             viewModel = null;
             rows.Clear();
         }
 
-        public void IsBusy(bool isBusy) => OnUi(() => Show(Resource.Id.round_friends_busy, isBusy));
+        public void IsBusy(bool isBusy) => ShowBusy(Resource.Id.round_friends_busy, isBusy);
 
         private void Searched()
         {

@@ -1,3 +1,4 @@
+using System;
 using Android.Widget;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.ViewManagers;
@@ -51,6 +52,8 @@ namespace CyleRa.Compete.Droid.Screens.Round
         protected override void OnViewMade()
         {
             Tap(Resource.Id.round_card_primary, () => ScoreInput?.PerformPrimaryAction());
+            Show(Resource.Id.round_card_action_info, true);
+            Show(Resource.Id.round_card_primary, true);
             Show(Resource.Id.round_card_quick, quick);
             Find<Switch>(Resource.Id.round_card_quick).CheckedChange += (s, e) =>
             {
@@ -103,14 +106,26 @@ namespace CyleRa.Compete.Droid.Screens.Round
         public void OnPlayerScoreUpdated(IndexPair scoreItemIndexPath) => OnUi(ShowScores);
 
         /// <summary>
-        /// Opens the score input for the cell's hole; what it saves goes through the view model
-        /// that opened it (it knows the group shown), then the scorecard shown lets the cell go.
+        /// Opens the score input for the cell's hole; what it saves goes to the scorecard shown
+        /// again once that has loaded (a loading scorecard takes no score), then it lets the cell go.
         /// </summary>
-        public void ShowScoreUpdateView(HoleScoreChange scoreChangeContext)
-        {
-            var card = ScoreInput;
-            Open(RoundScoringInputScreen.Name, new RoundScoringInputScreen.Request(scoreChangeContext, request => card.UpdateScore(request, () => ScoreInput?.ClearSelectedHole())));
-        }
+        public void ShowScoreUpdateView(HoleScoreChange scoreChangeContext) =>
+            Open(RoundScoringInputScreen.Name, new RoundScoringInputScreen.Request(scoreChangeContext, request =>
+            {
+                var card = ScoreInput;
+                if (card == null)
+                {
+                    return;
+                }
+
+                EventHandler loaded = null;
+                loaded = (s, e) =>
+                {
+                    card.LoadingComplete -= loaded;
+                    card.UpdateScore(request, card.ClearSelectedHole);
+                };
+                card.LoadingComplete += loaded;
+            }));
 
         public void CloseScorecardView() => GoBack();
 

@@ -35,11 +35,11 @@ namespace CyleRa.Compete.Droid.Screens.Round
 
         protected override void OnViewGone()
         {
-            ViewModel?.Dispose();
+            Release(ViewModel);
             ViewModel = null;
         }
 
-        public void IsBusy(bool isBusy) => OnUi(() => Show(Resource.Id.round_card_busy, isBusy));
+        public void IsBusy(bool isBusy) => ShowBusy(Resource.Id.round_card_busy, isBusy);
 
         public virtual void UpdateUi(bool forceUpdate = false) => OnUi(() =>
         {
@@ -73,7 +73,7 @@ namespace CyleRa.Compete.Droid.Screens.Round
                 var line = new LinearLayout(rows.Context) { Orientation = Orientation.Horizontal };
                 rows.AddView(line);
                 var player = (ScorecardPlayerItem)model.PlayerItems[r];
-                Row(line, Resource.Id.round_card_player, player.NameText + " " + player.CourseHandicapText, () => player.TriggerOnClick());
+                Row(line, Resource.Id.round_card_player, player.NameText + " " + player.CourseHandicapText, () => player.Click?.Invoke());
                 for (var c = 0; c < model.ScoresColumns && matrix != null; c++)
                 {
                     var cell = matrix[r, c] as ScorecardScoreItem;

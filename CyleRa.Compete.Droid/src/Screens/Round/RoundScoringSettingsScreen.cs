@@ -27,11 +27,11 @@ namespace CyleRa.Compete.Droid.Screens.Round
 
         protected override void OnViewGone()
         {
-            viewModel?.Dispose();
+            Release(viewModel);
             viewModel = null;
         }
 
-        public void IsBusy(bool isBusy) => OnUi(() => Show(Resource.Id.round_settings_busy, isBusy));
+        public void IsBusy(bool isBusy) => ShowBusy(Resource.Id.round_settings_busy, isBusy);
 
         /// <summary>
         /// A title per group, then its rows: a unit row (checked when chosen), the switch.

@@ -2,6 +2,7 @@ using System;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using CyleRa.Compete.Base.ViewModels;
 using CyleRa.Compete.Navigation.Models;
 using Fragment = AndroidX.Fragment.App.Fragment;
 
@@ -62,6 +63,46 @@ namespace CyleRa.Compete.Droid.Screens.Round
                     update();
                 }
             });
+        }
+
+        /// <summary>
+        /// Whether the view model said it is loading (its busy indicator is on).
+        /// </summary>
+        protected bool Busy { get; private set; }
+
+        /// <summary>
+        /// Shows the busy indicator of that id as the view model says.
+        /// </summary>
+        protected void ShowBusy(int id, bool busy)
+        {
+            Busy = busy;
+            OnUi(() => Show(id, busy));
+        }
+
+        /// <summary>
+        /// Disposes a view model that left the screen: a loading one once it has loaded, since its
+        /// load still reports to this screen.
+        /// </summary>
+        protected void Release(BaseViewModel viewModel)
+        {
+            if (viewModel == null)
+            {
+                return;
+            }
+
+            if (!Busy)
+            {
+                viewModel.Dispose();
+                return;
+            }
+
+            EventHandler loaded = null;
+            loaded = (s, e) =>
+            {
+                viewModel.LoadingComplete -= loaded;
+                viewModel.Dispose();
+            };
+            viewModel.LoadingComplete += loaded;
         }
 
         protected T Find<T>(int id) where T : View => Root.FindViewById<T>(id);

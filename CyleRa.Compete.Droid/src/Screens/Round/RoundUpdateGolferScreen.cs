@@ -48,11 +48,11 @@ namespace CyleRa.Compete.Droid.Screens.Round
 
         protected override void OnViewGone()
         {
-            viewModel?.Dispose();
+            Release(viewModel);
             viewModel = null;
         }
 
-        public void IsBusy(bool isBusy) => OnUi(() => Show(Resource.Id.round_update_golfer_busy, isBusy));
+        public void IsBusy(bool isBusy) => ShowBusy(Resource.Id.round_update_golfer_busy, isBusy);
 
         public void UpdateUi() => OnUi(() =>
         {
