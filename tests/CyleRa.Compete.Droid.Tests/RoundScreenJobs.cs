@@ -408,4 +408,41 @@ public class RoundScreenJobs
         Assert.False(await Locator.Get<IRoundScoringService>().IsScoringRound());
         Assert.DoesNotContain("round_title", Last(shown));
     }
+
+    [Fact]
+    public async Task P14_EndingAFullyScoredRoundAsksNothingAndOpensTheScorecard()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, StartedRound(email), Text("round_title", "Hole 1"), (Func<string>)(() =>
+        {
+            // Every hole scored (as the golfer's inputs do), then the round is ended from its options.
+            var manager = Locator.Get<IRoundGameManager>();
+            var mine = manager.RoundGame.PlayerRound.PlayerRoundId;
+            manager.UpdateScoresAsync(new ScoreUpdateRequest { HoleScores = Enumerable.Range(1, 18).Select(h => new HoleScoreChange { PlayerRoundId = mine, HoleNumber = h, Strokes = 4, Putts = 2 }).ToList() }).GetAwaiter().GetResult();
+            return "tap round_options";
+        }), TapAction(CyleRa.Compete.Util.TextResource.EndRound), Text("main_screen_title", "scores_games"), "quit");
+
+        // No prompt came between; the round waits on the scorecard to be saved.
+        Assert.DoesNotContain(CyleRa.Compete.Util.TextResource.EndRoundActionExitWithoutSaving, shown);
+        Assert.True(await Locator.Get<IRoundScoringService>().IsScoringRound());
+    }
+
+    [Fact]
+    public async Task S14_AGuestWhoseEmailIsAlreadyPickedIsRefusedOnTheGuestForm()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(new object[] { signUp, StartedRound(email) }.Concat(ManageGolfers).Concat(new object[]
+        {
+            "tap round_manage_add_golfer", Until("round_friends_add_guest"), "tap round_friends_add_guest", Until("round_friends_form_first"),
+            "type round_friends_form_first Sam", "type round_friends_form_last Guest", "type round_friends_form_email sam@example.com", "tap round_friends_form_add",
+            UntilTexts("round_friends_selected_golfer", r => r.Count == 1), "tap round_friends_add_guest", Until("round_friends_form_first"),
+            "type round_friends_form_first Sue", "type round_friends_form_last Other", "type round_friends_form_email SAM@example.com", "tap round_friends_form_add",
+            Until("round_friends_form_email", v => ((Android.Widget.TextView)v).Error != null), "quit",
+        }).ToArray());
+
+        // The form stayed open saying why; only the first guest is picked.
+        var last = Last(shown);
+        Assert.Contains("(error: This e-mail is already in the group.)", last);
+        Assert.Single(Texts(last, "round_friends_selected_golfer"));
+    }
 }
