@@ -70,6 +70,7 @@ namespace CyleRa.Compete.Droid.Screens.Round
             else
             {
                 viewModel = new CompInvitesFriendListViewModel(this) { CompetitionId = invites.CompetitionId, DivisionId = invites.DivisionId };
+                Show(Resource.Id.round_friends_title, false);
             }
 
             viewModel.AutoFillForm = this;
