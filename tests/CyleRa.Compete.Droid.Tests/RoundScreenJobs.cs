@@ -9,7 +9,6 @@ using CyleRa.Compete.Droid;
 using CyleRa.Compete.Services.AppSettings.Model;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Models;
-using CyleRa.Compete.Services.CoursePlay.Services;
 using CyleRa.Compete.Services.CoursePlay.Util;
 using CyleRa.Compete.Services.GraphApi.Interfaces;
 using CyleRa.Compete.Services.ScoringEngine.Interfaces;
@@ -444,5 +443,30 @@ public class RoundScreenJobs
         var last = Last(shown);
         Assert.Contains("(error: This e-mail is already in the group.)", last);
         Assert.Single(Texts(last, "round_friends_selected_golfer"));
+    }
+
+    [Fact]
+    public async Task S14_ReopenedThePickerListsTheRoundsGuestAmongTheRecentGolfersWithTheirHandicapZeroed()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var guest = $"sam.{Guid.NewGuid():N}@example.com";
+        var shown = await RunAsync(new object[] { signUp, StartedRound(email) }.Concat(ManageGolfers).Concat(new object[]
+        {
+            "tap round_manage_add_golfer", Until("round_friends_add_guest"), "tap round_friends_add_guest", Until("round_friends_form_first"),
+            "type round_friends_form_first Sam", "type round_friends_form_last Guest", "type round_friends_form_email " + guest, "type round_friends_form_handicap 12.5", "tap round_friends_form_add",
+            UntilTexts("round_friends_selected_golfer", r => r.Count == 1), "tap round_friends_done", UntilTexts("round_manage_golfer", r => r.Count == 2),
+            "tap round_manage_add_golfer", UntilTexts("round_friends_golfer", r => r.Contains("Sam Guest  (Guest) \u2713")), "quit",
+        }).ToArray());
+
+        // The guest came with 12.5 and is listed, picked (in the group), among the recent golfers; the picker zeroed their handicap.
+        Assert.Contains("round_friends_header \"" + CyleRa.Compete.Util.TextResource.FriendSelectionRecentHeader + "\"", Last(shown));
+        var contacts = Locator.Get<ICustomerOffPlatformContactService>();
+        var contact = Game().GolfOuting.PlayerListPaginated.Items.Single(p => p.EmailAddress == guest).OffPlatformContactId.Value;
+        for (var end = DateTime.UtcNow.AddSeconds(10); (await contacts.GetOffPlatformContactByIdAsync(contact)).Handicap != 0 && DateTime.UtcNow < end;)
+        {
+            await Task.Delay(50);
+        }
+
+        Assert.Equal(0m, (await contacts.GetOffPlatformContactByIdAsync(contact)).Handicap);
     }
 }
