@@ -1,5 +1,3 @@
-using CyleRa.Compete.DataProcessing.Detectors;
-using CyleRa.Compete.DataRecording.Models;
 using CyleRa.Compete.DeepLinking.Interfaces;
 using CyleRa.Compete.DeepLinking.ViewModels;
 using CyleRa.Compete.Device.Data.Interfaces;
@@ -21,48 +19,6 @@ namespace CyleRa.Compete.Tests
     /// </summary>
     public class DeviceJobs
     {
-        /// <summary>
-        /// The golfer moves the device as the samples (acceleration in g, rotation in rad/s) 20 times a second, as a recording in the
-        /// data recordings' form played on the device's sensors; done once the data service has framed past the last one.
-        /// </summary>
-        internal static async Task ReplayAsync(IEnumerable<double[]> samples)
-        {
-            var start = DateTime.UtcNow;
-            var recording = new DataRecord
-            {
-                Data = samples.Select((v, i) => new DeviceData { Time = start.AddSeconds(i * 0.05), Movement = new MovementData { Acceleration = new Acceleration { X = v[0], Y = v[1], Z = v[2] }, Rotation = new Rotation { X = v[3], Y = v[4], Z = v[5] } } }).ToList()
-            };
-            var path = Path.Combine(Path.GetTempPath(), $"cylera-motion-{Guid.NewGuid():N}.json");
-            File.WriteAllText(path, Newtonsoft.Json.JsonConvert.SerializeObject(recording));
-            var service = Get<IDeviceDataService>();
-            var framed = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
-            DateTime end = DateTime.MaxValue;
-            EventHandler<DeviceData> onData = (s, d) => { if (d.Time > end) framed.TrySetResult(); };
-            service.DataUpdated += onData;
-            try
-            {
-                end = DateTime.UtcNow.AddSeconds(recording.Data.Count * 0.05 + 0.3);
-                Android.Hardware.SensorManager.PlayMotion(path);
-                await framed.Task.WaitAsync(TimeSpan.FromSeconds(10 + recording.Data.Count * 0.05));
-            }
-            finally
-            {
-                service.DataUpdated -= onData;
-                File.Delete(path);
-            }
-        }
-
-        /// <summary>
-        /// The rows of a recorded series shipped with 006 (its template files: dimensions, series count, length, rows).
-        /// </summary>
-        internal static List<double[]> Recorded(string file)
-        {
-            var assembly = typeof(GolfSwingDetector).Assembly;
-            using var reader = new StreamReader(assembly.GetManifestResourceStream(assembly.GetManifestResourceNames().Single(n => n.EndsWith(file))));
-            return reader.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries).Skip(3)
-                .Select(l => l.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToList();
-        }
-
         [Fact]
         public async Task D5_CurrentLocationAndItsPlace()
         {

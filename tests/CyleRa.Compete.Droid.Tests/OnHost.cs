@@ -136,6 +136,9 @@ internal static class OnHost
             // Their social profile comes with the first social screen they open.
             Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(false).GetAwaiter().GetResult();
             Auth.InvalidateAuthenticationAsync().GetAwaiter().GetResult();
+            // The program stays in this process from test to test: the phone holds no round an earlier test left.
+            Locator.Get<CyleRa.Compete.Services.CoursePlay.Interfaces.ICompeteRoundScoringCache>().SetOutingRound(null).GetAwaiter().GetResult();
+            Locator.Get<CyleRa.Compete.Services.ScoringEngine.Interfaces.IRoundScoringService>().ResetRoundGame();
             return "look";
         };
     }
