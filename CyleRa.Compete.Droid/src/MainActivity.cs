@@ -61,7 +61,7 @@ namespace CyleRa.Compete.Droid
             },
             [ReservationScreen] = reservationId => global::CyleRa.Compete.Droid.Screens.ReservationScreen.For(Convert.ToInt64(reservationId)),
             [FriendsScreen] = reservation => global::CyleRa.Compete.Droid.Screens.FriendsScreen.For(reservation as global::CyleRa.Compete.Droid.Screens.FriendsScreen.Invite),
-            ["feature_invites"] = _ => new global::CyleRa.Compete.Droid.Screens.NotificationsScreen(),
+            ["notifications"] = _ => new global::CyleRa.Compete.Droid.Screens.NotificationsScreen(),
             ["feature_account"] = _ =>
             {
                 // Signed out, the Account tab asks for the log-in screen first; signed in it shows the more menu.
@@ -75,6 +75,22 @@ namespace CyleRa.Compete.Droid
             },
 
             // Competitions (Screens/Competitions)
+            ["feature_competitions"] = _ => new global::CyleRa.Compete.Droid.Screens.Competitions.CompetitionsScreen(),
+            ["feature_mycompetitions"] = _ => new global::CyleRa.Compete.Droid.Screens.Competitions.CompetitionsScreen(),
+            ["create_competition"] = _ => new global::CyleRa.Compete.Droid.Screens.Competitions.CreateCompetitionScreen(),
+            ["competition_search_course"] = _ => new global::CyleRa.Compete.Droid.Screens.Competitions.CompetitionSearchCourseScreen(),
+            ["create_competition_detail"] = _ => new global::CyleRa.Compete.Droid.Screens.Competitions.CreateCompetitionDetailScreen(),
+            ["create_competition_confirm"] = _ => new global::CyleRa.Compete.Droid.Screens.Competitions.CreateCompetitionConfirmScreen(),
+            ["setup_competition"] = _ => new global::CyleRa.Compete.Droid.Screens.Competitions.SetupCompetitionScreen(),
+            ["competition_search"] = place => new global::CyleRa.Compete.Droid.Screens.Competitions.CompetitionSearchScreen(place as (string Name, double Latitude, double Longitude)?),
+            ["location_search"] = _ => new global::CyleRa.Compete.Droid.Screens.Competitions.LocationSearchScreen(),
+            ["competition_details"] = competition => new global::CyleRa.Compete.Droid.Screens.Competitions.CompetitionDetailsScreen(competition),
+            ["edit_competition"] = competitionId => new global::CyleRa.Compete.Droid.Screens.Competitions.EditCompetitionScreen(Convert.ToInt64(competitionId)),
+            ["live_leaderboard"] = competition => new global::CyleRa.Compete.Droid.Screens.Competitions.LiveLeaderboardScreen(competition),
+            ["close_competition"] = competitionId => new global::CyleRa.Compete.Droid.Screens.Competitions.CloseCompetitionScreen(Convert.ToInt64(competitionId)),
+            ["competition_invite_list"] = competition => new global::CyleRa.Compete.Droid.Screens.Competitions.CompetitionInviteListScreen(((string, bool, bool, long, int))competition),
+            ["invite_friends"] = division => new global::CyleRa.Compete.Droid.Screens.Competitions.InviteFriendsScreen(((long, int))division),
+            ["feature_invites"] = _ => new global::CyleRa.Compete.Droid.Screens.Competitions.InvitationScreen(),
 
             // Course-play setup (Screens/CoursePlay)
 

@@ -62,12 +62,14 @@ public class ScreenJobs
     }
 
     [Fact]
-    public async Task U12_InvitesTabShowsNotificationsAndAsksSignedOutGolfersToSignIn()
+    public async Task U12_NotificationsScreenShowsNotificationsAndAsksSignedOutGolfersToSignIn()
     {
         var shown = await RunAsync((Func<string>)(() =>
         {
+            // Opened where the app opens notifications (a tapped push, the notifications deep link).
             Auth.InvalidateAuthenticationAsync().GetAwaiter().GetResult();
-            return "tap tab_invites";
+            Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen("notifications", null));
+            return "look";
         }), Until("actionBtn"), "quit");
 
         Assert.Contains("recyclerView", shown);

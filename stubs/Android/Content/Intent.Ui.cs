@@ -11,6 +11,8 @@ namespace Android.Content
 
         public const string ActionSend = "android.intent.action.SEND";
 
+        public const string ActionInsert = "android.intent.action.INSERT";
+
         public const string ExtraText = "android.intent.extra.TEXT";
 
         public Intent()
@@ -68,6 +70,12 @@ namespace Android.Content
         public Intent PutExtra(string name, int value)
         {
             (Extras ?? (Extras = new Bundle())).PutInt(name, value);
+            return this;
+        }
+
+        public Intent PutExtra(string name, long value)
+        {
+            (Extras ?? (Extras = new Bundle())).PutLong(name, value);
             return this;
         }
 

@@ -223,7 +223,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             RunOnUiThread(() =>
             {
                 //Run UI Code
-                IsBusy(false);
+                this.ViewManager.IsBusy(false);
             });
         }
 
