@@ -180,7 +180,7 @@ namespace CyleRaApi
             course.CourseName = c.Name;
             course.DisplayName = c.Name;
             course.NumberOfHoles = (byte)c.Par.Length;
-            course.Address = new CyleRa.Services.Graph.Abstractions.V1.Models.Customer.Address { City = c.City, StateProvince = c.State, Country = c.Country, CountryCode = c.CountryCode };
+            course.Address = new CyleRa.Services.Graph.Abstractions.V1.Models.Customer.Address { City = c.City, Municipality = c.City, StateProvince = c.State, Country = c.Country, CountryCode = c.CountryCode };
             course.GeoCoordinate = new GeoCoordinate { Lat = (float)c.Lat, Lon = (float)c.Lon };
             course.IsCompeteEnabled = true;
             course.IsCourseOpen = true;

@@ -78,23 +78,26 @@ public class CompetitionScreenJobs
     public async Task C3_TheCompetitionsTabListsCurrentAndPastCompetitionsAPageAtATime()
     {
         var host = Golfer(out var email, "Host");
-        var past = "Done " + Guid.NewGuid().ToString("N")[..6];
         var shown = await RunAsync(host, SignedIn(email, () =>
         {
-            for (var i = 0; i < 21; i++)
+            for (var i = 0; i < 20; i++)
             {
                 Create("Week " + i);
+                Locator.Get<ICompetitionsService>().CloseCompetitionAsync(Create("Done " + i).CompetitionId).GetAwaiter().GetResult();
             }
 
-            Locator.Get<ICompetitionsService>().CloseCompetitionAsync(Create(past).CompetitionId).GetAwaiter().GetResult();
+            Create("Week 20");
             return "tap tab_competitions";
-        }), Until("comp_more_current"), UntilText("comp_past_row", past), "tap comp_more_current", Wait(() => Count("comp_row") == 21 && Count("comp_more_current") == 0), "quit");
+        }), Until("comp_more_current"), Until("comp_more_past"), "tap comp_more_current", Wait(() => Count("comp_row") == 21 && Count("comp_more_current") == 0),
+            "tap comp_more_past", Wait(() => Count("comp_more_past") == 0), "tap tab_account", Until("more_mycompetitions"), "tap more_mycompetitions",
+            Wait(() => Count("comp_row") == 20 && Count("comp_past_row") == 20), "quit");
 
-        // A page of 20, then the 21st; the closed one is past.
+        // A page of 20 of each; the current's next page holds the 21st, the past's next is empty and ends its paging;
+        // the more menu's My Competitions lists them too.
         var pages = shown.Split("----");
-        Assert.Contains(pages, p => Occurrences(p, "Button#comp_row ") == 20 && p.Contains("comp_more_current"));
-        Assert.Equal(21, Occurrences(pages.Last(), "Button#comp_row "));
-        Assert.Contains(past, pages.Last());
+        Assert.Contains(pages, p => Occurrences(p, "Button#comp_row ") == 20 && Occurrences(p, "Button#comp_past_row ") == 20 && p.Contains("comp_more_current") && p.Contains("comp_more_past"));
+        Assert.Contains(pages, p => Occurrences(p, "Button#comp_row ") == 21 && Occurrences(p, "Button#comp_past_row ") == 20 && !p.Contains("comp_more_"));
+        Assert.Contains("main_screen_title \"My Competitions\"", pages.Last());
     }
 
     [Fact]
@@ -240,13 +243,16 @@ public class CompetitionScreenJobs
         var host = Golfer(out var email, "Host");
         CompetitionDetail created = null;
         var title = "Spring Stroke Play " + Guid.NewGuid().ToString("N")[..6];
-        await RunAsync(host, SignedIn(email, () =>
+        var shown = await RunAsync(host, SignedIn(email, () =>
         {
             created = Create("Spring Stroke");
             return Opened("competition_details", created.CompetitionId);
         }), Until("comp_detail_edit"), "tap comp_detail_edit", Until("comp_item_title", v => ((TextView)v).Text == "Spring Stroke"), "type comp_item_title " + title,
-            "type comp_item_golfers 12", "tap comp_edit_save", UntilText("comp_detail_header", title), "quit");
+            "type comp_item_golfers 1", "tap comp_edit_save", Until("android:button1"), "tap android:button1", "type comp_item_golfers 12", "tap comp_edit_save",
+            UntilText("comp_detail_header", title), "quit");
 
+        // Too few golfers were refused on the screen; the second save kept the changes.
+        Assert.Contains("The number of golfers must be between 2 and", shown);
         var edited = await Fetch(created.CompetitionId);
         Assert.Equal((title, (short?)12), (edited.Title, (short?)edited.Divisions[0].Capacity));
     }
@@ -346,9 +352,12 @@ public class CompetitionScreenJobs
             return "tap tab_invites";
         }), Until("main_invites_badge", v => ((TextView)v).Text == "2"), Wait(() => Count("comp_invitation") == 2),
             Typed(() => "tap comp_invitation_decline#" + Texts("comp_invitation").FindIndex(t => t.Contains(first.Title))), Wait(() => Count("comp_invitation") == 1),
-            "tap comp_invitation_accept", UntilText("comp_detail_header", "Invite Two"), Until("comp_detail_primary", v => ((TextView)v).Text == "Join Competition"), "quit");
+            Until("main_invites_badge", v => ((TextView)v).Text == "1"), "tap comp_invitation_accept", UntilText("comp_detail_header", "Invite Two"), Until("comp_detail_primary", v => ((TextView)v).Text == "Join Competition"),
+            "tap comp_detail_primary", Until("comp_join_confirm"), "tap comp_join_confirm", UntilExact("comp_status", "Registered"), "quit");
 
+        // The invite let the guest join the private competition without its code.
         Assert.Equal(InviteStatus.Declined, (await Locator.Get<ICompetitionInvitesService>().GetCompetitionInviteReceivedAsync(first.CompetitionId)).Status);
+        Assert.Equal(InviteStatus.Accepted, (await Locator.Get<ICompetitionInvitesService>().GetCompetitionInviteReceivedAsync(second.CompetitionId)).Status);
     }
 
     /// <summary>

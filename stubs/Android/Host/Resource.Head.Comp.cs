@@ -144,6 +144,9 @@ namespace _Microsoft.Android.Resource.Designer
             public const int comp_type = 0x7f08e086;
             public const int comp_types = 0x7f08e087;
             public const int comp_types_header = 0x7f08e088;
+
+            // The more menu's My Competitions row (MoreMenuScreen names its rows more_<item>).
+            public const int more_mycompetitions = 0x7f08e089;
         }
 
         public partial class Layout
@@ -227,7 +230,6 @@ namespace _Microsoft.Android.Resource.Designer
             public const int comp_favourite = 0x7f0fe039;
             public const int comp_unfavourite = 0x7f0fe03a;
             public const int comp_close_end = 0x7f0fe03b;
-            public const int comp_disqualified = 0x7f0fe03c;
             public const int comp_winner = 0x7f0fe03d;
             public const int comp_invites_registered = 0x7f0fe03e;
             public const int comp_invites_pending = 0x7f0fe03f;

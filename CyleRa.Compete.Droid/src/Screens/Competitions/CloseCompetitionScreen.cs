@@ -81,7 +81,7 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
                         Row(list, Resource.Id.comp_board_header, Line(header.PosHeaderValue, header.PlayerHeaderValue, header.ToTHeaderValue));
                         break;
                     case CompetitionDetailLeaderboardItem player:
-                        Row(list, Resource.Id.comp_close_row, Line(player.Position, player.FullName, player.Total, player.Participating ? null : GetString(Resource.String.comp_disqualified)), player.ShowScorecardAction);
+                        Row(list, Resource.Id.comp_close_row, Line(player.Position, player.FullName, player.Total), player.ShowScorecardAction);
                         if (player.Participating)
                         {
                             Row(list, Resource.Id.comp_close_more, GetString(Resource.String.comp_more_actions), player.MoreAction);
