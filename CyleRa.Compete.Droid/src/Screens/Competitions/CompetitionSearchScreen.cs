@@ -70,6 +70,9 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
             Show(Resource.Id.comp_search_none, list.ChildCount == 0);
         });
 
+        /// <summary>
+        /// The results have no load-more row to remove.
+        /// </summary>
         public void RemoveLoadMoreItem()
         {
         }

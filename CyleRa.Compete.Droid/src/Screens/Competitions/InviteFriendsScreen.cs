@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using System.Linq;
 using Android.Widget;
 using Cylera.Mobile.Services.AuthenticationService;
-using Cylera.Social.Services;
 using CyleRa.Compete.Base.Models;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Features.Competitions.ViewModels;

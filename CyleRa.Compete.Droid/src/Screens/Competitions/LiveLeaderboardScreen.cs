@@ -78,6 +78,9 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
             }
         });
 
+        /// <summary>
+        /// The view model loads the whole board at once (its LoadMore loads nothing): no page comes.
+        /// </summary>
         public void LeaderboardLoadMoreResponse(List<BaseLeaderboardItem> items)
         {
         }

@@ -80,6 +80,9 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
 
         public void UpdateCardItem(int position) => UpdateUi();
 
+        /// <summary>
+        /// The rows are all shown at once: there is nothing to scroll to.
+        /// </summary>
         public void ScrollToPosition(int position)
         {
         }
