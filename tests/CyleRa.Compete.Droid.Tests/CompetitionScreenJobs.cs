@@ -207,7 +207,7 @@ public class CompetitionScreenJobs
     }
 
     [Fact]
-    public async Task C9_AfterJoiningTheGolferSharesAddsToTheCalendarAndBooksATeeTime()
+    public async Task C9_AfterJoiningTheGolferAddsToTheCalendarBooksATeeTimeSharesAndStartsTheRound()
     {
         var golfer = Golfer(out var golferEmail, "Golfer");
         var host = Golfer(out var email, "Host");
@@ -219,12 +219,13 @@ public class CompetitionScreenJobs
         {
             await RunAsync(golfer, host, SignedIn(email, () =>
             {
-                created = Create("Twilight Skins " + Guid.NewGuid().ToString("N")[..6]);
+                created = Create("Twilight Skins " + Guid.NewGuid().ToString("N")[..6], started: true);
                 SignIn(golferEmail());
                 return Opened("competition_details", created.CompetitionId);
             }), Until("comp_detail_primary", v => ((TextView)v).Text == "Join Competition"), "tap comp_detail_primary", Until("comp_join_confirm"), "tap comp_join_confirm",
                 Until("comp_registered_calendar"), "tap comp_registered_calendar", "tap comp_registered_book", "tap comp_registered_close", Tap("comp_status", "Share"),
-                Wait(() => File.ReadAllText(log).Contains("share:")), "quit");
+                Wait(() => File.ReadAllText(log).Contains("share:")), Until("comp_detail_primary", v => ((TextView)v).Text == "Start Round"), "tap comp_detail_primary",
+                Until("main_screen_title", v => ((TextView)v).Text == "Round Setup"), "quit");
             handed = Instrumentation.Current.ExternalIntents.ToList();
         }
         finally
@@ -232,6 +233,7 @@ public class CompetitionScreenJobs
             Environment.SetEnvironmentVariable("CYLERA_DEVICE_ACTIVITY_LOG", null);
         }
 
+        // The share named the code, the calendar got the event, the browser the tee times; Start Round went on to the round's setup.
         Assert.Contains($"find the competition use the following code {created.CompetitionSearchCode}", File.ReadAllText(log));
         Assert.Contains(handed, i => i.Action == Android.Content.Intent.ActionInsert && i.Extras.GetString("title") == created.Title);
         Assert.Contains(handed, i => i.Action == Android.Content.Intent.ActionView && i.Data.ToString().StartsWith("https://www.teetimes.example/tee-times/"));
