@@ -283,10 +283,11 @@ namespace CyleRaApi
                 lock (store)
                 {
                     if (!store.Profiles.TryGetValue(profileId, out var me)) return Results.NotFound();
-                    // Everyone not yet a friend, not asked either way and not dismissed.
+                    // Everyone not yet a friend, not asked either way and not dismissed, the newest golfers first.
                     var suggestions = store.Profiles.Values
                         .Where(p => p.Details.ProfileId != profileId && !me.DismissedSuggestions.Contains(p.Details.ProfileId)
                                     && store.Relationship(profileId, p.Details.ProfileId) == ProfileRelationshipType.None)
+                        .OrderByDescending(p => p.Details.ProfileId)
                         .Select(p => store.View(p, profileId));
                     return Results.Json(Page(suggestions, page, perPage), JsonOut);
                 }
