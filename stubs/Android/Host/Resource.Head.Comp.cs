@@ -170,6 +170,8 @@ namespace _Microsoft.Android.Resource.Designer
 
         public partial class String
         {
+            public const int screen_feature_competitions = 0x7f0fe04d;
+            public const int screen_feature_invites = 0x7f0fe04e;
             public const int screen_feature_mycompetitions = 0x7f0fe000;
             public const int screen_create_competition = 0x7f0fe001;
             public const int screen_competition_search_course = 0x7f0fe002;
