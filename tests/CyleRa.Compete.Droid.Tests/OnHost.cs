@@ -136,9 +136,10 @@ internal static class OnHost
             // Their social profile comes with the first social screen they open.
             Locator.Get<CyleRa.Social.Services.ISocialProfileService>().GetSocialProfile(false).GetAwaiter().GetResult();
             Auth.InvalidateAuthenticationAsync().GetAwaiter().GetResult();
-            // The program stays in this process from test to test: the phone holds no round an earlier test left.
+            // The program stays in this process from test to test: the phone holds no round or round setup an earlier test left.
             Locator.Get<CyleRa.Compete.Services.CoursePlay.Interfaces.ICompeteRoundScoringCache>().SetOutingRound(null).GetAwaiter().GetResult();
             Locator.Get<CyleRa.Compete.Services.ScoringEngine.Interfaces.IRoundScoringService>().ResetRoundGame();
+            Locator.Get<CyleRa.Compete.Services.ScoringEngine.Interfaces.IRoundSetupService>().ResetRoundSetup();
             return "look";
         };
     }

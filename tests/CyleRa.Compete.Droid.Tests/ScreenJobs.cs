@@ -53,7 +53,8 @@ public class ScreenJobs
     {
         // The backend's data file books Pat Host's round at Pine Links with a play invite to this address.
         var signUp = SignedOutGolfer(out var email, "Invited", "una.invited@example.com");
-        var shown = await RunAsync(signUp, "tap tab_invites", Until("actionBtn"), "tap actionBtn", Until("logInBtn"), (Func<string>)(() => "type email_address_ed " + email()),
+        // A tapped push without a link opens the notifications.
+        var shown = await RunAsync(signUp, "notification {\"title\":\"Pat Host invites you to play\"}", Until("actionBtn"), "tap actionBtn", Until("logInBtn"), (Func<string>)(() => "type email_address_ed " + email()),
             "type password_ed " + Password, "tap logInBtn", Until("facilityName", v => v.Says("Pine Links")), "tap declineBtn", Wait(() => List("facilityName", typeof(Android.Widget.TextView)) == null), "quit");
 
         // Signed out, the card's Log in button opened the log-in; signed in, the invite showed and was declined.
@@ -174,7 +175,7 @@ public class ScreenJobs
         var shown = await RunAsync(signUp, (Func<string>)(() =>
         {
             SignIn(email());
-            return "tap tab_invites";
+            return "notification {\"title\":\"Pat Host invites you to play\"}";
         }), Until("facilityName", v => v.Says("Pine Links")), "tap acceptBtn", Until("btn_view_reservation"), "tap btn_view_reservation", Until("guest_description"), "quit");
 
         // The pop-up told of the accepted invite; the reservation's block names the inviter.
