@@ -41,11 +41,14 @@ namespace CyleRa.Compete.Droid
             base.OnCreate();
             RegisterActivityLifecycleCallbacks(this);
             HeadSettings.Apply();
+            RegisterTheme();
 
             ModuleLoader.Loader.Load(RegisterPlatformDependencies);
             GpsConsole.Shared.LogService = Locator.Get<ILogService>();
             Locator.Get<CyleRa.Compete.WatchApp.Core.Interfaces.IWatchAppService>().Initialize();
             PushMessagingService.Start();
+            SFMCDataUpdater.Start();
+            TrackerService.Start(this);
 
             var upgradeService = new AppVersionUpgradeService(Locator.Get<IAppVersionApiProvider>(), new CacheService(BlobCache.LocalMachine));
             ForceUpgrade.Instance.Initialize(this, upgradeService);
@@ -64,7 +67,7 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterInstance<CyleRa.Compete.Models.IRemoteConfigService>(RemoteConfigService.Start(), LifetimeManagers.SingletonInstanceManager);
             Locator.RegisterType<IPlatformNavigationService, PlatformNavigationService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceInfoService, DeviceInfoService>(LifetimeManagers.SingletonTypeManager);
-            Locator.RegisterType<CyleRa.Business.Privacy.IPrivacyService, PrivacyService>(LifetimeManagers.SingletonTypeManager);
+            Locator.RegisterInstance<CyleRa.Business.Privacy.IPrivacyService>(PrivacyService.Start(this), LifetimeManagers.SingletonInstanceManager);
             Locator.RegisterType<IAnalyticsService, AnalyticsService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IDeviceReportingUtil, DeviceReportingUtil>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<IRoundStartController, RoundStartController>(LifetimeManagers.SingletonTypeManager);
@@ -76,6 +79,17 @@ namespace CyleRa.Compete.Droid
             Locator.RegisterType<IPoolsFlowViewManager, PoolsFlowViewManager>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterType<CyleRa.Compete.Services.IntroScreen.IAppIntroScreenService, AppIntroScreenService>(LifetimeManagers.SingletonTypeManager);
             Locator.RegisterInstance<CyleRa.Compete.Services.Wearables.Interfaces.IXPCSessionService>(WatchSessionService.CreatePhoneEnd(), LifetimeManagers.SingletonInstanceManager);
+        }
+
+        /// <summary>
+        /// The app's colours, brand images and bitmap loader for 030's theme, which the library
+        /// screens read.
+        /// </summary>
+        private static void RegisterTheme()
+        {
+            CyleRa.Mobile.AppTheme.Core.Colors.RegisterColorTheme(typeof(Services.Theme.AppColorTheme));
+            CyleRa.Mobile.AppTheme.Core.Images.RegisterImageProvider(typeof(Services.Theme.AppImageProvider));
+            CyleRa.Mobile.AppTheme.Core.Images.bitmapLoader = new Services.Theme.AppBitmapLoader();
         }
 
         public void OnActivityResumed(Activity activity) => CurrentActivity = activity;

@@ -1,7 +1,8 @@
 // Stands in for what Android does to run an app (the package installer, the launcher, the screen and
 // the touch input): it loads the app head's assembly, reads its AndroidManifest.xml, creates its
 // Application and launcher activity through the stand-in's Instrumentation (which runs their
-// lifecycle), prints the windows on screen as view trees (type#id "text") and takes
+// lifecycle), prints the windows on screen as view trees (type#id "text", a plain colour
+// background as "(background #aarrggbb)") and takes
 // "tap <id>" (a view that is not clickable passes the tap to the clickable view it is in),
 // "type <id> <text>" (a spinner: the item's position), "swipe <id> left|right" (a list's row),
 // "follow <id> <url>" (a link followed in a web view), "back" and "quit" lines, ids by name or
@@ -300,7 +301,7 @@ namespace Android.Host
 
         private static void Print(View view, int depth, TextWriter screen)
         {
-            screen.WriteLine(new string(' ', depth * 2) + view);
+            screen.WriteLine(new string(' ', depth * 2) + view + (view.Background is Android.Graphics.Drawables.ColorDrawable fill ? " (background " + fill.Color + ")" : ""));
             if (view is ViewGroup group && view.Visibility != ViewStates.Gone)
             {
                 for (var i = 0; i < group.ChildCount; i++)

@@ -9,8 +9,14 @@ using Cylera.Mobile.Services.Authentication.ViewModels;
 using Cylera.Mobile.Services.Authentication.ViewModels.ViewManagers;
 using Cylera.Mobile.Services.Authentication.ViewModels.ViewModels;
 using Cylera.Mobile.Services.AuthenticationService;
+using CyleRa.Mobile.Services.AuthenticationServiceRefit;
 using Refit;
+using static ProgramStart;
 
+/// <summary>
+/// The sign-in module's rules and refusals (A1-A7) through the services the program registered; the
+/// paths the log-in, recovery, creation and account screens take are their screen jobs' (U1-U4).
+/// </summary>
 public class AccountJobTests
 {
     private class LoginScreen : Screen, ILoginViewManager
@@ -60,166 +66,128 @@ public class AccountJobTests
         public void OnUserProfileValidationFailed(IList<string> messages, IList<AccountDataInput> errors) => Show("invalid " + string.Join(",", errors));
     }
 
-    private static async Task SignInAsync(AppWiring app, string email, string password = "Secret123")
+    private static IAuthenticationApiProvider Provider => Get<IAuthenticationApiProvider>();
+
+    private static AccountValidationApiErrorService Validation => (AccountValidationApiErrorService)Get<AccountValidationService>();
+
+    /// <summary>
+    /// An account made straight through the API; nobody is signed in on this device.
+    /// </summary>
+    private static async Task<string> AccountAsync(string first)
     {
-        var screen = new LoginScreen();
-        using var login = new LoginViewModel(screen, app.Auth);
-        login.SignIn(email, password);
-        Assert.Equal("signed in", await screen.NextAsync());
+        var email = NewEmail(first);
+        var created = await Provider.CreateUserAsync(email, Password, new UserProfile { Username = "u" + Guid.NewGuid().ToString("N").Substring(0, 10), FirstName = first, LastName = "Lee" });
+        Assert.True(created.Success, created.Error?.Message);
+        await Auth.InvalidateAuthenticationAsync();
+        return email;
     }
 
     [Fact]
-    public async Task A1_LogInReportsGoodLoginWrongPasswordAndEmptyEmail()
+    public async Task A1_LogInRefusesAnEmptyEmail()
     {
-        await using var app = await AppWiring.StartAsync();
-        await app.CreateAccountAsync("ann@example.com");
+        await Auth.InvalidateAuthenticationAsync();
         var screen = new LoginScreen();
-        using var login = new LoginViewModel(screen, app.Auth);
+        using var login = new LoginViewModel(screen, Auth);
 
-        login.SignIn("ann@example.com", "Wrong1234");
-        Assert.Equal("refused: " + Resources.InvalidLogin, await screen.NextAsync());
-        login.SignIn("", "Secret123");
+        login.SignIn("", Password);
+
         Assert.Equal("refused: " + Resources.PleaseEnterValidEmailAddress, await screen.NextAsync());
-        Assert.False(await app.Auth.IsAuthenticated());
-
-        login.SignIn("ann@example.com", "Secret123");
-        Assert.Equal("signed in", await screen.NextAsync());
-        Assert.Equal("Ann", (await app.Auth.GetUserProfileAsync()).FirstName);
+        Assert.False(await Auth.IsAuthenticated());
     }
 
     [Fact]
     public async Task A2_GuestGetsATokenForItsEmailButNotForARegisteredOne()
     {
-        await using var app = await AppWiring.StartAsync();
-        await app.CreateAccountAsync("ann@example.com");
-        var login = new LoginViewModel(new LoginScreen(), app.Auth);
+        var ann = await AccountAsync("Ann");
+        var login = new LoginViewModel(new LoginScreen(), Auth);
         Assert.True(login.ValidateEmail("guest@example.com"));
         Assert.True(login.ValidatePhonenumber("(555) 123-4567"));
         Assert.False(login.ValidatePhonenumber("12"));
 
-        var token = await app.Auth.GetGuestTokenAsync("guest@example.com");
-        Assert.True((await app.Provider.ValidateUserTokenAsync("guest@example.com", new ApiToken { Value = token })).Result);
-        var refused = await Assert.ThrowsAsync<ApiException>(() => app.Auth.GetGuestTokenAsync("ann@example.com"));
+        var guest = NewEmail("guest");
+        var token = await Auth.GetGuestTokenAsync(guest);
+        Assert.True((await Provider.ValidateUserTokenAsync(guest, new ApiToken { Value = token })).Result);
+        var refused = await Assert.ThrowsAsync<ApiException>(() => Auth.GetGuestTokenAsync(ann));
         Assert.Equal(System.Net.HttpStatusCode.BadRequest, refused.StatusCode);
     }
 
     [Fact]
-    public async Task A3_PasswordRecoverySucceedsForAnAccountOnly()
+    public async Task A3_PasswordRecoveryRefusesAnUnknownAccountAndABadEmail()
     {
-        await using var app = await AppWiring.StartAsync();
-        await app.CreateAccountAsync("ann@example.com");
         var settings = new PasswordRecoverySettings { TitleSuccessText = "Check", SuccessText = "sent", TitleErrorText = "Error", GeneralErrorText = "failed", TitleValidationErrorText = "Invalid", ValidationErrorText = "bad e-mail" };
         var screen = new RecoveryScreen();
-        var recovery = new PasswordRecoveryViewModel(screen, app.Auth, settings);
+        var recovery = new PasswordRecoveryViewModel(screen, Auth, settings);
 
-        recovery.RecoverPassword("ann@example.com");
-        Assert.Equal("Check: sent", await screen.NextAsync());
-        recovery.RecoverPassword("nobody@example.com");
+        recovery.RecoverPassword(NewEmail("nobody"));
         Assert.Equal("Error: failed", await screen.NextAsync());
         recovery.RecoverPassword("not-an-email");
         Assert.Equal("Invalid: bad e-mail", await screen.NextAsync());
     }
 
     [Fact]
-    public async Task A4_CreateAccountInThreeStepsThenLogIn()
+    public async Task A4_AccountCreationRefusesAShortPasswordAndAnEmailInUse()
     {
-        await using var app = await AppWiring.StartAsync();
+        var ann = await AccountAsync("Ann");
         var screen = new CreationScreen();
-        var creation = new AccountCreationViewModel(screen, app.Validation, new CustomerOptInSettings());
+        var creation = new AccountCreationViewModel(screen, Validation, new CustomerOptInSettings());
 
-        creation.ValidateAccountInfo("new@example.com", "short", "golfer01");
+        creation.ValidateAccountInfo(NewEmail("new"), "short", "u" + Guid.NewGuid().ToString("N").Substring(0, 10));
         Assert.StartsWith("invalid Password", await screen.NextAsync());
-        creation.ValidateAccountInfo("new@example.com", "Secret123", "golfer01");
-        Assert.Equal("personal", await screen.NextAsync());
-        creation.ValidatePersonalInfo("Ann", "Lee", "555-123-4567", true);
-        Assert.Equal("location", await screen.NextAsync());
-        creation.ValidateLocationInfo("US", "92101", "CA", "San Diego");
-        Assert.Equal("created: " + AuthenticationModuleResource.UserCreationSuccessMessage, await screen.NextAsync());
-        Assert.True((await app.Auth.SendCustomerOptInAsync(creation.Email, creation.PostalCode, creation.StateProvinceCode)).Success);
-
-        await app.Auth.InvalidateAuthenticationAsync();
-        await SignInAsync(app, "new@example.com");
-        Assert.Equal("San Diego", (await app.Auth.GetUserProfileAsync()).Address.City);
-
-        creation.ValidateAccountInfo("new@example.com", "Secret123", "golfer02");
+        creation.ValidateAccountInfo(ann, Password, "u" + Guid.NewGuid().ToString("N").Substring(0, 10));
         Assert.Equal("invalid EmailAddress: " + AuthenticationModuleResource.EmailAddressInUseError, await screen.NextAsync());
     }
 
     [Fact]
     public async Task A4_ServerFaultForAnEmailInUseMapsToTheEmailField()
     {
-        await using var app = await AppWiring.StartAsync();
-        await app.CreateAccountAsync("ann@example.com");
+        var ann = await AccountAsync("Ann");
         var failed = new TaskCompletionSource<Exception>();
-        app.Auth.UserCreationFail += (s, e) => failed.TrySetResult(e.Exception);
+        EventHandler<CreateUserErrorEventArgs> onFail = (s, e) => failed.TrySetResult(e.Exception);
+        Auth.UserCreationFail += onFail;
 
-        await app.Auth.CreateUserAsync("ann@example.com", "Secret123", new UserProfile { FirstName = "Bo", LastName = "Ray" }, null);
+        await Auth.CreateUserAsync(ann, Password, new UserProfile { FirstName = "Bo", LastName = "Ray" }, null);
+        Auth.UserCreationFail -= onFail;
 
-        Assert.True(app.Validation.IsApiError(await failed.Task, out var message, out var fields));
+        Assert.True(Validation.IsApiError(await failed.Task, out var message, out var fields));
         Assert.Equal(new[] { AccountDataInput.EmailAddress }, fields);
         Assert.Contains("already in use", message);
-        Assert.False(app.Validation.IsApiError(new TimeoutException("slow"), out message, out fields));
+        Assert.False(Validation.IsApiError(new TimeoutException("slow"), out message, out fields));
         Assert.Equal("slow", message);
     }
 
     [Fact]
-    public async Task A5_ViewTheAccountOnlyWhenSignedIn()
+    public async Task A6_AccountEditRefusesAnEmailInUseAndAMissingAddress()
     {
-        await using var app = await AppWiring.StartAsync();
-        await app.CreateAccountAsync("ann@example.com");
+        var bo = await AccountAsync("Bo");
+        await SignUpAsync("Ann", "Lee");
         var screen = new AccountScreen();
-        var account = new AccountReadOnlyViewModel(screen, app.Auth);
-
-        account.ReloadUserProfile();
-        Assert.Equal("not signed in", await screen.NextAsync());
-        await SignInAsync(app, "ann@example.com");
-        account.ReloadUserProfile(true);
-        Assert.Equal("profile Ann Lee, ", await screen.NextAsync());
-    }
-
-    [Fact]
-    public async Task A6_EditTheAccountSavesOnTheServer()
-    {
-        await using var app = await AppWiring.StartAsync();
-        await app.CreateAccountAsync("ann@example.com");
-        await app.CreateAccountAsync("bo@example.com");
-        await SignInAsync(app, "ann@example.com");
-        var screen = new AccountScreen();
-        var edit = new AccountEditViewModel(screen, app.Validation);
+        var edit = new AccountEditViewModel(screen, Validation);
         edit.Initialize();
         Assert.Equal("profile Ann Lee, ", await screen.NextAsync());
         await screen.Idle.WaitAsync();
 
-        edit.UserProfile.EmailAddress = "bo@example.com";
+        edit.UserProfile.EmailAddress = bo;
         edit.UpdateUserProfile();
-        Assert.Equal("invalid AddressLine1,Country,PostalCode,EmailAddress", await screen.NextAsync());
-        await screen.Idle.WaitAsync();
 
-        edit.UserProfile.EmailAddress = "ann@example.com";
-        edit.UserProfile.LastName = "Park";
-        edit.UserProfile.Address = new UserProfileAddress { Line1 = "1 Tee Way", City = "Austin", Country = "US", StateProvinceCode = "TX", PostalCode = "73301" };
-        edit.UpdateUserProfile();
-        Assert.Equal("profile Ann Park, Austin", await screen.NextAsync());
-        Assert.Equal("saved", await screen.NextAsync());
-        Assert.Equal("Park", (await app.Provider.GetUserAsync("ann@example.com")).Result.LastName);
+        Assert.Equal("invalid AddressLine1,Country,PostalCode,EmailAddress", await screen.NextAsync());
     }
 
     [Fact]
     public async Task A7_LogOutRaisesTheEventAndForgetsTheUser()
     {
-        await using var app = await AppWiring.StartAsync();
-        await app.CreateAccountAsync("ann@example.com");
-        await SignInAsync(app, "ann@example.com");
+        await SignUpAsync("Ann", "Lee");
         var loggedOut = false;
-        app.Auth.LogOutSuccess += (s, e) => loggedOut = true;
+        EventHandler<LogOutSuccessEventArgs> onLogOut = (s, e) => loggedOut = true;
+        Auth.LogOutSuccess += onLogOut;
 
-        await app.Auth.InvalidateAuthenticationAsync();
+        await Auth.InvalidateAuthenticationAsync();
+        Auth.LogOutSuccess -= onLogOut;
 
         Assert.True(loggedOut);
-        Assert.False(await app.Auth.IsAuthenticated());
-        Assert.Null(await app.Auth.GetCustomerTokenAsync());
+        Assert.False(await Auth.IsAuthenticated());
+        Assert.Null(await Auth.GetCustomerTokenAsync());
         var screen = new AccountScreen();
-        new AccountReadOnlyViewModel(screen, app.Auth).ReloadUserProfile();
+        new AccountReadOnlyViewModel(screen, Auth).ReloadUserProfile();
         Assert.Equal("not signed in", await screen.NextAsync());
     }
 }

@@ -197,7 +197,6 @@ public class ResultsScreenJobs
             Played.Score(hole => hole % 3 + 3);
             Played.End();
             Auth.InvalidateAuthenticationAsync().GetAwaiter().GetResult();
-            JniCallLog.Clear();
             return "tap tab_play";
         }), "tap tab_stats", Until("res_stats_signin_action"), "tap res_stats_signin_action", (Func<string>)(() => "type email_address_ed " + email()), "type password_ed " + Password, "tap logInBtn",
             Until("res_stats_chart"), "tap res_stats_history", Until("res_hist_row"), "quit");

@@ -200,7 +200,8 @@ namespace Cylera.Social.Services.InvitePlay
 
         protected virtual async Task<long> GetMyProfileIdAsync()
         {
-            myProfileId ??= await socialProfileService.GetSocialProfileId();
+            // Asked each time: the profile service caches it per signed-in customer, so a new sign-in is not sent as the last one.
+            myProfileId = await socialProfileService.GetSocialProfileId();
             return myProfileId ?? throw new AuthenticationRequiredException();
         }
 

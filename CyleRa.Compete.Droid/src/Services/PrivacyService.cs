@@ -1,28 +1,65 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using Android.Content;
+using Android.Runtime;
+using AndroidX.Fragment.App;
+using AndroidX.Preference;
+using Com.Solvitro.Solnezo.Headless.Public;
+using Com.Solvitro.Solnezo.Headless.Public.Keys;
+using Com.Solvitro.Solnezo.Headless.Public.Response;
 using CyleRa.Business.Privacy;
-using CyleRa.Compete.Alerts.Models;
-using CyleRa.Compete.Alerts.Util;
 
 namespace CyleRa.Compete.Droid.Services
 {
     /// <summary>
-    /// Privacy choices without a consent SDK on the device: the SDK never initialises, no consent is
-    /// recorded (empty consent strings, US string "not applicable"), the regime follows the device's
-    /// region, and the consent screens say they are unavailable.
+    /// Privacy choices through the consent SDK (011): started with the app, initialised once the SDK
+    /// answers its start; the consent strings are those the SDK keeps under the IAB keys in the app's
+    /// default shared preferences; the banner and preference centre are the SDK's. The regime follows
+    /// the device's region.
     /// </summary>
     public class PrivacyService : IPrivacyService
     {
+        /// <summary>
+        /// The Java class of the consent SDK. The bindings offer no constructor, so the program takes
+        /// an object of that class, as the bindings' tests do.
+        /// </summary>
+        public const string SdkClass = "com/solvitro/solnezo/headless/Public/SolneZoHeadlessSDK";
+
+        /// <summary>
+        /// Where the SDK downloads this app's consent configuration, and the app's id there.
+        /// </summary>
+        public const string StorageLocation = "consent.cylera.example";
+        public const string DomainIdentifier = "YOUR_CONSENT_DOMAIN_ID";
+
         private static readonly string[] GdprRegions =
         {
             "AT", "BE", "BG", "HR", "CY", "CZ", "DK", "EE", "FI", "FR", "DE", "GR", "HU", "IE", "IT", "LV", "LT", "LU",
             "MT", "NL", "PL", "PT", "RO", "SK", "SI", "ES", "SE", "IS", "LI", "NO", "GB", "CH"
         };
 
+        private readonly SolneZoHeadlessSDK sdk = Java.Lang.Object.GetObject<SolneZoHeadlessSDK>(JNIEnv.AllocObject(SdkClass), JniHandleOwnership.TransferLocalRef);
+        private readonly Context context;
+        private volatile bool initialised;
+
+        private PrivacyService(Context context)
+        {
+            this.context = context;
+        }
+
+        /// <summary>
+        /// A service whose SDK starts at once, in the device's language.
+        /// </summary>
+        public static PrivacyService Start(Context context)
+        {
+            var service = new PrivacyService(context);
+            service.sdk.StartSDK(StorageLocation, DomainIdentifier, CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, null, new StartCallback(service));
+            return service;
+        }
+
         private static string Region => RegionInfo.CurrentRegion.TwoLetterISORegionName;
 
-        public bool DidInitialise() => false;
+        public bool DidInitialise() => initialised;
 
         public string GetPrivacyTitleText() => "Your Privacy Choices";
 
@@ -36,28 +73,43 @@ namespace CyleRa.Compete.Droid.Services
 
         public string GetWebViewJSScript() => string.Empty;
 
-        public string GetTCTPrivacyString() => string.Empty;
+        public string GetTCTPrivacyString() => Stored(OTIABTCFKeys.IabtcfTcstring);
+
+        public string GetUsPrivacyString() => Stored(OTGppKeys.IabGppUsp1String);
+
+        public string GetGPPPrivacyString() => Stored(OTGppKeys.IabGppHdrGppString);
+
+        public string GetGPPPrivacyIdString() => Stored(OTGppKeys.IabGppGppSid);
+
+        public void ShowBanner() => sdk.ShowBannerUI(MainApplication.CurrentActivity as FragmentActivity, null);
+
+        public void ShowPreferenceCenter() => sdk.ShowPreferenceCenterUI(MainApplication.CurrentActivity as FragmentActivity);
 
         /// <summary>
-        /// The IAB US privacy string for "does not apply" (no notice given, no opt-out recorded).
+        /// What the SDK stored under an IAB key; empty when it stored nothing.
         /// </summary>
-        public string GetUsPrivacyString() => "1---";
+        private string Stored(string key) => PreferenceManager.GetDefaultSharedPreferences(context).GetString(key, string.Empty);
 
-        public string GetGPPPrivacyString() => string.Empty;
-
-        public string GetGPPPrivacyIdString() => string.Empty;
-
-        public void ShowBanner() => ShowUnavailable();
-
-        public void ShowPreferenceCenter() => ShowUnavailable();
-
-        private static void ShowUnavailable()
+        /// <summary>
+        /// The SDK's answer to its start: on success the consent data is there.
+        /// </summary>
+        private sealed class StartCallback : Java.Lang.Object, IOTCallback
         {
-            _ = AlertUtil.PresentAlert(new Alert.Builder()
-                .SetTitle("Privacy Choices")
-                .SetMessage("Consent management is not available on this device.")
-                .AddAction("OK", AlertActionStyle.Cancel)
-                .Build());
+            private readonly PrivacyService service;
+
+            public StartCallback(PrivacyService service)
+            {
+                this.service = service;
+            }
+
+            public void OnSuccess(OTResponse response) => service.initialised = true;
+
+            /// <summary>
+            /// The SDK stays uninitialised, so the consent rows stay hidden.
+            /// </summary>
+            public void OnFailure(OTResponse response)
+            {
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stands in for Android.Runtime.JNIEnv: the JNI functions the bindings call, over the
 // stand-in's heap (strings, arrays, classes, references). Method calls reach no Java: they are
-// recorded in Java.Interop.JniCallLog and answer Java's default (null/false).
+// recorded in Java.Interop.JniCallLog and answer Java's default (null/false), except that a method
+// declared to return an object of an SDK's own class answers a new, empty object of that class.
 using System;
 using Java.Interop;
 
@@ -64,11 +65,20 @@ namespace Android.Runtime
 
         public static unsafe IntPtr CallObjectMethod(IntPtr handle, IntPtr methodId) => CallObjectMethod(handle, methodId, null);
 
+        /// <summary>Records the call; an SDK's own class as the declared return (an editor a manager hands
+        /// out) answers a new object of it, a platform or library type (string, collection, JSON) null.</summary>
         public static unsafe IntPtr CallObjectMethod(IntPtr handle, IntPtr methodId, JValue* args)
         {
             Call(handle, methodId, args);
-            return IntPtr.Zero;
+            var signature = JniHeap.Method(methodId).Signature;
+            var returned = signature.Substring(signature.IndexOf(')') + 1);
+            if (!returned.StartsWith("L", StringComparison.Ordinal) || Array.Exists(PlatformPackages, p => returned.StartsWith(p, StringComparison.Ordinal)))
+                return IntPtr.Zero;
+            return JniHeap.NewRef(new JniHeapObject(returned.Substring(1, returned.Length - 2)));
         }
+
+        /// <summary>The packages of Java's, Android's and the libraries' own types, as return types begin.</summary>
+        static readonly string[] PlatformPackages = { "Ljava/", "Ljavax/", "Landroid/", "Landroidx/", "Lorg/", "Lkotlin/" };
 
         public static unsafe bool CallBooleanMethod(IntPtr handle, IntPtr methodId) => CallBooleanMethod(handle, methodId, null);
 
