@@ -165,10 +165,13 @@ namespace CyleRa.Compete.Device.Services.Managers
 		protected void OnAltitudeUpdateTimerElapsed(object sender, ElapsedEventArgs e)
 		{
 			// Skips the tick while an update is in flight, so slow location or weather calls never
-			// overlap; the continuation clears the slot even when the update faults.
+			// overlap; the continuation clears the slot even when the update faults. The slot is
+			// taken before the continuation is attached: an update that ends at once could
+			// otherwise clear it first, and the slot would stay taken for good.
 			if (AltimeterUpdateTask == null)
 			{
-				AltimeterUpdateTask = UpdatePressureAltitude().ContinueWith((task) =>
+				var update = AltimeterUpdateTask = UpdatePressureAltitude();
+				update.ContinueWith((task) =>
 				{
 					AltimeterUpdateTask = null;
 				});
