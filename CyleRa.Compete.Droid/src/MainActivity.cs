@@ -148,7 +148,7 @@ namespace CyleRa.Compete.Droid
             [global::CyleRa.Compete.Droid.Screens.Settings.GeneralSettingsScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.GeneralSettingsScreen(),
             [global::CyleRa.Compete.Droid.Screens.Settings.ReviewAppScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.ReviewAppScreen(),
             // The more menu's Privacy item (and the account-settings link) is the settings list, whose
-            // Social Preferences row opens 028's privacy settings; this replaces the entry above.
+            // Social Preferences row opens 028's privacy settings.
             ["feature_privacy"] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.GeneralSettingsScreen(),
 
             // Developer tools (Screens/Developer)

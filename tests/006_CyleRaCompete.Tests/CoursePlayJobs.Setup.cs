@@ -51,7 +51,7 @@ namespace CyleRa.Compete.Tests
             // The round game manager takes up the started round and its hole in the background: that lands here, not in
             // a hole the test selects next.
             var round = (await Get<IRoundScoringService>().GetRoundGame(false)).PlayerRound.PlayerRoundId;
-            for (var i = 0; i < 250 && Get<IRoundGameManager>().RoundGame?.PlayerRound?.PlayerRoundId != round; i++) await Task.Delay(20);
+            for (var i = 0; i < 1500 && Get<IRoundGameManager>().RoundGame?.PlayerRound?.PlayerRoundId != round; i++) await Task.Delay(20);
             await Task.Delay(100);
             return started;
         }

@@ -387,31 +387,6 @@ public class AccountSettingsScreenJobs
         }
     }
 
-    /// <summary>The position (from 0) among the top window's views of that id of the first whose text holds the text; -1 when none.</summary>
-    private static int Row(string id, string text)
-    {
-        var instrumentation = Android.App.Instrumentation.Current;
-        var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
-        var index = -1;
-        instrumentation.RunOnMainSync(() => index = Tree(instrumentation.Windows.Last().DecorView).Where(v => v.Id == number).ToList().FindIndex(v => (v as TextView)?.Text.Contains(text) == true));
-        return index;
-    }
-
     /// <summary>Taps the view of id <paramref name="tap"/> in the row whose <paramref name="id"/> view holds the text.</summary>
-    private static Func<string> TapBeside(string tap, string id, string text) => () => $"tap {tap}#{Row(id, text)}";
-
-    private static IEnumerable<Android.Views.View> Tree(Android.Views.View view)
-    {
-        yield return view;
-        if (view is Android.Views.ViewGroup group)
-        {
-            for (var i = 0; i < group.ChildCount; i++)
-            {
-                foreach (var child in Tree(group.GetChildAt(i)))
-                {
-                    yield return child;
-                }
-            }
-        }
-    }
+    private static Func<string> TapBeside(string tap, string id, string text) => On("tap", tap, v => v.Says(text), rowOf: id);
 }

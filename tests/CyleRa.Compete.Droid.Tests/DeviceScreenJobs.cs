@@ -179,28 +179,6 @@ public class DeviceScreenJobs
     /// <summary>Waits until the view of that id shows a text holding <paramref name="text"/>.</summary>
     private static Func<string> Shows(string id, string text) => Until(id, v => (v as TextView)?.Text?.Contains(text) == true);
 
-    /// <summary>Which of the views of that id (in the top window) shows a text holding <paramref name="text"/>; -1 for none.</summary>
-    private static int Row(string id, string text)
-    {
-        var instrumentation = Android.App.Instrumentation.Current;
-        var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
-        var row = -1;
-        instrumentation.RunOnMainSync(() => row = Tree(instrumentation.Windows.Last().DecorView).Where(v => v.Id == number).ToList().FindIndex(v => ((TextView)v).Text?.Contains(text) == true));
-        return row;
-    }
-
-    private static IEnumerable<Android.Views.View> Tree(Android.Views.View view)
-    {
-        yield return view;
-        for (var i = 0; view is Android.Views.ViewGroup group && i < group.ChildCount; i++)
-        {
-            foreach (var child in Tree(group.GetChildAt(i)))
-            {
-                yield return child;
-            }
-        }
-    }
-
     private static List<string> Logs() => Locator.Get<ILogService>().GetLogs().GetAwaiter().GetResult();
 
     /// <summary>

@@ -71,16 +71,16 @@ internal static class OnHost
     }
 
     /// <summary>Waits (up to 30 s) until a view of that id (any of them, where rows repeat it) is shown (it and its parents visible) and passes the check; then shows the screen again.</summary>
-    internal static Func<string> Until(string id, Func<Android.Views.View, bool> check = null) => () =>
+    internal static Func<string> Until(string id, Func<Android.Views.View, bool> check = null, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => () =>
     {
         var instrumentation = Android.App.Instrumentation.Current;
         var framework = id.StartsWith("android:", StringComparison.Ordinal);
         var number = instrumentation.Application.Resources.GetIdentifier(framework ? id.Substring(8) : id, "id", framework ? "android" : instrumentation.Application.PackageName);
-        return Wait(() => instrumentation.Windows.Any(w => Tree(w.DecorView).Any(v => v.Id == number && Shown(v) != null && (check == null || check(v)))))();
+        return Wait(() => instrumentation.Windows.Any(w => Tree(w.DecorView).Any(v => v.Id == number && Shown(v) != null && (check == null || check(v)))), line)();
     };
 
     /// <summary>Waits (up to 30 s, on the main thread) until the condition holds, then shows the screen again; fails the test when it never does.</summary>
-    internal static Func<string> Wait(Func<bool> condition) => () =>
+    internal static Func<string> Wait(Func<bool> condition, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => () =>
     {
         var instrumentation = Android.App.Instrumentation.Current;
         for (var i = 0; i < 300; i++)
@@ -95,7 +95,7 @@ internal static class OnHost
             Task.Delay(100).Wait();
         }
 
-        throw new TimeoutException("The screen did not get there in 30 s.");
+        throw new TimeoutException($"The screen did not get there in 30 s (the wait at line {line}).");
     };
 
     internal static Android.Views.View Shown(Android.Views.View view)
@@ -208,6 +208,9 @@ internal static class OnHost
         });
         return $"{command} {id}#{position} {argument}".TrimEnd();
     };
+
+    /// <summary>Which of the views of that id (in the top window) shows a text holding <paramref name="text"/>, from 0; -1 for none.</summary>
+    internal static int Row(string id, string text) => int.Parse(On("tap", id, v => v.Says(text))().Split('#')[1]);
 
     /// <summary>The view and the views under it, in the order the host prints them.</summary>
     private static IEnumerable<Android.Views.View> Tree(Android.Views.View view) =>

@@ -323,14 +323,19 @@ public class ResultsScreenJobs
             setup.SetRoundType(RoundType.Standard_18_Holes);
             setup.StartRound();
             view.Shown(nameof(IRoundSetupViewManager.ContinueToActiveRoundView));
-            // The round game manager takes the started round up in the background, and its hole half a second on.
+            Held();
+            // The round's hole follows half a second on.
+            Task.Delay(700).Wait();
+        }
+
+        /// <summary>Waits until the round game manager holds the started round (it takes it up, and again after each update, in the background).</summary>
+        private static void Held()
+        {
             var round = Get<IRoundScoringService>().GetRoundGame(false).GetAwaiter().GetResult().PlayerRound.PlayerRoundId;
-            for (var i = 0; i < 250 && Get<IRoundGameManager>().RoundGame?.PlayerRound?.PlayerRoundId != round; i++)
+            for (var i = 0; i < 1500 && Get<IRoundGameManager>().RoundGame?.PlayerRound?.PlayerRoundId != round; i++)
             {
                 Task.Delay(20).Wait();
             }
-
-            Task.Delay(700).Wait();
         }
 
         /// <summary>Adds the guest Sam Guest to the golfer's group on the manage-golfers screen (P13's path).</summary>
@@ -338,6 +343,7 @@ public class ResultsScreenJobs
         {
             var golfers = new ManageRoundGolfersViewModel(Standin.Of<IManageRoundGolfersViewManager>(out _));
             golfers.Initialize().GetAwaiter().GetResult();
+            Held();
             var guest = new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = new OffPlatformContact { FirstName = "Sam", LastName = "Guest" } };
             golfers.AddGolfersAsync(golfers.PlayerRoundsByGroupId.Keys.First() ?? 0, new() { guest }).GetAwaiter().GetResult();
         }

@@ -58,7 +58,7 @@ public class RoundScreenJobs
         Golfers = new List<RecentSocialInteractionProfileEntryBase> { new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = new OffPlatformContact { FirstName = "Sam", LastName = "Guest", Handicap = 0 } } },
     });
 
-    private static Func<string> Text(string id, string text) => Until(id, v => ((Android.Widget.TextView)v).Text == text);
+    private static Func<string> Text(string id, string text, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => Until(id, v => ((Android.Widget.TextView)v).Text == text, line);
 
     /// <summary>
     /// The texts of the shown views of that id on the top window, in screen order.
@@ -86,10 +86,10 @@ public class RoundScreenJobs
     }
 
     /// <summary>Waits until no view of that id is shown (a screen's busy indicator: its view model loaded).</summary>
-    private static Func<string> Gone(string id) => Wait(() => Texts(id).Count == 0);
+    private static Func<string> Gone(string id, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => Wait(() => Texts(id).Count == 0, line);
 
     /// <summary>Waits until the texts of that id pass the check.</summary>
-    private static Func<string> UntilTexts(string id, Func<IList<string>, bool> check) => Wait(() => check(Texts(id)));
+    private static Func<string> UntilTexts(string id, Func<IList<string>, bool> check, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => Wait(() => check(Texts(id)), line);
 
     private static string Last(string shown) => shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
 
@@ -221,8 +221,8 @@ public class RoundScreenJobs
         try
         {
             var shown = await RunAsync(signUp, StartedRound(email), Text("round_title", "Hole 1"), Until("round_distance", v => ((Android.Widget.TextView)v).Text.EndsWith("Yards")), "tap round_options",
-                TapAction(CyleRa.Compete.Util.TextResource.Settings), UntilTexts("round_settings_unit", r => r.Count == 2), "tap round_settings_unit#1",
-                UntilTexts("round_settings_unit", r => r.Count == 2 && r[1].StartsWith("\u2713")), "tap round_settings_auto_scoring", Until("round_settings_auto_scoring", v => ((Android.Widget.Switch)v).Checked),
+                TapAction(CyleRa.Compete.Util.TextResource.Settings), UntilTexts("round_settings_unit", r => r.Count == 2), Gone("round_settings_busy"), "tap round_settings_unit#1",
+                UntilTexts("round_settings_unit", r => r.Count == 2 && r[1].StartsWith("\u2713")), Gone("round_settings_busy"), "tap round_settings_auto_scoring", Until("round_settings_auto_scoring", v => ((Android.Widget.Switch)v).Checked),
                 "back", Until("round_distance", v => ((Android.Widget.TextView)v).Text.EndsWith("Meters")), "quit");
 
             Assert.Contains("round_settings_unit \"\u2713 Yards\"", shown);

@@ -246,7 +246,9 @@ public class ScreenJobs
         Func<Android.Views.View, bool> stateShown = v => ((Android.Widget.Spinner)v).SelectedItemPosition > 0;
         var shown = await RunAsync(signUp, AccountTab(email), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), "tap detailButton", Until("stateProvinceSpinner", stateShown),
             "type firstNameField Ines", "type genderSpinner 1", "type stateProvinceSpinner 5", "type addressLine1Field 1 Main St", "type postalCodeField 78701", "tap saveButton",
-            Until("stateField", v => ((Android.Widget.TextView)v).Text == "California"), "tap detailButton", Until("stateProvinceSpinner", stateShown), "tap cancelButton",
+            // Saved, the profile loads twice (the screen's view is made again, and the save reloads it); the field shows the code or, once the state list
+            // is back, the name.
+            Until("stateField", v => ((Android.Widget.TextView)v).Text is "California" or "CA"), "tap detailButton", Until("stateProvinceSpinner", stateShown), "tap cancelButton",
             Until("skillLevelField"), editGolfProfile, Until("skillLevelSpinner", v => ((Android.Widget.Spinner)v).Adapter?.Count > 0),
             "type skillLevelSpinner 3", "type golfFrequencySpinner 1", "tap playStyleOptionTextView", "tap saveButton",
             Until("skillLevelField", v => ((Android.Widget.TextView)v).Text != "Unspecified"), editGolfProfile, Until("playStyleOptionTextView", v => v.Selected), (Func<string>)(() =>

@@ -91,9 +91,10 @@ namespace Android.App
             OnCreate(null);
         }
 
+        /// <summary>Puts the window on screen; one over a destroyed activity never gets there (Android refuses its window).</summary>
         public virtual void Show()
         {
-            if (IsShowing)
+            if (IsShowing || Context is Activity { IsDestroyed: true })
                 return;
             Create();
             IsShowing = true;

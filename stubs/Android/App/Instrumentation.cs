@@ -55,7 +55,7 @@ namespace Android.App
             }
         }
 
-        /// <summary>The windows on screen, bottom first: the top activity's, then the dialogs showing.</summary>
+        /// <summary>The windows on screen, bottom first: the top activity's, then the dialogs showing over it.</summary>
         public IReadOnlyList<Window> Windows
         {
             get
@@ -63,10 +63,13 @@ namespace Android.App
                 lock (ui)
                 {
                     var top = activities.LastOrDefault();
-                    return (top != null ? new[] { top.Window } : new Window[0]).Concat(Dialog.Showing.Select(d => d.Window)).ToList();
+                    return (top != null ? new[] { top.Window } : new Window[0]).Concat(DialogsOnTop().Select(d => d.Window)).ToList();
                 }
             }
         }
+
+        /// <summary>The dialogs showing over the top activity (another activity's stay behind it, as its window does).</summary>
+        IEnumerable<Dialog> DialogsOnTop() => Dialog.Showing.Where(d => d.Context == activities.LastOrDefault() || d.Context is not Activity);
 
         /// <summary>Makes the application object (of the manifest's application type).</summary>
         public Application NewApplication(Type type)
@@ -118,7 +121,7 @@ namespace Android.App
         {
             RunOnMainSync(() =>
             {
-                var dialog = Dialog.Showing.LastOrDefault();
+                var dialog = DialogsOnTop().LastOrDefault();
                 if (dialog != null)
                     dialog.OnBackPressed();
                 else
