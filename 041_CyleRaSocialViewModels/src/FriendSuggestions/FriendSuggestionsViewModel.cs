@@ -66,8 +66,12 @@ namespace CyleRa.Social.ViewModels.FriendSuggestions
             serviceProvider.AuthenticationService.LogOutSuccess += OnLogOutSuccess;
             serviceProvider.FriendRequestService.FriendSuggestionsResponse += OnFriendSuggestionsResponse;
             serviceProvider.FriendRequestService.Error += OnError;
+            serviceProvider.FriendRequestService.FriendRequestResponse += OnFriendRequestResponse;
             serviceProvider.FriendRequestService.UserNotAuthenticatedError += OnUserNotAuthenticatedError;
         }
+
+        /// <summary>A request that went through is no longer one to roll back.</summary>
+        protected virtual void OnFriendRequestResponse(object sender, Cylera.Social.Model.FriendRequest e) => requestedProfileId = null;
 
         protected virtual void OnUserNotAuthenticatedError(object sender, EventArgs e)
         {
@@ -174,6 +178,7 @@ namespace CyleRa.Social.ViewModels.FriendSuggestions
             serviceProvider.AuthenticationService.LogOutSuccess -= OnLogOutSuccess;
             serviceProvider.FriendRequestService.FriendSuggestionsResponse -= OnFriendSuggestionsResponse;
             serviceProvider.FriendRequestService.Error -= OnError;
+            serviceProvider.FriendRequestService.FriendRequestResponse -= OnFriendRequestResponse;
         }
     }
 }

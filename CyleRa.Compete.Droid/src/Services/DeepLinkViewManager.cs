@@ -19,7 +19,7 @@ namespace CyleRa.Compete.Droid.Services
 
         public void ShowCompetitionLeaderboard(string searchCode) => Open("live_leaderboard", searchCode);
 
-        public void ShowRoundHistory() => Open("round_history");
+        public void ShowRoundHistory() => Open(Screens.Results.RoundHistoryScreen.Name);
 
         /// <summary>
         /// No screen shows another golfer's round: the Play tab, as the view model does for a link without its ids.
@@ -33,7 +33,7 @@ namespace CyleRa.Compete.Droid.Services
 
         public void ShowFriendsList() => Open(MainActivity.FriendsScreen);
 
-        public void ShowActivityFeed() => Open("activity_feed");
+        public void ShowActivityFeed() => Open(Screens.Account.ActivityFeedScreen.Name);
 
         public void ShowNotifications() => Open("notifications");
 
@@ -54,7 +54,7 @@ namespace CyleRa.Compete.Droid.Services
         {
         }
 
-        public void ShowCoursePlayMELRONIXPools() => Open("pools_login");
+        public void ShowCoursePlayMELRONIXPools() => Open(Screens.Settings.PoolsLoginScreen.Name);
 
         public void IsBusy(bool isBusy)
         {

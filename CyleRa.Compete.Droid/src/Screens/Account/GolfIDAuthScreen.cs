@@ -7,7 +7,6 @@ using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid.Screens.Settings;
 using CyleRa.Compete.Features.GolfIDAuth;
 using CyleRa.Compete.Services.IntroScreen;
-using CyleRa.Compete.Services.MarketingCloud;
 using CyleRa.Compete.Util;
 using Fragment = AndroidX.Fragment.App.Fragment;
 
@@ -93,7 +92,12 @@ namespace CyleRa.Compete.Droid.Screens.Account
 
         public void EnableContinueBtn(bool enabled) => Ui(() => view.FindViewById(Resource.Id.acct_auth_continue).Enabled = enabled);
 
-        public void UpdateMarketingCloudID() => ContactDataUpdater.UpdateContactData();
+        /// <summary>
+        /// SFMCDataUpdater.Start already sends the contact data after every log-in, this one included.
+        /// </summary>
+        public void UpdateMarketingCloudID()
+        {
+        }
 
         /// <summary>
         /// Back from the e-mail step: the screen it was opened over shows again.

@@ -41,7 +41,7 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
 
         public void ShowCloseCompetitionSummary(List<BaseCompDetailItem> items) => Ui(() => ShowItems(items, false));
 
-        public void ShowPlayerScorecard(IRoundScorecardProvider scorecardProvider, PlayerInfo playerInfo) => Ui(() => Open("round_scorecard_player", (scorecardProvider, playerInfo)));
+        public void ShowPlayerScorecard(IRoundScorecardProvider scorecardProvider, PlayerInfo playerInfo) => Ui(() => Open(Round.RoundScorecardPlayerScreen.Name, (scorecardProvider, playerInfo)));
 
         public void ShowLeaderboard(long id) => Ui(() => Open("live_leaderboard", id));
 

@@ -21,7 +21,8 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
         protected override void Start()
         {
             viewModel = new CompetitionSearchCourseViewModel(this, Locator.Get<ICompetitionSetupService>(), Locator.Get<IGolfCoursesService>(), Locator.Get<IDeviceLocationManager>());
-            Find<Android.Widget.EditText>(Resource.Id.comp_course_query).TextChanged += (s, e) => viewModel.SearchLocation(Find<Android.Widget.EditText>(Resource.Id.comp_course_query).Text);
+            var query = Find<Android.Widget.EditText>(Resource.Id.comp_course_query);
+            query.TextChanged += (s, e) => viewModel.SearchLocation(query.Text);
             viewModel.Initialize();
             viewModel.Load();
         }

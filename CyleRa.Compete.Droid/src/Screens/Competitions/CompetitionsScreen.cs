@@ -103,11 +103,11 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
 
         public void ShowSearchByArea() => Open("location_search", null);
 
-        public void ShowAppSettings() => Open("general_settings", null);
+        public void ShowAppSettings() => Open(Settings.GeneralSettingsScreen.Name, null);
 
         public void SetNotificationCount(int count, bool hideCount) => MainActivity.Current?.OnInvitationCountRefreshed(hideCount ? 0 : count);
 
-        public void OpenUrl(string actionUrl, string title) => Open("web_view", actionUrl);
+        public void OpenUrl(string actionUrl, string title) => Open(Settings.WebViewScreen.Name, actionUrl);
 
         public void ShowLinkedHandicapHome() => Open("feature_myhandicapindex", null);
 

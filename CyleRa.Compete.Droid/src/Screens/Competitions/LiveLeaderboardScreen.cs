@@ -91,7 +91,7 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
             Show(Resource.Id.comp_board_join, ShowButton);
         });
 
-        public void ShowPlayerScorecard(IRoundScorecardProvider scorecardProvider, PlayerInfo playerInfo) => Ui(() => Open("round_scorecard_player", (scorecardProvider, playerInfo)));
+        public void ShowPlayerScorecard(IRoundScorecardProvider scorecardProvider, PlayerInfo playerInfo) => Ui(() => Open(Round.RoundScorecardPlayerScreen.Name, (scorecardProvider, playerInfo)));
 
         public void ShowCompetitionFormatInfo(string title, string message) => Ui(() => Inform(title, message));
 

@@ -95,7 +95,7 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
         {
             courseBeforeSearch = Locator.Get<IRoundSetupService>().SelectedGolfCourse;
             searchingCourse = true;
-            Open("course_search", null);
+            Open(CoursePlay.CoursePlayLandingScreen.CourseSearchScreen, null);
         });
 
         public void ShowModifyDateTime(CompSetupSelectDateTimeItem item) => Ui(() => EditDate(item.Data, item.DateTimeChangedAction));

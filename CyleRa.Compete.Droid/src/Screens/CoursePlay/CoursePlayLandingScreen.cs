@@ -46,7 +46,6 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             Bind(Resource.Id.play_course_select, TextResource.SelectCourse, ShowCourseSelectView);
             Bind(Resource.Id.play_wager, TextResource.LandingViewWagerTitle, ContinueToWagerView);
             Bind(Resource.Id.play_resume, TextResource.ResumeRound, () => _ = ResumeRoundAsync());
-            ShowTitle(this, Resource.String.feature_play);
             _ = LoadAsync(view);
             return view;
         }
@@ -67,19 +66,6 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             }
 
             launcher.OpenScreen(MainActivity.RoundScoringScreen, startingView);
-        }
-
-        /// <summary>
-        /// Shows the screen's title again when it comes back into view from the screen over it (the
-        /// launcher sets a title only when it opens a screen).
-        /// </summary>
-        internal static void ShowTitle(Fragment screen, int title)
-        {
-            var bar = screen.Activity?.FindViewById<TextView>(Resource.Id.main_screen_title);
-            if (bar != null)
-            {
-                bar.Text = screen.GetString(title);
-            }
         }
 
         /// <summary>

@@ -30,8 +30,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             var search = view.FindViewById<EditText>(Resource.Id.play_search_text);
             search.Hint = TextResource.CourseSearchPlaceholder;
             search.TextChanged += (s, e) => viewModel.PerformSearch(search.Text);
-                        viewModel.Initialize();
-            CoursePlayLandingScreen.ShowTitle(this, Resource.String.screen_course_search);
+            viewModel.Initialize();
             return view;
         }
 

@@ -63,7 +63,6 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             Tap(Resource.Id.play_setup_start, () => Continue(viewModel.StartRound), TextResource.StartRound);
             UpdateUi();
             viewModel.ViewActivated();
-            CoursePlayLandingScreen.ShowTitle(this, Resource.String.screen_round_setup);
             return view;
         }
 

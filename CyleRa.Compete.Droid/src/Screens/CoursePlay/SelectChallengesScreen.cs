@@ -49,7 +49,6 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             detailOpen = false;
             RefreshChallengeGroups();
             IsBusy(busy);
-            CoursePlayLandingScreen.ShowTitle(this, Resource.String.screen_select_challenges);
             return view;
         }
 

@@ -59,7 +59,6 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             detailOpen = false;
             RefreshSideGameItems();
             IsBusy(busy);
-            CoursePlayLandingScreen.ShowTitle(this, Resource.String.screen_select_side_games);
             return view;
         }
 

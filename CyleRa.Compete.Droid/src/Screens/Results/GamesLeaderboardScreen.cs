@@ -98,7 +98,7 @@ namespace CyleRa.Compete.Droid.Screens.Results
         });
 
         public void ShowPlayerScorecard(IRoundScorecardProvider scorecardProvider, PlayerInfo playerInfo, string title, string subtitle) =>
-            MainActivity.Current?.OpenScreen("round_scorecard_player", (scorecardProvider, playerInfo, title, subtitle));
+            MainActivity.Current?.OpenScreen(Round.RoundScorecardPlayerScreen.Name, (scorecardProvider, playerInfo, title, subtitle));
 
         public void IsBusy(bool isBusy) => OnUi(() => Show(Resource.Id.res_gl_busy, isBusy));
     }

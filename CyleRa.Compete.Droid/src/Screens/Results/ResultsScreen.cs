@@ -1,31 +1,15 @@
 using System;
-using Android.OS;
-using Android.Views;
 using Android.Widget;
-using Fragment = AndroidX.Fragment.App.Fragment;
 
 namespace CyleRa.Compete.Droid.Screens.Results
 {
     /// <summary>
-    /// What the results, sharing and stats screens share: their view models call them from
-    /// background threads, so what a screen shows changes on the UI thread while it is on screen;
-    /// lists are rows of plain text.
+    /// What the results, sharing and stats screens share with the round's screens (their view, UI-thread
+    /// updates, plain text rows); each binds its taps and starts its view model when its view is made.
     /// </summary>
-    public abstract class ResultsScreen : Fragment
+    public abstract class ResultsScreen : Round.RoundScreen
     {
-        /// <summary>
-        /// The screen's view, once made.
-        /// </summary>
-        protected View Root { get; private set; }
-
-        protected abstract int LayoutId { get; }
-
-        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
-        {
-            Root = inflater.Inflate(LayoutId, container, false);
-            Bind();
-            return Root;
-        }
+        protected override void OnViewMade() => Bind();
 
         /// <summary>
         /// Wires the taps and starts the view model.
@@ -33,36 +17,15 @@ namespace CyleRa.Compete.Droid.Screens.Results
         protected abstract void Bind();
 
         /// <summary>
-        /// Changes what the screen shows, on the UI thread; nothing once the screen left.
+        /// The screens that have a view model dispose it where they leave the screen.
         /// </summary>
-        protected void OnUi(Action show)
+        protected override void OnViewGone()
         {
-            var activity = Activity;
-            if (activity != null && Root != null)
-            {
-                activity.RunOnUiThread(show);
-            }
         }
-
-        protected T Find<T>(int id) where T : View => Root.FindViewById<T>(id);
-
-        protected void Show(int id, bool visible) => Root.FindViewById(id).Visibility = visible ? ViewStates.Visible : ViewStates.Gone;
-
-        protected void SetText(int id, string text) => Root.FindViewById<TextView>(id).Text = text;
 
         /// <summary>
         /// Adds a row of text to the list; a tap runs the action.
         /// </summary>
-        protected TextView AddRow(int list, int id, string text, Action tap = null)
-        {
-            var row = new TextView(Root.Context) { Id = id, Text = text };
-            if (tap != null)
-            {
-                row.Click += (s, e) => tap();
-            }
-
-            Root.FindViewById<LinearLayout>(list).AddView(row);
-            return row;
-        }
+        protected TextView AddRow(int list, int id, string text, Action tap = null) => Row(Find<LinearLayout>(list), id, text, tap);
     }
 }

@@ -356,7 +356,7 @@ namespace CyleRa.Compete.Droid.Screens.Round
 
         public void NavigateBack() => GoBack();
 
-        public void ShowShareScreen() => Open("share_round", null);
+        public void ShowShareScreen() => Open(Results.ShareRoundScreen.Name, null);
 
         public void ShareLink(string url) => _ = Share.RequestAsync(new ShareTextRequest { Uri = url });
 

@@ -95,7 +95,7 @@ namespace CyleRa.Compete.Droid.Screens.Round
 
         public void OpenRoundManageGolfers(RoundGolferItem golferItem) => Open(RoundUpdateGolferScreen.Name, golferItem);
 
-        public void ShowShareRoundView() => Open("share_round", null);
+        public void ShowShareRoundView() => Open(Results.ShareRoundScreen.Name, null);
 
         /// <summary>
         /// The round's side games (issue 19's screen) for the round's course, the round started.

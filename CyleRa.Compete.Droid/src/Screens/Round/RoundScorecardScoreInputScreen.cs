@@ -129,7 +129,7 @@ namespace CyleRa.Compete.Droid.Screens.Round
 
         public void CloseScorecardView() => GoBack();
 
-        public void ContinueToConfirmationView(GolfOutingRoundDetail outingRoundDetail) => Open("round_scorecard_confirmation", outingRoundDetail);
+        public void ContinueToConfirmationView(GolfOutingRoundDetail outingRoundDetail) => Open(Results.RoundScorecardConfirmationScreen.Name, outingRoundDetail);
 
         public void ShowPlayTab() => ShowPlay();
 

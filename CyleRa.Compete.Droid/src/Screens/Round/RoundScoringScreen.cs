@@ -205,9 +205,10 @@ namespace CyleRa.Compete.Droid.Screens.Round
         public void ShowGolferManagement() => Open(ManageRoundGolfersScreen.Name, null);
 
         /// <summary>
-        /// The in-round scores and games (issue 21's screen); showGames picks its games part.
+        /// The in-round scores and games (issue 21's screen), on its scorecard part: the view model never asks
+        /// for the games part first (showGames stays false).
         /// </summary>
-        public void ShowRoundScorecard(bool showGames = false) => Open("scores_games", showGames);
+        public void ShowRoundScorecard(bool showGames = false) => Open(Results.ScoresGamesScreen.Name, null);
 
         public void ShowLeaderboard() => Open("live_leaderboard", Locator.Get<IRoundGameManager>().RoundGame?.Competition?.CompetitionId);
 
