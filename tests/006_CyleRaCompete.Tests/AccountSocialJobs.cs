@@ -28,8 +28,6 @@ namespace CyleRa.Compete.Tests
     /// </summary>
     public class AccountSocialJobs
     {
-        private const string Password = "Secret123";
-
         private static IAuthenticationService Auth => Locator.Get<IAuthenticationService>();
 
         /// <summary>
@@ -37,17 +35,11 @@ namespace CyleRa.Compete.Tests
         /// </summary>
         private static async Task<string> SignUpAsync(string first)
         {
-            _ = TestApp.ApiUrl;
+            _ = ProgramStart.Api;
             var email = $"{first.ToLowerInvariant()}.{Guid.NewGuid():N}@example.com";
-            await Auth.CreateUserAsync(email, Password, new UserProfile { FirstName = first, LastName = "Golfer", Address = new UserProfileAddress { City = "Austin", StateProvinceCode = "TX", Country = "US" } }, null);
+            await Auth.CreateUserAsync(email, ProgramStart.Password, new UserProfile { FirstName = first, LastName = "Golfer", Address = new UserProfileAddress { City = "Austin", StateProvinceCode = "TX", Country = "US" } }, null);
             Assert.True(await Auth.IsAuthenticated());
             return email;
-        }
-
-        private static async Task SignInAsync(string email)
-        {
-            await Auth.AuthenticateUserAsync(email, Password, null);
-            Assert.Equal(email, (await Auth.GetUserProfileAsync()).EmailAddress);
         }
 
         [Fact]

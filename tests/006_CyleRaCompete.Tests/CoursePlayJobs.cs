@@ -135,7 +135,7 @@ namespace CyleRa.Compete.Tests
         /// </summary>
         public static async Task<string> SignUpAsync(string name = "pat")
         {
-            _ = TestApp.ApiUrl;
+            _ = ProgramStart.Api;
             Alerts = new AlertScreen();
             AlertUtil.Presenter = Alerts;
             var email = $"{name}.{Guid.NewGuid():N}@example.com";

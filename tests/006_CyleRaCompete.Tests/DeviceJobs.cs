@@ -22,7 +22,7 @@ namespace CyleRa.Compete.Tests
         [Fact]
         public async Task D5_CurrentLocationAndItsPlace()
         {
-            _ = TestApp.ApiUrl;
+            _ = ProgramStart.Api;
             await Permissions.RequestAsync<Permissions.LocationWhenInUse>();
             var here = await LocationManagerUtil.GetCurrentLocationAsync(GeolocationAccuracy.Best, new CancellationTokenSource());
             Assert.Equal(40.7128, here.Latitude, 4);
@@ -33,7 +33,7 @@ namespace CyleRa.Compete.Tests
         [Fact]
         public async Task D5_MockLocationCountsAsNoLocation()
         {
-            _ = TestApp.ApiUrl;
+            _ = ProgramStart.Api;
             await Permissions.RequestAsync<Permissions.LocationWhenInUse>();
             Environment.SetEnvironmentVariable("CYLERA_DEVICE_MOCK_LOCATION", "true");
             try
@@ -50,7 +50,7 @@ namespace CyleRa.Compete.Tests
         [Fact]
         public void D6_ForeignHostsAndMalformedIdsAreRefused()
         {
-            _ = TestApp.ApiUrl;
+            _ = ProgramStart.Api;
             var links = Get<IDeepLinkService>();
             Assert.False(links.TryOpenDeepLink("https://compete.elsewhere.example/competitions/FALL24", out _));
             Assert.False(links.TryOpenDeepLink("https://compete.fairway.example/outing/twelve/join-round/34", out _));
@@ -60,7 +60,7 @@ namespace CyleRa.Compete.Tests
         [Fact]
         public async Task D8_CurrentWeatherAtACourse()
         {
-            _ = TestApp.ApiUrl;
+            _ = ProgramStart.Api;
             var weather = await Get<IWeatherService>().GetCurrentConditions(Coordinate.Create(43.0731, -89.3601));
             Assert.Equal(58.8f, weather.Temperature);
             Assert.Equal(74f, weather.Humidity);

@@ -22,7 +22,7 @@ namespace CyleRa.Compete.Tests
         private static async Task<PushDevice> RegisteredAsync(string email, Func<PushDevice, bool> until)
         {
             var token = (await Get<IAuthenticationApiProvider>().GetNewUserTokenAsync(email, "Secret123")).Result.Value;
-            var api = RestService.For<IGNNotificationsAPI>(new HttpClient { BaseAddress = new Uri(TestApp.ApiUrl), DefaultRequestHeaders = { { "CustomerToken", token } } });
+            var api = RestService.For<IGNNotificationsAPI>(new HttpClient { BaseAddress = new Uri(ProgramStart.Api.Urls.First()), DefaultRequestHeaders = { { "CustomerToken", token } } });
             PushDevice device = null;
             for (var end = DateTime.UtcNow.AddSeconds(15); !(device != null && until(device)) && DateTime.UtcNow < end; await Task.Delay(50))
             {

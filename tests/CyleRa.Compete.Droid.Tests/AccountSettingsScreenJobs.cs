@@ -102,7 +102,7 @@ public class AccountSettingsScreenJobs
         Assert.Contains($"acct_card_name \"Una {other}\"", shown);
         Assert.Contains("acct_card_tab \"0 friends\"", shown);
         Assert.Contains("Button#acct_card_cancel \"Cancel Request\"", shown);
-        Assert.Contains("Button#acct_card_request \"Add Friend\"", shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)));
+        Assert.Contains("Button#acct_card_request \"Add Friend\"", Last(shown));
     }
 
     [Fact]
@@ -121,7 +121,7 @@ public class AccountSettingsScreenJobs
         Assert.Contains("main_screen_title \"Social Preferences\"", last);
         Assert.DoesNotContain("privacy_settings_description \"\"", last);
         Assert.DoesNotContain("privacy_settings_value \"\"", last);
-        Assert.Contains("main_screen_title \"Settings\"", screens.Last());
+        Assert.Contains("main_screen_title \"Settings\"", Last(shown));
 
         // Settings outside Compete's sequence come first, then 7, 6, 3, 8, 2, 13, 5 in that order.
         var ordered = new[] { 7, 6, 3, 8, 2, 13, 5 }.Select(id => Named((PrivacySettingsEnum)id)).ToList();
@@ -184,7 +184,7 @@ public class AccountSettingsScreenJobs
         var signUp = SignedOutGolfer(out var email, "Mine" + Unique());
         var shown = await RunAsync(signUp, AccountTab(email), "tap more_title", Until("acct_my_name", v => ((TextView)v).Text.StartsWith("Una ")), Until("acct_my_stats", v => ((TextView)v).Text.Length > 0), "quit");
 
-        var last = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+        var last = Last(shown);
         Assert.Contains("acct_my_name \"Una Mine", last);
         Assert.Contains("acct_my_stats \"No rounds yet.\"", last);
         // Handicap linking is off outside its regions: no H.I. label.
@@ -361,13 +361,6 @@ public class AccountSettingsScreenJobs
 
     private static string WebPage(Android.Views.View view) => ((Android.Webkit.WebView)view).Url ?? string.Empty;
 
-    /// <summary>Opens the screen of that name in the launcher, as the screens that lead to it do.</summary>
-    private static string OpenScreen(string name)
-    {
-        Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(name, null));
-        return "look";
-    }
-
     private static IList<Cylera.Notifications.Model.CustomerNotificationResponse> Feed() =>
         Locator.Get<INotificationService>().GetNotificaitonsAsync(new NotificationRequest { Offset = 0, Limit = 15 }).GetAwaiter().GetResult();
 
@@ -380,7 +373,7 @@ public class AccountSettingsScreenJobs
     /// </summary>
     private static void RefetchRemoteConfiguration()
     {
-        ((CyleRa.Compete.Services.RemoteConfig.BaseRemoteConfigService)Locator.Get<CyleRa.Compete.Models.IRemoteConfigService>()).InitializeAsync().GetAwaiter().GetResult();
+        RefetchRemoteConfig();
         foreach (var name in new[] { "IsEnabled", "LastChecked" })
         {
             typeof(LinkedHandicapUtil).GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);

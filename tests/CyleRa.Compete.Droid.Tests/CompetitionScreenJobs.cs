@@ -29,7 +29,7 @@ public class CompetitionScreenJobs
     {
         var host = Golfer(out var email, "Host");
         var title = "Sunday Medal " + Guid.NewGuid().ToString("N")[..6];
-        var shown = await RunAsync(host, SignedIn(email, "tap tab_competitions"), Until("comp_new"), "tap comp_new", UntilText("comp_type", "Private"), Tap("comp_type", "Private"),
+        var shown = await RunAsync(host, SignedIn(email, "tap tab_competitions"), Until("comp_new"), "tap comp_new", UntilText("comp_type", "Private"), On("tap", "comp_type", v => v.Says("Private")),
             Until("comp_course_query"), "type comp_course_query harbor", UntilText("comp_course_row", "Harbor Pines"), "tap comp_course_row", Until("comp_item_notes"),
             "type comp_item_notes Lift, clean and place.", "tap comp_detail_next", Until("android:button1"), "tap android:button1", "type comp_item_title " + title,
             "tap comp_item_marker", TapSheet("White"), "tap comp_item_marker#1", TapSheet("White"), "tap comp_detail_next", Until("comp_confirm_create"),
@@ -57,7 +57,7 @@ public class CompetitionScreenJobs
         string shown;
         try
         {
-            shown = await RunAsync(host, SignedIn(email, null), Open("setup_competition", null), UntilText("comp_setup_course", "Cedar Ridge"), "tap comp_setup_create", Until("android:button1"),
+            shown = await RunAsync(host, SignedIn(email, null), Typed(() => OpenScreen("setup_competition")), UntilText("comp_setup_course", "Cedar Ridge"), "tap comp_setup_create", Until("android:button1"),
                 "tap android:button1", "type comp_setup_name " + title, "type comp_setup_rules Net stroke play.", "tap comp_setup_create", UntilText("comp_detail_header", title), "quit");
         }
         finally
@@ -97,7 +97,7 @@ public class CompetitionScreenJobs
         var pages = shown.Split("----");
         Assert.Contains(pages, p => Occurrences(p, "Button#comp_row ") == 20 && Occurrences(p, "Button#comp_past_row ") == 20 && p.Contains("comp_more_current") && p.Contains("comp_more_past"));
         Assert.Contains(pages, p => Occurrences(p, "Button#comp_row ") == 21 && Occurrences(p, "Button#comp_past_row ") == 20 && !p.Contains("comp_more_"));
-        Assert.Contains("main_screen_title \"My Competitions\"", pages.Last());
+        Assert.Contains("main_screen_title \"My Competitions\"", Last(shown));
     }
 
     [Fact]
@@ -151,8 +151,8 @@ public class CompetitionScreenJobs
         {
             created = Create(title, CompetitionVisibility.Private);
             return "tap tab_competitions";
-        }), UntilText("comp_row", title), Tap("comp_row", title), UntilText("comp_status", "More"), Tap("comp_status", "More"), TapSheet("Cancel"), SignedIn(visitorEmail, null),
-            Typed(() => Opened("competition_details", created.CompetitionSearchCode)), Until("comp_detail_primary", v => ((TextView)v).Text == "Join Competition"), "quit");
+        }), UntilText("comp_row", title), On("tap", "comp_row", v => v.Says(title)), UntilText("comp_status", "More"), On("tap", "comp_status", v => v.Says("More")), TapSheet("Cancel"), SignedIn(visitorEmail, null),
+            Typed(() => OpenScreen("competition_details", created.CompetitionSearchCode)), Until("comp_detail_primary", v => ((TextView)v).Text == "Join Competition"), "quit");
 
         // The host: share code and password, the rules, Edit and Cancel under More; the visitor: Join, no password.
         var pages = shown.Split("----");
@@ -160,8 +160,8 @@ public class CompetitionScreenJobs
         Assert.Contains($"ID: {created.CompetitionSearchCode} · Password: {created.JoinCode}", hostPage);
         Assert.Contains("Play it down.", hostPage);
         Assert.Contains(pages, p => p.Contains("Button#1 \"Edit Competition\"") && p.Contains("Button#2 \"Cancel Competition\""));
-        Assert.DoesNotContain("Password:", pages.Last());
-        Assert.DoesNotContain("comp_detail_edit", pages.Last());
+        Assert.DoesNotContain("Password:", Last(shown));
+        Assert.DoesNotContain("comp_detail_edit", Last(shown));
     }
 
     [Fact]
@@ -174,7 +174,7 @@ public class CompetitionScreenJobs
         {
             created = Create("Members Bounce " + Guid.NewGuid().ToString("N")[..6], CompetitionVisibility.Private);
             SignIn(golferEmail());
-            return Opened("competition_details", created.CompetitionId);
+            return OpenScreen("competition_details", created.CompetitionId);
         }), Until("comp_detail_primary", v => ((TextView)v).Text == "Join Competition"), "tap comp_detail_primary", Until("comp_detail_code"), "type comp_detail_code nope",
             "tap comp_detail_code_ok", Until("android:button1"), "tap android:button1", "tap comp_detail_primary", Until("comp_detail_code"),
             Typed(() => $"type comp_detail_code {created.JoinCode.ToLowerInvariant()}"), "tap comp_detail_code_ok", Until("comp_join_confirm"), "tap comp_join_confirm",
@@ -196,10 +196,10 @@ public class CompetitionScreenJobs
             created = Create("Friday Fourball " + Guid.NewGuid().ToString("N")[..6]);
             SignIn(golferEmail());
             Join(created);
-            return Opened("competition_details", created.CompetitionId);
-        }), UntilExact("comp_status", "Registered"), Tap("comp_status", "More"), TapSheet("Leave Competition"), Until("android:button1"), "tap android:button1",
+            return OpenScreen("competition_details", created.CompetitionId);
+        }), UntilExact("comp_status", "Registered"), On("tap", "comp_status", v => v.Says("More")), TapSheet("Leave Competition"), Until("android:button1"), "tap android:button1",
             Until("android:message", v => ((TextView)v).Text.Contains("successfully left")), "tap android:button1", UntilExact("comp_status", "Not Registered"),
-            SignedIn(email, null), Typed(() => Opened("competition_details", created.CompetitionId)), UntilText("comp_status", "More"), Tap("comp_status", "More"), TapSheet("Cancel Competition"), Until("android:button1"), "tap android:button1",
+            SignedIn(email, null), Typed(() => OpenScreen("competition_details", created.CompetitionId)), UntilText("comp_status", "More"), On("tap", "comp_status", v => v.Says("More")), TapSheet("Cancel Competition"), Until("android:button1"), "tap android:button1",
             Wait(() => Fetch(created.CompetitionId).GetAwaiter().GetResult().CompetitionStatus == CompetitionStatus.Cancelled), "quit");
 
         Assert.Contains("Are you sure?", shown);
@@ -221,9 +221,9 @@ public class CompetitionScreenJobs
             {
                 created = Create("Twilight Skins " + Guid.NewGuid().ToString("N")[..6], started: true);
                 SignIn(golferEmail());
-                return Opened("competition_details", created.CompetitionId);
+                return OpenScreen("competition_details", created.CompetitionId);
             }), Until("comp_detail_primary", v => ((TextView)v).Text == "Join Competition"), "tap comp_detail_primary", Until("comp_join_confirm"), "tap comp_join_confirm",
-                Until("comp_registered_calendar"), "tap comp_registered_calendar", "tap comp_registered_book", "tap comp_registered_close", Tap("comp_status", "Share"),
+                Until("comp_registered_calendar"), "tap comp_registered_calendar", "tap comp_registered_book", "tap comp_registered_close", On("tap", "comp_status", v => v.Says("Share")),
                 Wait(() => File.ReadAllText(log).Contains("share:")), Until("comp_detail_primary", v => ((TextView)v).Text == "Start Round"), "tap comp_detail_primary",
                 Until("main_screen_title", v => ((TextView)v).Text == "Round Setup"), "quit");
             handed = Instrumentation.Current.ExternalIntents.ToList();
@@ -248,7 +248,7 @@ public class CompetitionScreenJobs
         var shown = await RunAsync(host, SignedIn(email, () =>
         {
             created = Create("Spring Stroke");
-            return Opened("competition_details", created.CompetitionId);
+            return OpenScreen("competition_details", created.CompetitionId);
         }), Until("comp_detail_edit"), "tap comp_detail_edit", Until("comp_item_title", v => ((TextView)v).Text == "Spring Stroke"), "type comp_item_title " + title,
             "type comp_item_golfers 1", "tap comp_edit_save", Until("android:button1"), "tap android:button1", "type comp_item_golfers 12", "tap comp_edit_save",
             UntilText("comp_detail_header", title), "quit");
@@ -269,19 +269,19 @@ public class CompetitionScreenJobs
         {
             created = Create("Club Championship " + Guid.NewGuid().ToString("N")[..6], started: true);
             SignIn(rivalEmail());
-            return Opened("live_leaderboard", created.CompetitionId);
+            return OpenScreen("live_leaderboard", created.CompetitionId);
         }), Until("comp_board_join"), "tap comp_board_join", Until("comp_join_confirm"), "tap comp_join_confirm", UntilText("comp_board_row", "R. Golfer"), SignedIn(email, () =>
         {
             Join(created);
-            return Opened("competition_details", created.CompetitionId);
-        }), UntilText("comp_status", "Leaderboard"), Tap("comp_status", "Leaderboard"), Wait(() => Count("comp_board_row") == 2), Typed(() => "tap comp_board_favourite#" + Texts("comp_board_row").FindIndex(t => t.Contains("R. Golfer"))),
+            return OpenScreen("competition_details", created.CompetitionId);
+        }), UntilText("comp_status", "Leaderboard"), On("tap", "comp_status", v => v.Says("Leaderboard")), Wait(() => Count("comp_board_row") == 2), On("tap", "comp_board_favourite", v => v.Says("R. Golfer"), rowOf: "comp_board_row"),
             UntilText("comp_section", "MY FAVORITES"), "tap comp_board_row#0", Until("main_screen_title", v => ((TextView)v).Text != "Leaderboard"), "quit");
 
         // Both golfers are on the board; the rival is the host's favourite; a row opened the scorecard.
         var board = shown.Split("----").Last(p => p.Contains("MY FAVORITES"));
         Assert.Equal(3, Occurrences(board, "Button#comp_board_row "));
         Assert.Contains("R. Golfer", board.Substring(board.IndexOf("MY FAVORITES", StringComparison.Ordinal)).Split("FULL LEADERBOARD")[0]);
-        Assert.DoesNotContain("main_screen_title \"Leaderboard\"", shown.Split("----").Last());
+        Assert.DoesNotContain("main_screen_title \"Leaderboard\"", Last(shown));
     }
 
     [Fact]
@@ -300,7 +300,7 @@ public class CompetitionScreenJobs
             SignIn(email());
             Task.Delay(2500).Wait();
             return "tap tab_competitions";
-        }), UntilText("comp_row_action", "Review"), Typed(() => "tap comp_row_action#" + Texts("comp_row").FindIndex(t => t.Contains(title))), UntilText("comp_close_row", "Cheat"),
+        }), UntilText("comp_row_action", "Review"), On("tap", "comp_row_action", v => v.Says(title), rowOf: "comp_row"), UntilText("comp_close_row", "Cheat"),
             "tap comp_close_more", TapSheet("Disqualify Player"), Until("android:button1"), "tap android:button1", UntilText("comp_close_row", "DQ"), "tap comp_close_end", Until("android:button1"),
             "tap android:button1", Until("comp_detail_items"), UntilText("comp_detail_header", title), "quit");
 
@@ -322,11 +322,11 @@ public class CompetitionScreenJobs
         {
             Befriend(email(), friendEmail());
             created = Create("Invitational " + Guid.NewGuid().ToString("N")[..6], CompetitionVisibility.Private);
-            return Opened("competition_details", created.CompetitionId);
+            return OpenScreen("competition_details", created.CompetitionId);
         }), Until("comp_detail_invites"), "tap comp_detail_invites", Until("comp_invites_invite"), "tap comp_invites_invite", UntilText("comp_invite_row", "Friend"),
-            Tap("comp_invite_row", "Friend"), "tap comp_invite_by_email", "type comp_invite_email guest@example.com", "tap comp_invite_email_add",
+            On("tap", "comp_invite_row", v => v.Says("Friend")), "tap comp_invite_by_email", "type comp_invite_email guest@example.com", "tap comp_invite_email_add",
             "tap comp_invite_by_email", "type comp_invite_email GUEST@example.com", "tap comp_invite_email_add", Until("comp_invite_email", v => ((TextView)v).Error != null),
-            "tap comp_invite_send", Until("comp_invites_pending"), "tap comp_invites_pending", Wait(() => Count("comp_invited") == 2), Typed(() => "tap comp_invited_more#" + Texts("comp_invited").FindIndex(t => t.Contains("guest@"))),
+            "tap comp_invite_send", Until("comp_invites_pending"), "tap comp_invites_pending", Wait(() => Count("comp_invited") == 2), On("tap", "comp_invited_more", v => v.Says("guest@"), rowOf: "comp_invited"),
             TapSheet("Revoke Invite"), Until("android:button1"), "tap android:button1", Wait(() => Count("comp_invited") == 1), "quit");
 
         // A second entry of the address was refused; the friend's invite is left.
@@ -353,7 +353,7 @@ public class CompetitionScreenJobs
             SignIn(guestEmail());
             return "tap tab_invites";
         }), Until("main_invites_badge", v => ((TextView)v).Text == "2"), Wait(() => Count("comp_invitation") == 2),
-            Typed(() => "tap comp_invitation_decline#" + Texts("comp_invitation").FindIndex(t => t.Contains(first.Title))), Wait(() => Count("comp_invitation") == 1),
+            On("tap", "comp_invitation_decline", v => v.Says(first.Title), rowOf: "comp_invitation"), Wait(() => Count("comp_invitation") == 1),
             Until("main_invites_badge", v => ((TextView)v).Text == "1"), "tap comp_invitation_accept", UntilText("comp_detail_header", "Invite Two"), Until("comp_detail_primary", v => ((TextView)v).Text == "Join Competition"),
             "tap comp_detail_primary", Until("comp_join_confirm"), "tap comp_join_confirm", UntilExact("comp_status", "Registered"), "quit");
 
@@ -388,20 +388,8 @@ public class CompetitionScreenJobs
     /// <summary>The command a step computes when it is read.</summary>
     private static Func<string> Typed(Func<string> command) => command;
 
-    /// <summary>Opens a screen by name, as the app does; "look".</summary>
-    private static Func<string> Open(string screen, object argument) => () => Opened(screen, argument);
-
-    private static string Opened(string screen, object argument)
-    {
-        Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(screen, argument));
-        return "look";
-    }
-
     /// <summary>Waits until a row of that id shows the text.</summary>
     private static Func<string> UntilText(string id, string text) => Wait(() => Texts(id).Any(t => t.Contains(text)));
-
-    /// <summary>Taps the first row of that id that shows the text.</summary>
-    private static Func<string> Tap(string id, string text) => () => $"tap {id}#{Texts(id).FindIndex(t => t.Contains(text))}";
 
     /// <summary>Waits until a row of that id shows exactly the text.</summary>
     private static Func<string> UntilExact(string id, string text) => Wait(() => Texts(id).Contains(text));
@@ -420,30 +408,9 @@ public class CompetitionScreenJobs
         Instrumentation.Current.RunOnMainSync(() =>
         {
             var number = int.TryParse(id, out var n) ? n : Instrumentation.Current.Application.Resources.GetIdentifier(id, "id", Instrumentation.Current.Application.PackageName);
-            Collect(Instrumentation.Current.Windows.Last().DecorView, number, texts);
+            texts.AddRange(Tree(Instrumentation.Current.Windows.Last().DecorView).Where(v => v.Id == number && Shown(v) != null).OfType<TextView>().Select(t => t.Text));
         });
         return texts;
-    }
-
-    private static void Collect(View view, int id, List<string> texts)
-    {
-        if (view.Visibility != ViewStates.Visible)
-        {
-            return;
-        }
-
-        if (view.Id == id && view is TextView text)
-        {
-            texts.Add(text.Text);
-        }
-
-        if (view is ViewGroup group)
-        {
-            for (var i = 0; i < group.ChildCount; i++)
-            {
-                Collect(group.GetChildAt(i), id, texts);
-            }
-        }
     }
 
     private static int Count(string id) => Texts(id).Count;

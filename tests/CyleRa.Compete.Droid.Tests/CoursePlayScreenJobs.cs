@@ -61,7 +61,7 @@ public class CoursePlayScreenJobs
     public async Task P3_SideGamesWithAStakeAndAChallengeStartTheRoundWithBoth()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await WithWageringRegion(() => RunAsync((Func<string>)ReloadRemoteConfig, signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_games",
+        var shown = await WithWageringRegion(() => RunAsync((Func<string>)RefetchRemoteConfig, signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_games",
             Until("play_game_row"), TapText("play_game_row", "Nassau"), Until("play_wager_amount"), "type play_wager_amount 5", Until("play_wager_total", v => Text(v).EndsWith("= 15")), "tap play_detail_add",
             Until("play_games_secondary"), TapText("play_game_row", "Stableford"), Until("play_wager_amount"), "tap play_detail_add",
             Until("play_games_selected", v => Text(v).Contains("Stableford")), Idle, "tap play_games_secondary", Until("play_challenge_row"), TapText("play_challenge_row", "Stableford"),
@@ -207,25 +207,7 @@ public class CoursePlayScreenJobs
     {
         var instrumentation = Android.App.Instrumentation.Current;
         var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
-        var found = new List<Android.Views.View>();
-        void Walk(Android.Views.View view)
-        {
-            if (view.Id == number)
-            {
-                found.Add(view);
-            }
-
-            if (view is Android.Views.ViewGroup group)
-            {
-                for (var i = 0; i < group.ChildCount; i++)
-                {
-                    Walk(group.GetChildAt(i));
-                }
-            }
-        }
-
-        Walk(instrumentation.Windows.Last().DecorView);
-        return found;
+        return Tree(instrumentation.Windows.Last().DecorView).Where(v => v.Id == number).ToList();
     }
 
     /// <summary>
@@ -252,15 +234,8 @@ public class CoursePlayScreenJobs
         finally
         {
             Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", null);
-            ReloadRemoteConfig();
+            RefetchRemoteConfig();
             File.Delete(file);
         }
-    }
-
-    /// <summary>The program fetches its remote configuration again (the program's services outlive one program here).</summary>
-    private static string ReloadRemoteConfig()
-    {
-        ((CyleRa.Compete.Services.RemoteConfig.BaseRemoteConfigService)Locator.Get<CyleRa.Compete.Models.IRemoteConfigService>()).InitializeAsync().GetAwaiter().GetResult();
-        return "look";
     }
 }

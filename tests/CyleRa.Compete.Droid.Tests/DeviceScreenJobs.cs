@@ -53,7 +53,7 @@ public class DeviceScreenJobs
     {
         var signUp = SignedOutGolfer(out var email);
         using var device = new Device(email(), SwingAndDoubleTaps);
-        var saved = await Locator.Get<IDataRecordsService>().GetDataRecordCount();
+        var saved = await SavedRecordings();
         var shown = await RunAsync(signUp, AccountTab(email), Until("more_developermode"), "tap more_developermode", "tap dev_datarecording", "motion",
             Shows("dev_rec_toggle", "Stop Recording"), Shows("dev_rec_double_taps", "Double taps: 2"), Shows("dev_rec_toggle", "Start Recording"),
             "type dev_rec_name Driver swing", "type dev_rec_position 1", "tap dev_rec_save", Shows("dev_rec_saved", "Saved \"Driver swing\""),
@@ -80,7 +80,7 @@ public class DeviceScreenJobs
         var ingest = Environment.GetEnvironmentVariable("CYLERA_INGEST_URL");
         try
         {
-            var saved = await Locator.Get<IDataRecordsService>().GetDataRecordCount();
+            var saved = await SavedRecordings();
             DataRecord record = null;
             var shown = await RunAsync(signUp, AccountTab(email), Until("more_developermode"), "tap more_developermode", "tap dev_datarecording", Until("dev_rec_save", v => !v.Enabled),
                 "tap dev_rec_toggle", Shows("dev_rec_sample", "samples"), "tap dev_rec_toggle", "tap dev_rec_save", Shows("dev_rec_saved", "Saved"),
@@ -179,6 +179,13 @@ public class DeviceScreenJobs
     /// <summary>Waits until the view of that id shows a text holding <paramref name="text"/>.</summary>
     private static Func<string> Shows(string id, string text) => Until(id, v => (v as TextView)?.Text?.Contains(text) == true);
 
+    /// <summary>The recordings the phone keeps (the program runs once first, so its services exist when this test runs alone).</summary>
+    private static async Task<int> SavedRecordings()
+    {
+        await RunAsync("quit");
+        return await Locator.Get<IDataRecordsService>().GetDataRecordCount();
+    }
+
     private static List<string> Logs() => Locator.Get<ILogService>().GetLogs().GetAwaiter().GetResult();
 
     /// <summary>
@@ -199,7 +206,7 @@ public class DeviceScreenJobs
             File.WriteAllText(settings, head.ToString());
             Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", settings);
             Environment.SetEnvironmentVariable("CYLERA_DEVICE_MOTION", motion);
-            FetchRemoteConfig();
+            RefetchRemoteConfig();
         }
 
         public void Dispose()
@@ -209,11 +216,9 @@ public class DeviceScreenJobs
                 Environment.SetEnvironmentVariable(Names[i], before[i]);
             }
 
-            FetchRemoteConfig();
+            RefetchRemoteConfig();
             File.Delete(settings);
         }
-
-        private static void FetchRemoteConfig() => (Locator.Get<CyleRa.Compete.Models.IRemoteConfigService>() as CyleRa.Compete.Services.RemoteConfig.BaseRemoteConfigService)?.InitializeAsync().GetAwaiter().GetResult();
     }
 
     /// <summary>

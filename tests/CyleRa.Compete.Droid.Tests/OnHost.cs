@@ -213,11 +213,28 @@ internal static class OnHost
     internal static int Row(string id, string text) => int.Parse(On("tap", id, v => v.Says(text))().Split('#')[1]);
 
     /// <summary>The view and the views under it, in the order the host prints them.</summary>
-    private static IEnumerable<Android.Views.View> Tree(Android.Views.View view) =>
+    internal static IEnumerable<Android.Views.View> Tree(Android.Views.View view) =>
         new[] { view }.Concat(view is Android.Views.ViewGroup group ? Enumerable.Range(0, group.ChildCount).SelectMany(i => Tree(group.GetChildAt(i))) : Enumerable.Empty<Android.Views.View>());
 
     /// <summary>The last screen the host printed.</summary>
     internal static string Last(string shown) => shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+
+    /// <summary>Opens the screen of that name (with that argument) as the app does, on the main thread; "look".</summary>
+    internal static string OpenScreen(string name, object argument = null)
+    {
+        Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(name, argument));
+        return "look";
+    }
+
+    /// <summary>
+    /// The program fetches its remote configuration again, from the settings CYLERA_HEAD_SETTINGS names (the program's
+    /// services outlive one program here; before the first program there is none, and its start reads them); "look".
+    /// </summary>
+    internal static string RefetchRemoteConfig()
+    {
+        (Locator.Get<CyleRa.Compete.Models.IRemoteConfigService>() as CyleRa.Compete.Services.RemoteConfig.BaseRemoteConfigService)?.InitializeAsync().GetAwaiter().GetResult();
+        return "look";
+    }
 
     /// <summary>Whether the view is a text showing that text.</summary>
     internal static bool Says(this Android.Views.View view, string text) => view is Android.Widget.TextView label && label.Text.Contains(text);

@@ -28,7 +28,7 @@ public class PlatformServiceJobs
         }), Until("logInBtn"), "quit");
 
         // The brand colour of the head's colors_theme.xml tints the screen; the placeholder logo shows.
-        var login = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+        var login = Last(shown);
         Assert.Contains("View (background #ff0b5fa5)", login);
         Assert.Contains("gnImage <bitmap 120x40>", login);
     }

@@ -53,14 +53,13 @@ public class ResultsScreenJobs
             LinkHandicap(email());
             Played.Start();
             Played.Score(_ => 4);
-            Open(RoundScorecardConfirmationScreen.Name, Played.End());
-            return "look";
+            return OpenScreen(RoundScorecardConfirmationScreen.Name, Played.End());
         }), Until("res_confirm_post", v => v.Enabled), "tap res_confirm_post", Until("res_post_scores", v => !string.IsNullOrEmpty(((TextView)v).Text)),
             "tap res_post_submit", Until("res_confirm_posted"), Until("res_confirm_post", v => !v.Enabled), "quit"));
 
         // The sheet showed the front, back and total; the confirmation the score posted.
         Assert.Contains("res_post_scores \"36  36  72\"", shown);
-        Assert.Contains($"res_confirm_posted \"{string.Format(TextResource.PostScoreHeaderText, 72)}\"", shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)));
+        Assert.Contains($"res_confirm_posted \"{string.Format(TextResource.PostScoreHeaderText, 72)}\"", Last(shown));
         // The provider keeps the score: its history has the round's revision.
         var history = await LinkedHandicapUtil.GetHandicapRevisionHistory();
         Assert.Equal(DateTime.Now.Date, Assert.Single(history.HandicapRevisions).RevisionDate.Date);
@@ -83,7 +82,7 @@ public class ResultsScreenJobs
         }), "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_player"), "tap res_sg_tab_games", Until("res_gl_golfer"), "quit"));
 
         // The linked golfer's finished round offers no posting here, and its games no results or payouts.
-        var last = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+        var last = Last(shown);
         Assert.Contains("res_sg_post [gone]", last);
         Assert.Contains("res_sg_results [gone]", last);
         Assert.DoesNotContain("res_po_row", last);
@@ -98,8 +97,7 @@ public class ResultsScreenJobs
         {
             SignIn(email());
             Played.Start();
-            Open(ShareRoundScreen.Name, null);
-            return "look";
+            return OpenScreen(ShareRoundScreen.Name);
         }), Until("res_share_link_text", v => !string.IsNullOrEmpty(((TextView)v).Text)), Until("res_share_privacy", v => ((TextView)v).Text == TextResource.Private), "tap res_share_privacy",
             Until("res_share_privacy", v => ((TextView)v).Text == TextResource.Public), (Func<string>)(() =>
             {
@@ -124,8 +122,7 @@ public class ResultsScreenJobs
             SignIn(email());
             Played.Start();
             Played.Score(hole => hole == 1 ? 6 : 0);
-            Open(ScoresGamesScreen.Name, null);
-            return "look";
+            return OpenScreen(ScoresGamesScreen.Name);
         }), Until("res_summary_players"), "back", Until("res_sg_player", v => ((TextView)v).Text?.Contains("6 -") == true), "back", (Func<string>)(() =>
         {
             Played.Score(hole => 4);
@@ -150,12 +147,11 @@ public class ResultsScreenJobs
             Played.AddGuest();
             Played.AddSideGame("Stroke Play");
             Played.Score(_ => 4, guest: _ => 5);
-            Open(ScoresGamesScreen.Name, null);
-            return "look";
+            return OpenScreen(ScoresGamesScreen.Name);
         }), Until("res_summary_players"), "back", Until("res_sg_tab_games"), "tap res_sg_tab_games", UntilRows("res_gl_golfer", 2), "quit");
 
         // The golfer's 72 (level par) leads the guest's 90.
-        var board = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)).Split('\n').Where(l => l.Contains("res_gl_golfer")).Select(l => l.Trim()).ToList();
+        var board = Last(shown).Split('\n').Where(l => l.Contains("res_gl_golfer")).Select(l => l.Trim()).ToList();
         Assert.Equal(new[] { "TextView#res_gl_golfer \"1  U. Golfer  18  E\"", "TextView#res_gl_golfer \"2  S. Guest  18  +18\"" }, board);
     }
 
@@ -177,7 +173,7 @@ public class ResultsScreenJobs
         }), "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_tab_games"), "tap res_sg_tab_games",
             Until("res_po_row"), UntilRows("res_pr_stage", 6), "quit"));
 
-        var last = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+        var last = Last(shown);
         // The golfer won the front and the round, the guest the back: 5 up in all; the guest owes them 5.
         Assert.Contains("res_pr_player \"1  Una Golfer  72 (72)  +5\"", last);
         Assert.Equal(new[] { "+ 5", "- 5", "+ 5" }, last.Split('\n').Where(l => l.Contains("res_pr_stage")).Take(3).Select(l => l.TrimEnd().TrimEnd('"').Split("  ").Last()));
@@ -209,7 +205,7 @@ public class ResultsScreenJobs
         var drawn = JniCallLog.Calls.Last(c => c.ToString().Contains("drawStatsCanvas"));
         Assert.Equal(new[] { 0f, 5.6f, 16.7f, 55.5f, 22.2f, 0f }, drawn.Arguments.Skip(2).Take(6).Select(a => MathF.Round((float)a, 1)));
         Assert.Contains("res_hist_row \"", shown);
-        Assert.Contains("Harbor Pines Golf Club  18 Holes  72", shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal)));
+        Assert.Contains("Harbor Pines Golf Club  18 Holes  72", Last(shown));
     }
 
     [Fact]
@@ -222,8 +218,7 @@ public class ResultsScreenJobs
             Played.Start();
             Played.AddGuest();
             Played.AddSideGame("Stableford");
-            Open(ScoresGamesScreen.Name, null);
-            return "look";
+            return OpenScreen(ScoresGamesScreen.Name);
         }), Until("res_summary_game"), "quit");
 
         Assert.Contains("res_summary_players \"2 golfers\"", shown);
@@ -235,12 +230,8 @@ public class ResultsScreenJobs
     {
         var instrumentation = Android.App.Instrumentation.Current;
         var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
-        IEnumerable<Android.Views.View> Tree(Android.Views.View view) => new[] { view }.Concat(view is Android.Views.ViewGroup group ? Enumerable.Range(0, group.ChildCount).SelectMany(i => Tree(group.GetChildAt(i))) : Enumerable.Empty<Android.Views.View>());
         return instrumentation.Windows.SelectMany(w => Tree(w.DecorView)).Count(v => v.Id == number && Shown(v) != null) >= count;
     });
-
-    /// <summary>Opens the screen as the area that leads to it would.</summary>
-    private static void Open(string screen, object argument) => Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(screen, argument));
 
     /// <summary>Links the signed-in golfer's handicap with the provider, as the linking screen does.</summary>
     private static void LinkHandicap(string email) =>

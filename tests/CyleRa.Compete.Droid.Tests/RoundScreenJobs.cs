@@ -67,22 +67,7 @@ public class RoundScreenJobs
     {
         var instrumentation = Android.App.Instrumentation.Current;
         var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
-        var found = new List<string>();
-        void Walk(Android.Views.View view)
-        {
-            if (view.Id == number && Shown(view) != null)
-            {
-                found.Add((view as Android.Widget.TextView)?.Text);
-            }
-
-            for (var i = 0; i < ((view as Android.Views.ViewGroup)?.ChildCount ?? 0); i++)
-            {
-                Walk(((Android.Views.ViewGroup)view).GetChildAt(i));
-            }
-        }
-
-        Walk(instrumentation.Windows.Last().DecorView);
-        return found;
+        return Tree(instrumentation.Windows.Last().DecorView).Where(v => v.Id == number && Shown(v) != null).Select(v => (v as Android.Widget.TextView)?.Text).ToList();
     }
 
     /// <summary>Waits until no view of that id is shown (a screen's busy indicator: its view model loaded).</summary>
@@ -90,8 +75,6 @@ public class RoundScreenJobs
 
     /// <summary>Waits until the texts of that id pass the check.</summary>
     private static Func<string> UntilTexts(string id, Func<IList<string>, bool> check, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => Wait(() => check(Texts(id)), line);
-
-    private static string Last(string shown) => shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
 
     private static RoundGame Game() => Locator.Get<IRoundScoringService>().GetRoundGame(true).GetAwaiter().GetResult();
 
@@ -125,11 +108,7 @@ public class RoundScreenJobs
     /// <summary>
     /// Opens the in-round scorecard (what the in-round scores and games screen shows) over the hole screen.
     /// </summary>
-    private static Func<string> Scorecard(string screen) => () =>
-    {
-        Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(screen, null));
-        return "look";
-    };
+    private static Func<string> Scorecard(string screen) => () => OpenScreen(screen);
 
     [Fact]
     public async Task P9_ScorecardTakesATypedScoreThenQuickInputScoresTwoHolesAndShowsTheTotals()
@@ -203,16 +182,13 @@ public class RoundScreenJobs
         Android.Views.View action = null;
         Wait(() =>
         {
-            var views = Views(Android.App.Instrumentation.Current.Windows.Last().DecorView).ToList();
+            var views = Tree(Android.App.Instrumentation.Current.Windows.Last().DecorView).ToList();
             action = views.OfType<Android.Widget.Button>().FirstOrDefault(b => b.Text == title && Shown(b) != null);
             seen?.AddRange(action == null ? Enumerable.Empty<string>() : views.OfType<Android.Widget.TextView>().Select(v => v.Text));
             return action != null;
         })();
         return "tap " + action.Id;
     };
-
-    private static IEnumerable<Android.Views.View> Views(Android.Views.View view) =>
-        new[] { view }.Concat(Enumerable.Range(0, (view as Android.Views.ViewGroup)?.ChildCount ?? 0).SelectMany(i => Views(((Android.Views.ViewGroup)view).GetChildAt(i))));
 
     [Fact]
     public async Task P11_RoundSettingsFromTheOptionsSwitchToMetresAndAutomaticScoringAndTheHoleShowsMetres()
@@ -358,7 +334,7 @@ public class RoundScreenJobs
                 return "look";
             }), StartedRound(email) }.Concat(ManageGolfers).Concat(new object[]
             {
-                "tap round_manage_add_golfer", UntilTexts("round_friends_golfer", r => r.Any(n => n.Contains(friend))), (Func<string>)(() => "tap round_friends_golfer#" + Texts("round_friends_golfer").ToList().FindIndex(n => n.Contains(friend))),
+                "tap round_manage_add_golfer", UntilTexts("round_friends_golfer", r => r.Any(n => n.Contains(friend))), On("tap", "round_friends_golfer", v => v.Says(friend)),
                 UntilTexts("round_friends_golfer", r => r.Any(n => n.Contains(friend) && n.EndsWith("\u2713"))), "tap round_friends_add_guest", Until("round_friends_form_contacts"), "tap round_friends_form_contacts",
                 Until("round_friends_form_email", v => ((Android.Widget.TextView)v).Text == rita), "tap round_friends_form_add", UntilTexts("round_friends_selected_golfer", r => r.Count == 2),
                 "tap round_friends_done", UntilTexts("round_manage_golfer", r => r.Count == 3), "quit",

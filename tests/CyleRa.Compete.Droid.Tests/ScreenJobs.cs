@@ -44,7 +44,7 @@ public class ScreenJobs
         var shown = await RunAsync(signUp, "tap tab_account", "tap resetPassword", (Func<string>)(() => "type email_address_ed " + email()), "tap continueBtn", Until("android:button1"), "quit");
 
         Assert.Contains("continueBtn", shown);
-        var last = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+        var last = Last(shown);
         Assert.Contains("button1", last);
     }
 
@@ -148,8 +148,7 @@ public class ScreenJobs
         {
             Befriend(email(), theirEmail());
             reservation = BookReservation();
-            Android.App.Instrumentation.Current.RunOnMainSync(() => MainActivity.Current.OpenScreen(MainActivity.ReservationScreen, reservation));
-            return "look";
+            return OpenScreen(MainActivity.ReservationScreen, reservation);
         }), Until("action_button"), "tap action_button", Until("nameProfile", v => ((Android.Widget.TextView)v).Text.Contains(other)), "tap selectable",
             "tap btn_add_email", Until("btn_accept"), "type email guest@example.com", "tap btn_accept", Wait(() => List("recyclerview_invitee")?.ChildCount == 2),
             On("tap", "textView", v => !v.Says("@")), Until("profile_name"), "tap btn_close", "tap btn_main_action", Until("action_button"), Wait(() => List("recyclerview")?.ChildCount == 2),
@@ -265,7 +264,7 @@ public class ScreenJobs
         Assert.Contains("firstNameField \"Ines\"", accountScreens.Last());
         Assert.Contains("genderSpinner [1]", accountScreens.Last());
         Assert.Contains("TextView \"California\"", accountScreens.Last());
-        var golf = shown.Substring(shown.LastIndexOf("----", StringComparison.Ordinal));
+        var golf = Last(shown);
         Assert.Contains($"TextView \"{CyleRa.Social.ViewModels.ProfileScreen.Util.ResourceUtil.GetSkillLevelString(Cylera.Social.Model.SkillLevel.Advanced)}\"", golf);
         Assert.Contains($"TextView \"{CyleRa.Social.ViewModels.ProfileScreen.Util.ResourceUtil.GetGolfFrequencyString(Cylera.Social.Model.GolfFrequency.OncePerWeek)}\"", golf);
         Assert.True(chipSelected);
