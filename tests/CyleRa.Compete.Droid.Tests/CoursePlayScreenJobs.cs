@@ -170,6 +170,20 @@ public class CoursePlayScreenJobs
         Assert.Contains(string.Format(TextResource.SideGameLimitSelectionTitle, "Traditional"), shown);
     }
 
+    [Fact]
+    public async Task P2_TheStartingHolePickedOnTheSetupIsWhereTheRoundStarts()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_starting_hole",
+            TapText("play_setup_pick", "Hole 10"), Until("play_setup_starting_hole", v => Text(v).EndsWith("Hole 10")), "tap play_setup_start", Until("round_title", v => Text(v) == "Hole 10"), "quit");
+
+        // The setup offered the round's 18 holes; the backend's player round starts at the pick.
+        Assert.Contains("TextView#play_setup_pick \"Hole 18\"", shown);
+        var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
+        var held = await Locator.Get<IGolfOutingsService>().GetGolfOutingRound(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
+        Assert.Equal((byte?)10, Assert.Single(held.PlayerRounds).StartingHole);
+    }
+
     /// <summary>
     /// The fresh golfer signs in through the app and opens the Play tab. The program's services stay in
     /// this process from one program to the next: the setup another test left is dropped, as a fresh

@@ -16,6 +16,8 @@ namespace CyleRa.Compete.CoursePlay.ViewManagers
 
         void ShowRoundTypeSelectView();
 
+        void ShowStartingHoleSelectView();
+
         void ShowTeesSelectView();
 
         void ShowScoringSelectView();

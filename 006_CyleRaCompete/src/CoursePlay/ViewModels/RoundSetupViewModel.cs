@@ -68,6 +68,11 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         /// </summary>
         public CourseItem SelectedCourse => RoundSetupService.SelectedGolfCourse == null ? null : new CourseItem(RoundSetupService.SelectedGolfCourse);
 
+        /// <summary>
+        /// The holes of the chosen round, for the starting-hole picker.
+        /// </summary>
+        public IList<int> StartingHoles => Enumerable.Range(1, 18).Where(x => IsHoleInRound(x, RoundTypeItem.Data)).ToList();
+
         protected Gender UserGender { get; set; } = Gender.Male;
 
         protected override bool CanStartRound => CourseItem.Data?.Data != null && TeeMarkerItem.Data != null;
@@ -90,6 +95,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
             CourseItem.Click = SelectCourse;
             RoundTypeItem.Click = SelectRoundType;
+            StartingHoleItem.Click = SelectStartingHole;
             TeeMarkerItem.Click = SelectTees;
             HandicapItem.Click = SelectScoring;
         }
@@ -103,6 +109,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         public void SelectCourse() => ShowIf(RoundSetupConfig.SelectedCourseEditable, ViewManager.ShowCourseSelectView);
 
         public void SelectRoundType() => ShowIf(RoundTypeItem.Enabled, ViewManager.ShowRoundTypeSelectView);
+
+        public void SelectStartingHole() => ShowIf(StartingHoleItem.Enabled, ViewManager.ShowStartingHoleSelectView);
 
         public void SelectTees() => ShowIf(TeeMarkerItem.Enabled, ViewManager.ShowTeesSelectView);
 

@@ -57,6 +57,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             viewModel ??= NewViewModel();
             Tap(Resource.Id.play_setup_course, () => viewModel.CourseItem.TriggerOnClick());
             Tap(Resource.Id.play_setup_holes, () => viewModel.RoundTypeItem.TriggerOnClick());
+            Tap(Resource.Id.play_setup_starting_hole, () => viewModel.StartingHoleItem.TriggerOnClick());
             Tap(Resource.Id.play_setup_tees, () => viewModel.TeeMarkerItem.TriggerOnClick());
             Tap(Resource.Id.play_setup_handicap, () => viewModel.HandicapItem.TriggerOnClick());
             Tap(Resource.Id.play_setup_games, () => Continue(viewModel.ContinueSetup), TextResource.AddGames);
@@ -95,6 +96,17 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             foreach (var roundType in viewModel.RoundTypeItem.RoundTypesList)
             {
                 options.Add((viewModel.RoundTypeItem.GetRoundTypeTitle(roundType), () => viewModel.SetRoundType(roundType)));
+            }
+
+            ShowPicker(options);
+        }
+
+        public void ShowStartingHoleSelectView()
+        {
+            var options = new List<(string, Action)>();
+            foreach (var hole in viewModel.StartingHoles)
+            {
+                options.Add((string.Format(TextResource.HoleTextFormat, hole), () => viewModel.SetStartingHole(hole)));
             }
 
             ShowPicker(options);
