@@ -352,14 +352,14 @@ public class AccountSettingsScreenJobs
     };
 
     /// <summary>Accepts the pools' data-sharing terms when they show (once per install).</summary>
-    private static Func<string> AcceptPoolsTerms => () => Shown(List("acct_pools_accept", typeof(Button))) != null ? "tap acct_pools_accept" : "look";
+    internal static Func<string> AcceptPoolsTerms => () => Shown(List("acct_pools_accept", typeof(Button))) != null ? "tap acct_pools_accept" : "look";
 
     /// <summary>How the privacy settings screen names a setting.</summary>
     private static string Named(PrivacySettingsEnum setting) => PrivacyUtil.GetPrivacySettingString(setting);
 
     private static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 8);
 
-    private static string WebPage(Android.Views.View view) => ((Android.Webkit.WebView)view).Url ?? string.Empty;
+    internal static string WebPage(Android.Views.View view) => ((Android.Webkit.WebView)view).Url ?? string.Empty;
 
     private static IList<Cylera.Notifications.Model.CustomerNotificationResponse> Feed() =>
         Locator.Get<INotificationService>().GetNotificaitonsAsync(new NotificationRequest { Offset = 0, Limit = 15 }).GetAwaiter().GetResult();

@@ -184,6 +184,18 @@ public class CoursePlayScreenJobs
         Assert.Equal((byte?)10, Assert.Single(held.PlayerRounds).StartingHole);
     }
 
+    [Fact]
+    public async Task H2_WagerOnThePlayTabOpensThePoolsSignInAndSignedInThePoolsLanding()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await WithWageringRegion(() => RunAsync((Func<string>)RefetchRemoteConfig, signUp, PlayTab(email), Until("play_wager"), Idle, "tap play_wager", Until("acct_pools_gamble"),
+            AccountSettingsScreenJobs.AcceptPoolsTerms, Until("acct_pools_log_in"), "tap acct_pools_log_in",
+            Until("acct_web_view", v => AccountSettingsScreenJobs.WebPage(v).StartsWith(CyleRa.Compete.Services.Pools.MELRONIXPoolsConstants.MELRONIXMagicUrl)), "quit"));
+
+        // WAGER says what it is.
+        Assert.Contains($"play_wager \"{TextResource.LandingViewWagerTitle}\\n{TextResource.LandingWagerDescription}\\n{TextResource.LandingWagerDetail}\"", shown);
+    }
+
     /// <summary>
     /// The fresh golfer signs in through the app and opens the Play tab. The program's services stay in
     /// this process from one program to the next: the setup another test left is dropped, as a fresh

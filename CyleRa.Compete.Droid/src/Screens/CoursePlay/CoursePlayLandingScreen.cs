@@ -23,7 +23,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
 {
     /// <summary>
     /// The Play tab (no view model takes its interface): resume the active round when there is one,
-    /// set up a casual round or a competition, select a course, and the wager (challenges) where the
+    /// set up a casual round or a competition, select a course, and the wager (the pools) where the
     /// wagering regions allow it. It reads the round and the wagering check through the core's services.
     /// </summary>
     public class CoursePlayLandingScreen : Fragment, ICoursePlayLandingViewManager
@@ -44,7 +44,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             Bind(Resource.Id.play_setup_round, TextResource.LandingGroupTitle, ContinueToSetupRoundView);
             Bind(Resource.Id.play_setup_competition, TextResource.LandingCompetitionTitle, ContinueToSetupCompetitionView);
             Bind(Resource.Id.play_course_select, TextResource.SelectCourse, ShowCourseSelectView);
-            Bind(Resource.Id.play_wager, TextResource.LandingViewWagerTitle, ContinueToWagerView);
+            Bind(Resource.Id.play_wager, $"{TextResource.LandingViewWagerTitle}\n{TextResource.LandingWagerDescription}\n{TextResource.LandingWagerDetail}", ContinueToWagerView);
             Bind(Resource.Id.play_resume, TextResource.ResumeRound, () => _ = ResumeRoundAsync());
             _ = LoadAsync(view);
             return view;
@@ -106,7 +106,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
 
         public void ContinueToSetupCompetitionView() => MainActivity.Current?.OpenScreen(SetupCompetitionScreen, null);
 
-        public void ContinueToWagerView() => MainActivity.Current?.OpenScreen(SelectChallengesScreen, null);
+        public void ContinueToWagerView() => MainActivity.Current?.OpenScreen(Settings.PoolsLoginScreen.Name, null);
 
         public void ShowPermissionAppSettings()
         {
