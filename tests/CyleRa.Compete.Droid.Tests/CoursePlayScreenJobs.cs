@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using CyleRa.Compete.Bootstrapping;
+using CyleRa.Compete.CoursePlay.Models;
 using CyleRa.Compete.DeepLinking.Models;
 using CyleRa.Compete.DeepLinking.Services;
 using CyleRa.Compete.DeepLinking.Util;
@@ -161,13 +162,15 @@ public class CoursePlayScreenJobs
         var signUp = SignedOutGolfer(out var email);
         var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_games",
             Until("play_game_row"), TapText("play_game_row", "Stroke Play"), Until("play_detail_add"), "tap play_detail_add", Until("play_games_selected", v => Text(v) == "Stroke Play"),
-            TapText("play_game_row", "Nassau"), Until("android:button1"), "tap android:button1", "quit");
+            TapText("play_game_row", "Nassau"), "quit");
 
-        // No wager on the Play tab, the plain game sheet, no challenges; Nassau is refused beside Stroke Play.
+        // No wager on the Play tab, the plain game sheet, no challenges; Nassau is refused beside Stroke Play; no row names a state.
         Assert.Contains("Button#play_wager [gone]", shown);
         Assert.DoesNotContain("play_wager_amount", shown);
         Assert.Contains("Button#play_games_secondary [gone]", shown);
-        Assert.Contains(string.Format(TextResource.SideGameLimitSelectionTitle, "Traditional"), shown);
+        Assert.Contains("TextView#play_game_row [disabled] \"Nassau\"", shown);
+        Assert.Contains("(nothing happens)", shown);
+        Assert.DoesNotContain(shown.Split('\n'), l => l.Contains("play_game_row") && Enum.GetNames<SideGameItemStatus>().Any(l.Contains));
     }
 
     [Fact]

@@ -79,7 +79,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
         }
 
         /// <summary>
-        /// The games by category (a game's state beside it), the games picked and the actions.
+        /// The games by category (a game that can't be added disabled, a picked one selected), the games picked and the actions.
         /// </summary>
         public void RefreshSideGameItems()
         {
@@ -95,7 +95,7 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
                 list.AddView(new TextView(view.Context) { Id = Resource.Id.play_list_header, Text = group.Title });
                 foreach (var item in group.Items)
                 {
-                    var row = new TextView(view.Context) { Id = Resource.Id.play_game_row, Text = item.Status == SideGameItemStatus.Unselected ? item.Name : $"{item.Name} ({item.Status})" };
+                    var row = new TextView(view.Context) { Id = Resource.Id.play_game_row, Text = item.Name, Enabled = item.Status != SideGameItemStatus.Disable, Selected = item.Status == SideGameItemStatus.Selected };
                     row.Click += (s, e) => item.TriggerOnClick();
                     list.AddView(row);
                 }
