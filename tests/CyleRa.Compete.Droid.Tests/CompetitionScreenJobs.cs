@@ -101,21 +101,45 @@ public class CompetitionScreenJobs
     }
 
     [Fact]
-    public async Task C4_SearchNearbyFindsACompetitionWithinTheDistanceSetAndNotOfAnotherFormat()
+    public async Task C4_SearchNearbyPagesThroughTheCompetitionsWithinTheDistanceSetAndTheFormatFilterFindsTheStablefordOne()
     {
         var seeker = Golfer(out var seekerEmail, "Seeker");
         var host = Golfer(out var email, "Host");
-        var title = "Open " + Guid.NewGuid().ToString("N")[..6];
-        var shown = await RunAsync(seeker, host, SignedIn(email, () =>
+        var title = "Lakeside Stableford " + Guid.NewGuid().ToString("N")[..6];
+        // The golfer is in Milwaukee, 73 mi from Lakeside Links, where 23 competitions start a day apart; the 22nd is Stableford.
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", "43.0389");
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", "-87.9065");
+        Environment.SetEnvironmentVariable("CYLERA_DEVICE_PERMISSION_LOCATIONWHENINUSE", "Granted");
+        string shown;
+        try
         {
-            Create(title);
-            SignIn(seekerEmail());
-            return "tap tab_competitions";
-        }), "tap comp_search_open", UntilText("comp_filter", "50 mi"), Until("comp_search_none"), "tap comp_filter#0", Until("comp_filter_from"), "type comp_filter_from 100", "tap comp_filter_apply",
-            UntilText("comp_result", title), "tap comp_filter#4", TapSheet("Stableford"), UntilText("comp_filter", "Stableford"), Wait(() => Texts("comp_result").All(t => !t.Contains(title))), "quit");
+            shown = await RunAsync(seeker, host, SignedIn(email, () =>
+            {
+                for (var day = 1; day <= 23; day++)
+                {
+                    Create(day == 22 ? title : "Lakeside Day " + day, course: 1003, set: s =>
+                    {
+                        s.Configuration.StartDateTimeUtc = DateTime.UtcNow.Date.AddDays(day);
+                        s.Configuration.EndDateTimeUtc = s.Configuration.StartDateTimeUtc.AddHours(6);
+                        s.SelectedGameFormat = day == 22 ? GameFormat.Stableford : GameFormat.Stroke;
+                    });
+                }
 
-        // New York is further than 50 miles from Harbor Pines, closer than 100; the competition is stroke play.
-        Assert.Contains("Harbor Pines Golf Club", shown);
+                SignIn(seekerEmail());
+                return "tap tab_competitions";
+            }), "tap comp_search_open", UntilText("comp_filter", "50 mi"), Until("comp_search_none"), "tap comp_filter#0", Until("comp_filter_from"), "type comp_filter_from 100", "tap comp_filter_apply",
+                Wait(() => Count("comp_result") == 10), "tap comp_result_more", Wait(() => Count("comp_result") == 20), "tap comp_result_more", Wait(() => Count("comp_result") == 23),
+                "tap comp_result_more", Wait(() => Count("comp_result_more") == 0), "tap comp_filter#4", TapSheet("Stableford"), Wait(() => Texts("comp_result") is [var only] && only.Contains(title)), "quit");
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_LATITUDE", null);
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_LONGITUDE", null);
+            Environment.SetEnvironmentVariable("CYLERA_DEVICE_PERMISSION_LOCATIONWHENINUSE", null);
+        }
+
+        // 50 mi found none; 100 mi all 23, ten a page, the Stableford one on the third; the Stableford filter found it alone.
+        Assert.Contains("Lakeside Links at Monona", Last(shown));
     }
 
     [Fact]
@@ -214,7 +238,6 @@ public class CompetitionScreenJobs
         CompetitionDetail created = null;
         var log = Path.GetTempFileName();
         Environment.SetEnvironmentVariable("CYLERA_DEVICE_ACTIVITY_LOG", log);
-        List<Android.Content.Intent> handed;
         try
         {
             await RunAsync(golfer, host, SignedIn(email, () =>
@@ -226,17 +249,19 @@ public class CompetitionScreenJobs
                 Until("comp_registered_calendar"), "tap comp_registered_calendar", "tap comp_registered_book", "tap comp_registered_close", On("tap", "comp_status", v => v.Says("Share")),
                 Wait(() => File.ReadAllText(log).Contains("share:")), Until("comp_detail_primary", v => ((TextView)v).Text == "Start Round"), "tap comp_detail_primary",
                 Until("main_screen_title", v => ((TextView)v).Text == "Round Setup"), "quit");
-            handed = Instrumentation.Current.ExternalIntents.ToList();
         }
         finally
         {
             Environment.SetEnvironmentVariable("CYLERA_DEVICE_ACTIVITY_LOG", null);
         }
 
-        // The share named the code, the calendar got the event, the browser the tee times; Start Round went on to the round's setup.
-        Assert.Contains($"find the competition use the following code {created.CompetitionSearchCode}", File.ReadAllText(log));
-        Assert.Contains(handed, i => i.Action == Android.Content.Intent.ActionInsert && i.Extras.GetString("title") == created.Title);
-        Assert.Contains(handed, i => i.Action == Android.Content.Intent.ActionView && i.Data.ToString().StartsWith("https://www.teetimes.example/tee-times/"));
+        // The share named the code, the calendar got the event (its name and times), the browser the tee times; Start Round went on to the round's setup.
+        var recorded = File.ReadAllText(log);
+        Assert.Contains($"find the competition use the following code {created.CompetitionSearchCode}", recorded);
+        Assert.Contains($"intent extra title: {created.Title}", recorded);
+        Assert.Contains($"intent extra beginTime: {DateTime.SpecifyKind(created.StartTimeUtc, DateTimeKind.Utc).ToLocalTime():yyyy-MM-dd HH:mm}", recorded);
+        Assert.Contains($"intent extra endTime: {DateTime.SpecifyKind(created.EndTimeUtc, DateTimeKind.Utc).ToLocalTime():yyyy-MM-dd HH:mm}", recorded);
+        Assert.Contains("intent: android.intent.action.VIEW https://www.teetimes.example/tee-times/", recorded);
     }
 
     [Fact]
@@ -418,14 +443,14 @@ public class CompetitionScreenJobs
     private static int Occurrences(string text, string part) => (text.Length - text.Replace(part, string.Empty).Length) / part.Length;
 
     /// <summary>
-    /// A competition at Harbor Pines made with the app's setup service by the golfer signed in.
+    /// A competition at Harbor Pines (or another course) made with the app's setup service by the golfer signed in.
     /// </summary>
-    private static CompetitionDetail Create(string title, CompetitionVisibility visibility = CompetitionVisibility.Public, bool started = false, TimeSpan? endsIn = null)
+    private static CompetitionDetail Create(string title, CompetitionVisibility visibility = CompetitionVisibility.Public, bool started = false, TimeSpan? endsIn = null, int course = 1001, Action<ICompetitionSetupService> set = null)
     {
         var setup = Locator.Get<ICompetitionSetupService>();
         setup.ResetCompetitionSetup();
         setup.SelectedVisibility = visibility;
-        setup.SelectedGolfCourses = new List<CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse.GolfCourse> { Locator.Get<IGolfCoursesService>().GetGolfCourseAsync(1001).GetAwaiter().GetResult() };
+        setup.SelectedGolfCourses = new List<CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfCourse.GolfCourse> { Locator.Get<IGolfCoursesService>().GetGolfCourseAsync(course).GetAwaiter().GetResult() };
         setup.Configuration.Title = title;
         setup.Configuration.Notes = "Play it down.";
         setup.Configuration.MaleTeeMarker = setup.Configuration.FemaleTeeMarker = "White";
@@ -440,6 +465,7 @@ public class CompetitionScreenJobs
             setup.Configuration.EntryCutoffMinutes = setup.Configuration.SubmissionCutoffMinutes = 0;
         }
 
+        set?.Invoke(setup);
         return setup.CreateCompetition().GetAwaiter().GetResult();
     }
 

@@ -169,8 +169,15 @@ namespace Android.App
             if (intent.ComponentType != null)
                 StartActivitySync(intent);
             else
+            {
                 lock (ui)
                     external.Add(intent);
+                // The device shows what it was handed, as Maui's share and browser do: the intent (a chooser's, the one
+                // it offers) with its data, then its extras, one line each.
+                var shown = intent.Chosen ?? intent;
+                Microsoft.Maui.DeviceSettings.Record(string.Join(Environment.NewLine, new[] { ("intent: " + shown.Action + " " + shown.Data).TrimEnd() }
+                    .Concat(shown.Extras?.KeySet().Select(key => $"intent extra {key}: {shown.Extras.Shown(key)}") ?? Enumerable.Empty<string>())));
+            }
         }
 
         /// <summary>Takes a finishing activity down and resumes the one below it.</summary>

@@ -147,6 +147,9 @@ namespace _Microsoft.Android.Resource.Designer
 
             // The more menu's My Competitions row (MoreMenuScreen names its rows more_<item>).
             public const int more_mycompetitions = 0x7f08e089;
+
+            // The competition search's More row (issue 31).
+            public const int comp_result_more = 0x7f08e0c1;
         }
 
         public partial class Layout
@@ -248,6 +251,7 @@ namespace _Microsoft.Android.Resource.Designer
             public const int comp_invite_remove = 0x7f0fe04a;
             public const int comp_accept = 0x7f0fe04b;
             public const int comp_decline = 0x7f0fe04c;
+            public const int comp_golfer = 0x7f0fe0c1;
         }
     }
 }

@@ -1,6 +1,9 @@
 // Stands in for Android.OS.Bundle (Mono.Android), the UI half: a map of keys to values.
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using Android.Provider;
 
 namespace Android.OS
 {
@@ -40,6 +43,10 @@ namespace Android.OS
 
         /// <summary>The value under a key when it has the asked type (a missing or other-typed key gives the default, as in Android).</summary>
         T Get<T>(string key, T defaultValue) => key != null && values.TryGetValue(key, out var value) && value is T typed ? typed : defaultValue;
+
+        /// <summary>The value under a key as the device shows it: a calendar event's begin and end time (ms since 1970) as the local time.</summary>
+        internal string Shown(string key) => values[key] is long ms && (key == CalendarContract.ExtraEventBeginTime || key == CalendarContract.ExtraEventEndTime)
+            ? DateTimeOffset.FromUnixTimeMilliseconds(ms).LocalDateTime.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture) : values[key]?.ToString();
 
         public override string ToString() => "Bundle[{" + string.Join(", ", values.Select(p => p.Key + "=" + p.Value)) + "}]";
     }

@@ -42,6 +42,7 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
         {
             viewModel = new CompetitionSearchViewModel(this, Locator.Get<ICompetitionLookupService>(), Locator.Get<IDeviceLocationManager>(), Locator.Get<IAuthenticationService>());
             SetText(Resource.Id.comp_search_place, SearchText);
+            OnClick(Resource.Id.comp_result_more, viewModel.LoadMore);
             OnClick(Resource.Id.comp_filter_apply, () =>
             {
                 Show(Resource.Id.comp_filter_panel, false);
@@ -68,14 +69,13 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
             }
 
             Show(Resource.Id.comp_search_none, list.ChildCount == 0);
+            Show(Resource.Id.comp_result_more, result.Count > 0);
         });
 
         /// <summary>
-        /// The results have no load-more row to remove.
+        /// No page is left: the More row under the results goes.
         /// </summary>
-        public void RemoveLoadMoreItem()
-        {
-        }
+        public void RemoveLoadMoreItem() => Ui(() => Show(Resource.Id.comp_result_more, false));
 
         public void ShowCompetitionDetail(long competitionId) => Ui(() => Open("competition_details", competitionId));
 

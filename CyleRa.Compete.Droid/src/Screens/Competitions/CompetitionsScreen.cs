@@ -125,7 +125,7 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
                         {
                             if (competition is OwnCompetitionItem own)
                             {
-                                Row(list, Resource.Id.comp_row, Line(own.CompetitionName, own.Hosting ? GetString(Resource.String.comp_hosting) : null, own.CourseName, own.Dates, string.Format(GetString(Resource.String.comp_golfers), own.ActiveEntries)), own.Action);
+                                Row(list, Resource.Id.comp_row, Line(own.CompetitionName, own.Hosting ? GetString(Resource.String.comp_hosting) : null, own.CourseName, own.Dates, string.Format(GetString(own.ActiveEntries == 1 ? Resource.String.comp_golfer : Resource.String.comp_golfers), own.ActiveEntries)), own.Action);
                                 Row(list, Resource.Id.comp_row_action, own.ButtonActionText, own.ButtonAction);
                             }
                             else if (competition is BaseCompetitionLoadMoreItem)

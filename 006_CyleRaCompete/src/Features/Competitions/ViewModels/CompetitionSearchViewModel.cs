@@ -296,7 +296,11 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
 
             RunOnUiThread(() =>
             {
-                this.ViewManager.LoadMoreCompetitionResponse(result);
+                // An empty page is the end, as in My Competitions: the load-more row goes.
+                if (result.Count == 0)
+                    this.ViewManager.RemoveLoadMoreItem();
+                else
+                    this.ViewManager.LoadMoreCompetitionResponse(result);
             });
         }
 
@@ -355,10 +359,12 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         }
 
         /// <summary>
-        /// Every filter change reloads from scratch, with the busy indicator shown first.
+        /// Every filter change reloads from scratch (from the first page), with the busy indicator
+        /// shown first.
         /// </summary>
         protected virtual void ReloadCompetitionsUsingFilters()
         {
+            this.page = 1;
             RunOnUiThread(() =>
             {
                 this.ViewManager.IsBusy(true);

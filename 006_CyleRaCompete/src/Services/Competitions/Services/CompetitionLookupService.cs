@@ -134,8 +134,9 @@ namespace CyleRa.Compete.Services.Competitions.Services
 
         /// <summary>
         /// Searches open competitions around the search's place. The geo search sends the place,
-        /// radius, start-date window and paging; the format, visibility, price and customer filters
-        /// and the sort rules are applied to the page that comes back.
+        /// radius, start-date window and customer; its pages are fetched until a short one, the
+        /// format, visibility and price filters and the sort rules are applied to all of them, and
+        /// the page asked for is cut from what is left (so a filtered page holds the filter's hits).
         /// </summary>
         public async Task<IList<DistanceSortSearchResult<CompetitionDetail>>> SearchLookUpCompetitions(
             CompetitionDistSearch search)
@@ -147,7 +148,7 @@ namespace CyleRa.Compete.Services.Competitions.Services
 
             var query = new GraphCompetitionSearchQuery
             {
-                Paging = new PagingParameter { Page = search.Page, ResultsPerPage = search.RecordsPerPage },
+                Paging = new PagingParameter { Page = 1, ResultsPerPage = search.RecordsPerPage },
                 GeoCoordinate = new CyleRa.Services.Graph.Abstractions.V2.Models.Generic.GeoCoordinate
                 {
                     Lat = (float) (search.Facility?.Latitude ?? 0),
@@ -166,9 +167,18 @@ namespace CyleRa.Compete.Services.Competitions.Services
                 CustomerIdFilter = search.CustomerId?.ToString(),
             };
 
-            var searchResults = await CompetitionsService.SearchCompetitionsAsync(query);
-            IEnumerable<DistanceSortSearchResult<CompetitionDetail>> results = searchResults?.GetDistanceSortResults()
-                ?? new List<DistanceSortSearchResult<CompetitionDetail>>();
+            var hits = new List<DistanceSortSearchResult<CompetitionDetail>>();
+            IList<DistanceSortSearchResult<CompetitionDetail>> fetched;
+            do
+            {
+                fetched = (await CompetitionsService.SearchCompetitionsAsync(query))?.GetDistanceSortResults()
+                    ?? new List<DistanceSortSearchResult<CompetitionDetail>>();
+                hits.AddRange(fetched);
+                query.Paging.Page++;
+            }
+            while (fetched.Count > 0 && fetched.Count == search.RecordsPerPage);
+
+            IEnumerable<DistanceSortSearchResult<CompetitionDetail>> results = hits;
 
             results = results.Where(x => x.Data != null);
             if (search.CompetitionFormats?.Count > 0)
@@ -209,7 +219,7 @@ namespace CyleRa.Compete.Services.Competitions.Services
                 }
             }
 
-            return (ordered ?? results).ToList();
+            return (ordered ?? results).Skip((search.Page - 1) * search.RecordsPerPage).Take(search.RecordsPerPage).ToList();
         }
     }
 }
