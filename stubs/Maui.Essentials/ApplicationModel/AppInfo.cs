@@ -1,12 +1,16 @@
-// Stands in for Microsoft.Maui.ApplicationModel.AppInfo: the running app's facts, read from the app's own entry
-// assembly as a desktop build of the real library does (no setting changes them).
+// Stands in for Microsoft.Maui.ApplicationModel.AppInfo: the running app's facts, read from the app's own assembly (the
+// loaded one that ships an Android manifest, the head the host runs; else the entry assembly) as a desktop build of the
+// real library reads its entry assembly (no setting changes them).
+using System;
+using System.Linq;
 using System.Reflection;
 
 namespace Microsoft.Maui.ApplicationModel
 {
     public static class AppInfo
     {
-        private static Assembly App => Assembly.GetEntryAssembly() ?? typeof(AppInfo).Assembly;
+        private static Assembly App => AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => !a.IsDynamic && a.GetManifestResourceNames().Contains("AndroidManifest.xml"))
+            ?? Assembly.GetEntryAssembly() ?? typeof(AppInfo).Assembly;
 
         public static string PackageName => App.GetName().Name;
 
