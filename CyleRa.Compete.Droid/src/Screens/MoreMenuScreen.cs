@@ -15,7 +15,7 @@ namespace CyleRa.Compete.Droid.Screens
     /// <summary>
     /// The Account tab signed in: the more menu (006's MoreMenuViewModel). The name opens the
     /// personal profile, the account button the account edit screen, a feature row its feature;
-    /// the account area's own screens that nothing else opens have a button each.
+    /// the account area's own screens that nothing else opens have a button each, signed in.
     /// </summary>
     public class MoreMenuScreen : Fragment, IMoreMenuViewManager
     {
@@ -77,6 +77,11 @@ namespace CyleRa.Compete.Droid.Screens
             view.FindViewById<TextView>(Resource.Id.more_account).Text = viewModel.AccountActionText;
             view.FindViewById<TextView>(Resource.Id.more_log_in_out).Text = viewModel.LogInOrOutActionText;
             view.FindViewById(Resource.Id.more_create_account).Visibility = viewModel.CreateAccountActionVisible ? ViewStates.Visible : ViewStates.Gone;
+            // The account area's own rows are a signed-in golfer's: they show where Create Account does not.
+            foreach (var row in new[] { Resource.Id.acct_more_suggested_friends, Resource.Id.acct_more_activity, Resource.Id.acct_more_notifications, Resource.Id.acct_more_review })
+            {
+                view.FindViewById(row).Visibility = viewModel.CreateAccountActionVisible ? ViewStates.Gone : ViewStates.Visible;
+            }
         }
 
         public void IsBusy(bool isBusy)
