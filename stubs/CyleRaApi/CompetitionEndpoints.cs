@@ -356,7 +356,7 @@ namespace CyleRaApi
             app.MapPost(C + "/{id:int}/invites", async (HttpContext x, int id) =>
             {
                 var r = await Read<SendCompetitionInviteRequest>(x);
-                return With(x, store, id, true, (c, me) => SendInvites(x, store, c, me.Value, r));
+                return With(x, store, id, true, (c, me) => SendInvites(app, x, store, c, me.Value, r));
             });
             app.MapGet(C + "/{id:int}/invites", (HttpContext x, int id) => With(x, store, id, true, (c, me) =>
             {
@@ -521,7 +521,7 @@ namespace CyleRaApi
             return Ok(ToEntry(x, c, e));
         }
 
-        private static IResult SendInvites(HttpContext x, Store store, Comp c, Guid me, SendCompetitionInviteRequest r)
+        private static IResult SendInvites(WebApplication app, HttpContext x, Store store, Comp c, Guid me, SendCompetitionInviteRequest r)
         {
             if (c.Host != me && !(c.AllowNonAdminInvites && c.EntryOf(me) is { IsActive: true }))
             {
@@ -556,6 +556,17 @@ namespace CyleRaApi
                 {
                     sent.Add(invite);
                 }
+                // The invited customer's feed tells them, the notice naming the competition by its search code.
+                var sender = Caller(x).Account;
+                NotificationEndpoints.Notify(app, customer?.ToString(), Cylera.Notifications.Model.Enums.NotificationType.CompetitionInviteRecieved, $"{sender.FirstName} {sender.LastName} invited you to {c.Title}", me.ToString(),
+                    new Cylera.Notifications.Model.CustomerNotificationCompetitionInvite
+                    {
+                        Competition = new() { EasySearchCode = c.SearchCode, Name = c.Title, CompetitionId = c.Id, StartTimeUtc = c.Start, EndTimeUtc = c.End },
+                        CreatedOnUtc = invite.Created,
+                        Sender = new() { CustomerId = me, FirstName = sender.FirstName, LastName = sender.LastName },
+                        Recipient = new() { CustomerId = customer ?? Guid.Empty },
+                        RecipientEmailAddress = email
+                    });
             }
             return Ok(sent.Select(i => ToInvite(x, c, i)).ToList());
         }

@@ -79,7 +79,7 @@ namespace CyleRaApi
                 };
                 store.Requests.Add(request);
                 NotificationEndpoints.Notify(app, other.CustomerId, Cylera.Notifications.Model.Enums.NotificationType.FriendRequestRecieved,
-                    $"{me.Details.FirstName} {me.Details.LastName} sent you a friend request", me.CustomerId);
+                    $"{me.Details.FirstName} {me.Details.LastName} sent you a friend request", me.CustomerId, FriendRequestNotice(me, other));
                 return Ok(Request(request));
             }));
 

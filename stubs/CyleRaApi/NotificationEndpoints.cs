@@ -1,6 +1,7 @@
 // Stand-in for the CyleRa notification feed that 027's INotificationApiProviderRefit calls
 // (/{app}/feed, unseen-unread-count, mark-seen/read, delete-notification): each customer's feed is kept
-// in memory and filled by the other areas (a friend request sent shows in the invitee's feed). Also the e-mail
+// in memory and filled by the other areas (a friend request sent shows in the invitee's feed, a competition invite in the
+// invitee's), each notice with the data of its kind. Also the e-mail
 // notification service that 006's ICompeteNotificationApiRefit posts app feedback to (POST /notifications/email).
 using System.Text.Json;
 using Cylera.Notifications.Model;
@@ -24,9 +25,9 @@ namespace CyleRaApi
         private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<WebApplication, Store> Stores = new();
 
         /// <summary>
-        /// Adds a notification at the top of a customer's feed.
+        /// Adds a notification at the top of a customer's feed, with the data of its kind (what a tapped notice opens).
         /// </summary>
-        public static void Notify(WebApplication app, string customerId, NotificationType type, string description, string sentBy)
+        public static void Notify(WebApplication app, string customerId, NotificationType type, string description, string sentBy, CustomerNotificationBase data)
         {
             if (customerId == null || !Stores.TryGetValue(app, out var store)) return;
             var id = Guid.NewGuid();
@@ -34,7 +35,7 @@ namespace CyleRaApi
             {
                 store.Feed(customerId).Insert(0, new CustomerNotificationResponse
                 {
-                    Id = id, ActivityId = id.ToString(), Type = type, SentBy = sentBy, Time = DateTime.UtcNow, DefaultDescription = description
+                    Id = id, ActivityId = id.ToString(), Type = type, SentBy = sentBy, Time = DateTime.UtcNow, DefaultDescription = description, Data = data
                 });
             }
         }
@@ -97,7 +98,13 @@ namespace CyleRaApi
                     var feed = Feed(context);
                     if (feed == null) return Results.Unauthorized();
                     int start = Guid.TryParse(fromId, out var from) ? Math.Max(feed.FindIndex(n => n.Id == from), 0) : 0;
-                    var page = feed.Skip(start + Math.Max(offset, 0)).Take(limit <= 0 ? feed.Count : limit).ToList();
+                    // Each notice's data is written as its own kind, "$type" naming it for 006's notification converter.
+                    var page = feed.Skip(start + Math.Max(offset, 0)).Take(limit <= 0 ? feed.Count : limit).Select(n =>
+                    {
+                        var node = JsonSerializer.SerializeToNode(n, CustomerEndpoints.JsonOut);
+                        node["data"] = n.Data == null ? null : GraphAnswers.Typed(n.Data, CustomerEndpoints.JsonOut);
+                        return node;
+                    }).ToList();
                     return Results.Json(page, CustomerEndpoints.JsonOut);
                 }
             });

@@ -28,6 +28,15 @@ namespace CyleRaApi
             public readonly HashSet<long> DismissedSuggestions = new();
         }
 
+        /// <summary>
+        /// A friend request's notice data: who asked whom.
+        /// </summary>
+        private static Cylera.Notifications.Model.CustomerNotificationFriendRequest FriendRequestNotice(Profile from, Profile to) => new()
+        {
+            Sender = new() { CustomerId = Guid.Parse(from.CustomerId), FirstName = from.Details.FirstName, LastName = from.Details.LastName, Avatar = from.Details.AvatarUrl },
+            Recipient = new() { CustomerId = Guid.Parse(to.CustomerId), FirstName = to.Details.FirstName, LastName = to.Details.LastName, Avatar = to.Details.AvatarUrl, Email = to.Details.Email }
+        };
+
         private sealed class Invite
         {
             public long InviteId;
@@ -335,7 +344,8 @@ namespace CyleRaApi
                     };
                     store.Requests.Add(request);
                     NotificationEndpoints.Notify(app, store.Profiles[invitee].CustomerId, Cylera.Notifications.Model.Enums.NotificationType.FriendRequestRecieved,
-                        $"{request.InviterProfile.FirstName} {request.InviterProfile.LastName} sent you a friend request", store.Profiles[create.InviterProfileId].CustomerId);
+                        $"{request.InviterProfile.FirstName} {request.InviterProfile.LastName} sent you a friend request", store.Profiles[create.InviterProfileId].CustomerId,
+                        FriendRequestNotice(store.Profiles[create.InviterProfileId], store.Profiles[invitee]));
                     return Results.Json(request, JsonOut);
                 }
             });
