@@ -150,6 +150,9 @@ namespace CyleRa.Compete.Droid
             // The more menu's Privacy item (and the account-settings link) is the settings list, whose
             // Social Preferences row opens 028's privacy settings.
             ["feature_privacy"] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.GeneralSettingsScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Settings.AboutScreen.Name] = items => new global::CyleRa.Compete.Droid.Screens.Settings.AboutScreen(items as IList<global::CyleRa.Compete.Base.Models.ViewItem>),
+            [global::CyleRa.Compete.Droid.Screens.Settings.HandicapRevisionsScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.HandicapRevisionsScreen(),
+            [global::CyleRa.Compete.Droid.Screens.Settings.GolferLookupScreen.Name] = _ => new global::CyleRa.Compete.Droid.Screens.Settings.GolferLookupScreen(),
 
             // Developer tools (Screens/Developer)
             ["feature_developermode"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.DeveloperModeScreen(),

@@ -3,7 +3,7 @@
 // ILinkedHandicapApi and ICustomerProfileApi's e-mail lookup) and for OpenWeatherMap's current-weather call.
 // Courses, side-game templates and each course's weather come from Data/courses.json; outings, rounds, scores,
 // side games and challenges live in memory per host and every total, leaderboard and payout is computed from them.
-// The handicap provider is a plain stand-in: a golfer record per customer, posted scores kept. Not the real server.
+// The handicap provider is a plain stand-in: a golfer record per customer (found by Handicap ID, last name and state), posted scores kept. Not the real server.
 // This file: the shared store and answers, courses and weather; the other CoursePlay*Endpoints.cs files hold the rest.
 using System.Text.Json;
 using System.Text.Json.Serialization;

@@ -564,6 +564,24 @@ namespace CyleRaApi
                         : NotFound("golfer");
                 }
             });
+            // The linked golfers of that Handicap ID, last name (its start), state and country (their customer's address).
+            app.MapGet(golfer + "/search", (HttpContext context, string provider, string golferId, string lastName, string state, string country, int page, int recordsPerPage) =>
+            {
+                if (CustomerEndpoints.GetSignedInCustomer(context) == null)
+                {
+                    return NotSignedIn();
+                }
+                bool Is(string value, string wanted) => string.IsNullOrWhiteSpace(wanted) || string.Equals(value, wanted.Trim(), StringComparison.OrdinalIgnoreCase);
+                lock (store)
+                {
+                    var found = store.Golfers
+                        .Select(p => (Golfer: p.Value, CustomerEndpoints.FindCustomer(context, c => c.CustomerID == p.Key.ToString())?.Address))
+                        .Where(p => Provider.Equals(provider, StringComparison.OrdinalIgnoreCase) && Is(p.Golfer.GolferId, golferId) && Is(p.Address?.StateProvinceCode, state) && Is(p.Address?.Country, country)
+                            && (string.IsNullOrWhiteSpace(lastName) || p.Golfer.LastName?.StartsWith(lastName.Trim(), StringComparison.OrdinalIgnoreCase) == true))
+                        .Select(p => new GolferBase { GolferId = p.Golfer.GolferId, FirstName = p.Golfer.FirstName, LastName = p.Golfer.LastName, Gender = p.Golfer.Gender, HandicapIndexValue = p.Golfer.HandicapIndexValue, HandicapIndexDisplay = p.Golfer.HandicapIndexDisplay });
+                    return Ok(GraphAnswers.Page(found, page, recordsPerPage));
+                }
+            });
         }
 
         #endregion

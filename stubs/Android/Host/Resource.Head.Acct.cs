@@ -125,6 +125,15 @@ namespace _Microsoft.Android.Resource.Designer
             // The more menu's rows of the account area's features (MoreMenuScreen names a row "more_<item>").
             public const int more_linkedaccounts = 0x7f08a077;
             public const int more_myhandicapindex = 0x7f08a078;
+            public const int acct_about_list = 0x7f08a321;
+            public const int acct_about_item = 0x7f08a322;
+            public const int acct_revisions = 0x7f08a323;
+            public const int acct_revision = 0x7f08a324;
+            public const int acct_lookup_last_name = 0x7f08a325;
+            public const int acct_lookup_state = 0x7f08a326;
+            public const int acct_lookup_search = 0x7f08a327;
+            public const int acct_lookup_golfers = 0x7f08a328;
+            public const int acct_lookup_golfer = 0x7f08a329;
         }
 
         public partial class Layout
@@ -147,6 +156,9 @@ namespace _Microsoft.Android.Resource.Designer
             public const int screen_linked_handicap_home = 0x7f0ba00f;
             public const int screen_pools_login = 0x7f0ba010;
             public const int screen_review_app = 0x7f0ba011;
+            public const int screen_about = 0x7f0ba320;
+            public const int screen_handicap_revisions = 0x7f0ba321;
+            public const int screen_golfer_lookup = 0x7f0ba322;
         }
 
         public partial class String
@@ -192,6 +204,11 @@ namespace _Microsoft.Android.Resource.Designer
             public const int acct_review_thanks = 0x7f0fa026;
             public const int acct_review_done = 0x7f0fa027;
             public const int acct_suggest_dismiss = 0x7f0fa028;
+            public const int screen_handicap_revisions = 0x7f0fa320;
+            public const int screen_golfer_lookup = 0x7f0fa321;
+            public const int acct_lookup_state = 0x7f0fa322;
+            public const int acct_lookup_search = 0x7f0fa323;
+            public const int acct_lookup_none = 0x7f0fa324;
         }
     }
 }

@@ -12,7 +12,8 @@ namespace CyleRa.Compete.Droid.Screens.Settings
     /// <summary>
     /// The linked handicap's home (006's LinkedHandicapHomeViewModel), the more menu's My Handicap
     /// Index (where handicaps link) and the linked accounts' link: the golfer, their Handicap Index
-    /// and its revisions, the action tiles, and Start a Round.
+    /// and its revisions, the action tiles (Post Score opens the past rounds, Revision History the
+    /// revisions, Golfer Lookup the lookup), and Start a Round.
     /// </summary>
     public class LinkedHandicapHomeScreen : Fragment, ILinkedHandicapHomeViewManager
     {
@@ -44,7 +45,9 @@ namespace CyleRa.Compete.Droid.Screens.Settings
             foreach (var item in items)
             {
                 var row = new TextView(view.Context) { Id = Resource.Id.acct_home_item, Text = item.ItemText };
-                row.Click += (s, e) => item.ClickAction?.Invoke();
+                // The view model sets no ClickAction: a row opens by its type.
+                row.Click += (s, e) => MainActivity.Current?.OpenScreen(item.HandicapHomeType == LinkedHandicapHomeType.PostScore ? Results.RoundHistoryScreen.Name
+                    : item.HandicapHomeType == LinkedHandicapHomeType.RevisionHistory ? HandicapRevisionsScreen.Name : GolferLookupScreen.Name, null);
                 list.AddView(row);
             }
         });
