@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using Android.Content;
 using Android.Runtime;
+using Android.Telephony;
 using AndroidX.Fragment.App;
 using AndroidX.Preference;
 using Com.Solvitro.Solnezo.Headless.Public;
@@ -16,7 +17,7 @@ namespace CyleRa.Compete.Droid.Services
     /// Privacy choices through the consent SDK (011): started with the app, initialised once the SDK
     /// answers its start; the consent strings are those the SDK keeps under the IAB keys in the app's
     /// default shared preferences; the banner and preference centre are the SDK's. The regime follows
-    /// the device's region.
+    /// the device's country.
     /// </summary>
     public class PrivacyService : IPrivacyService
     {
@@ -57,7 +58,10 @@ namespace CyleRa.Compete.Droid.Services
             return service;
         }
 
-        private static string Region => RegionInfo.CurrentRegion.TwoLetterISORegionName;
+        /// <summary>
+        /// The device's country (its network's), not the machine's locale.
+        /// </summary>
+        private string Region => ((TelephonyManager)context.GetSystemService(Context.TelephonyService)).NetworkCountryIso.ToUpperInvariant();
 
         public bool DidInitialise() => initialised;
 

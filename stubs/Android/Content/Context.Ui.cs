@@ -40,6 +40,8 @@ namespace Android.Content
 
         public const string ClipboardService = "clipboard";
 
+        public const string TelephonyService = "phone";
+
         public ContentResolver ContentResolver { get; } = new ContentResolver();
 
         /// <summary>The app's cache folder (under the machine's temp folder, one per package).</summary>
@@ -53,7 +55,7 @@ namespace Android.Content
             }
         }
 
-        /// <summary>A system service by name (the keyboard, the vibrator, the motion sensors, the clipboard); null for one the stand-in's device lacks.</summary>
+        /// <summary>A system service by name (the keyboard, the vibrator, the motion sensors, the clipboard, telephony); null for one the stand-in's device lacks.</summary>
         public virtual Java.Lang.Object GetSystemService(string name)
         {
             return name == InputMethodService ? Views.InputMethods.InputMethodManager.Instance
@@ -61,6 +63,7 @@ namespace Android.Content
                 : name == VibratorManagerService ? new Android.OS.VibratorManager()
                 : name == SensorService ? Android.Hardware.SensorManager.Device
                 : name == ClipboardService ? ClipboardManager.Device
+                : name == TelephonyService ? Android.Telephony.TelephonyManager.Device
                 : (Java.Lang.Object)null;
         }
 
