@@ -31,7 +31,7 @@ using Constants = CyleRa.Compete.Services.WKWs.Constants;
 using IFriendRequestService = Cylera.Social.Services.IFriendRequestService;
 
 /// <summary>
-/// Jobs A8, S2, S4, S8, S11-S13, H1, H2, H4-H6 and D7: the account, social, handicap, pools and
+/// Jobs A8, A9, S2, S4, S8, S11-S13, H1, H2, H4-H6 and D7: the account, social, handicap, pools and
 /// settings screens on the host (typed commands), against the backend stand-in.
 /// </summary>
 public class AccountSettingsScreenJobs
@@ -150,9 +150,12 @@ public class AccountSettingsScreenJobs
             sent.Task.WaitAsync(TimeSpan.FromSeconds(10)).GetAwaiter().GetResult();
             requests.FriendRequestResponse -= onSent;
             return "look";
-        }), AccountTab(email), "tap acct_more_notifications", Until("acct_notice_text"), "tap acct_notice_text", Wait(() => Feed().Single().IsRead), "tap acct_notice_delete", Until("acct_notice_empty"), "quit");
+        }), AccountTab(email), "tap acct_more_notifications", Until("acct_notice_text"), "tap acct_notice_text", Wait(() => Feed().Single().IsRead), Until("tab_invites", v => v.Selected),
+            "tap tab_account", "tap acct_more_notifications", Until("acct_notice_text"), "tap acct_notice_delete", Until("acct_notice_empty"), "quit");
 
         Assert.Contains($"acct_notice_text \"Una {other} sent you a friend request", shown);
+        // The friend request's notice opened the Invites tab.
+        Assert.Contains("main_screen_title \"Invites\"", shown);
         Assert.Empty(Feed());
     }
 
@@ -301,9 +304,9 @@ public class AccountSettingsScreenJobs
             Until("acct_web_view", v => WebPage(v) == TextResource.PrivacyPolicyUrl), "back", Wait(() => Row("acct_setting", TextResource.ConnectedAccounts) >= 0), TapBeside("acct_setting", "acct_setting", TextResource.ConnectedAccounts),
             Until("acct_account_title"), "quit");
 
-        var inUs = Locator.Get<CyleRa.Business.Privacy.IPrivacyService>().IsInUs();
         Assert.Contains($"acct_setting \"{TextResource.TermsOfUse}\"", shown);
-        Assert.Equal(inUs, shown.Contains($"acct_setting \"{TextResource.CANotice}\""));
+        // The device's country (COUNTRY_CODE: New York's US), not the machine's locale, gives the US list.
+        Assert.Contains($"acct_setting \"{TextResource.CANotice}\"", shown);
         // Outside the handicap and wagering regions there is no account to link here.
         Assert.Contains($"acct_account_title \"{TextResource.ConnectedAccountsEmptyTitle}\"", shown);
     }
@@ -329,6 +332,56 @@ public class AccountSettingsScreenJobs
     }
 
     [Fact]
+    public async Task A9_AboutFromTheMoreMenuShowsTheAppsNameVersionAndLegalLinksInTheWebView()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, AccountTab(email), Until("more_about"), "tap more_about", Until("acct_about_item"), TapBeside("acct_about_item", "acct_about_item", TextResource.PrivacyPolicy),
+            Until("acct_web_view", v => WebPage(v) == TextResource.PrivacyPolicyUrl), "quit");
+
+        Assert.Contains($"acct_about_item \"CyleRa Compete {Microsoft.Maui.ApplicationModel.AppInfo.VersionString}\"", shown);
+        Assert.Contains($"acct_about_item \"{TextResource.TermsOfUse}\"", shown);
+    }
+
+    [Fact]
+    public async Task A9_SignedOutTheMoreMenuOffersAboutAndPrivacyWithoutTheAccountRows()
+    {
+        var shown = await RunAsync(SignedOut, "tap tab_account", Until("logInBtn"), "back", Until("more_title", v => v.Says("Guest")), Until("more_privacy"), "quit");
+
+        var last = Last(shown);
+        Assert.Contains("more_about \"About\"", last);
+        foreach (var row in new[] { "acct_more_suggested_friends", "acct_more_activity", "acct_more_notifications", "acct_more_review" })
+        {
+            Assert.Contains(row + " [gone]", last);
+        }
+    }
+
+    [Fact]
+    public async Task H1_InCanadaTheHandicapHomesPostScoreOpensThePastRounds()
+    {
+        var last = Last(await OnHandicapHome("Post Score", "Golfer", Until("res_hist_empty")));
+
+        Assert.Contains("main_screen_title \"Round History\"", last);
+    }
+
+    [Fact]
+    public async Task H1_InCanadaTheHandicapHomesRevisionHistoryListsTheRevisions()
+    {
+        var last = Last(await OnHandicapHome("Revision History", "Golfer", Until("acct_revision")));
+
+        // No score is posted yet: the list says where revisions will show.
+        Assert.Contains($"acct_revision \"{TextResource.CardStartRoundTitle}\"", last);
+    }
+
+    [Fact]
+    public async Task H1_InCanadaTheHandicapHomesGolferLookupFindsTheLinkedGolferByLastNameAndState()
+    {
+        var name = "Look" + Unique();
+        var last = Last(await OnHandicapHome("Golfer Lookup", name, "type acct_lookup_last_name " + name, "type acct_lookup_state TX", "tap acct_lookup_search", Until("acct_lookup_golfer")));
+
+        Assert.Contains($"acct_lookup_golfer \"Una {name}  7654321  {TextResource.NA}\"", last);
+    }
+
+    [Fact]
     public async Task D7_TheWebViewLoadsAPageOpensADeepLinkInTheAppAndFollowsOtherLinks()
     {
         var signUp = SignedOutGolfer(out var email, "Webview");
@@ -343,6 +396,22 @@ public class AccountSettingsScreenJobs
         // The deep link opened the golfer's profile in the app and the page stayed (the web view never showed it); the other link loaded.
         var pages = shown.Split('\n').Where(l => l.Contains("WebView#acct_web_view")).Select(l => l.Substring(l.LastIndexOf(' ') + 1)).Where(p => p.StartsWith("http")).Distinct();
         Assert.Equal(new[] { TextResource.TermsOfUseUrl, "https://www.cylera.example/about" }, pages);
+    }
+
+    /// <summary>
+    /// In Canada (a handicap region), a new golfer of that last name who let the app place them links a handicap, opens My
+    /// Handicap Index from the more menu and taps the home's row, then the lines; what the screen showed.
+    /// </summary>
+    private static Task<string> OnHandicapHome(string row, string lastName, params object[] lines)
+    {
+        var signUp = SignedOutGolfer(out var email, lastName);
+        return ResultsScreenJobs.InCanada(() => RunAsync(new object[] { signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            ResultsScreenJobs.LinkHandicap(email());
+            Locator.Get<IDeviceLocationManager>().RequestAuthorization().GetAwaiter().GetResult();
+            return "tap tab_account";
+        }), Until("more_myhandicapindex"), "tap more_myhandicapindex", Until("acct_home_item"), On("tap", "acct_home_item", v => v.Says(row)) }.Concat(lines).Append("quit").ToArray()));
     }
 
     private static Func<string> SignedOut => () =>

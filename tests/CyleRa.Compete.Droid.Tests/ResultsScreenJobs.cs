@@ -234,14 +234,14 @@ public class ResultsScreenJobs
     });
 
     /// <summary>Links the signed-in golfer's handicap with the provider, as the linking screen does.</summary>
-    private static void LinkHandicap(string email) =>
+    internal static void LinkHandicap(string email) =>
         Locator.Get<ILinkedHandicapService>().RequestHandicapAccessAsync(new GolferAccessRequest { Email = email }, "GHIN", "7654321").GetAwaiter().GetResult();
 
     /// <summary>
     /// Runs the programs with the device in Toronto: in Canada, which the head's remote configuration lists as a
     /// wagering and a handicap-posting region (the device's own place, New York, is in neither).
     /// </summary>
-    private static async Task<string> InCanada(Func<Task<string>> run)
+    internal static async Task<string> InCanada(Func<Task<string>> run)
     {
         var place = new Dictionary<string, string> { ["LATITUDE"] = "43.6532", ["LONGITUDE"] = "-79.3832", ["COUNTRY_CODE"] = "CA" };
         foreach (var (name, value) in place)
