@@ -358,7 +358,7 @@ public class AccountSettingsScreenJobs
     [Fact]
     public async Task H1_InCanadaTheHandicapHomesPostScoreOpensThePastRounds()
     {
-        var last = Last(await OnHandicapHome("Post Score", "Golfer", Until("res_hist_empty")));
+        var last = Last(await OnHandicapHome("Post Score", "Golfer", Unique(), Until("res_hist_empty")));
 
         Assert.Contains("main_screen_title \"Round History\"", last);
     }
@@ -366,7 +366,7 @@ public class AccountSettingsScreenJobs
     [Fact]
     public async Task H1_InCanadaTheHandicapHomesRevisionHistoryListsTheRevisions()
     {
-        var last = Last(await OnHandicapHome("Revision History", "Golfer", Until("acct_revision")));
+        var last = Last(await OnHandicapHome("Revision History", "Golfer", Unique(), Until("acct_revision")));
 
         // No score is posted yet: the list says where revisions will show.
         Assert.Contains($"acct_revision \"{TextResource.CardStartRoundTitle}\"", last);
@@ -375,10 +375,10 @@ public class AccountSettingsScreenJobs
     [Fact]
     public async Task H1_InCanadaTheHandicapHomesGolferLookupFindsTheLinkedGolferByLastNameAndState()
     {
-        var name = "Look" + Unique();
-        var last = Last(await OnHandicapHome("Golfer Lookup", name, "type acct_lookup_last_name " + name, "type acct_lookup_state TX", "tap acct_lookup_search", Until("acct_lookup_golfer")));
+        var (name, id) = ("Look" + Unique(), Unique());
+        var last = Last(await OnHandicapHome("Golfer Lookup", name, id, "type acct_lookup_last_name " + name, "type acct_lookup_state TX", "tap acct_lookup_search", Until("acct_lookup_golfer")));
 
-        Assert.Contains($"acct_lookup_golfer \"Una {name}  7654321  {TextResource.NA}\"", last);
+        Assert.Contains($"acct_lookup_golfer \"Una {name}  {id}  {TextResource.NA}\"", last);
     }
 
     [Fact]
@@ -399,16 +399,17 @@ public class AccountSettingsScreenJobs
     }
 
     /// <summary>
-    /// In Canada (a handicap region), a new golfer of that last name who let the app place them links a handicap, opens My
-    /// Handicap Index from the more menu and taps the home's row, then the lines; what the screen showed.
+    /// In Canada (a handicap region), a new golfer of that last name who let the app place them links a handicap of that ID
+    /// (with no scores posted), opens My Handicap Index from the more menu and taps the home's row, then the lines; what the
+    /// screen showed.
     /// </summary>
-    private static Task<string> OnHandicapHome(string row, string lastName, params object[] lines)
+    private static Task<string> OnHandicapHome(string row, string lastName, string golferId, params object[] lines)
     {
         var signUp = SignedOutGolfer(out var email, lastName);
         return ResultsScreenJobs.InCanada(() => RunAsync(new object[] { signUp, (Func<string>)(() =>
         {
             SignIn(email());
-            ResultsScreenJobs.LinkHandicap(email());
+            ResultsScreenJobs.LinkHandicap(email(), golferId);
             Locator.Get<IDeviceLocationManager>().RequestAuthorization().GetAwaiter().GetResult();
             return "tap tab_account";
         }), Until("more_myhandicapindex"), "tap more_myhandicapindex", Until("acct_home_item"), On("tap", "acct_home_item", v => v.Says(row)) }.Concat(lines).Append("quit").ToArray()));

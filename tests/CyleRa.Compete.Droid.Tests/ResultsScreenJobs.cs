@@ -233,9 +233,9 @@ public class ResultsScreenJobs
         return instrumentation.Windows.SelectMany(w => Tree(w.DecorView)).Count(v => v.Id == number && Shown(v) != null) >= count;
     });
 
-    /// <summary>Links the signed-in golfer's handicap with the provider, as the linking screen does.</summary>
-    internal static void LinkHandicap(string email) =>
-        Locator.Get<ILinkedHandicapService>().RequestHandicapAccessAsync(new GolferAccessRequest { Email = email }, "GHIN", "7654321").GetAwaiter().GetResult();
+    /// <summary>Links the signed-in golfer's handicap (that Handicap ID) with the provider, as the linking screen does.</summary>
+    internal static void LinkHandicap(string email, string golferId = "7654321") =>
+        Locator.Get<ILinkedHandicapService>().RequestHandicapAccessAsync(new GolferAccessRequest { Email = email }, "GHIN", golferId).GetAwaiter().GetResult();
 
     /// <summary>
     /// Runs the programs with the device in Toronto: in Canada, which the head's remote configuration lists as a
