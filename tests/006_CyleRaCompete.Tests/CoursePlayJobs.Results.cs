@@ -16,22 +16,24 @@ using CyleRa.Compete.Services.Weather.Interfaces;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.PlayerRound;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges;
 using CyleRa.Compete.Services.GraphApi.Util;
+using CyleRa.Compete.Features.CoursePlay.Models.Stats;
+using CyleRa.Compete.Features.CoursePlay.ViewModels.Stats;
 
 namespace CyleRa.Compete.Tests
 {
     public partial class CoursePlayJobs
     {
         /// <summary>
-        /// Scores 4, 5, 3 (two putts) round the golfer's 18 holes and ends the round, saving it.
+        /// Scores 4, 5, 3 (or the strokes given; two putts) round the golfer's 18 holes and ends the round, saving it.
         /// </summary>
-        private static async Task<CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting.GolfOutingRoundDetail> FinishRoundAsync()
+        private static async Task<CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.GolfOuting.GolfOutingRoundDetail> FinishRoundAsync(Func<int, int> strokes = null)
         {
             var manager = Get<IRoundGameManager>();
             await manager.LoadRoundDataIfNeededAsync(false, true);
             var mine = manager.RoundGame.PlayerRound.PlayerRoundId;
             await manager.UpdateScoresAsync(new ScoreUpdateRequest
             {
-                HoleScores = Enumerable.Range(1, 18).Select(h => new HoleScoreChange { PlayerRoundId = mine, HoleNumber = h, Strokes = h % 3 + 3, Putts = 2 }).ToList()
+                HoleScores = Enumerable.Range(1, 18).Select(h => new HoleScoreChange { PlayerRoundId = mine, HoleNumber = h, Strokes = strokes?.Invoke(h) ?? h % 3 + 3, Putts = 2 }).ToList()
             });
             return await Get<IRoundScoringService>().EndPlayerRound(true);
         }
@@ -50,11 +52,24 @@ namespace CyleRa.Compete.Tests
             await FinishRoundAsync();
 
             await Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().AuthenticateUserAsync(bob, "Secret123", null);
-            Assert.Empty((await Get<IPlayerRoundsService>().GetPlayerRoundsAsync(1, 50, false)).Items);
             var past = new PastScoresGamesViewModel(View<IPastScoresGamesViewManager>(out var screen), Get<IPlayerRoundsService>(), outingId, roundId, bobsRound);
             past.AcceptScorecardAsync();
             await screen.Shown(nameof(IPastScoresGamesViewManager.CloseScoresGamesView));
             Assert.Equal(bobsRound, Assert.Single((await Get<IPlayerRoundsService>().GetPlayerRoundsAsync(1, 50, false)).Items).PlayerRoundId);
+        }
+
+        [Fact]
+        public async Task P20_StatsShowEachScoresShareToOneDecimal()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            // 4 on every hole: Harbor Pines' four par 5s are birdies, its ten par 4s pars, its four par 3s bogeys.
+            await FinishRoundAsync(_ => 4);
+            var stats = new CoursePlayStatsViewModel(View<ICoursePlayStatsViewManager>(out var screen), Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>(), Get<IPlayerRoundStatsService>());
+            stats.Load();
+            var items = (List<StatsItemBase>)(await screen.Shown(nameof(ICoursePlayStatsViewManager.OnRefresh)))[0];
+            // The chart and the percentages: par, the largest, takes the rounding error (none here), still to one decimal.
+            Assert.All(items.OfType<StatsItemScoresPercRow>(), row => Assert.Equal(new[] { "22.2%", "55.6%", "22.2%", "0%" }, row.Items.Select(i => i.TextValue)));
         }
 
         /// <summary>

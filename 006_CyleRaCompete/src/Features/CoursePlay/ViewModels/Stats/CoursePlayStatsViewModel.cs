@@ -659,8 +659,9 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Stats
                 }
             }
 
-            // After rounding, adjust the highest percentage to account for the rounding error
-            percentages[maxIndex] += total;
+            // After rounding, adjust the highest percentage to account for the rounding error,
+            // rounded again to one decimal (the sum of doubles leaves a tail, 55.599999999999994)
+            percentages[maxIndex] = Math.Round(percentages[maxIndex] + total, 1, MidpointRounding.AwayFromZero);
 
             return percentages;
         }
