@@ -303,7 +303,8 @@ public class RoundScreenJobs
             TapAction(CyleRa.Compete.Util.TextResource.AreYouSureChangeGroupConfirm), UntilTexts("round_manage_group", r => r.Count == 2), "quit",
         }).ToArray());
 
-        // The guest joined the golfer's group, then moved to a group of their own.
+        // The form's text is styled (its HTML is not shown); the guest joined the golfer's group, then moved to a group of their own.
+        Assert.Contains("round_friends_form_description \"Enter guest details below or add from contacts\"", shown);
         Assert.Contains("round_change_group_group \"\u2713 Group One  2 player(s)\"", shown);
         var groups = Game().GolfOutingRound.PlayerRounds.GroupBy(r => r.GolfOutingInfo.GolfOutingRoundTeeGroupId).ToList();
         Assert.Equal(2, groups.Count);

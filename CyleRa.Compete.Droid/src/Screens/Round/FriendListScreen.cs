@@ -10,6 +10,7 @@ using CyleRa.Compete.Features.Friends.ViewModels;
 using CyleRa.Compete.Social.Models;
 using CyleRa.Services.Graph.Abstractions.V1.Models.Form;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;
+using Cylera.Mobile.Services.Common.Droid.Util;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
@@ -269,7 +270,7 @@ namespace CyleRa.Compete.Droid.Screens.Round
             modifying = contact;
             gender = contact?.OffPlatformContact?.Gender;
             SetText(Resource.Id.round_friends_form_title, contact == null ? viewModel.GuestInviteSectionTitle : viewModel.GuestInviteSectionModifyTitle);
-            SetText(Resource.Id.round_friends_form_description, viewModel.GuestInviteSectionDescription);
+            Find<TextView>(Resource.Id.round_friends_form_description).TextFormatted = HtmlUtil.CreateHtmlSpan(viewModel.GuestInviteSectionDescription);
             SetText(Resource.Id.round_friends_form_add, viewModel.GuestInviteSectionActionTitle);
             SetText(Resource.Id.round_friends_form_first, contact?.OffPlatformContact?.FirstName ?? string.Empty);
             SetText(Resource.Id.round_friends_form_last, contact?.OffPlatformContact?.LastName ?? string.Empty);
