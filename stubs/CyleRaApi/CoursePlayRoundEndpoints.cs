@@ -150,7 +150,7 @@ namespace CyleRaApi
                 r.Finalized ? Fail(StatusCodes.Status400BadRequest, "The player round is finalized.")
                 : r.Player.CustomerId == me || r.Round.Outing.IsMember(me) ? change() : Fail(StatusCodes.Status403Forbidden, "The player round belongs to another customer.");
 
-            // The golfer's rounds: those of outings they host, and scorecards others kept for them once accepted.
+            // The golfer's rounds, scorecards others kept for them among them (to keep or delete).
             app.MapGet(root, (HttpContext context, int page, int recordsPerPage, bool? finalizedOnly) =>
             {
                 if (CustomerId(CustomerEndpoints.GetSignedInCustomer(context)) is not { } me)
@@ -159,7 +159,7 @@ namespace CyleRaApi
                 }
                 lock (store)
                 {
-                    var mine = store.PlayerRounds.Where(r => !r.Deleted && r.Player.CustomerId == me && (r.Accepted || r.Round.Outing.Admin == me) && (finalizedOnly != true || r.Finalized))
+                    var mine = store.PlayerRounds.Where(r => !r.Deleted && r.Player.CustomerId == me && (finalizedOnly != true || r.Finalized))
                         .OrderByDescending(r => r.TeeTime)
                         .Select(r =>
                         {
@@ -262,6 +262,16 @@ namespace CyleRaApi
                         return Fail(StatusCodes.Status400BadRequest, "A round without scores can't be finalized.");
                     }
                     r.Finalized = true;
+                    // The host's saved card is final for the registered golfers of their group whose scores they kept (who took
+                    // up no card of their own): those golfers keep or delete it.
+                    if (r.Player.CustomerId == me && r.Round.Outing.Admin == me)
+                    {
+                        foreach (var kept in store.RoundsOf(r.Round).Where(k => k != r && k.Player.CustomerId != null && !k.Accepted && k.Scores.Count > 0
+                            && r.Round.Groups.Any(g => g.PlayerIds.Contains(r.Player.Id) && g.PlayerIds.Contains(k.Player.Id))))
+                        {
+                            kept.Finalized = true;
+                        }
+                    }
                     return Ok(ToDetail(store, r));
                 })));
 

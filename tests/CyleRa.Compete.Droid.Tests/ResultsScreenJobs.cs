@@ -85,6 +85,8 @@ public class ResultsScreenJobs
         var last = Last(shown);
         Assert.Contains("res_sg_post [gone]", last);
         Assert.Contains("res_sg_results [gone]", last);
+        // The golfer's own card is no scorecard kept for them: nothing to keep or delete.
+        Assert.Contains("res_sg_delete [gone]", last);
         Assert.DoesNotContain("res_po_row", last);
     }
 
@@ -114,24 +116,29 @@ public class ResultsScreenJobs
     }
 
     [Fact]
-    public async Task P17_ReadTheScoresLiveThenThePastRoundFromTheHistoryAndDeleteIt()
+    public async Task P17_ReadTheScoresLiveThenTheGolferWhoseCardWasKeptDeletesItFromTheirHistory()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await RunAsync(signUp, (Func<string>)(() =>
+        var bobSignUp = SignedOutGolfer(out var bob, "Player");
+        var shown = await RunAsync(signUp, bobSignUp, (Func<string>)(() =>
         {
+            SignIn(bob());
+            var friend = Auth.GetUserProfileAsync().GetAwaiter().GetResult();
             SignIn(email());
             Played.Start();
+            Played.AddGuest(new RecentSocialInteractionCustomerProfileEntry { CustomerProfile = new() { CustomerId = new Guid(friend.Guid), FirstName = friend.FirstName, LastName = friend.LastName, EmailAddress = bob(), PrimaryHandicap = new() } });
             Played.Score(hole => hole == 1 ? 6 : 0);
             return OpenScreen(ScoresGamesScreen.Name);
         }), Until("res_summary_players"), "back", Until("res_sg_player", v => ((TextView)v).Text?.Contains("6 -") == true), "back", (Func<string>)(() =>
         {
             Played.Score(hole => 4);
             Played.End();
+            SignIn(bob());
             return "tap tab_play";
-        }), "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_player", v => ((TextView)v).Text?.Contains(" 36 36 72") == true),
+        }), "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_delete"),
             "tap res_sg_delete", Until("res_hist_empty"), "quit");
 
-        // Live, the first hole's 6; past, the full card; deleted, gone from the golfer's rounds.
+        // Live, the first hole's 6; past, the card Una Golfer kept for Una Player is in Una Player's history; deleted, gone from their rounds.
         Assert.Contains("res_sg_player \"Una Golfer  6 - - - - - - - - - - - - - - - - -  6 0 6 (6)\"", shown);
         Assert.Empty((await Locator.Get<IPlayerRoundsService>().GetPlayerRoundsAsync(1, 50, null)).Items);
     }
@@ -329,13 +336,13 @@ public class ResultsScreenJobs
             }
         }
 
-        /// <summary>Adds the guest Sam Guest to the golfer's group on the manage-golfers screen (P13's path).</summary>
-        public static void AddGuest()
+        /// <summary>Adds the guest Sam Guest (or the golfer given) to the golfer's group on the manage-golfers screen (P13's path).</summary>
+        public static void AddGuest(RecentSocialInteractionProfileEntryBase golfer = null)
         {
             var golfers = new ManageRoundGolfersViewModel(Standin.Of<IManageRoundGolfersViewManager>(out _));
             golfers.Initialize().GetAwaiter().GetResult();
             Held();
-            var guest = new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = new OffPlatformContact { FirstName = "Sam", LastName = "Guest" } };
+            var guest = golfer ?? new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = new OffPlatformContact { FirstName = "Sam", LastName = "Guest" } };
             golfers.AddGolfersAsync(golfers.PlayerRoundsByGroupId.Keys.First() ?? 0, new() { guest }).GetAwaiter().GetResult();
         }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CyleRa.Compete.Bootstrapping;
@@ -39,6 +40,14 @@ namespace CyleRa.Compete.Droid.Screens.Results
         public override async Task UpdateUiAsync()
         {
             await base.UpdateUiAsync();
+            // Keeping and deleting answer a shared scorecard another golfer kept for this golfer.
+            var round = OutingRound?.PlayerRounds?.FirstOrDefault(r => r.PlayerRoundId == RoundIds[2]);
+            var keptForThem = round?.SharedScorecardId != null && round.PlayerCustomerId != OutingRound.CreatedBy?.CustomerId;
+            OnUi(() =>
+            {
+                Show(Resource.Id.res_sg_keep, keptForThem);
+                Show(Resource.Id.res_sg_delete, keptForThem);
+            });
             wageringAllowed = await ViewModel.HasSideGamesAsync() && await WageringUtil.IsWagerOptionEnable(new CancellationTokenSource());
         }
 
