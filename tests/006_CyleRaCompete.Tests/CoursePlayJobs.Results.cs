@@ -68,7 +68,7 @@ namespace CyleRa.Compete.Tests
             var stats = new CoursePlayStatsViewModel(View<ICoursePlayStatsViewManager>(out var screen), Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>(), Get<IPlayerRoundStatsService>());
             stats.Load();
             var items = (List<StatsItemBase>)(await screen.Shown(nameof(ICoursePlayStatsViewManager.OnRefresh)))[0];
-            // The chart and the percentages: par, the largest, takes the rounding error (none here), still to one decimal.
+            // The chart and the percentages: par, the largest, takes the rounding error (0 here, though the doubles' sum leaves a tail), still to one decimal.
             Assert.All(items.OfType<StatsItemScoresPercRow>(), row => Assert.Equal(new[] { "22.2%", "55.6%", "22.2%", "0%" }, row.Items.Select(i => i.TextValue)));
         }
 
