@@ -162,6 +162,16 @@ public class DeviceScreenJobs
     }
 
     [Fact]
+    public async Task H3_ATappedNotificationWhoseDataIsNoNoticeChangesNothing()
+    {
+        var shown = await RunAsync(Until("tab_play"), "notification {\"Data\":\"this is not json\"}", "quit");
+
+        // On a device an exception out of the activity is a crash; the host shows its message.
+        Assert.DoesNotContain("invalid JSON", shown);
+        Assert.Contains("main_screen_title \"Play\"", Last(shown));
+    }
+
+    [Fact]
     public async Task H7_TheDeveloperToolsKeepAToggleCopyADeviceLogAndAskBeforeCrashing()
     {
         var signUp = SignedOutGolfer(out var email);

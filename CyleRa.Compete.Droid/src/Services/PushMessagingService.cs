@@ -50,7 +50,18 @@ namespace CyleRa.Compete.Droid.Services
             var payload = new NotificationPayload(data.KeySet().ToDictionary(key => key, key => data.GetString(key)));
             if (payload.TryGetValue(NoticeDataKey, out var notice))
             {
-                CustomerNotificationUtil.HandleNotification(new CustomerNotificationResponse { Data = JsonSerializer.Deserialize<CustomerNotificationBase>(notice, NoticeJson) });
+                CustomerNotificationBase content;
+                try
+                {
+                    content = JsonSerializer.Deserialize<CustomerNotificationBase>(notice, NoticeJson);
+                }
+                catch (Exception ex) when (ex is JsonException || ex is InvalidOperationException)
+                {
+                    // Data that is no customer notice opens nothing, as a notice of an unknown kind does.
+                    return;
+                }
+
+                CustomerNotificationUtil.HandleNotification(new CustomerNotificationResponse { Data = content });
             }
             else
             {
