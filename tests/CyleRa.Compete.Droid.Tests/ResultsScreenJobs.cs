@@ -225,6 +225,16 @@ public class ResultsScreenJobs
         Assert.Contains("res_summary_game \"Stableford\"", shown);
     }
 
+    [Fact]
+    public async Task P20_TheStatsTabLeftWhileItLoadsTellsNothingWhenTheGolferComesBack()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, AccountTab(email), "tap tab_stats", "tap tab_invites", "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_empty"), "quit");
+
+        // The Stats tab disposed its first view model when it left: that load, ended after, tells nothing.
+        Assert.DoesNotContain("android:title \"Error\"", shown);
+    }
+
     /// <summary>Waits (up to 10 s) until that many views of that id are shown.</summary>
     private static Func<string> UntilRows(string id, int count) => Wait(() =>
     {

@@ -95,9 +95,13 @@ namespace CyleRa.Compete.Base.ViewModels
 
         public virtual void HandleError(Exception error)
         {
-            // Loading is cleared before the error is reported, which also raises LoadingComplete.
+            // Loading is cleared before the error is reported, which also raises LoadingComplete. A
+            // view model disposed since (its screen left while it loaded) tells the golfer nothing.
             IsLoading = false;
-            ErrorUtil.HandleError(error);
+            if (BaseViewManager != null)
+            {
+                ErrorUtil.HandleError(error);
+            }
         }
 
         public virtual void PresentAlert(Alert alert)
