@@ -81,6 +81,18 @@ namespace CyleRa.Compete.Droid.Services
             else if (linkPort != 0)
             {
                 Connect();
+                _ = Task.Run(async () =>
+                {
+                    // The phone's program may start (or start again) later: the watch connects whenever it is not connected.
+                    while (true)
+                    {
+                        await Task.Delay(250);
+                        if (writer == null)
+                        {
+                            Connect();
+                        }
+                    }
+                });
             }
 
             StateChanged?.Invoke(this, State);
@@ -106,16 +118,10 @@ namespace CyleRa.Compete.Droid.Services
         }
 
         /// <summary>
-        /// Writes the message to the other program; the watch first connects if the phone's program
-        /// was not running before. False when the other program cannot be reached.
+        /// Writes the message to the other program. False when the other program cannot be reached.
         /// </summary>
         private bool Send(Message message)
         {
-            if (!listens && writer == null)
-            {
-                Connect();
-            }
-
             lock (gate)
             {
                 try
