@@ -105,6 +105,13 @@ public class WatchAppService : IWatchAppService
                 break;
 
             case CommandType.RoundGameUpdate:
+                // The watch opens the round on its current hole, where the phone resumes it: the hole goes first.
+                await RoundGameManager.LoadRoundDataIfNeededAsync(false, false);
+                if (RoundGameManager.RoundGame != null)
+                {
+                    await PushAsync(CommandType.RoundGameState, new RoundStateInfo { CurrentHole = RoundGameManager.SelectedHole });
+                }
+
                 await ReplyAsync(message, command, new RoundGameInfo { RoundGame = await GetWatchRoundGameAsync() });
                 break;
 

@@ -92,6 +92,9 @@ public class WatchRoundGameManager : BaseRoundGameManager, IWatchRoundGameManage
         
     private void OnCurrentHoleChanged(object? sender, int currentHole)
     {
+        // The phone names the round's hole when the watch first asks for the round: before the
+        // round has loaded, that is the hole it opens on.
+        _selectedHole ??= currentHole;
         SelectedHole = currentHole;
     }
 
