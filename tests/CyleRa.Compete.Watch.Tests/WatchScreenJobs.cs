@@ -90,4 +90,90 @@ public class WatchScreenJobs
         Assert.DoesNotContain("watch_quick_primary", before);
         Assert.Contains("watch_quick_primary", after);
     }
+
+    [Fact]
+    public async Task D9_AWatchStartedBeforeThePhoneReachesQuickPlayOnceThePhoneIsUpAndTheGolferSignsIn()
+    {
+        // The phone's program may be up since an earlier test: the watch looks for the phone at a port of its own, where
+        // the phone's side comes up later (a relay to the phone's program's link).
+        var phonePort = Environment.GetEnvironmentVariable("CYLERA_WATCH_LINK_PORT");
+        var free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        var phoneSide = new TcpListener(IPAddress.Loopback, ((IPEndPoint)free.LocalEndpoint).Port);
+        free.Stop();
+        Environment.SetEnvironmentVariable("CYLERA_WATCH_LINK_PORT", ((IPEndPoint)phoneSide.LocalEndpoint).Port.ToString());
+        using var watch = WatchProgram.Start();
+        Environment.SetEnvironmentVariable("CYLERA_WATCH_LINK_PORT", phonePort);
+        var before = watch.Until("android:title \"An unexpected error has occurred.\"");
+        var golfer = SignedOutGolfer(out var email);
+        var linked = new TaskCompletionSource();
+        string after = null;
+        await RunAsync((Func<string>)(() =>
+        {
+            phoneSide.Start();
+            _ = Task.Run(async () =>
+            {
+                using var toWatch = await phoneSide.AcceptTcpClientAsync();
+                using var toPhone = new TcpClient();
+                await toPhone.ConnectAsync(IPAddress.Loopback, int.Parse(phonePort));
+                linked.SetResult();
+                await Task.WhenAny(toWatch.GetStream().CopyToAsync(toPhone.GetStream()), toPhone.GetStream().CopyToAsync(toWatch.GetStream()));
+            });
+            return "look";
+        }), golfer, (Func<string>)(() =>
+        {
+            linked.Task.Wait(TimeSpan.FromSeconds(10));
+            SignIn(email());
+            after = watch.Until("watch_quick_initials \"UG\"");
+            return "look";
+        }), "quit");
+        phoneSide.Stop();
+
+        // Before the phone was up the watch could not ask for the golfer; then the phone's sign-in reached it.
+        Assert.DoesNotContain("watch_quick_primary", before);
+        Assert.Contains("watch_quick_primary", after);
+    }
+
+    [Fact]
+    public async Task D9_ARestartedWatchOpensTheRoundOnItsCurrentHole()
+    {
+        var golfer = SignedOutGolfer(out var email);
+        string resumed = null;
+        await RunAsync(golfer, (Func<string>)(() =>
+        {
+            SignIn(email());
+            using (var watch = WatchProgram.Start())
+            {
+                watch.Until("watch_quick_primary \"Quick Play\"");
+                watch.Send("tap watch_quick_primary");
+                watch.Until("android:button1 \"Continue\"");
+                watch.Send("tap android:button1");
+                watch.Until("watch_course_row \"");
+                watch.Send("tap watch_course_row#0");
+                watch.Until("watch_tee_row \"");
+                watch.Send("tap watch_tee_row#0");
+                watch.Until("watch_hole_1");
+                watch.Send("tap watch_hole_1");
+                watch.Until("watch_round_hole \"Hole 1\"");
+                // A scored hole takes the round on to the next.
+                watch.Send("tap watch_round_scorecard");
+                watch.Until("watch_card_hole \"HOLE 1 ");
+                watch.Send("tap watch_card_hole#0");
+                watch.Until("watch_input_strokes");
+                watch.Send("type watch_input_strokes 4");
+                watch.Send("tap watch_input_save");
+                watch.Until("  4\"");
+                watch.Send("back");
+                watch.Until("watch_round_hole \"Hole 2\"");
+            }
+
+            using var restarted = WatchProgram.Start();
+            restarted.Until("watch_quick_primary \"Resume Round\"");
+            restarted.Send("tap watch_quick_primary");
+            resumed = restarted.Until("watch_round_hole \"Hole ");
+            return "look";
+        }), "quit");
+
+        Assert.Contains("watch_round_hole \"Hole 2\"", resumed);
+    }
 }
