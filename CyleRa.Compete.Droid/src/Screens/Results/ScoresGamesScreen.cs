@@ -14,7 +14,8 @@ namespace CyleRa.Compete.Droid.Screens.Results
     /// <summary>
     /// Scores and games of a round: in the round being played (006's ScoresGamesInRoundViewModel,
     /// opened with no argument) or of a round given by its ids (ScoresGamesViewModel). The scorecard
-    /// part shows each golfer's hole scores and totals; the games part hosts the side-game
+    /// part shows each golfer's hole scores and totals (in the round, the score-input scorecard on
+    /// the round's provider, which saves the round); the games part hosts the side-game
     /// leaderboard. A finished round offers its confirmation and, where allowed, posting the score.
     /// </summary>
     public class ScoresGamesScreen : ResultsScreen, IRoundSummarySetupPresenter
@@ -66,9 +67,14 @@ namespace CyleRa.Compete.Droid.Screens.Results
             ViewModel.ViewActivated();
         }
 
+        /// <summary>
+        /// A view model still loading (back pressed before the screen showed its round) is disposed
+        /// once it has loaded: disposed at once, its load failed on its gone view manager and an
+        /// error alert came over the screen below, taking the next back.
+        /// </summary>
         public override void OnDestroyView()
         {
-            ViewModel?.Dispose();
+            Release(ViewModel);
             base.OnDestroyView();
         }
 
@@ -83,11 +89,15 @@ namespace CyleRa.Compete.Droid.Screens.Results
                 SetText(Resource.Id.res_sg_title, title.Trim());
                 Show(Resource.Id.res_sg_tab_scorecard, !toggleHidden);
                 Show(Resource.Id.res_sg_tab_games, !toggleHidden);
-                Find<Android.Widget.LinearLayout>(Resource.Id.res_sg_scorecard).RemoveAllViews();
-                foreach (var card in scorecard?.ScorecardsGroups?.SelectMany(g => g.Scorecards ?? Enumerable.Empty<PlayerScorecard>()) ?? Enumerable.Empty<PlayerScorecard>())
+                // In the round, the scorecard part holds the score-input scorecard (OnViewModeChanged).
+                if (RoundIds != null)
                 {
-                    var holes = string.Join(" ", (card.Scores ?? Enumerable.Empty<HoleScore>()).Select(h => h.GrossScore > 0 ? h.GrossScore.ToString() : "-"));
-                    AddRow(Resource.Id.res_sg_scorecard, Resource.Id.res_sg_player, $"{card.Player.GetName()}  {holes}  {card.GrossScoreOut} {card.GrossScoreIn} {card.GrossScoreTotal} ({card.NetScoreTotal})");
+                    Find<Android.Widget.LinearLayout>(Resource.Id.res_sg_scorecard).RemoveAllViews();
+                    foreach (var card in scorecard?.ScorecardsGroups?.SelectMany(g => g.Scorecards ?? Enumerable.Empty<PlayerScorecard>()) ?? Enumerable.Empty<PlayerScorecard>())
+                    {
+                        var holes = string.Join(" ", (card.Scores ?? Enumerable.Empty<HoleScore>()).Select(h => h.GrossScore > 0 ? h.GrossScore.ToString() : "-"));
+                        AddRow(Resource.Id.res_sg_scorecard, Resource.Id.res_sg_player, $"{card.Player.GetName()}  {holes}  {card.GrossScoreOut} {card.GrossScoreIn} {card.GrossScoreTotal} ({card.NetScoreTotal})");
+                    }
                 }
 
                 Show(Resource.Id.res_sg_confirm, ViewModel.ShowConfirmationBtn);
@@ -100,6 +110,11 @@ namespace CyleRa.Compete.Droid.Screens.Results
             var games = ViewModel.ViewMode == ScoresGamesViewMode.GamesAndChallenges;
             Show(Resource.Id.res_sg_scorecard, !games);
             Show(Resource.Id.res_sg_games, games);
+            if (RoundIds == null && ChildFragmentManager.FindFragmentById(Resource.Id.res_sg_scorecard) == null && ScoresGamesProvider != null)
+            {
+                ChildFragmentManager.BeginTransaction().Replace(Resource.Id.res_sg_scorecard, MainActivity.Screens[Round.RoundScorecardScoreInputScreen.QuickName](ScoresGamesProvider)).Commit();
+            }
+
             if (games && ChildFragmentManager.FindFragmentById(Resource.Id.res_sg_games) == null && ScoresGamesProvider != null)
             {
                 var source = new GamesLeaderboardScreen.Source(ScoresGamesProvider, RoundIds?[0] ?? OutingRound?.GolfOutingId ?? 0, RoundIds?[1] ?? OutingRound?.GolfOutingRoundId ?? 0, RoundIds == null);
@@ -118,7 +133,7 @@ namespace CyleRa.Compete.Droid.Screens.Results
 
         public void ResetNavigationToPlayTab() => OnUi(() => MainActivity.Current?.OnNavigateToHomeRequested(false));
 
-        public void IsBusy(bool isBusy) => OnUi(() => Show(Resource.Id.res_sg_busy, isBusy));
+        public void IsBusy(bool isBusy) => ShowBusy(Resource.Id.res_sg_busy, isBusy);
 
         /// <summary>
         /// The summary is a sheet over this screen, which stays (its load goes on below it).

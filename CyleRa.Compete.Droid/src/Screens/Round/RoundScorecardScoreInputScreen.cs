@@ -17,7 +17,8 @@ namespace CyleRa.Compete.Droid.Screens.Round
     /// The in-round scorecard that takes scores (006's RoundScorecardScoreInputViewModel; with
     /// quick input, RoundScorecardQuickInputViewModel): a tapped cell opens the score input, or in
     /// quick mode the keypad (1 to 12 strokes, then on to the next hole); the primary action saves,
-    /// submits or modifies the round. Opened with a scorecard provider, else the round's own.
+    /// submits or modifies the round. The scorecard part of the in-round scores and games, on its
+    /// provider (else the round's own).
     /// </summary>
     public class RoundScorecardScoreInputScreen : RoundScorecardScreen, IRoundScorecardQuickInputViewManager
     {
@@ -127,7 +128,10 @@ namespace CyleRa.Compete.Droid.Screens.Round
                 card.LoadingComplete += loaded;
             }));
 
-        public void CloseScorecardView() => GoBack();
+        /// <summary>
+        /// Closes the scores and games this scorecard is a part of.
+        /// </summary>
+        public void CloseScorecardView() => OnUi(() => (ParentFragment ?? this).ParentFragmentManager?.PopBackStackImmediate());
 
         public void ContinueToConfirmationView(GolfOutingRoundDetail outingRoundDetail) => Open(Results.RoundScorecardConfirmationScreen.Name, outingRoundDetail);
 

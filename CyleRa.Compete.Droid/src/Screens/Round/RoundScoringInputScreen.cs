@@ -32,7 +32,15 @@ namespace CyleRa.Compete.Droid.Screens.Round
         {
             viewModel = new RoundScoringInputViewModel(this);
             viewModel.Initialize();
-            Typed(Resource.Id.round_input_strokes, value => viewModel?.SetStrokes(value));
+            Typed(Resource.Id.round_input_strokes, value =>
+            {
+                viewModel?.SetStrokes(value);
+                // A count over the limit is kept at the limit: the field shows what is kept.
+                if (viewModel != null && viewModel.Strokes != value)
+                {
+                    RestoreStrokeScoreValue();
+                }
+            });
             Typed(Resource.Id.round_input_putts, value => viewModel?.SetPutts(value));
             Typed(Resource.Id.round_input_penalties, value => viewModel?.SetPenalties(value));
             Tap(Resource.Id.round_input_fairway_hit, () => SetFairway(FairwayHit.Hit));
