@@ -175,7 +175,7 @@ public class CoursePlayScreenJobs
     /// this process from one program to the next: the setup another test left is dropped, as a fresh
     /// phone has none.
     /// </summary>
-    private static Func<string> PlayTab(Func<string> email) => () =>
+    internal static Func<string> PlayTab(Func<string> email) => () =>
     {
         Locator.Get<IRoundSetupService>().ResetRoundSetup();
         SignIn(email());
@@ -185,7 +185,7 @@ public class CoursePlayScreenJobs
     };
 
     /// <summary>Waits until the screen is not busy (a tap while it loads is not taken).</summary>
-    private static readonly Func<string> Idle = Wait(() => Views("play_busy").All(v => v.Visibility != Android.Views.ViewStates.Visible));
+    internal static readonly Func<string> Idle = Wait(() => Views("play_busy").All(v => v.Visibility != Android.Views.ViewStates.Visible));
 
     /// <summary>Taps the first view of that id whose text holds the text (waiting for it).</summary>
     private static Func<string> TapText(string id, string text) => () =>

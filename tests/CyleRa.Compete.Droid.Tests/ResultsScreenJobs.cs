@@ -16,7 +16,6 @@ using CyleRa.Compete.Droid;
 using CyleRa.Compete.Droid.Screens.Results;
 using CyleRa.Compete.Features.CoursePlay.ViewModels;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
-using CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard;
 using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRa.Compete.Services.CoursePlay.Models;
@@ -39,28 +38,43 @@ using static OnHost;
 /// <summary>
 /// Jobs P15-P21: a finished round's confirmation and posting, sharing, scores and games, the side-game leaderboard,
 /// challenge results and payouts, the stats and the round summary, on the head's screens on the host. The round is
-/// set up and played through the app's services (the setup, golfer and scoring screens are other areas').
+/// set up and played through the app's services (the setup, golfer and scoring screens are other areas'), or, for
+/// P15 and P19's buy-in, from the Play tab and typed on the round's scorecard.
 /// </summary>
 public class ResultsScreenJobs
 {
+    /// <summary>The quick keypad's keys for those strokes, in order.</summary>
+    private static IEnumerable<object> Keys(params int[] strokes) => strokes.Select(n => (object)$"tap round_card_key#{n - 1}");
+
+    /// <summary>Quick mode off (the typed scores go to the backend), then the scorecard's Save Round once it has loaded them (a tap while it loads is not taken).</summary>
+    private static readonly object[] SaveRound =
+    {
+        "tap round_card_quick", Until("round_card_primary", v => v.Says(TextResource.SaveRound) && v.Enabled), RoundScreenJobs.Gone("round_card_busy"), "tap round_card_primary", Until("res_confirm_player"),
+    };
+
     [Fact]
-    public async Task P15_ConfirmTheFinishedRoundAndPostItsScoreInAHandicapRegion()
+    public async Task P15_ARoundFromThePlayTabTypedOnTheScorecardIsSavedThereConfirmedAndPostedInAHandicapRegion()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await InCanada(() => RunAsync(signUp, (Func<string>)(() =>
+        var shown = await InCanada(() => RunAsync(new object[] { signUp, (Func<string>)(() =>
         {
             SignIn(email());
             LinkHandicap(email());
-            Played.Start();
-            Played.Score(_ => 4);
-            return OpenScreen(RoundScorecardConfirmationScreen.Name, Played.End());
-        }), Until("res_confirm_post", v => v.Enabled), "tap res_confirm_post", Until("res_post_scores", v => !string.IsNullOrEmpty(((TextView)v).Text)),
-            "tap res_post_submit", Until("res_confirm_posted"), Until("res_confirm_post", v => !v.Enabled), "quit"));
+            return "look";
+        }) }.Concat(RoundScreenJobs.Scorecard(email)).Concat(new object[] { "tap round_card_score#0", Until("round_card_keypad") }).Concat(Keys(Enumerable.Repeat(4, 36).ToArray())).Concat(SaveRound).Concat(new object[]
+        {
+            Until("res_confirm_post", v => v.Enabled), "tap res_confirm_post", Until("res_post_scores", v => !string.IsNullOrEmpty(((TextView)v).Text)),
+            "tap res_post_submit", Until("res_confirm_posted"), Until("res_confirm_post", v => !v.Enabled), "tap tab_stats", Until("res_stats_history"), "tap tab_play", Until("play_setup_round"), CoursePlayScreenJobs.Idle, "quit",
+        }).ToArray()));
 
-        // The sheet showed the front, back and total; the confirmation the score posted.
+        // Both golfers' 72 were saved and confirmed; the sheet showed the front, back and total; the confirmation the score posted.
+        Assert.Contains("res_confirm_player \"Una Golfer  72 (72)\"", shown);
+        Assert.Contains("res_confirm_player \"Sam Guest  72 (72)\"", shown);
         Assert.Contains("res_post_scores \"36  36  72\"", shown);
-        Assert.Contains($"res_confirm_posted \"{string.Format(TextResource.PostScoreHeaderText, 72)}\"", Last(shown));
-        // The provider keeps the score: its history has the round's revision.
+        Assert.Contains($"res_confirm_posted \"{string.Format(TextResource.PostScoreHeaderText, 72)}\"", shown);
+        // The round is over: the Play tab offers no resume; the provider keeps the score.
+        Assert.Contains("Button#play_resume [gone]", Last(shown));
+        Assert.False(await Locator.Get<IRoundScoringService>().IsScoringRound());
         var history = await LinkedHandicapUtil.GetHandicapRevisionHistory();
         Assert.Equal(DateTime.Now.Date, Assert.Single(history.HandicapRevisions).RevisionDate.Date);
     }
@@ -123,7 +137,7 @@ public class ResultsScreenJobs
             Played.Start();
             Played.Score(hole => hole == 1 ? 6 : 0);
             return OpenScreen(ScoresGamesScreen.Name);
-        }), Until("res_summary_players"), "back", Until("res_sg_player", v => ((TextView)v).Text?.Contains("6 -") == true), "back", (Func<string>)(() =>
+        }), Until("res_summary_players"), "back", Until("round_card_total", v => v.Says("6")), "back", (Func<string>)(() =>
         {
             Played.Score(hole => 4);
             Played.End();
@@ -132,7 +146,7 @@ public class ResultsScreenJobs
             "tap res_sg_delete", Until("res_hist_empty"), "quit");
 
         // Live, the first hole's 6; past, the full card; deleted, gone from the golfer's rounds.
-        Assert.Contains("res_sg_player \"Una Golfer  6 - - - - - - - - - - - - - - - - -  6 0 6 (6)\"", shown);
+        Assert.Contains("TextView#round_card_score \"6\"", shown);
         Assert.Empty((await Locator.Get<IPlayerRoundsService>().GetPlayerRoundsAsync(1, 50, null)).Items);
     }
 
@@ -156,22 +170,29 @@ public class ResultsScreenJobs
     }
 
     [Fact]
-    public async Task P19_AWagersResultsAndPayoutsShowInThePastRoundInAWageringRegion()
+    public async Task P19_ANassauBothGolfersBuyInToOnTheirSheetsPaysOutFromTheScoresTypedOnTheScorecard()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await InCanada(() => RunAsync(signUp, (Func<string>)(() =>
+        // The Nassau at 5 a stage, added on Manage Golfers once the guest is in.
+        var nassau = new object[]
         {
-            SignIn(email());
-            Played.Start();
-            Played.AddGuest();
-            Played.AddSideGame("Nassau", stake: 5);
-            Played.BuyIn();
-            // Front nine: 36 to the guest's 45; back nine: 36 to 35; the round: 72 to 80.
-            Played.Score(_ => 4, guest: h => h <= 9 ? 5 : h == 18 ? 3 : 4);
-            Played.End();
-            return "tap tab_play";
-        }), "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_tab_games"), "tap res_sg_tab_games",
-            Until("res_po_row"), UntilRows("res_pr_stage", 6), "quit"));
+            "tap round_manage_side_games", Until("play_game_row", v => v.Says("Nassau")), On("tap", "play_game_row", v => v.Says("Nassau")), Until("play_wager_amount"), "type play_wager_amount 5",
+            Until("play_wager_total", v => v.Says("= 15")), "tap play_detail_add", Until("play_games_selected", v => v.Says("Nassau")), CoursePlayScreenJobs.Idle, "tap play_games_primary", Until("round_manage_side_games"),
+        };
+        // Each golfer's row opens their sheet, where they buy in.
+        var buyIn = new[] { 0, 1 }.SelectMany(row => new object[]
+        {
+            $"tap round_card_player#{row}", Until("round_edit_golfer_buy_in", v => v.Enabled), "tap round_edit_golfer_buy_in", Until("round_edit_golfer_buy_in", v => ((Switch)v).Checked && v.Enabled),
+            "back", UntilRows("round_card_player", 2), RoundScreenJobs.Gone("round_card_busy"),
+        });
+        // Front nine: 36 to the guest's 45; back nine: 36 to 35; the round: 72 to 80.
+        var scores = Keys(Enumerable.Repeat(4, 18).Concat(Enumerable.Repeat(5, 9)).Concat(Enumerable.Repeat(4, 8)).Append(3).ToArray());
+        var shown = await InCanada(() => RunAsync(new object[] { signUp }.Concat(RoundScreenJobs.Scorecard(email, onManageGolfers: nassau)).Concat(buyIn)
+            .Concat(new object[] { "tap round_card_score#0", Until("round_card_keypad") }).Concat(scores).Concat(SaveRound).Concat(new object[]
+            {
+                "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_tab_games"), "tap res_sg_tab_games",
+                Until("res_po_row"), UntilRows("res_pr_stage", 6), "quit",
+            }).ToArray()));
 
         var last = Last(shown);
         // The golfer won the front and the round, the guest the back: 5 up in all; the guest owes them 5.
@@ -367,23 +388,6 @@ public class ResultsScreenJobs
 
             games.PerformPrimaryAction();
             view.Shown(nameof(ISelectSideGamesViewManager.ReturnToRound));
-        }
-
-        /// <summary>Each golfer buys in to the round's challenge on their golfer sheet (the round's owner toggles the guest in).</summary>
-        public static void BuyIn()
-        {
-            var cards = RoundScorecardProviderFactory.Create(Get<IRoundScoringService>().GetRoundGame(true).GetAwaiter().GetResult()).GetRoundScorecard().GetAwaiter().GetResult()
-                .ScorecardsGroups.SelectMany(g => g.Scorecards).ToList();
-            foreach (var card in cards)
-            {
-                var golfer = new EditGolferDetailsViewModel(Standin.Of<IEditGolferDetailsViewManager>(out var sheet), card.PlayerRoundDetail.PlayerCustomerId == null, true, card,
-                    Get<IRoundScoringService>().GetRoundGame().GetAwaiter().GetResult().SideGames);
-                golfer.Initialize();
-                var optIn = ((List<CyleRa.Compete.Base.Models.ViewItem>)sheet.Shown(nameof(IEditGolferDetailsViewManager.UpdateUI))[2]).OfType<ChallengeOptInViewItem>().Single();
-                var joined = new TaskCompletionSource();
-                optIn.OnToggle(true, () => joined.TrySetResult());
-                joined.Task.WaitAsync(TimeSpan.FromSeconds(15)).GetAwaiter().GetResult();
-            }
         }
 
         /// <summary>Enters the strokes of each hole (0: unscored) for the golfer, and for a guest as given.</summary>

@@ -19,8 +19,8 @@ using CyleRa.Services.Graph.Abstractions.V2.Models.Customer.SocialInteraction;
 using static OnHost;
 
 /// <summary>
-/// Jobs P7-P14 and S14: a round started through the app's services, then its screens on the host
-/// (typed commands), against the backend stand-in.
+/// Jobs P7-P14 and S14: a round started through the app's services (P9's on the Play tab), then its screens on
+/// the host (typed commands), against the backend stand-in.
 /// </summary>
 public class RoundScreenJobs
 {
@@ -58,7 +58,7 @@ public class RoundScreenJobs
         Golfers = new List<RecentSocialInteractionProfileEntryBase> { new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = new OffPlatformContact { FirstName = "Sam", LastName = "Guest", Handicap = 0 } } },
     });
 
-    private static Func<string> Text(string id, string text, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => Until(id, v => ((Android.Widget.TextView)v).Text == text, line);
+    internal static Func<string> Text(string id, string text, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => Until(id, v => ((Android.Widget.TextView)v).Text == text, line);
 
     /// <summary>
     /// The texts of the shown views of that id on the top window, in screen order.
@@ -71,10 +71,10 @@ public class RoundScreenJobs
     }
 
     /// <summary>Waits until no view of that id is shown (a screen's busy indicator: its view model loaded).</summary>
-    private static Func<string> Gone(string id, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => Wait(() => Texts(id).Count == 0, line);
+    internal static Func<string> Gone(string id, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => Wait(() => Texts(id).Count == 0, line);
 
     /// <summary>Waits until the texts of that id pass the check.</summary>
-    private static Func<string> UntilTexts(string id, Func<IList<string>, bool> check, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => Wait(() => check(Texts(id)), line);
+    internal static Func<string> UntilTexts(string id, Func<IList<string>, bool> check, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => Wait(() => check(Texts(id)), line);
 
     private static RoundGame Game() => Locator.Get<IRoundScoringService>().GetRoundGame(true).GetAwaiter().GetResult();
 
@@ -106,26 +106,38 @@ public class RoundScreenJobs
     }
 
     /// <summary>
-    /// Opens the in-round scorecard (what the in-round scores and games screen shows) over the hole screen.
+    /// A round started on the Play tab's setup (after the setup steps given, else at once), the guest Sam Guest added on Manage
+    /// Golfers (then the steps given there), and the hole screen's Scorecard: the scores and games' scorecard, its round summary
+    /// closed. 18 holes with out and in: a golfer's row has 20 cells, the guest's row follows.
     /// </summary>
-    private static Func<string> Scorecard(string screen) => () => OpenScreen(screen);
+    internal static object[] Scorecard(Func<string> email, object[] setup = null, object[] onManageGolfers = null) =>
+        new object[] { CoursePlayScreenJobs.PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => v.Says("yds")), CoursePlayScreenJobs.Idle }
+            .Concat(setup ?? new object[] { "tap play_setup_start" }).Concat(ManageGolfers).Concat(new object[]
+            {
+                "tap round_manage_add_golfer", Until("round_friends_add_guest"), "tap round_friends_add_guest", Until("round_friends_form_first"), "type round_friends_form_first Sam",
+                "type round_friends_form_last Guest", $"type round_friends_form_email sam.{Guid.NewGuid():N}@example.com", "tap round_friends_form_add",
+                UntilTexts("round_friends_selected_golfer", r => r.Count == 1), "tap round_friends_done", UntilTexts("round_manage_golfer", r => r.Count == 2),
+            }).Concat(onManageGolfers ?? Array.Empty<object>()).Concat(new object[]
+            {
+                "back", Text("round_title", "Hole 1"), "tap round_scorecard", Until("res_summary_players"), "back", UntilTexts("round_card_score", r => r.Count == 40), Gone("round_card_busy"),
+            }).ToArray();
 
     [Fact]
-    public async Task P9_ScorecardTakesATypedScoreThenQuickInputScoresTwoHolesAndShowsTheTotals()
+    public async Task P9_TheRoundsScorecardTakesATypedScoreAtMostTwelveThenQuickInputScoresTheNextHoles()
     {
-        // 18 holes with out and in: a golfer's row has 20 cells, the guest's row follows.
         var signUp = SignedOutGolfer(out var email);
-        var shown = await RunAsync(signUp, StartedRound(email, WithGuest), UntilTexts("round_golfer", r => r.Count == 2), Scorecard("round_scorecard_quick_input"),
-            UntilTexts("round_card_player", r => r.Count == 2), Gone("round_card_busy"), "tap round_card_quick", "tap round_card_score#20", Until("round_input_strokes"), "type round_input_strokes 3", "tap round_input_save",
-            UntilTexts("round_card_score", r => r.Count == 40 && r[20] == "3"), Gone("round_card_busy"), "tap round_card_score#0", Until("round_card_keypad"), "tap round_card_key#4", "tap round_card_key#3",
-            "tap round_card_quick", UntilTexts("round_card_total", r => r.Count == 2 && r[0] == "9"), "quit");
+        var shown = await RunAsync(new object[] { signUp }.Concat(Scorecard(email)).Concat(new object[]
+        {
+            "tap round_card_quick", "tap round_card_score#0", Until("round_input_strokes"), "type round_input_strokes 15", Text("round_input_strokes", "12"), "tap round_input_save",
+            UntilTexts("round_card_score", r => r.Count == 40 && r[0] == "12"), Gone("round_card_busy"), "tap round_card_score#20", Until("round_card_keypad"), "tap round_card_key#4", "tap round_card_key#3",
+            "tap round_card_quick", UntilTexts("round_card_total", r => r.Count == 2 && r[1] == "9"), "quit",
+        }).ToArray());
 
-        // Quick input went on along the golfer's holes; the scorecard read the saved scores.
+        // The typed 15 showed as the 12 kept; quick input went on along the guest's holes; the scorecard read the saved scores.
         var scores = Texts(Last(shown), "round_card_score");
-        Assert.Equal(new[] { "5", "4" }, scores.Take(2));
-        Assert.Equal("3", scores[20]);
+        Assert.Equal(new[] { "12", "5", "4" }, new[] { scores[0], scores[20], scores[21] });
         var rounds = Game().GolfOutingRound.PlayerRounds.OrderBy(r => r.PlayerCustomerId == null).ToList();
-        Assert.Equal(new int?[] { 5, 4, 3 }, new[] { rounds[0].GetRoundHole(1)?.GrossStrokes, rounds[0].GetRoundHole(2)?.GrossStrokes, rounds[1].GetRoundHole(1)?.GrossStrokes }.Select(g => (int?)g));
+        Assert.Equal(new int?[] { 12, 5, 4 }, new[] { rounds[0].GetRoundHole(1)?.GrossStrokes, rounds[1].GetRoundHole(1)?.GrossStrokes, rounds[1].GetRoundHole(2)?.GrossStrokes }.Select(g => (int?)g));
     }
 
     /// <summary>
@@ -287,7 +299,7 @@ public class RoundScreenJobs
     }
 
     /// <summary>The hole screen's options sheet, then its manage-golfers action.</summary>
-    private static readonly object[] ManageGolfers = { Text("round_title", "Hole 1"), "tap round_options", TapAction(CyleRa.Compete.Util.TextResource.ManageGolfers), UntilTexts("round_manage_golfer", r => r.Count >= 1) };
+    internal static readonly object[] ManageGolfers = { Text("round_title", "Hole 1"), "tap round_options", TapAction(CyleRa.Compete.Util.TextResource.ManageGolfers), UntilTexts("round_manage_golfer", r => r.Count >= 1) };
 
     [Fact]
     public async Task P13_ManageGolfersAddsATypedGuestThenMovesThemToASecondGroup()

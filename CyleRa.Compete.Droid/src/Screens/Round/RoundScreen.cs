@@ -81,7 +81,9 @@ namespace CyleRa.Compete.Droid.Screens.Round
 
         /// <summary>
         /// Disposes a view model that left the screen: a loading one once it has loaded, since its
-        /// load still reports to this screen.
+        /// load still reports to this screen, and no load follows (the end of a load starts the
+        /// reload a round update put off meanwhile; disposed before it, that reload failed with an
+        /// error alert).
         /// </summary>
         protected void Release(BaseViewModel viewModel)
         {
@@ -97,11 +99,14 @@ namespace CyleRa.Compete.Droid.Screens.Round
             }
 
             EventHandler loaded = null;
-            loaded = (s, e) =>
+            loaded = (s, e) => System.Threading.Tasks.Task.Delay(100).ContinueWith(t =>
             {
-                viewModel.LoadingComplete -= loaded;
-                viewModel.Dispose();
-            };
+                if (!Busy)
+                {
+                    viewModel.LoadingComplete -= loaded;
+                    viewModel.Dispose();
+                }
+            });
             viewModel.LoadingComplete += loaded;
         }
 
