@@ -62,7 +62,7 @@ public class CoursePlayScreenJobs
     public async Task P3_SideGamesWithAStakeAndAChallengeStartTheRoundWithBoth()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await WithWageringRegion(() => RunAsync((Func<string>)RefetchRemoteConfig, signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_games",
+        var shown = await ResultsScreenJobs.InCanada(() => RunAsync((Func<string>)RefetchRemoteConfig, signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_games",
             Until("play_game_row"), TapText("play_game_row", "Nassau"), Until("play_wager_amount"), "type play_wager_amount 5", Until("play_wager_total", v => Text(v).EndsWith("= 15")), "tap play_detail_add",
             Until("play_games_secondary"), TapText("play_game_row", "Stableford"), Until("play_wager_amount"), "tap play_detail_add",
             Until("play_games_selected", v => Text(v).Contains("Stableford")), Idle, "tap play_games_secondary", Until("play_challenge_row"), TapText("play_challenge_row", "Stableford"),
@@ -191,7 +191,7 @@ public class CoursePlayScreenJobs
     public async Task H2_WagerOnThePlayTabOpensThePoolsSignInAndSignedInThePoolsLanding()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await WithWageringRegion(() => RunAsync((Func<string>)RefetchRemoteConfig, signUp, PlayTab(email), Until("play_wager"), Idle, "tap play_wager", Until("acct_pools_gamble"),
+        var shown = await ResultsScreenJobs.InCanada(() => RunAsync((Func<string>)RefetchRemoteConfig, signUp, PlayTab(email), Until("play_wager"), Idle, "tap play_wager", Until("acct_pools_gamble"),
             AccountSettingsScreenJobs.AcceptPoolsTerms, Until("acct_pools_log_in"), "tap acct_pools_log_in",
             Until("acct_web_view", v => AccountSettingsScreenJobs.WebPage(v).StartsWith(CyleRa.Compete.Services.Pools.MELRONIXPoolsConstants.MELRONIXMagicUrl)), "quit"));
 
@@ -237,34 +237,5 @@ public class CoursePlayScreenJobs
         var instrumentation = Android.App.Instrumentation.Current;
         var number = instrumentation.Application.Resources.GetIdentifier(id, "id", instrumentation.Application.PackageName);
         return Tree(instrumentation.Windows.Last().DecorView).Where(v => v.Id == number).ToList();
-    }
-
-    /// <summary>
-    /// Runs with the remote configuration's wagering regions holding the device's country (US), as the
-    /// configuration of a region that allows money games would; the run starts by fetching it.
-    /// </summary>
-    private static async Task<string> WithWageringRegion(Func<Task<string>> run)
-    {
-        // The device's facts stay in the shipped file.
-        if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CYLERA_DEVICE_SETTINGS")))
-        {
-            Environment.SetEnvironmentVariable("CYLERA_DEVICE_SETTINGS", HeadSettings.FilePath);
-        }
-
-        var settings = HeadSettings.Read();
-        settings["REMOTE_CONFIG"]["BaseAppSettings"]["wageringRegions"] = new JArray("US");
-        var file = Path.Combine(Path.GetTempPath(), $"cylera-wagering-{Guid.NewGuid():N}.json");
-        File.WriteAllText(file, settings.ToString());
-        Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", file);
-        try
-        {
-            return await run();
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("CYLERA_HEAD_SETTINGS", null);
-            RefetchRemoteConfig();
-            File.Delete(file);
-        }
     }
 }
