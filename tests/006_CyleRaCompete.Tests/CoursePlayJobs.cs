@@ -105,7 +105,7 @@ namespace CyleRa.Compete.Tests
 
         /// <summary>
         /// The alert presenter the platform shows alerts with: records them and picks the action titled <see cref="Pick"/>
-        /// (else the first).
+        /// (else the first), running it as the platform's button does.
         /// </summary>
         public class AlertScreen : IAlertPresenter
         {
@@ -115,7 +115,9 @@ namespace CyleRa.Compete.Tests
             public Task<AlertAction> PresentAlertAsync(Alert alert)
             {
                 Shown.Enqueue(alert);
-                return Task.FromResult(alert.Actions.FirstOrDefault(a => a.Title == Pick) ?? alert.Actions.FirstOrDefault());
+                var action = alert.Actions.FirstOrDefault(a => a.Title == Pick) ?? alert.Actions.FirstOrDefault();
+                action?.Invoke();
+                return Task.FromResult(action);
             }
         }
 

@@ -176,6 +176,18 @@ public class DeviceScreenJobs
         Assert.Contains("Button#android:button1 \"Kill it\"", shown);
     }
 
+    [Fact]
+    public async Task H7_KillItCrashesTheAppWithTheSimulatedCrash()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        using var device = new Device(email());
+        var crash = await Assert.ThrowsAsync<Exception>(() => RunAsync(signUp, AccountTab(email), Until("more_developermode"), "tap more_developermode",
+            "tap dev_simulatedcrash", Until("android:button1"), "tap android:button1", "quit"));
+
+        // The exception leaves the tap's handler, ending the program as on a device.
+        Assert.Equal("Simulated Crash", crash.Message);
+    }
+
     /// <summary>Waits until the view of that id shows a text holding <paramref name="text"/>.</summary>
     private static Func<string> Shows(string id, string text) => Until(id, v => (v as TextView)?.Text?.Contains(text) == true);
 

@@ -53,13 +53,18 @@ internal static class OnHost
         {
             exit = await Task.Run(() => Android.Host.AndroidHost.Run(typeof(MainApplication).Assembly.Location, new Script(lines), screen));
         }
-        catch (TimeoutException ex)
+        catch (Exception ex)
         {
-            // The program stays as it was left: its activities go, so the next test starts its own.
+            // The program stays as it was left (a wait that timed out, or it crashed): its activities go, so the next test starts its own.
             var instrumentation = Android.App.Instrumentation.Current;
             foreach (var activity in instrumentation.Activities.Reverse())
             {
                 instrumentation.RunOnMainSync(activity.Finish);
+            }
+
+            if (ex is not TimeoutException)
+            {
+                throw;
             }
 
             var shown = screen.ToString();

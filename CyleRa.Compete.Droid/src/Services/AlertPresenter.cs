@@ -12,7 +12,8 @@ namespace CyleRa.Compete.Droid.Services
     /// <summary>
     /// Shows the core's alerts as Android dialogs over the activity on screen: one or two actions
     /// as the dialog's buttons (a cancel-style one is the negative button), a sheet or more actions
-    /// as a list of buttons (ids 1, 2, ... in order). The task ends with the action picked.
+    /// as a list of buttons (ids 1, 2, ... in order). The button runs the action picked (on the main thread, as
+    /// Android's button handlers run), then the task ends with it.
     /// </summary>
     public class AlertPresenter : IAlertPresenter
     {
@@ -44,6 +45,7 @@ namespace CyleRa.Compete.Droid.Services
                         button.Click += (sender, args) =>
                         {
                             dialog.Dismiss();
+                            action.Invoke();
                             picked.TrySetResult(action);
                         };
                         list.AddView(button);
@@ -73,7 +75,11 @@ namespace CyleRa.Compete.Droid.Services
 
         private static EventHandler<DialogClickEventArgs> Pick(TaskCompletionSource<AlertAction> picked, AlertAction action)
         {
-            return (sender, args) => picked.TrySetResult(action);
+            return (sender, args) =>
+            {
+                action?.Invoke();
+                picked.TrySetResult(action);
+            };
         }
     }
 }

@@ -10,8 +10,8 @@ namespace CyleRa.Compete.Watch.Services
 {
     /// <summary>
     /// Shows the core's alerts as dialogs over the watch's screen: the first action as the positive
-    /// button, a cancel-style one as the negative button, another as the neutral button. The task
-    /// ends with the action picked.
+    /// button, a cancel-style one as the negative button, another as the neutral button. The button runs
+    /// the action picked (on the main thread), then the task ends with it.
     /// </summary>
     public class AlertPresenter : IAlertPresenter
     {
@@ -49,7 +49,11 @@ namespace CyleRa.Compete.Watch.Services
 
         private static EventHandler<DialogClickEventArgs> Pick(TaskCompletionSource<AlertAction> picked, AlertAction action)
         {
-            return (sender, args) => picked.TrySetResult(action);
+            return (sender, args) =>
+            {
+                action?.Invoke();
+                picked.TrySetResult(action);
+            };
         }
     }
 }

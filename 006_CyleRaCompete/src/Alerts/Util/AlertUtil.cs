@@ -12,8 +12,9 @@ namespace CyleRa.Compete.Alerts.Util
         public static IAlertPresenter Presenter { get; set; }
 
         /// <summary>
-        /// Shows the alert and runs the handler of the action the user picks. Without a presenter
-        /// nothing is shown and the result is null.
+        /// Shows the alert; the presenter runs the handler of the action the user picks, as the platform's
+        /// button handler does (on the main thread, outside this task, so an exception it throws crashes the
+        /// app). Without a presenter nothing is shown and the result is null.
         /// </summary>
         public static async Task<AlertAction> PresentAlert(Alert alert)
         {
@@ -22,9 +23,7 @@ namespace CyleRa.Compete.Alerts.Util
                 return null;
             }
 
-            var action = await Presenter.PresentAlertAsync(alert);
-            action?.Invoke();
-            return action;
+            return await Presenter.PresentAlertAsync(alert);
         }
     }
 }
