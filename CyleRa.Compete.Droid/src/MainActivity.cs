@@ -162,6 +162,8 @@ namespace CyleRa.Compete.Droid
             ["feature_golfswingtester"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.GolfSwingTesterScreen(),
             ["feature_debug"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.GpsLogReaderScreen(),
             ["feature_deeplinktesting"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.DeepLinkTestingScreen(),
+            ["feature_analyticslogs"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.DeveloperLogScreen(((AnalyticsService)Locator.Get<global::CyleRa.Compete.Services.Analytics.Interfaces.IAnalyticsService>()).Reported),
+            ["feature_networklog"] = _ => new global::CyleRa.Compete.Droid.Screens.Developer.DeveloperLogScreen(Locator.Get<global::CyleRa.Compete.Services.CyleRaAPI.GnTokenMessageHandler>().Calls),
         };
 
         /// <summary>

@@ -188,6 +188,34 @@ public class DeviceScreenJobs
         Assert.Equal("Simulated Crash", crash.Message);
     }
 
+    [Fact]
+    public async Task H7_TheAnalyticsLogsAndTheNetworkLogListWhatThisRunReportedAndCalled()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var friend = SignedOutGolfer(out var friendEmail, "Friend");
+        using var device = new Device(email());
+        string friendId = null;
+        var shown = await RunAsync(signUp, friend, (Func<string>)(() =>
+        {
+            // A friend asks the golfer to be friends; the golfer accepts in the Invites tab.
+            var id = SignIn(email());
+            var inviter = SignIn(friendEmail());
+            friendId = Auth.GetUserProfileAsync().GetAwaiter().GetResult().Guid;
+            Locator.Get<Cylera.Social.Model.ISocialFriendshipApiProvider>().SendFriendRequestAsync(new Cylera.Social.Model.FriendRequestCreate { Type = Cylera.Social.Model.FriendRequestCreateTypeEnum.ProfileId, InviteeInfo = id.ToString(), InviterProfileId = inviter }).GetAwaiter().GetResult();
+            SignIn(email());
+            return "tap tab_invites";
+        }), Until("comp_invitation_accept"), "tap comp_invitation_accept", Wait(() => Row("comp_invitation_accept", "") < 0), "tap tab_account", Until("more_developermode"),
+            "tap more_developermode", "tap dev_analyticslogs", Until("dev_log_line"), "back", "tap dev_networklog", Until("dev_log_line"), "back", Until("dev_items"), "quit");
+
+        Assert.Contains("dev_analyticslogs \"Analytics Logs\"", shown);
+        Assert.Contains("main_screen_title \"Analytics Logs\"", shown);
+        Assert.Contains("dev_log_line \"event: friend_request_accepted", shown);
+        Assert.Contains("main_screen_title \"Network Log\"", shown);
+        Assert.Contains($"dev_log_line \"PUT {Environment.GetEnvironmentVariable("CYLERA_API_BASE_URL")}api/v1/customer/friends/requests/received/{friendId} 200\"", shown);
+        // Back returns to the tools.
+        Assert.Contains("main_screen_title \"Developer Mode\"", Last(shown));
+    }
+
     /// <summary>Waits until the view of that id shows a text holding <paramref name="text"/>.</summary>
     private static Func<string> Shows(string id, string text) => Until(id, v => (v as TextView)?.Text?.Contains(text) == true);
 

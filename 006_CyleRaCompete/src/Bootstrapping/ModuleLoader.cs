@@ -329,6 +329,7 @@ namespace CyleRa.Compete.Bootstrapping
             Locator.RegisterInstance<IGolfIdApi>(cyleRaApiSetup.GolfIdApi);
 
             cyleRaApiSetup.GnTokenMessageHandler.Initialize();
+            Locator.RegisterInstance(cyleRaApiSetup.GnTokenMessageHandler);
         }
 
         private static void RegisterSocialModule()

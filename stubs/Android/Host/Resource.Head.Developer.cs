@@ -50,6 +50,8 @@ namespace _Microsoft.Android.Resource.Designer
             public const int dev_swing_last = 0x7f089029;
             public const int dev_link_url = 0x7f08902a;
             public const int dev_link_open = 0x7f08902b;
+            public const int dev_log_lines = 0x7f08902c;
+            public const int dev_log_line = 0x7f08902d;
         }
 
         public partial class Layout
@@ -65,6 +67,7 @@ namespace _Microsoft.Android.Resource.Designer
             public const int row_gps_log = 0x7f0b9008;
             public const int screen_golf_swing_tester = 0x7f0b9009;
             public const int screen_deep_link_testing = 0x7f0b900a;
+            public const int screen_developer_log = 0x7f0b900b;
         }
 
         public partial class String
@@ -87,6 +90,8 @@ namespace _Microsoft.Android.Resource.Designer
             public const int dev_delete = 0x7f0f900f;
             public const int dev_save_gps_log = 0x7f0f9011;
             public const int dev_open_link = 0x7f0f9012;
+            public const int screen_feature_analyticslogs = 0x7f0f9013;
+            public const int screen_feature_networklog = 0x7f0f9014;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using CyleRa.Compete.Bootstrapping;
@@ -12,14 +13,30 @@ namespace CyleRa.Compete.Services.CyleRaAPI
     /// Puts the signed-in customer's token (or a guest's) on every request an API method marks
     /// with CustomerTokenHeader, through <see cref="IAuthenticationService"/>. The token is
     /// forgotten when the user signs in or out, so the next request fetches the new user's token.
+    /// The API clients' calls pass here, so it keeps those of this run (the developer tools' network log).
     /// </summary>
     public class GnTokenMessageHandler : BaseGnTokenMessageHandler
     {
+        private readonly List<string> _calls = new List<string>();
         private IAuthenticationService _authenticationService;
 
         public GnTokenMessageHandler(HttpMessageHandler innerHandler)
             : base(innerHandler)
         {
+        }
+
+        /// <summary>
+        /// The API calls answered in this run, oldest first: method, address and status.
+        /// </summary>
+        public string[] Calls
+        {
+            get
+            {
+                lock (_calls)
+                {
+                    return _calls.ToArray();
+                }
+            }
         }
 
         protected IAuthenticationService AuthenticationService =>
@@ -46,6 +63,14 @@ namespace CyleRa.Compete.Services.CyleRaAPI
         protected override Task<string> FetchGuestApiTokenAsync(string guestEmail) => AuthenticationService.GetGuestTokenAsync(guestEmail);
 
         protected override Task<bool> IsUserAuthenticatedAsync() => AuthenticationService.IsAuthenticated();
+
+        protected override void OnHttpResponse(HttpResponseMessage response)
+        {
+            lock (_calls)
+            {
+                _calls.Add($"{response.RequestMessage.Method} {response.RequestMessage.RequestUri} {(int)response.StatusCode}");
+            }
+        }
 
         protected override void OnExceptionLog(Exception ex, string methodName, params (string, string)[] extras)
         {

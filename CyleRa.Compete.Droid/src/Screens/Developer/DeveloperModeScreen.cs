@@ -12,7 +12,7 @@ namespace CyleRa.Compete.Droid.Screens.Developer
 {
     /// <summary>
     /// The developer tools (006's DeveloperModeViewModel), reached from the more menu by golfers on the
-    /// developer list: a row per tool (dev_&lt;item&gt;), whose tap opens the tool's feature.
+    /// developer list: a row per tool (dev_&lt;item&gt;) with its name, whose tap opens the tool's feature.
     /// </summary>
     public class DeveloperModeScreen : Fragment, IDeveloperModeViewManager
     {
@@ -39,8 +39,10 @@ namespace CyleRa.Compete.Droid.Screens.Developer
             list.RemoveAllViews();
             foreach (var item in features)
             {
-                var row = new TextView(view.Context) { Text = item.ToString() };
-                var id = view.Resources.GetIdentifier("dev_" + item.ToString().ToLowerInvariant(), "id", view.Context.PackageName);
+                var name = item.ToString().ToLowerInvariant();
+                // The tool's name: the title its screen shows.
+                var row = new TextView(view.Context) { Text = view.Resources.GetString(view.Resources.GetIdentifier("screen_feature_" + name, "string", view.Context.PackageName)) };
+                var id = view.Resources.GetIdentifier("dev_" + name, "id", view.Context.PackageName);
                 if (id != 0)
                 {
                     row.Id = id;
