@@ -216,6 +216,25 @@ public class DeviceScreenJobs
         Assert.Contains("main_screen_title \"Developer Mode\"", Last(shown));
     }
 
+    [Fact]
+    public async Task H3_TheDeviceLogsShowThePushTokenTheDeviceIsRegisteredWithUnderTheAppsPackage()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        using var device = new Device(email());
+        var shown = await RunAsync(signUp, AccountTab(email), Until("more_developermode"), "tap more_developermode", "tap dev_devicelogs", Until("dev_log_row"), "quit");
+
+        // The log-in registers the device (after the sign-up's sign-out unregistered it).
+        var registered = await Locator.Get<CyleRa.Compete.Services.NotificationApi.IGNNotificationsAPI>().GetRegisteredDevices("com.cylera.compete");
+        for (var end = DateTime.UtcNow.AddSeconds(15); !registered.AppList.Single().DeviceList.Single().Active && DateTime.UtcNow < end; await Task.Delay(100))
+        {
+            registered = await Locator.Get<CyleRa.Compete.Services.NotificationApi.IGNNotificationsAPI>().GetRegisteredDevices("com.cylera.compete");
+        }
+
+        var app = Assert.Single(registered.AppList);
+        Assert.Equal("com.cylera.compete", app.AppID);
+        Assert.Contains($"dev_log_row \"Device Pushing Notification Token: {app.DeviceList.Single().PushToken}\"", shown);
+    }
+
     /// <summary>Waits until the view of that id shows a text holding <paramref name="text"/>.</summary>
     private static Func<string> Shows(string id, string text) => Until(id, v => (v as TextView)?.Text?.Contains(text) == true);
 

@@ -61,6 +61,8 @@ namespace CyleRa.Compete.Droid.Services
         private static async Task RegisterTokenAsync(IPushService pushService)
         {
             var token = await BlobCache.LocalMachine.GetOrCreateObject(TokenKey, () => Guid.NewGuid().ToString("N"));
+            // The device logs show the token the device registers with.
+            Locator.Get<CyleRa.Compete.Services.Common.IDeviceInfoService>().SFMC_DeviceToken = token;
             await pushService.RegisterToken(token);
         }
     }

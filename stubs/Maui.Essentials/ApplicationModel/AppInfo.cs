@@ -1,5 +1,6 @@
-// Stands in for Microsoft.Maui.ApplicationModel.AppInfo: the running app's facts, read from the app's own entry
-// assembly as a desktop build of the real library does (no setting changes them).
+// Stands in for Microsoft.Maui.ApplicationModel.AppInfo: the running app's facts. Its package name is the app's
+// context's, the package its manifest names (as on a device); the rest is read from the app's own entry assembly as
+// a desktop build of the real library does (no setting changes them).
 using System.Reflection;
 
 namespace Microsoft.Maui.ApplicationModel
@@ -8,7 +9,7 @@ namespace Microsoft.Maui.ApplicationModel
     {
         private static Assembly App => Assembly.GetEntryAssembly() ?? typeof(AppInfo).Assembly;
 
-        public static string PackageName => App.GetName().Name;
+        public static string PackageName => global::Android.App.Application.Context.PackageName;
 
         public static string Name => App.GetCustomAttribute<AssemblyProductAttribute>()?.Product ?? PackageName;
 
