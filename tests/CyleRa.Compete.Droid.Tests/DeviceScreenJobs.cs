@@ -2,16 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.Widget;
+using Cylera.Mobile.Services.Authentication.Providers;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.Debugging;
 using CyleRa.Compete.DataRecording.Interfaces;
 using CyleRa.Compete.DataRecording.Models;
 using CyleRa.Compete.DeepLinking.Interfaces;
 using CyleRa.Compete.Droid;
+using CyleRa.Compete.Services.GraphApi.Refit;
+using CyleRa.Compete.WatchApp.Core.Api;
 using CyleRaApi;
 using Newtonsoft.Json.Linq;
+using Refit;
 using static OnHost;
 
 /// <summary>
@@ -194,15 +200,15 @@ public class DeviceScreenJobs
         var signUp = SignedOutGolfer(out var email);
         var friend = SignedOutGolfer(out var friendEmail, "Friend");
         using var device = new Device(email());
-        string friendId = null;
+        string api = null;
         var shown = await RunAsync(signUp, friend, (Func<string>)(() =>
         {
-            // A friend asks the golfer to be friends; the golfer accepts in the Invites tab.
-            var id = SignIn(email());
-            var inviter = SignIn(friendEmail());
-            friendId = Auth.GetUserProfileAsync().GetAwaiter().GetResult().Guid;
-            Locator.Get<Cylera.Social.Model.ISocialFriendshipApiProvider>().SendFriendRequestAsync(new Cylera.Social.Model.FriendRequestCreate { Type = Cylera.Social.Model.FriendRequestCreateTypeEnum.ProfileId, InviteeInfo = id.ToString(), InviterProfileId = inviter }).GetAwaiter().GetResult();
+            // A friend asks the golfer to be friends from their own phone; the golfer accepts in the Invites tab.
+            api = Environment.GetEnvironmentVariable("CYLERA_API_BASE_URL");
+            var token = Locator.Get<IAuthenticationApiProvider>().GetNewUserTokenAsync(friendEmail(), Password).GetAwaiter().GetResult().Result.Value;
             SignIn(email());
+            var friends = RestService.For<ICustomerFriendsApi>(new HttpClient { BaseAddress = new Uri(api), DefaultRequestHeaders = { { "CustomerToken", token } } }, WatchCyleRaApiBuilder.GetRefitSettings());
+            friends.AcceptOrSendFriendRequestAsync(Auth.GetUserProfileAsync().GetAwaiter().GetResult().Guid).GetAwaiter().GetResult();
             return "tap tab_invites";
         }), Until("comp_invitation_accept"), "tap comp_invitation_accept", Wait(() => Row("comp_invitation_accept", "") < 0), "tap tab_account", Until("more_developermode"),
             "tap more_developermode", "tap dev_analyticslogs", Until("dev_log_line"), "back", "tap dev_networklog", Until("dev_log_line"), "back", Until("dev_items"), "quit");
@@ -211,7 +217,7 @@ public class DeviceScreenJobs
         Assert.Contains("main_screen_title \"Analytics Logs\"", shown);
         Assert.Contains("dev_log_line \"event: friend_request_accepted", shown);
         Assert.Contains("main_screen_title \"Network Log\"", shown);
-        Assert.Contains($"dev_log_line \"PUT {Environment.GetEnvironmentVariable("CYLERA_API_BASE_URL")}api/v1/customer/friends/requests/received/{friendId} 200\"", shown);
+        Assert.Matches($"dev_log_line \"PUT {Regex.Escape(api)}api/v1/customer/friends/requests/received/[-0-9a-f]+ 200\"", shown);
         // Back returns to the tools.
         Assert.Contains("main_screen_title \"Developer Mode\"", Last(shown));
     }

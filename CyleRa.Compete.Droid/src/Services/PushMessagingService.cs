@@ -30,6 +30,11 @@ namespace CyleRa.Compete.Droid.Services
         /// </summary>
         private const string NoticeDataKey = "Data";
 
+        /// <summary>
+        /// This install's push token, read (or made) at the program's start.
+        /// </summary>
+        private static Task<string> token;
+
         private static readonly JsonSerializerOptions NoticeJson = new JsonSerializerOptions { PropertyNameCaseInsensitive = true, Converters = { new CustomerNotificationConverter() } };
 
         /// <summary>
@@ -38,6 +43,7 @@ namespace CyleRa.Compete.Droid.Services
         public static void Start()
         {
             var pushService = Locator.Get<IPushService>();
+            token = TokenAsync();
             TinyPubSub.Subscribe(Constants.Notifications.RefreshPushDeviceToken, () => _ = RegisterTokenAsync(pushService));
         }
 
@@ -60,10 +66,17 @@ namespace CyleRa.Compete.Droid.Services
 
         private static async Task RegisterTokenAsync(IPushService pushService)
         {
-            var token = await BlobCache.LocalMachine.GetOrCreateObject(TokenKey, () => Guid.NewGuid().ToString("N"));
-            // The device logs show the token the device registers with.
-            Locator.Get<CyleRa.Compete.Services.Common.IDeviceInfoService>().SFMC_DeviceToken = token;
-            await pushService.RegisterToken(token);
+            await pushService.RegisterToken(await token);
+        }
+
+        /// <summary>
+        /// The platform has the token from the program's start: it goes to the device info, where the device logs read it.
+        /// </summary>
+        private static async Task<string> TokenAsync()
+        {
+            var value = await BlobCache.LocalMachine.GetOrCreateObject(TokenKey, () => Guid.NewGuid().ToString("N"));
+            Locator.Get<CyleRa.Compete.Services.Common.IDeviceInfoService>().SFMC_DeviceToken = value;
+            return value;
         }
     }
 }
