@@ -2,16 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.Widget;
+using Cylera.Mobile.Services.Authentication.Providers;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.CoursePlay.Debugging;
 using CyleRa.Compete.DataRecording.Interfaces;
 using CyleRa.Compete.DataRecording.Models;
 using CyleRa.Compete.DeepLinking.Interfaces;
 using CyleRa.Compete.Droid;
+using CyleRa.Compete.Services.GraphApi.Refit;
+using CyleRa.Compete.WatchApp.Core.Api;
 using CyleRaApi;
 using Newtonsoft.Json.Linq;
+using Refit;
 using static OnHost;
 
 /// <summary>
@@ -184,6 +190,65 @@ public class DeviceScreenJobs
         Assert.Contains("dev_logs_message \"(https://api.service.example): has been copied to the clipboard\"", shown);
         Assert.Contains("Are you sure you want to crash the app?", shown);
         Assert.Contains("Button#android:button1 \"Kill it\"", shown);
+    }
+
+    [Fact]
+    public async Task H7_KillItCrashesTheAppWithTheSimulatedCrash()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        using var device = new Device(email());
+        var crash = await Assert.ThrowsAsync<Exception>(() => RunAsync(signUp, AccountTab(email), Until("more_developermode"), "tap more_developermode",
+            "tap dev_simulatedcrash", Until("android:button1"), "tap android:button1", "quit"));
+
+        // The exception leaves the tap's handler, ending the program as on a device.
+        Assert.Equal("Simulated Crash", crash.Message);
+    }
+
+    [Fact]
+    public async Task H7_TheAnalyticsLogsAndTheNetworkLogListWhatThisRunReportedAndCalled()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var friend = SignedOutGolfer(out var friendEmail, "Friend");
+        using var device = new Device(email());
+        string api = null;
+        var shown = await RunAsync(signUp, friend, (Func<string>)(() =>
+        {
+            // A friend asks the golfer to be friends from their own phone; the golfer accepts in the Invites tab.
+            api = Environment.GetEnvironmentVariable("CYLERA_API_BASE_URL");
+            var token = Locator.Get<IAuthenticationApiProvider>().GetNewUserTokenAsync(friendEmail(), Password).GetAwaiter().GetResult().Result.Value;
+            SignIn(email());
+            var friends = RestService.For<ICustomerFriendsApi>(new HttpClient { BaseAddress = new Uri(api), DefaultRequestHeaders = { { "CustomerToken", token } } }, WatchCyleRaApiBuilder.GetRefitSettings());
+            friends.AcceptOrSendFriendRequestAsync(Auth.GetUserProfileAsync().GetAwaiter().GetResult().Guid).GetAwaiter().GetResult();
+            return "tap tab_invites";
+        }), Until("comp_invitation_accept"), "tap comp_invitation_accept", Wait(() => Row("comp_invitation_accept", "") < 0), "tap tab_account", Until("more_developermode"),
+            "tap more_developermode", "tap dev_analyticslogs", Until("dev_log_line"), "back", "tap dev_networklog", Until("dev_log_line"), "back", Until("dev_items"), "quit");
+
+        Assert.Contains("dev_analyticslogs \"Analytics Logs\"", shown);
+        Assert.Contains("main_screen_title \"Analytics Logs\"", shown);
+        Assert.Contains("dev_log_line \"event: friend_request_accepted", shown);
+        Assert.Contains("main_screen_title \"Network Log\"", shown);
+        Assert.Matches($"dev_log_line \"PUT {Regex.Escape(api)}api/v1/customer/friends/requests/received/[-0-9a-f]+ 200\"", shown);
+        // Back returns to the tools.
+        Assert.Contains("main_screen_title \"Developer Mode\"", Last(shown));
+    }
+
+    [Fact]
+    public async Task H3_TheDeviceLogsShowThePushTokenTheDeviceIsRegisteredWithUnderTheAppsPackage()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        using var device = new Device(email());
+        var shown = await RunAsync(signUp, AccountTab(email), Until("more_developermode"), "tap more_developermode", "tap dev_devicelogs", Until("dev_log_row"), "quit");
+
+        // The log-in registers the device (after the sign-up's sign-out unregistered it).
+        var registered = await Locator.Get<CyleRa.Compete.Services.NotificationApi.IGNNotificationsAPI>().GetRegisteredDevices("com.cylera.compete");
+        for (var end = DateTime.UtcNow.AddSeconds(15); !registered.AppList.Single().DeviceList.Single().Active && DateTime.UtcNow < end; await Task.Delay(100))
+        {
+            registered = await Locator.Get<CyleRa.Compete.Services.NotificationApi.IGNNotificationsAPI>().GetRegisteredDevices("com.cylera.compete");
+        }
+
+        var app = Assert.Single(registered.AppList);
+        Assert.Equal("com.cylera.compete", app.AppID);
+        Assert.Contains($"dev_log_row \"Device Pushing Notification Token: {app.DeviceList.Single().PushToken}\"", shown);
     }
 
     /// <summary>Waits until the view of that id shows a text holding <paramref name="text"/>.</summary>

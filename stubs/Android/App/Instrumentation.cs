@@ -25,6 +25,7 @@ namespace Android.App
         public Instrumentation(string packageName, string versionName)
         {
             PackageManager = new PackageManager(new PackageInfo { PackageName = packageName, VersionName = versionName });
+            Microsoft.Maui.ApplicationModel.AppInfo.Installed = packageName;
             Current = this;
         }
 

@@ -1,6 +1,7 @@
-// Stands in for Microsoft.Maui.ApplicationModel.AppInfo: the running app's facts, read from the app's own assembly (the
-// loaded one that ships an Android manifest, the head the host runs; else the entry assembly) as a desktop build of the
-// real library reads its entry assembly (no setting changes them).
+// Stands in for Microsoft.Maui.ApplicationModel.AppInfo: the running app's facts. Its package name is the one its
+// manifest names (as on a device), given by the Android stand-in as it starts the app; the rest is read from the app's
+// own assembly (the loaded one that ships an Android manifest, the head the host runs; else the entry assembly) as a
+// desktop build of the real library reads its entry assembly (no setting changes them).
 using System;
 using System.Linq;
 using System.Reflection;
@@ -12,7 +13,10 @@ namespace Microsoft.Maui.ApplicationModel
         private static Assembly App => AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => !a.IsDynamic && a.GetManifestResourceNames().Contains("AndroidManifest.xml"))
             ?? Assembly.GetEntryAssembly() ?? typeof(AppInfo).Assembly;
 
-        public static string PackageName => App.GetName().Name;
+        public static string PackageName => Installed ?? App.GetName().Name;
+
+        /// <summary>The package the running app's manifest names, set as the app starts.</summary>
+        internal static string Installed { get; set; }
 
         public static string Name => App.GetCustomAttribute<AssemblyProductAttribute>()?.Product ?? PackageName;
 
