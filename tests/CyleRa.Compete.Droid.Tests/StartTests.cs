@@ -22,11 +22,22 @@ public class StartTests
         listener.Stop();
         await using var api = CyleRaApiHost.Build(url);
         await api.StartAsync();
+        // The screen tests' backend and cache, where they started first, come back once this run is over.
+        var (apiBefore, cacheBefore) = (Environment.GetEnvironmentVariable("CYLERA_API_BASE_URL"), Environment.GetEnvironmentVariable("CYLERA_CACHE_DIR"));
         Environment.SetEnvironmentVariable("CYLERA_API_BASE_URL", url + "/");
         Environment.SetEnvironmentVariable("CYLERA_CACHE_DIR", Path.Combine(Path.GetTempPath(), "cylera-start-" + Guid.NewGuid().ToString("N")));
 
         var screen = new StringWriter();
-        var exitCode = Android.Host.AndroidHost.Run(typeof(MainApplication).Assembly.Location, new StringReader("tap tab_stats\nquit\n"), screen);
+        int exitCode;
+        try
+        {
+            exitCode = Android.Host.AndroidHost.Run(typeof(MainApplication).Assembly.Location, new StringReader("tap tab_stats\nquit\n"), screen);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("CYLERA_API_BASE_URL", apiBefore);
+            Environment.SetEnvironmentVariable("CYLERA_CACHE_DIR", cacheBefore);
+        }
 
         Assert.Equal(0, exitCode);
         var shown = screen.ToString();

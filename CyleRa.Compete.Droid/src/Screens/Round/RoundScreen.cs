@@ -81,9 +81,7 @@ namespace CyleRa.Compete.Droid.Screens.Round
 
         /// <summary>
         /// Disposes a view model that left the screen: a loading one once it has loaded, since its
-        /// load still reports to this screen, and no load follows (the end of a load starts the
-        /// reload a round update put off meanwhile; disposed before it, that reload failed with an
-        /// error alert).
+        /// load still reports to this screen.
         /// </summary>
         protected void Release(BaseViewModel viewModel)
         {
@@ -99,14 +97,11 @@ namespace CyleRa.Compete.Droid.Screens.Round
             }
 
             EventHandler loaded = null;
-            loaded = (s, e) => System.Threading.Tasks.Task.Delay(100).ContinueWith(t =>
+            loaded = (s, e) =>
             {
-                if (!Busy)
-                {
-                    viewModel.LoadingComplete -= loaded;
-                    viewModel.Dispose();
-                }
-            });
+                viewModel.LoadingComplete -= loaded;
+                viewModel.Dispose();
+            };
             viewModel.LoadingComplete += loaded;
         }
 
