@@ -1,8 +1,8 @@
 // Stands in for what Android does to run an app (the package installer, the launcher, the screen and
 // the touch input): it loads the app head's assembly, reads its AndroidManifest.xml, creates its
 // Application and launcher activity through the stand-in's Instrumentation (which runs their
-// lifecycle), prints the windows on screen as view trees (type#id "text", a plain colour
-// background as "(background #aarrggbb)") and takes
+// lifecycle), prints the windows on screen as view trees (type#id "text", a plain colour background as
+// "(background #aarrggbb)"; again when a window opens or closes while it waits for a line) and takes
 // "tap <id>" (a view that is not clickable passes the tap to the clickable view it is in),
 // "type <id> <text>" (a spinner: the item's position), "swipe <id> left|right" (a list's row),
 // "follow <id> <url>" (a link followed in a web view), "back" and "quit" lines, ids by name or
@@ -66,7 +66,7 @@ namespace Android.Host
             while (instrumentation.Activities.Count > 0)
             {
                 Print(instrumentation, screen);
-                var line = input.ReadLine();
+                var line = ReadLine(instrumentation, input, screen);
                 if (line == null)
                 {
                     return 1;
@@ -284,6 +284,26 @@ namespace Android.Host
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Reads the next command; a window that opens or closes meanwhile (a sheet or an alert shown once a load
+        /// ends) is printed, as the user sees it come.
+        /// </summary>
+        private static string ReadLine(Instrumentation instrumentation, TextReader input, TextWriter screen)
+        {
+            var read = System.Threading.Tasks.Task.Run(input.ReadLine);
+            var windows = instrumentation.Windows.Count;
+            while (!((IAsyncResult)read).AsyncWaitHandle.WaitOne(250))
+            {
+                if (instrumentation.Windows.Count != windows)
+                {
+                    windows = instrumentation.Windows.Count;
+                    Print(instrumentation, screen);
+                }
+            }
+
+            return read.GetAwaiter().GetResult();
         }
 
         private static void Print(Instrumentation instrumentation, TextWriter screen)
