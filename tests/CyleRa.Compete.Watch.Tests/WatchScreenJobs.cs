@@ -28,36 +28,44 @@ public class WatchScreenJobs
     }
 
     [Fact]
-    public async Task D9_QuickPlayOnTheWatchScoresAHoleThatThePhoneShows()
+    public async Task D9_QuickPlayOnTheWatchScoresAHoleThatThePhoneShowsAndARestartedWatchOpensTheRoundOnItsNextHole()
     {
         var golfer = SignedOutGolfer(out var email, "Wrist");
-        string card = null, board = null;
+        string card = null, board = null, resumed = null;
         await RunAsync(golfer, (Func<string>)(() =>
         {
             SignIn(email());
-            using var watch = WatchProgram.Start();
-            watch.Until("watch_quick_primary \"Quick Play\"");
-            watch.Send("tap watch_quick_primary");
-            watch.Until("android:button1 \"Continue\"");
-            watch.Send("tap android:button1");
-            watch.Until("watch_course_row \"");
-            watch.Send("tap watch_course_row#0");
-            watch.Until("watch_tee_row \"");
-            watch.Send("tap watch_tee_row#0");
-            watch.Until("watch_hole_1");
-            watch.Send("tap watch_hole_1");
-            watch.Until("watch_round_hole \"Hole 1\"");
-            watch.Send("tap watch_round_scorecard");
-            watch.Until("watch_card_hole \"HOLE 1 ");
-            watch.Send("tap watch_card_hole#0");
-            watch.Until("watch_input_strokes");
-            watch.Send("type watch_input_strokes 5");
-            watch.Send("tap watch_input_save");
-            card = watch.Until("  5\"");
-            watch.Send("back");
-            watch.Until("watch_round_leaderboard");
-            watch.Send("tap watch_round_leaderboard");
-            board = watch.Until("android:title");
+            using (var watch = WatchProgram.Start())
+            {
+                watch.Until("watch_quick_primary \"Quick Play\"");
+                watch.Send("tap watch_quick_primary");
+                watch.Until("android:button1 \"Continue\"");
+                watch.Send("tap android:button1");
+                watch.Until("watch_course_row \"");
+                watch.Send("tap watch_course_row#0");
+                watch.Until("watch_tee_row \"");
+                watch.Send("tap watch_tee_row#0");
+                watch.Until("watch_hole_1");
+                watch.Send("tap watch_hole_1");
+                watch.Until("watch_round_hole \"Hole 1\"");
+                watch.Send("tap watch_round_scorecard");
+                watch.Until("watch_card_hole \"HOLE 1 ");
+                watch.Send("tap watch_card_hole#0");
+                watch.Until("watch_input_strokes");
+                watch.Send("type watch_input_strokes 5");
+                watch.Send("tap watch_input_save");
+                card = watch.Until("  5\"");
+                watch.Send("back");
+                watch.Until("watch_round_hole \"Hole 2\"");
+                watch.Send("tap watch_round_leaderboard");
+                board = watch.Until("android:title");
+            }
+
+            // Restarted during the round, the watch opens it on its current hole (the scored first took it on to the second).
+            using var restarted = WatchProgram.Start();
+            restarted.Until("watch_quick_primary \"Resume Round\"");
+            restarted.Send("tap watch_quick_primary");
+            resumed = restarted.Until("watch_round_hole \"Hole ");
             return "look";
         }), "quit");
 
@@ -66,6 +74,7 @@ public class WatchScreenJobs
         Assert.Contains("+1  OUT 5  IN 0  TOT 5\"", card);
         Assert.Contains("\"Unable to get the competition leaderboard\"", board);
         Assert.DoesNotContain("watch_board_row \"", board);
+        Assert.Contains("watch_round_hole \"Hole 2\"", resumed);
 
         // The phone's round is the watch's: the hole's strokes are on it.
         var round = await Locator.Get<IRoundScoringService>().GetRoundGame(true);
@@ -132,48 +141,5 @@ public class WatchScreenJobs
         // Before the phone was up the watch could not ask for the golfer; then the phone's sign-in reached it.
         Assert.DoesNotContain("watch_quick_primary", before);
         Assert.Contains("watch_quick_primary", after);
-    }
-
-    [Fact]
-    public async Task D9_ARestartedWatchOpensTheRoundOnItsCurrentHole()
-    {
-        var golfer = SignedOutGolfer(out var email);
-        string resumed = null;
-        await RunAsync(golfer, (Func<string>)(() =>
-        {
-            SignIn(email());
-            using (var watch = WatchProgram.Start())
-            {
-                watch.Until("watch_quick_primary \"Quick Play\"");
-                watch.Send("tap watch_quick_primary");
-                watch.Until("android:button1 \"Continue\"");
-                watch.Send("tap android:button1");
-                watch.Until("watch_course_row \"");
-                watch.Send("tap watch_course_row#0");
-                watch.Until("watch_tee_row \"");
-                watch.Send("tap watch_tee_row#0");
-                watch.Until("watch_hole_1");
-                watch.Send("tap watch_hole_1");
-                watch.Until("watch_round_hole \"Hole 1\"");
-                // A scored hole takes the round on to the next.
-                watch.Send("tap watch_round_scorecard");
-                watch.Until("watch_card_hole \"HOLE 1 ");
-                watch.Send("tap watch_card_hole#0");
-                watch.Until("watch_input_strokes");
-                watch.Send("type watch_input_strokes 4");
-                watch.Send("tap watch_input_save");
-                watch.Until("  4\"");
-                watch.Send("back");
-                watch.Until("watch_round_hole \"Hole 2\"");
-            }
-
-            using var restarted = WatchProgram.Start();
-            restarted.Until("watch_quick_primary \"Resume Round\"");
-            restarted.Send("tap watch_quick_primary");
-            resumed = restarted.Until("watch_round_hole \"Hole ");
-            return "look";
-        }), "quit");
-
-        Assert.Contains("watch_round_hole \"Hole 2\"", resumed);
     }
 }
