@@ -150,7 +150,7 @@ public class AccountSettingsScreenJobs
             sent.Task.WaitAsync(TimeSpan.FromSeconds(10)).GetAwaiter().GetResult();
             requests.FriendRequestResponse -= onSent;
             return "look";
-        }), AccountTab(email), "tap acct_more_notifications", Until("acct_notice_text"), "tap acct_notice_text", Wait(() => Feed().Single().IsRead), Until("tab_invites", v => v.Selected),
+        }), AccountTab(email), "tap acct_more_notifications", Until("acct_notice_text"), "tap acct_notice_text", Wait(() => Feed().Single().IsRead), Until("main_screen_title", v => v.Says("Invites")),
             "tap tab_account", "tap acct_more_notifications", Until("acct_notice_text"), "tap acct_notice_delete", Until("acct_notice_empty"), "quit");
 
         Assert.Contains($"acct_notice_text \"Una {other} sent you a friend request", shown);
