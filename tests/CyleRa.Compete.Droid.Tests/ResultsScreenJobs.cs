@@ -64,7 +64,7 @@ public class ResultsScreenJobs
         }) }.Concat(RoundScreenJobs.Scorecard(email)).Concat(new object[] { "tap round_card_score#0", Until("round_card_keypad") }).Concat(Keys(Enumerable.Repeat(4, 36).ToArray())).Concat(SaveRound).Concat(new object[]
         {
             Until("res_confirm_post", v => v.Enabled), "tap res_confirm_post", Until("res_post_scores", v => !string.IsNullOrEmpty(((TextView)v).Text)),
-            "tap res_post_submit", Until("res_confirm_posted"), Until("res_confirm_post", v => !v.Enabled), "tap tab_stats", Until("res_stats_history"), "tap tab_play", Until("play_setup_round"), CoursePlayScreenJobs.Idle, "quit",
+            "tap res_post_submit", Until("res_confirm_posted"), Until("res_confirm_post", v => !v.Enabled), "back", Until("play_setup_round"), "tap tab_stats", Until("res_stats_history"), "tap tab_play", Until("play_setup_round"), CoursePlayScreenJobs.Idle, "quit",
         }).ToArray()));
 
         // Both golfers' 72 were saved and confirmed; the sheet showed the front, back and total; the confirmation the score posted.
@@ -72,7 +72,8 @@ public class ResultsScreenJobs
         Assert.Contains("res_confirm_player \"Sam Guest  72 (72)\"", shown);
         Assert.Contains("res_post_scores \"36  36  72\"", shown);
         Assert.Contains($"res_confirm_posted \"{string.Format(TextResource.PostScoreHeaderText, 72)}\"", shown);
-        // The round is over: the Play tab offers no resume; the provider keeps the score.
+        // The round is over: one back from the confirmation was the Play tab, with no round error; it offers no resume; the provider keeps the score.
+        Assert.DoesNotContain(TextResource.ErrorTitleRoundGeneric, shown);
         Assert.Contains("Button#play_resume [gone]", Last(shown));
         Assert.False(await Locator.Get<IRoundScoringService>().IsScoringRound());
         var history = await LinkedHandicapUtil.GetHandicapRevisionHistory();

@@ -133,7 +133,14 @@ namespace CyleRa.Compete.Droid.Screens.Round
         /// </summary>
         public void CloseScorecardView() => OnUi(() => (ParentFragment ?? this).ParentFragmentManager?.PopBackStackImmediate());
 
-        public void ContinueToConfirmationView(GolfOutingRoundDetail outingRoundDetail) => Open(Results.RoundScorecardConfirmationScreen.Name, outingRoundDetail);
+        /// <summary>
+        /// The saved round's screens close: the confirmation opens over the Play tab, which back returns to.
+        /// </summary>
+        public void ContinueToConfirmationView(GolfOutingRoundDetail outingRoundDetail) => OnUi(() =>
+        {
+            ShowPlay();
+            Open(Results.RoundScorecardConfirmationScreen.Name, outingRoundDetail);
+        });
 
         public void ShowPlayTab() => ShowPlay();
 
