@@ -23,6 +23,9 @@ using CyleRa.Compete.Alerts.Util;
 using CyleRa.Compete.Services.CoursePlay.Providers;
 using CyleRa.Compete.Services.DataContainer.Interfaces;
 using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
+using CyleRa.Compete.Features.Competitions.ViewModels;
+using CyleRa.Compete.Services.Competitions.Interfaces;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
 
 namespace CyleRa.Compete.Tests
 {
@@ -54,6 +57,37 @@ namespace CyleRa.Compete.Tests
             for (var i = 0; i < 1500 && Get<IRoundGameManager>().RoundGame?.PlayerRound?.PlayerRoundId != round; i++) await Task.Delay(20);
             await Task.Delay(100);
             return started;
+        }
+
+        [Fact]
+        public async Task P1_ANearbySearchStartedWhileANamedOneIsInFlightLeavesTheNamedOneItsResults()
+        {
+            await SignUpAsync();
+            var courses = Get<IGolfCoursesService>();
+
+            // The name typed on the course search, then the Play tab's lookup of the course nearest New York.
+            var named = courses.SearchGolfCoursesAsync(new NamedCourseSearch { CourseName = "Cedar" });
+            var nearby = courses.SearchGolfCoursesAsync(new NearbyCourseSearch { Latitude = 40.7128, Longitude = -74.006, Distance = 5000, RecordsPerPage = 1 });
+
+            Assert.Equal(1002, (await named).GetGolfCourseResults().Single().CourseId);
+            Assert.Equal(1001, (await nearby).GetGolfCourseResults().Single().CourseId);
+        }
+
+        [Fact]
+        public async Task C1_ANameTypedBeforeTheCourseStepsNearbyCoursesCameInKeepsItsResults()
+        {
+            await SignUpAsync();
+            Get<ICompetitionSetupService>().SelectedVisibility = CompetitionVisibility.Virtual;
+            var vm = new CompetitionSearchCourseViewModel(View<ICompetitionSearchCourseViewManager>(out var screen), Get<ICompetitionSetupService>(), Get<IGolfCoursesService>(), Get<IDeviceLocationManager>());
+
+            // The golfer types while the step still waits for the device's position; the virtual event and the nearby
+            // courses it then lists stay off the typed name's results.
+            vm.SearchLocation("Cedar");
+            await vm.LoadAsync();
+            await screen.Shown(nameof(ICompetitionSearchCourseViewManager.LocationResponse), a => ((IList<CompetitionLocationItemBase>)a[0]).OfType<CompetitionLocationItem>().Any());
+
+            var rows = screen.Calls.Where(c => c.Name == nameof(ICompetitionSearchCourseViewManager.LocationResponse)).SelectMany(c => (IList<CompetitionLocationItemBase>)c.Args[0]);
+            Assert.Equal(new[] { "Cedar Ridge Golf Course" }, rows.Select(r => (r as CompetitionLocationItem)?.CourseName));
         }
 
         [Fact]

@@ -63,9 +63,10 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
         }
 
         /// <summary>
-        /// A row per course of the list shown: name, city and state, distance.
+        /// A row per course of the list shown: name, city and state, distance. On the UI thread: the nearby
+        /// list and a typed search may both end at once.
         /// </summary>
-        private void ShowCourses()
+        private void ShowCourses() => Activity?.RunOnUiThread(() =>
         {
             view.FindViewById<TextView>(Resource.Id.play_search_heading).Text = viewModel.ResultsTypeText;
             var rows = view.FindViewById<LinearLayout>(Resource.Id.play_search_results);
@@ -76,6 +77,6 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
                 row.Click += (s, e) => course.Click?.Invoke();
                 rows.AddView(row);
             }
-        }
+        });
     }
 }

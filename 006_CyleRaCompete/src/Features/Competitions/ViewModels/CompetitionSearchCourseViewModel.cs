@@ -133,10 +133,13 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             }
 
             // Busy is cleared only after the results have been sent, since both are queued on the
-            // UI thread in this order.
+            // UI thread in this order. A name typed meanwhile keeps its own results.
             this.RunOnUiThread(() =>
             {
-                this.ViewManager.LocationResponse(result, GetSelectedLocationItems());
+                if (this.searchCleared)
+                {
+                    this.ViewManager.LocationResponse(result, GetSelectedLocationItems());
+                }
             });
 
             this.RunOnUiThread(() =>

@@ -9,8 +9,9 @@ using Golf.Abstractions.Paging;
 namespace CyleRa.Compete.Services.GraphApi.Services
 {
     /// <summary>
-    /// Golf course search and details over the Graph API. A new search, or CancelCourseSearch,
-    /// abandons the search in flight: its caller gets an OperationCanceledException.
+    /// Golf course search and details over the Graph API. The service is shared, so a new search
+    /// leaves the others in flight alone; CancelCourseSearch abandons every search in flight: its
+    /// caller gets an OperationCanceledException.
     /// </summary>
     public class GolfCoursesService : BaseGraphService, IGolfCoursesService
     {
@@ -126,8 +127,6 @@ namespace CyleRa.Compete.Services.GraphApi.Services
             CancellationToken token;
             lock (searchLock)
             {
-                searchCancellation.Cancel();
-                searchCancellation = new CancellationTokenSource();
                 token = searchCancellation.Token;
             }
 
