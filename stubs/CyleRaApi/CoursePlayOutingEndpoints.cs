@@ -181,7 +181,7 @@ namespace CyleRaApi
             Id = store.NewId(),
             Outing = outing,
             CourseId = input.GolfCourseId,
-            HandicapPct = input.HandicapPercentage == 0 ? (byte)100 : input.HandicapPercentage,
+            HandicapPct = input.HandicapPercentage,
             Type = input.RoundHoleType,
             TeeTime = input.TeeTimeUtc == default ? DateTime.UtcNow : input.TeeTimeUtc,
             CreatedBy = createdBy

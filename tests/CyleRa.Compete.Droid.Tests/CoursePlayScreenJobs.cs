@@ -86,11 +86,13 @@ public class CoursePlayScreenJobs
         var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_start",
             Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
 
-        // The round is at the course the setup showed (the nearest, unless a course was picked before).
+        // The round is at the course the setup showed (the nearest, unless a course was picked before), with its Handicap Off kept (0).
         var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
         Assert.Contains($"play_setup_course \"{round.GolfCourse.CourseName}\"", shown);
         var held = await Locator.Get<IGolfOutingsService>().GetGolfOutingRound(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
         Assert.Equal(new Guid((await Auth.GetUserProfileAsync()).Guid), Assert.Single(held.PlayerRounds).PlayerCustomerId);
+        Assert.Matches("play_setup_handicap \"[^\"]*" + TextResource.Off + "\"", shown);
+        Assert.Equal(0, (int)held.HandicapPercentage);
     }
 
     [Fact]
