@@ -54,6 +54,7 @@ namespace _Microsoft.Android.Resource.Designer
             public const int play_create_more = 0x7f08d02d;
             public const int play_create_total = 0x7f08d02e;
             public const int play_create_save = 0x7f08d02f;
+            public const int play_create_variant = 0x7f08d030;
         }
 
         public partial class Layout

@@ -113,6 +113,7 @@ namespace _Microsoft.Android.Resource.Designer
             public const int res_hist_posted = 0x7f0fb015;
             public const int res_summary_players = 0x7f0fb016;
             public const int res_summary_no_games = 0x7f0fb017;
+            public const int res_summary_player = 0x7f0fb018;
         }
     }
 }

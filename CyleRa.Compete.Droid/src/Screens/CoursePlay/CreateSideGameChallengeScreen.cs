@@ -13,8 +13,9 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
 {
     /// <summary>
     /// A new challenge's sheet (006's CreateSideGameChallengeViewModel, the game the challenges screen
-    /// put in the data container): the game, its stages and golfers, the amount per stage (less, more)
-    /// and the total, and save, which adds the challenge and closes the sheet.
+    /// put in the data container): the game and, under it, its variant (the challenge's title and subtitle),
+    /// its stages and golfers, the amount per stage (less, more) and the total, and save, which adds the
+    /// challenge and closes the sheet.
     /// </summary>
     public class CreateSideGameChallengeScreen : Fragment, ICreateSideGameChallengeViewManager
     {
@@ -37,7 +38,8 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
         public void UpdateUi()
         {
             view.FindViewById<TextView>(Resource.Id.play_create_type).Text = viewModel.ChallengeTypeText;
-            view.FindViewById<TextView>(Resource.Id.play_create_game).Text = $"{viewModel.GameNameText} ({viewModel.GameVariantNameText})";
+            view.FindViewById<TextView>(Resource.Id.play_create_game).Text = viewModel.GameNameText;
+            view.FindViewById<TextView>(Resource.Id.play_create_variant).Text = viewModel.GameVariantNameText;
             view.FindViewById<TextView>(Resource.Id.play_create_stages).Text = viewModel.StagesCountText;
             view.FindViewById<TextView>(Resource.Id.play_create_golfers).Text = string.Join(", ", viewModel.GolferItems?.Select(g => g.NameText) ?? Enumerable.Empty<string>());
         }

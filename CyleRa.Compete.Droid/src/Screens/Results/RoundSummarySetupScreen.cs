@@ -25,7 +25,7 @@ namespace CyleRa.Compete.Droid.Screens.Results
             set
             {
                 playerCount = value;
-                OnUi(() => view.FindViewById<TextView>(Resource.Id.res_summary_players).Text = string.Format(view.Resources.GetString(Resource.String.res_summary_players), value));
+                OnUi(() => view.FindViewById<TextView>(Resource.Id.res_summary_players).Text = string.Format(view.Resources.GetString(value == 1 ? Resource.String.res_summary_player : Resource.String.res_summary_players), value));
             }
         }
 
