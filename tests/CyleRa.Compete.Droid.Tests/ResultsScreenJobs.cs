@@ -180,21 +180,21 @@ public class ResultsScreenJobs
     public async Task P19_ANassauBothGolfersBuyInToOnTheirSheetsPaysOutFromTheScoresTypedOnTheScorecard()
     {
         var signUp = SignedOutGolfer(out var email);
-        // The Nassau at 5 a stage, added on Manage Golfers once the guest is in.
+        // The Nassau at 5 a stage, added at Round Setup, then Start Round.
         var nassau = new object[]
         {
-            "tap round_manage_side_games", Until("play_game_row", v => v.Says("Nassau")), On("tap", "play_game_row", v => v.Says("Nassau")), Until("play_wager_amount"), "type play_wager_amount 5",
-            Until("play_wager_total", v => v.Says("= 15")), "tap play_detail_add", Until("play_games_selected", v => v.Says("Nassau")), CoursePlayScreenJobs.Idle, "tap play_games_primary", Until("round_manage_side_games"),
+            "tap play_setup_games", Until("play_game_row", v => v.Says("Nassau")), On("tap", "play_game_row", v => v.Says("Nassau")), Until("play_wager_amount"), "type play_wager_amount 5",
+            Until("play_wager_total", v => v.Says("= 15")), "tap play_detail_add", Until("play_games_selected", v => v.Says("Nassau")), CoursePlayScreenJobs.Idle, "tap play_games_primary",
         };
-        // Each golfer's row opens their sheet, where they buy in.
+        // Each golfer's row opens their sheet: the golfer who made the challenge is in from the start, the guest buys in.
         var buyIn = new[] { 0, 1 }.SelectMany(row => new object[]
         {
-            $"tap round_card_player#{row}", Until("round_edit_golfer_buy_in", v => v.Enabled), "tap round_edit_golfer_buy_in", Until("round_edit_golfer_buy_in", v => ((Switch)v).Checked && v.Enabled),
+            $"tap round_card_player#{row}", Until("round_edit_golfer_buy_in", v => v.Enabled), row == 0 ? "look" : "tap round_edit_golfer_buy_in", Until("round_edit_golfer_buy_in", v => ((Switch)v).Checked && v.Enabled),
             "back", UntilRows("round_card_player", 2), RoundScreenJobs.Gone("round_card_busy"),
         });
         // Front nine: 36 to the guest's 45; back nine: 36 to 35; the round: 72 to 80.
         var scores = Keys(Enumerable.Repeat(4, 18).Concat(Enumerable.Repeat(5, 9)).Concat(Enumerable.Repeat(4, 8)).Append(3).ToArray());
-        var shown = await InCanada(() => RunAsync(new object[] { signUp }.Concat(RoundScreenJobs.Scorecard(email, onManageGolfers: nassau)).Concat(buyIn)
+        var shown = await InCanada(() => RunAsync(new object[] { signUp }.Concat(RoundScreenJobs.Scorecard(email, setup: nassau)).Concat(buyIn)
             .Concat(new object[] { "tap round_card_score#0", Until("round_card_keypad") }).Concat(scores).Concat(SaveRound).Concat(new object[]
             {
                 "tap tab_stats", Until("res_stats_history"), "tap res_stats_history", Until("res_hist_row"), "tap res_hist_row", Until("res_sg_tab_games"), "tap res_sg_tab_games",

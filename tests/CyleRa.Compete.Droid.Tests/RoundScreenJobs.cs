@@ -107,18 +107,16 @@ public class RoundScreenJobs
 
     /// <summary>
     /// A round started on the Play tab's setup (after the setup steps given, else at once), the guest Sam Guest added on Manage
-    /// Golfers (then the steps given there), and the hole screen's Scorecard: the scores and games' scorecard, its round summary
+    /// Golfers, and the hole screen's Scorecard: the scores and games' scorecard, its round summary
     /// closed. 18 holes with out and in: a golfer's row has 20 cells, the guest's row follows.
     /// </summary>
-    internal static object[] Scorecard(Func<string> email, object[] setup = null, object[] onManageGolfers = null) =>
+    internal static object[] Scorecard(Func<string> email, object[] setup = null) =>
         new object[] { CoursePlayScreenJobs.PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => v.Says("yds")), CoursePlayScreenJobs.Idle }
             .Concat(setup ?? new object[] { "tap play_setup_start" }).Concat(ManageGolfers).Concat(new object[]
             {
                 "tap round_manage_add_golfer", Until("round_friends_add_guest"), "tap round_friends_add_guest", Until("round_friends_form_first"), "type round_friends_form_first Sam",
                 "type round_friends_form_last Guest", $"type round_friends_form_email sam.{Guid.NewGuid():N}@example.com", "tap round_friends_form_add",
                 UntilTexts("round_friends_selected_golfer", r => r.Count == 1), "tap round_friends_done", UntilTexts("round_manage_golfer", r => r.Count == 2),
-            }).Concat(onManageGolfers ?? Array.Empty<object>()).Concat(new object[]
-            {
                 "back", Text("round_title", "Hole 1"), "tap round_scorecard", Until("res_summary_players"), "back", UntilTexts("round_card_score", r => r.Count == 40), Gone("round_card_busy"),
             }).ToArray();
 

@@ -464,6 +464,10 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 {
                     await ChallengesService.AcceptSideGameChallengeStakesAsync(x);
                 }));
+
+                // The side games are reloaded so that they carry their challenges and the stakes
+                // just accepted, as a resumed round's do.
+                roundContext.SideGames = await GetSideGames(roundContext.GolfOuting.GolfOutingId, roundContext.GolfOutingRound.GolfOutingRoundId);
             }
         }
 
