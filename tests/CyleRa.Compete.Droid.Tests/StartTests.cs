@@ -22,7 +22,8 @@ public class StartTests
         listener.Stop();
         await using var api = CyleRaApiHost.Build(url);
         await api.StartAsync();
-        // The screen tests' backend and cache, where they started first, come back once this run is over.
+        // The screen tests' backend and cache, where they started first, come back once this run is over; where they start
+        // after it, they take this address up, which the program's services keep.
         var (apiBefore, cacheBefore) = (Environment.GetEnvironmentVariable("CYLERA_API_BASE_URL"), Environment.GetEnvironmentVariable("CYLERA_CACHE_DIR"));
         Environment.SetEnvironmentVariable("CYLERA_API_BASE_URL", url + "/");
         Environment.SetEnvironmentVariable("CYLERA_CACHE_DIR", Path.Combine(Path.GetTempPath(), "cylera-start-" + Guid.NewGuid().ToString("N")));
@@ -35,8 +36,11 @@ public class StartTests
         }
         finally
         {
-            Environment.SetEnvironmentVariable("CYLERA_API_BASE_URL", apiBefore);
-            Environment.SetEnvironmentVariable("CYLERA_CACHE_DIR", cacheBefore);
+            if (apiBefore != null)
+            {
+                Environment.SetEnvironmentVariable("CYLERA_API_BASE_URL", apiBefore);
+                Environment.SetEnvironmentVariable("CYLERA_CACHE_DIR", cacheBefore);
+            }
         }
 
         Assert.Equal(0, exitCode);
