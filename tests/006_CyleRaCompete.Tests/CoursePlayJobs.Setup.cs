@@ -156,9 +156,13 @@ namespace CyleRa.Compete.Tests
         public async Task P6_ResumeIsRefusedWhileARoundIsOpenAndRestoresTheServersRoundOnceThePhoneLostIt()
         {
             await SignUpAsync();
+            // The round game manager takes up a started or resumed round in the background as soon as it is told.
+            var scoring = Get<IRoundScoringService>();
+            var told = new List<int?>();
+            EventHandler takeUp = (s, e) => told.Add(Task.Run(() => scoring.GetRoundGame()).GetAwaiter().GetResult()?.PlayerRound?.PlayerRoundId);
+            scoring.RoundStarted += takeUp;
             await StartRoundAsync();
             await EnterScoreAsync(1, 5);
-            var scoring = Get<IRoundScoringService>();
             var game = await scoring.GetRoundGame(true);
             int mine = game.PlayerRound.PlayerRoundId, outingId = game.GolfOuting.GolfOutingId, roundId = game.GolfOutingRound.GolfOutingRoundId;
             var refused = await Assert.ThrowsAsync<RoundScoringException>(() => scoring.ResumePlayerRound(mine, outingId, roundId, null));
@@ -168,7 +172,9 @@ namespace CyleRa.Compete.Tests
             scoring.ResetRoundGame();
             Assert.Null(await scoring.GetRoundGame());
             await scoring.ResumePlayerRound(mine, outingId, roundId, null);
+            scoring.RoundStarted -= takeUp;
             var resumed = await scoring.GetRoundGame(true);
+            Assert.Equal(new int?[] { mine, mine }, told);
             Assert.Equal((mine, 1001, 5), (resumed.PlayerRound.PlayerRoundId, resumed.GolfCourse.CourseId, resumed.PlayerRound.GetRoundHole(1).GrossStrokes));
         }
     }

@@ -4,10 +4,12 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Channels;
 using System.Threading.Tasks;
 using CyleRa.Mobile.GeoData.Model;
 using CyleRa.Mobile.GeoData.Service;
+using CyleRa.Mobile.GeoData.Service.Interfaces;
 using CyleRa.Services.CountryStateDataService;
 using CyleRaApi;
 
@@ -28,6 +30,19 @@ public class CountryStateTests
         public void OnStateProvinceDataError(Exception error) => shown.Writer.TryWrite("error");
     }
 
+    /// <summary>
+    /// The service as the picker screen asks it: a country's states once the fetch before has ended, as a golfer
+    /// picks the next country only after the last one's states are shown (a call during a fetch is dropped).
+    /// </summary>
+    private sealed class Data(ICountryStateDataHandler handler, ILocationLookupService lookup) : CountryStateDataService(handler, lookup)
+    {
+        public void StatesOf(string countryCode)
+        {
+            SpinWait.SpinUntil(() => !isFetchingStateData, TimeSpan.FromSeconds(20));
+            GetStateData(countryCode);
+        }
+    }
+
     [Fact]
     public async Task L8_CountriesFirstThenByNameAndStatesCachedPerCountry()
     {
@@ -39,19 +54,19 @@ public class CountryStateTests
         await api.StartAsync();
         var lookup = new CyleRaLocationLookupServiceProvider().GetService(new HttpClient { BaseAddress = new Uri(url) });
         var picker = new Picker();
-        var data = new CountryStateDataService(picker, lookup) { FirstCountries = new[] { "US", "ENG" } };
+        var data = new Data(picker, lookup) { FirstCountries = new[] { "US", "ENG" } };
 
         data.GetCountryData();
         Assert.Equal("US,ENG,AU,CA (14)", await picker.NextAsync());
-        data.GetStateData("US");
+        data.StatesOf("US");
         Assert.Equal("US: 51 Alabama", await picker.NextAsync());
-        data.GetStateData("DE");
+        data.StatesOf("DE");
         Assert.Equal("DE: 0 ", await picker.NextAsync());
 
         await api.DisposeAsync();
-        data.GetStateData("US");
+        data.StatesOf("US");
         Assert.Equal("US: 51 Alabama", await picker.NextAsync());
-        data.GetStateData("CA");
+        data.StatesOf("CA");
         Assert.Equal("error", await picker.NextAsync());
     }
 }

@@ -358,12 +358,16 @@ public class ResultsScreenJobs
             Task.Delay(700).Wait();
         }
 
-        /// <summary>Waits until the round game manager holds the started round (it takes it up, and again after each update, in the background).</summary>
+        /// <summary>
+        /// Waits until the round game manager holds the started round, as the round's screen has it when it shows (the
+        /// manager takes it up, and again after each update, in the background; it loads it when it holds none).
+        /// </summary>
         private static void Held()
         {
             var round = Get<IRoundScoringService>().GetRoundGame(false).GetAwaiter().GetResult().PlayerRound.PlayerRoundId;
             for (var i = 0; i < 1500 && Get<IRoundGameManager>().RoundGame?.PlayerRound?.PlayerRoundId != round; i++)
             {
+                Get<IRoundGameManager>().LoadRoundDataIfNeededAsync(false).GetAwaiter().GetResult();
                 Task.Delay(20).Wait();
             }
         }
@@ -371,9 +375,10 @@ public class ResultsScreenJobs
         /// <summary>Adds the guest Sam Guest (or the golfer given) to the golfer's group on the manage-golfers screen (P13's path).</summary>
         public static void AddGuest(RecentSocialInteractionProfileEntryBase golfer = null)
         {
+            // The screen opens from the round's screen, which holds the round.
+            Held();
             var golfers = new ManageRoundGolfersViewModel(Standin.Of<IManageRoundGolfersViewManager>(out _));
             golfers.Initialize().GetAwaiter().GetResult();
-            Held();
             var guest = golfer ?? new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = new OffPlatformContact { FirstName = "Sam", LastName = "Guest" } };
             golfers.AddGolfersAsync(golfers.PlayerRoundsByGroupId.Keys.First() ?? 0, new() { guest }).GetAwaiter().GetResult();
         }

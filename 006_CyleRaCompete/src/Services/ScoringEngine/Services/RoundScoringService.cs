@@ -242,6 +242,8 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 
                 // The setup is reset only after the round is cached and the hook has succeeded.
                 roundSetupService.ResetRoundSetup();
+                // Cleared before the event, so handlers that read the round game get the new round.
+                IsStartingRound = false;
                 RoundStarted?.Invoke(this, new EventArgs());
             }
             catch (RoundScoringException e)
@@ -261,8 +263,6 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 // with the original as the inner exception.
                 throw new RoundScoringException(RoundScoringError.StartPlayerRound, e);
             }
-
-            IsStartingRound = false;
         }
 
         /// <summary>
@@ -307,6 +307,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
 
                 // Passes a null setup service, so PlayerRoundDidStart overrides must accept null.
                 await PlayerRoundDidStart(null);
+                IsStartingRound = false;
                 RoundStarted?.Invoke(this, new EventArgs());
             }
             catch (RoundScoringException e)
@@ -324,8 +325,6 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                 OnStartPlayerRoundException(e);
                 throw new RoundScoringException(RoundScoringError.StartPlayerRound, e);
             }
-
-            IsStartingRound = false;
         }
 
         /// <summary>
