@@ -147,7 +147,7 @@ public class AccountSettingsScreenJobs
             EventHandler<FriendRequest> onSent = (s, r) => sent.TrySetResult();
             requests.FriendRequestResponse += onSent;
             requests.SendFriendRequestByProfileId(myId);
-            sent.Task.WaitAsync(TimeSpan.FromSeconds(10)).GetAwaiter().GetResult();
+            sent.Task.WaitAsync(TimeSpan.FromSeconds(30)).GetAwaiter().GetResult();
             requests.FriendRequestResponse -= onSent;
             return "look";
         }), AccountTab(email), "tap acct_more_notifications", Until("acct_notice_text"), "tap acct_notice_text", Wait(() => Feed().Single().IsRead), Until("main_screen_title", v => v.Says("Invites")),

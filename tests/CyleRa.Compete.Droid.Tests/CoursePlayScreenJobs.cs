@@ -46,7 +46,8 @@ public class CoursePlayScreenJobs
     {
         var signUp = SignedOutGolfer(out var email);
         var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_course", v => Text(v).StartsWith("Harbor Pines")),
-            "tap play_setup_course", Until("play_course_row"), "type play_search_text Cedar", TapText("play_course_row", "Cedar Ridge"),
+            "tap play_setup_course", Until("play_course_row"), "type play_search_text Cedar", Until("play_search_heading", v => Text(v) == "Search Results"),
+            TapText("play_course_row", "Cedar Ridge"),
             Until("play_setup_course", v => Text(v).StartsWith("Cedar Ridge")), "tap play_setup_tees", Until("play_setup_pick"), "tap play_setup_pick#1",
             Until("play_setup_tees", v => Text(v).Contains("Gold")), "tap play_setup_handicap", "tap play_setup_pick#0",
             Until("play_setup_handicap", v => Text(v).EndsWith(TextResource.On)), Idle, "tap play_setup_games", Until("play_games_primary"), "quit");

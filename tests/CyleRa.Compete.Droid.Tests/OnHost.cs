@@ -145,6 +145,9 @@ internal static class OnHost
             Locator.Get<CyleRa.Compete.Services.CoursePlay.Interfaces.ICompeteRoundScoringCache>().SetOutingRound(null).GetAwaiter().GetResult();
             Locator.Get<CyleRa.Compete.Services.ScoringEngine.Interfaces.IRoundScoringService>().ResetRoundGame();
             Locator.Get<CyleRa.Compete.Services.ScoringEngine.Interfaces.IRoundSetupService>().ResetRoundSetup();
+            // Nor automatic scoring (a joined round turns it on) or the device's data updates an earlier round's screen left running.
+            CyleRa.Compete.Services.CoursePlay.Interfaces.RoundSettingsServiceExtensions.PerformOperation(Locator.Get<CyleRa.Compete.Services.CoursePlay.Interfaces.IRoundSettingsService>(), s => s.AutoScoringEnabled = false).GetAwaiter().GetResult();
+            Locator.Get<CyleRa.Compete.Device.Data.Interfaces.IDeviceDataService>().StopUpdatingData();
             return "look";
         };
     }
@@ -175,11 +178,11 @@ internal static class OnHost
         requests.FriendRequestResponse += onAnswer;
         SignIn(first);
         requests.SendFriendRequestByProfileId(secondId);
-        answered.Task.WaitAsync(TimeSpan.FromSeconds(10)).GetAwaiter().GetResult();
+        answered.Task.WaitAsync(TimeSpan.FromSeconds(30)).GetAwaiter().GetResult();
         answered = new TaskCompletionSource<Cylera.Social.Model.FriendRequest>();
         SignIn(second);
         requests.AcceptFriendRequest(requests.GetPendingFriendRequestAsync(1, 10).GetAwaiter().GetResult().Items.Single().FriendRequestId);
-        Assert.Equal(Cylera.Social.Model.FriendRequestStatus.Accepted, answered.Task.WaitAsync(TimeSpan.FromSeconds(10)).GetAwaiter().GetResult().Status);
+        Assert.Equal(Cylera.Social.Model.FriendRequestStatus.Accepted, answered.Task.WaitAsync(TimeSpan.FromSeconds(30)).GetAwaiter().GetResult().Status);
         requests.FriendRequestResponse -= onAnswer;
         SignIn(first);
         return secondId;

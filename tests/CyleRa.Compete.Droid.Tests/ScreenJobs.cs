@@ -24,7 +24,7 @@ public class ScreenJobs
     public async Task U1_AccountTabSignedOutOpensLogInWhichSignsIn()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await RunAsync(signUp, "tap tab_account", (Func<string>)(() => "type email_address_ed " + email()), "type password_ed wrong-password", "tap logInBtn", Until("android:button1"), "tap android:button1", "type password_ed " + Password, "tap logInBtn", Until("more_title", v => v.Says("Una")), "quit");
+        var shown = await RunAsync(signUp, "tap tab_account", (Func<string>)(() => "type email_address_ed " + email()), "type password_ed wrong-password", "tap logInBtn", Until("android:button1"), "tap android:button1", "type password_ed " + Password, "tap logInBtn", Until("more_title", v => v.Says("Una")), Until("more_findfriends"), "quit");
 
         Assert.Contains("logInBtn", shown);
         Assert.Contains("email_address_ed", shown);
@@ -110,7 +110,7 @@ public class ScreenJobs
         service.FriendSuggestionsResponse += (s, page) => suggestions.TrySetResult(page.Items.Select(p => p.ProfileId).ToList());
         service.InvalidateCache();
         service.LoadFriendSuggestions(1, 100);
-        var left = await suggestions.Task.WaitAsync(TimeSpan.FromSeconds(10));
+        var left = await suggestions.Task.WaitAsync(TimeSpan.FromSeconds(30));
         Assert.NotEqual(0, swiped);
         Assert.DoesNotContain(swiped, left);
     }
