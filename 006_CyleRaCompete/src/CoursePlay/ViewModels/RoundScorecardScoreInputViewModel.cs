@@ -193,7 +193,9 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         public override void HandleError(Exception error)
         {
-            var isHandled = ErrorUtil.TryHandleError(error, alertBuilder =>
+            // As in the base: a view model disposed since (its scorecard left while it reloaded) tells
+            // the golfer nothing.
+            var isHandled = BaseViewManager == null || ErrorUtil.TryHandleError(error, alertBuilder =>
             {
                 if (error is CompetitionException competitionException)
                 {
