@@ -9,6 +9,7 @@ using Cylera.Mobile.Services.Authentication.Models;
 using Cylera.Mobile.Services.AuthenticationService;
 using CyleRa.Compete.Bootstrapping;
 using CyleRa.Compete.Droid;
+using CyleRa.Compete.Services.CoursePlay.Interfaces;
 using CyleRaApi;
 
 /// <summary>
@@ -146,7 +147,7 @@ internal static class OnHost
             Locator.Get<CyleRa.Compete.Services.ScoringEngine.Interfaces.IRoundScoringService>().ResetRoundGame();
             Locator.Get<CyleRa.Compete.Services.ScoringEngine.Interfaces.IRoundSetupService>().ResetRoundSetup();
             // Nor automatic scoring (a joined round turns it on) or the device's data updates an earlier round's screen left running.
-            CyleRa.Compete.Services.CoursePlay.Interfaces.RoundSettingsServiceExtensions.PerformOperation(Locator.Get<CyleRa.Compete.Services.CoursePlay.Interfaces.IRoundSettingsService>(), s => s.AutoScoringEnabled = false).GetAwaiter().GetResult();
+            Locator.Get<IRoundSettingsService>().PerformOperation(s => s.AutoScoringEnabled = false).GetAwaiter().GetResult();
             Locator.Get<CyleRa.Compete.Device.Data.Interfaces.IDeviceDataService>().StopUpdatingData();
             return "look";
         };

@@ -193,9 +193,9 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         public override void HandleError(Exception error)
         {
-            // As in the base: a view model disposed since (its scorecard left while it reloaded) tells
-            // the golfer nothing.
-            var isHandled = BaseViewManager == null || ErrorUtil.TryHandleError(error, alertBuilder =>
+            // A view model disposed since (its scorecard left while it reloaded) goes to the base
+            // handling, which tells the golfer nothing.
+            var isHandled = BaseViewManager != null && ErrorUtil.TryHandleError(error, alertBuilder =>
             {
                 if (error is CompetitionException competitionException)
                 {
