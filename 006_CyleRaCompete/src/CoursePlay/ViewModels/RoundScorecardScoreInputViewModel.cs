@@ -193,8 +193,10 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         public override void HandleError(Exception error)
         {
-            // A view model disposed since (its scorecard left while it reloaded) goes to the base
-            // handling, which tells the golfer nothing.
+            // Loading is cleared first, as the base handling does: a view model whose scorecard left
+            // while it reloaded is disposed then, and goes to the base handling, which tells the
+            // golfer nothing.
+            IsLoading = false;
             var isHandled = BaseViewManager != null && ErrorUtil.TryHandleError(error, alertBuilder =>
             {
                 if (error is CompetitionException competitionException)

@@ -34,21 +34,19 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             view = inflater.Inflate(Resource.Layout.screen_select_challenges, container, false);
             var start = view.FindViewById<Button>(Resource.Id.play_challenges_start);
             start.Click += (s, e) => viewModel.PerformPrimaryAction();
-            if (viewModel == null)
-            {
-                viewModel = new SelectChallengesViewModel(this, Locator.Get<IRoundSetupService>(), Locator.Get<IRoundScoringService>(), Locator.Get<ISideGameChallengesService>(),
-                    Locator.Get<ICustomerProfileService>(), Locator.Get<IBitmapPhotoRepository>(), Locator.Get<IDataContainer>());
-                viewModel.ViewActivated();
-            }
-            else if (!detailOpen)
+            // The new challenge's sheet saved into the view model: nothing to load again.
+            var reload = viewModel == null || !detailOpen;
+            viewModel ??= new SelectChallengesViewModel(this, Locator.Get<IRoundSetupService>(), Locator.Get<IRoundScoringService>(), Locator.Get<ISideGameChallengesService>(),
+                Locator.Get<ICustomerProfileService>(), Locator.Get<IBitmapPhotoRepository>(), Locator.Get<IDataContainer>());
+            detailOpen = false;
+            // Drawn before the view model reloads: its reload changes its lists in the background.
+            RefreshChallengeGroups();
+            IsBusy(busy);
+            if (reload)
             {
                 viewModel.ViewActivated();
             }
 
-            // The new challenge's sheet saved into the view model: nothing to load again.
-            detailOpen = false;
-            RefreshChallengeGroups();
-            IsBusy(busy);
             return view;
         }
 

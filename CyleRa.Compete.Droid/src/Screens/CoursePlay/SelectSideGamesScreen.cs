@@ -46,19 +46,22 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
             view = inflater.Inflate(Resource.Layout.screen_select_side_games, container, false);
             view.FindViewById(Resource.Id.play_games_primary).Click += (s, e) => viewModel?.PerformPrimaryAction();
             view.FindViewById(Resource.Id.play_games_secondary).Click += (s, e) => viewModel?.PerformSecondaryAction();
+            // The detail is a sheet over the games: its choice is already in the view model.
+            var reload = viewModel != null && !detailOpen;
             if (viewModel == null)
             {
                 _ = CreateViewModelAsync();
             }
-            else if (!detailOpen)
+
+            detailOpen = false;
+            // Drawn before the view model reloads: its reload changes its lists in the background.
+            RefreshSideGameItems();
+            IsBusy(busy);
+            if (reload)
             {
                 viewModel.ViewActivated();
             }
 
-            // The detail is a sheet over the games: its choice is already in the view model.
-            detailOpen = false;
-            RefreshSideGameItems();
-            IsBusy(busy);
             return view;
         }
 
@@ -154,8 +157,8 @@ namespace CyleRa.Compete.Droid.Screens.CoursePlay
                 viewModel = new SelectSideGamesViewModel(this, setup, scoring, Locator.Get<ISideGamesService>(), Locator.Get<IDataContainer>(),
                     round?.GolfCourse?.CourseId ?? setup.SelectedGolfCourse?.CourseId ?? 0, round != null,
                     round == null ? null : (IGamesChallengesProvider)ScoresGamesProviderFactory.Create(scoring), Locator.Get<ISideGameChallengesService>());
-                viewModel.ViewActivated();
                 RefreshSideGameItems();
+                viewModel.ViewActivated();
             });
         }
     }
