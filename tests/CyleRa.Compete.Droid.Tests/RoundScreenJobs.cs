@@ -391,7 +391,9 @@ public class RoundScreenJobs
             var mine = manager.RoundGame.PlayerRound.PlayerRoundId;
             manager.UpdateScoresAsync(new ScoreUpdateRequest { HoleScores = Enumerable.Range(1, 18).Select(h => new HoleScoreChange { PlayerRoundId = mine, HoleNumber = h, Strokes = 4, Putts = 2 }).ToList() }).GetAwaiter().GetResult();
             return "tap round_options";
-        }), TapAction(CyleRa.Compete.Util.TextResource.EndRound), Text("main_screen_title", "Scores and Games"), "quit");
+        }), TapAction(CyleRa.Compete.Util.TextResource.EndRound), Text("main_screen_title", "Scores and Games"),
+            // The scorecard shows the round once its loads (which write the round to the phone) have ended.
+            Until("round_card_total"), Gone("round_card_busy"), Gone("res_sg_busy"), "quit");
 
         // No prompt came between; the round waits on the scorecard to be saved.
         Assert.DoesNotContain(CyleRa.Compete.Util.TextResource.EndRoundActionExitWithoutSaving, shown);
