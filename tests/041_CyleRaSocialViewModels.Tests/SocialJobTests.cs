@@ -94,12 +94,15 @@ public class SocialJobTests
     }
 
     /// <summary>The signed-in golfer asks the other to be friends and waits for the backend's answer.</summary>
-    private static async Task AskAsync(long profileId)
+    private static Task AskAsync(long profileId) => AnsweredAsync(() => Friends.SendFriendRequestByProfileId(profileId));
+
+    /// <summary>The signed-in golfer makes a friend-request call and waits for the backend's answer (a call still out when another golfer signs in goes as them).</summary>
+    private static async Task AnsweredAsync(Action call)
     {
         var sent = new TaskCompletionSource<FriendRequest>();
         EventHandler<FriendRequest> onAnswer = (_, r) => sent.TrySetResult(r);
         Friends.FriendRequestResponse += onAnswer;
-        Friends.SendFriendRequestByProfileId(profileId);
+        call();
         await sent.Task.WaitAsync(TimeSpan.FromSeconds(20));
         Friends.FriendRequestResponse -= onAnswer;
     }
@@ -188,7 +191,8 @@ public class SocialJobTests
         var ann = await GolferAsync("Ann", "Lee");
         await AskAsync(bob.ProfileId);
         await OnDeviceAsync(bob.Email);
-        Friends.AcceptFriendRequest((await Friends.GetPendingFriendRequestAsync(1, 10)).Items.Single().FriendRequestId);
+        var asked = (await Friends.GetPendingFriendRequestAsync(1, 10)).Items.Single().FriendRequestId;
+        await AnsweredAsync(() => Friends.AcceptFriendRequest(asked));
         await OnDeviceAsync(ann.Email);
         var reservation = Random.Shared.Next(1000, int.MaxValue);
         SocialEndpoints.AddReservation(Api, new SocialEndpoints.Reservation

@@ -63,12 +63,12 @@ public class CoursePlayScreenJobs
     public async Task P3_SideGamesWithAStakeAndAChallengeStartTheRoundWithBoth()
     {
         var signUp = SignedOutGolfer(out var email);
-        var shown = await ResultsScreenJobs.InCanada(() => RunAsync((Func<string>)RefetchRemoteConfig, signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_games",
+        var shown = await ResultsScreenJobs.InCanada(() => RunAsync(new object[] { (Func<string>)RefetchRemoteConfig, signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_games",
             Until("play_game_row"), TapText("play_game_row", "Nassau"), Until("play_wager_amount"), "type play_wager_amount 5", Until("play_wager_total", v => Text(v).EndsWith("= 15")), "tap play_detail_add",
             Until("play_games_secondary"), TapText("play_game_row", "Stableford"), Until("play_wager_amount"), "tap play_detail_add",
-            Until("play_games_selected", v => Text(v).Contains("Stableford")), Idle, "tap play_games_secondary", Until("play_challenge_row"), TapText("play_challenge_row", "Stableford"),
+            Until("play_games_selected", v => Text(v).Contains("Stableford")), Idle }.Concat(TapUntil("play_games_secondary", "play_challenge_row")).Concat(new object[] { TapText("play_challenge_row", "Stableford"),
             Until("play_create_save"), "tap play_create_more", "tap play_create_save", Until("play_challenges_selected", v => Text(v).Contains("Stableford")),
-            Idle, "tap play_challenges_start", Until("main_screen_title", v => Text(v) == RoundScoring), "quit"));
+            Idle, "tap play_challenges_start", Until("main_screen_title", v => Text(v) == RoundScoring), "quit" }).ToArray()));
 
         // Nassau staked 5 a stage over its three stages; Stableford's challenge made on the challenges screen (6, one stage).
         Assert.Contains("play_games_selected \"Nassau (Stableford): 15\\nStableford\"", shown);

@@ -77,13 +77,37 @@ internal static class OnHost
     }
 
     /// <summary>Waits (up to 30 s) until a view of that id (any of them, where rows repeat it) is shown (it and its parents visible) and passes the check; then shows the screen again.</summary>
-    internal static Func<string> Until(string id, Func<Android.Views.View, bool> check = null, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => () =>
+    internal static Func<string> Until(string id, Func<Android.Views.View, bool> check = null, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => () => Wait(Showing(id, check), line)();
+
+    /// <summary>Whether a view of that id is shown and passes the check (on the main thread).</summary>
+    private static Func<bool> Showing(string id, Func<Android.Views.View, bool> check = null)
     {
         var instrumentation = Android.App.Instrumentation.Current;
         var framework = id.StartsWith("android:", StringComparison.Ordinal);
         var number = instrumentation.Application.Resources.GetIdentifier(framework ? id.Substring(8) : id, "id", framework ? "android" : instrumentation.Application.PackageName);
-        return Wait(() => instrumentation.Windows.Any(w => Tree(w.DecorView).Any(v => v.Id == number && Shown(v) != null && (check == null || check(v)))), line)();
-    };
+        return () => instrumentation.Windows.Any(w => Tree(w.DecorView).Any(v => v.Id == number && Shown(v) != null && (check == null || check(v))));
+    }
+
+    /// <summary>
+    /// Taps the view of that id, then waits (up to 30 s) until a view of the other id is shown. A tap made while the screen
+    /// reloads is not taken (its view model acts on nothing while it loads), so, as the golfer would, the view is tapped
+    /// again each 3 s that nothing came of it while it stands enabled.
+    /// </summary>
+    internal static object[] TapUntil(string id, string shownId, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
+    {
+        Func<string> again = () =>
+        {
+            var (shown, enabled) = (false, false);
+            for (var i = 0; i < 30 && !shown; i++)
+            {
+                Task.Delay(100).Wait();
+                Android.App.Instrumentation.Current.RunOnMainSync(() => (shown, enabled) = (Showing(shownId)(), Showing(id, v => v.Enabled)()));
+            }
+
+            return shown || !enabled ? "look" : $"tap {id}";
+        };
+        return new object[] { $"tap {id}" }.Concat(Enumerable.Repeat(again, 9)).Append(Until(shownId, line: line)).ToArray();
+    }
 
     /// <summary>Waits (up to 30 s, on the main thread) until the condition holds, then shows the screen again; fails the test when it never does.</summary>
     internal static Func<string> Wait(Func<bool> condition, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) => () =>

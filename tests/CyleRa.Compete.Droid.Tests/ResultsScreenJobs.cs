@@ -46,11 +46,11 @@ public class ResultsScreenJobs
     /// <summary>The quick keypad's keys for those strokes, in order.</summary>
     private static IEnumerable<object> Keys(params int[] strokes) => strokes.Select(n => (object)$"tap round_card_key#{n - 1}");
 
-    /// <summary>Quick mode off (the typed scores go to the backend), then the scorecard's Save Round once it has loaded them (a tap while it loads is not taken).</summary>
-    private static readonly object[] SaveRound =
+    /// <summary>Quick mode off (the typed scores go to the backend), then the scorecard's Save Round once it has loaded them, until the confirmation shows.</summary>
+    private static readonly object[] SaveRound = new object[]
     {
-        "tap round_card_quick", Until("round_card_primary", v => v.Says(TextResource.SaveRound) && v.Enabled), RoundScreenJobs.Gone("round_card_busy"), "tap round_card_primary", Until("res_confirm_player"),
-    };
+        "tap round_card_quick", Until("round_card_primary", v => v.Says(TextResource.SaveRound) && v.Enabled), RoundScreenJobs.Gone("round_card_busy"),
+    }.Concat(TapUntil("round_card_primary", "res_confirm_player")).ToArray();
 
     [Fact]
     public async Task P15_ARoundFromThePlayTabTypedOnTheScorecardIsSavedThereConfirmedAndPostedInAHandicapRegion()
