@@ -27,6 +27,12 @@ public class CoursePlayScreenJobs
 {
     private const string RoundScoring = "Round Scoring";
 
+    /// <summary>
+    /// The round's screen once it holds its round (its title names the hole). Left before, its load runs on into the next
+    /// program here, where it can write over the round that program starts: the next hole screen then never gets one.
+    /// </summary>
+    private static readonly Func<string> OnRound = Until("round_title", v => Text(v).StartsWith("Hole", StringComparison.Ordinal));
+
     [Fact]
     public async Task P1_CourseSelectListsTheNearestCoursesFindsOneByNameAndPicksIt()
     {
@@ -68,7 +74,7 @@ public class CoursePlayScreenJobs
             Until("play_games_secondary"), TapText("play_game_row", "Stableford"), Until("play_wager_amount"), "tap play_detail_add",
             Until("play_games_selected", v => Text(v).Contains("Stableford")), Idle }.Concat(TapUntil("play_games_secondary", "play_challenge_row")).Concat(new object[] { TapText("play_challenge_row", "Stableford"),
             Until("play_create_save"), "tap play_create_more", "tap play_create_save", Until("play_challenges_selected", v => Text(v).Contains("Stableford")),
-            Idle, "tap play_challenges_start", Until("main_screen_title", v => Text(v) == RoundScoring), "quit" }).ToArray()));
+            Idle, "tap play_challenges_start", Until("main_screen_title", v => Text(v) == RoundScoring), OnRound, "quit" }).ToArray()));
 
         // Nassau staked 5 a stage over its three stages; Stableford's challenge made on the challenges screen (6, one stage).
         Assert.Contains("play_games_selected \"Nassau (Stableford): 15\\nStableford\"", shown);
@@ -85,7 +91,7 @@ public class CoursePlayScreenJobs
     {
         var signUp = SignedOutGolfer(out var email);
         var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_start",
-            Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
+            Until("main_screen_title", v => Text(v) == RoundScoring), OnRound, "quit");
 
         // The round is at the course the setup showed (the nearest, unless a course was picked before), with its Handicap Off kept (0).
         var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
@@ -103,14 +109,14 @@ public class CoursePlayScreenJobs
         var bob = SignedOutGolfer(out var bobEmail, "Bob");
         string link = null;
         await RunAsync(ann, bob, PlayTab(annEmail), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_start",
-            Until("main_screen_title", v => Text(v) == RoundScoring), (Func<string>)(() =>
+            Until("main_screen_title", v => Text(v) == RoundScoring), OnRound, (Func<string>)(() =>
             {
                 // Ann makes her round public and shares its link (its QR code holds the same link); Bob signs in on his phone.
                 Assert.True(OutingsUtil.ToggleRoundPublicAsync().GetAwaiter().GetResult());
                 link = DeepLinkUtil.GetJoinUrlAsync().GetAwaiter().GetResult();
                 SignIn(bobEmail());
                 return "back";
-            }), Until("play_setup_round"), (Func<string>)(() => "open " + link), Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
+            }), Until("play_setup_round"), (Func<string>)(() => "open " + link), Until("main_screen_title", v => Text(v) == RoundScoring), OnRound, "quit");
 
         var round = await Locator.Get<IRoundScoringService>().GetRoundGame();
         var held = await Locator.Get<IGolfOutingsService>().GetGolfOutingRound(round.GolfOuting.GolfOutingId, round.GolfOutingRound.GolfOutingRoundId);
@@ -123,12 +129,12 @@ public class CoursePlayScreenJobs
     {
         var signUp = SignedOutGolfer(out var email);
         await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_start",
-            Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
+            Until("main_screen_title", v => Text(v) == RoundScoring), OnRound, "quit");
         var started = await Locator.Get<IRoundScoringService>().GetRoundGame();
         // The program's services stay in this process: a started program holds no round in memory, only what the phone saved.
         Locator.Get<IRoundScoringService>().ResetRoundGame();
 
-        var shown = await RunAsync(Until("play_resume"), "tap play_resume", Until("main_screen_title", v => Text(v) == RoundScoring), "quit");
+        var shown = await RunAsync(Until("play_resume"), "tap play_resume", Until("main_screen_title", v => Text(v) == RoundScoring), OnRound, "quit");
 
         Assert.Contains($"Button#play_resume \"Resume Round: {started.GolfCourse.CourseName}\"", shown);
         Assert.Equal(started.UserRoundId, (await Locator.Get<IRoundScoringService>().GetRoundGame()).UserRoundId);
