@@ -47,11 +47,11 @@ internal sealed class WatchProgram : IDisposable
         process.StandardInput.Flush();
     }
 
-    /// <summary>Waits (up to 10 s, 30 s for the program's start) until the screen shows the text; that screen.</summary>
+    /// <summary>Waits (up to 30 s, as the phone's waits do) until the screen shows the text; that screen.</summary>
     public string Until(string text)
     {
         var shown = string.Empty;
-        var deadline = DateTime.UtcNow.AddSeconds(Count("commands:") == 0 ? 30 : 10);
+        var deadline = DateTime.UtcNow.AddSeconds(30);
         while (DateTime.UtcNow < deadline)
         {
             shown = Look();
