@@ -23,7 +23,7 @@ namespace AndroidSwipeLayout.Adapters
         // The third argument must match the handler method name exactly. The runtime finds the
         // handler by that string, and a mismatch means Java calls never reach the managed
         // override.
-        [Register ("onCreateViewHolder", "(Landroid/view/ViewGroup;I)Landroid/support/v7/widget/RecyclerView$ViewHolder;", "GetOnCreateViewHolder_Landroid_view_ViewGroup_IHandler")]
+        [Register ("onCreateViewHolder", "(Landroid/view/ViewGroup;I)Landroidx/recyclerview/widget/RecyclerView$ViewHolder;", "GetOnCreateViewHolder_Landroid_view_ViewGroup_IHandler")]
         public abstract override RecyclerView.ViewHolder? OnCreateViewHolder (ViewGroup parent, int position);
 
         static Delegate GetOnCreateViewHolder_Landroid_view_ViewGroup_IHandler ()
@@ -47,7 +47,7 @@ namespace AndroidSwipeLayout.Adapters
         }
 
         static Delegate? cb_onBindViewHolder_Landroid_support_v7_widget_RecyclerView_ViewHolder_I;
-        [Register ("onBindViewHolder", "(Landroid/support/v7/widget/RecyclerView$ViewHolder;I)V", "GetOnBindViewHolder_Landroid_support_v7_widget_RecyclerView_ViewHolder_IHandler")]
+        [Register ("onBindViewHolder", "(Landroidx/recyclerview/widget/RecyclerView$ViewHolder;I)V", "GetOnBindViewHolder_Landroid_support_v7_widget_RecyclerView_ViewHolder_IHandler")]
         public abstract override void OnBindViewHolder (RecyclerView.ViewHolder viewHolder, int position);
 
         static Delegate GetOnBindViewHolder_Landroid_support_v7_widget_RecyclerView_ViewHolder_IHandler ()
