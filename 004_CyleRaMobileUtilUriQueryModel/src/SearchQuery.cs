@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using System.Text.RegularExpressions;
 
@@ -202,7 +203,7 @@ namespace CyleRa.Mobile.Util.UriQuery.Model
               !Equals(this.TimeMaxCode, dto.TimeMaxCode) ||
               !string.Equals(this.PromoCode, dto.PromoCode) ||
               !string.Equals(this.View, dto.View) ||
-              !object.Equals(this.Sort, dto.Sort) ||
+              !this.Sort.SetEquals(dto.Sort) ||
               !string.Equals(this.Query, dto.Query) ||
               !string.Equals(this.MobileQuery, dto.MobileQuery) ||
               !Equals(this.PrivateCoursesOnly, dto.PrivateCoursesOnly)
@@ -234,8 +235,8 @@ namespace CyleRa.Mobile.Util.UriQuery.Model
             code = 31 * code + TimeMaxCode;
             code = 31 * code + (PromoCode ?? string.Empty).GetHashCode();
             code = 31 * code + (View ?? string.Empty).GetHashCode();
-            // This is reference-based, which is consistent with the object.Equals check on Sort.
-            code = 31 * code + (Sort?.GetHashCode() ?? 0);
+            // This is order-independent over the elements, which is consistent with the SetEquals check on Sort.
+            code = 31 * code + (Sort?.Aggregate(0, (h, s) => h ^ (s ?? string.Empty).GetHashCode()) ?? 0);
             code = 31 * code + (Query ?? string.Empty).GetHashCode();
             code = 31 * code + (MobileQuery ?? string.Empty).GetHashCode();
             code = 31 * code + (PrivateCoursesOnly ? 1 : 0);
