@@ -135,7 +135,20 @@ public static class RoundEndUtil
         Task.Run(async () =>
         {
             viewManager.InvokeIsBusy(true);
-            var endRoundContext = await GetEndRoundState();
+            EndRoundContext endRoundContext;
+            try
+            {
+                endRoundContext = await GetEndRoundState();
+            }
+            catch (Exception exception)
+            {
+                viewManager.InvokeIsBusy(false);
+                if (!ErrorUtil.TryHandleError(exception, null))
+                {
+                    Errors.ErrorUtil.HandleError(exception, "");
+                }
+                return;
+            }
 
             viewManager.InvokeIsBusy(false);
             switch (endRoundContext.State)
