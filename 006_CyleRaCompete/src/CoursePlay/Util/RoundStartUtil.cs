@@ -146,14 +146,14 @@ namespace CyleRa.Compete.CoursePlay.Util
                 CompetitionDetail savedCompetition = roundGame?.Competition;
                 GolfCourse savedGolfCourse = roundGame?.GolfCourse;
                 CompetitionDivisionEntry divisionEntry = null;
+                bool entryCheckFailed = false;
 
                 // The starting view is resolved up front so every branch that continues the round
                 // uses the same view.
                 var startingView = await GetCoursePlayStartingViewAsync();
 
                 // Refreshes the saved competition and the user's entry in it. Any failure is
-                // swallowed, which leaves divisionEntry null, and that later shows the
-                // invalid-entry alert.
+                // recorded in entryCheckFailed, so the entry is not later treated as invalid.
                 if (savedCompetition != null)
                 {
                     try
@@ -166,7 +166,7 @@ namespace CyleRa.Compete.CoursePlay.Util
                     }
                     catch
                     {
-
+                        entryCheckFailed = true;
                     }
                 }
 
@@ -218,10 +218,10 @@ namespace CyleRa.Compete.CoursePlay.Util
                         // present Alert with message
                         string alertTitle;
                         string alertMessage;
-                        // A casual round, or a valid entry that is neither disqualified nor
-                        // withdrawn, may finish or drop the old round. Any other entry state can
-                        // only end it.
-                        if (savedCompetition == null || (divisionEntry != null && !divisionEntry.IsDisqualified && !divisionEntry.IsWithdrawn))
+                        // A casual round, an entry that could not be checked, or a valid entry that
+                        // is neither disqualified nor withdrawn, may finish or drop the old round.
+                        // Any other entry state can only end it.
+                        if (savedCompetition == null || entryCheckFailed || (divisionEntry != null && !divisionEntry.IsDisqualified && !divisionEntry.IsWithdrawn))
                         {
                             alertTitle = string.Format(TextResource.ActiveRoundTitleCasualExistingRoundFormat, savedGolfCourse?.CourseName);
                             alertMessage = TextResource.ActiveRoundMessageCasualEndRoundBeforeContinuing;
@@ -425,11 +425,12 @@ namespace CyleRa.Compete.CoursePlay.Util
                     }
                     catch (Exception ex)
                     {
-                        // Failures here are only written to the console. No alert is shown.
-                        Console.WriteLine(ex);
+                        if (!ErrorUtil.TryHandleError(ex))
+                        {
+                            Errors.ErrorUtil.HandleError(ex);
+                        }
                     }
-                    // This sets busy to true again on exit, not false.
-                    viewManager.InvokeIsBusy(true);
+                    viewManager.InvokeIsBusy(false);
                 }
 
 
