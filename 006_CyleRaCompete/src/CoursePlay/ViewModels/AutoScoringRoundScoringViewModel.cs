@@ -17,6 +17,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         protected IDeviceDataService DeviceDataService { get; }
         protected AutoScoringAgent AutoScoringAgent { get; }
         protected Boolean AutoScoringEnabled => RoundSettings?.AutoScoringEnabled ?? false;
+        private bool autoScoringActive;
 
         public AutoScoringRoundScoringViewModel(ICompetitionRoundScoringViewManager viewManager, IRoundGameManager roundGameManager, ICompeteRoundScoringService roundScoringService, IRoundSettingsService roundSettingsService, DeviceHardwareCoordinator hardwareCoordinator, IDeviceDataService deviceDataService, AutoScoringAgent autoScoringAgent)
             : base(viewManager, roundGameManager, roundScoringService, roundSettingsService, hardwareCoordinator)
@@ -117,16 +118,18 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
                 AutoScoringAgent.StartTrackingScores();
                 DeviceDataService.StartUpdatingData();
+                autoScoringActive = true;
             }
         }
 
         protected void TryDeactivateAutoScoring()
         {
-            // Both activate and deactivate check the current setting, so if auto scoring is
-            // switched off while tracking, this does nothing and leaves the agent and device
-            // updates running.
-            if (AutoScoringEnabled)
+            // Deactivation checks whether tracking was started rather than the current setting,
+            // so switching auto scoring off while tracking still stops the agent and device
+            // updates.
+            if (autoScoringActive)
             {
+                autoScoringActive = false;
                 AutoScoringAgent.ActivityUpdated -= ScoringActivityUpdated;
                 AutoScoringAgent.StopTrackingScores();
                 DeviceDataService.StopUpdatingData();
