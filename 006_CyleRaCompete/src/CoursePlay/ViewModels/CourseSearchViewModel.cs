@@ -26,6 +26,8 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
     {
         private const int MinSearchCharacterCount = 3;
 
+        private readonly object searchLock = new object();
+
         /// <summary>
         /// Radius used for both the nearby list and resolving location-only courses; shared by all
         /// instances because it is static.
@@ -96,45 +98,60 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 return;
             }
 
-            if (ActiveSearchTask == null)
-            {
-                IsLoading = true;
+            Task<IList<CourseItem>> searchTask;
 
-                ActiveSearchTask = SearchCourses(searchQuery);
-            }
-            else
+            lock (searchLock)
             {
-                // A search typed while another is still running is chained after it, so results
-                // arrive in typing order and an earlier response cannot overwrite a later one.
-                ActiveSearchTask = ActiveSearchTask.ContinueWith(t => SearchCourses(searchQuery)).Unwrap();
+                if (ActiveSearchTask == null)
+                {
+                    IsLoading = true;
+
+                    ActiveSearchTask = SearchCourses(searchQuery);
+                }
+                else
+                {
+                    // A search typed while another is still running is chained after it, so results
+                    // arrive in typing order and an earlier response cannot overwrite a later one.
+                    ActiveSearchTask = ActiveSearchTask.ContinueWith(t => SearchCourses(searchQuery)).Unwrap();
+                }
+
+                searchTask = ActiveSearchTask;
             }
 
-            ActiveSearchTask?.ContinueWith(t =>
+            searchTask?.ContinueWith(t =>
             {
                 // Every chained search schedules this continuation; only the one that sees the
                 // whole chain completed applies results, clears loading and resets the chain, so
                 // intermediate completions are ignored.
-                if (ActiveSearchTask.IsCompleted)
+                lock (searchLock)
                 {
+                    if (ActiveSearchTask != searchTask || !searchTask.IsCompleted)
+                    {
+                        return;
+                    }
+
                     LastSearchQuery = searchQuery;
 
-                    if (ActiveSearchTask.IsFaulted)
-                    {
-                        HandleError(ActiveSearchTask.Exception);
-                    }
-                    else
+                    if (!searchTask.IsFaulted)
                     {
                         // SearchResults replaces NearestCourses in CourseList while it is
                         // non-null, which also switches ResultsTypeText to the search-results
                         // heading.
-                        SearchResults = ActiveSearchTask.Result;
-
-                        NotifySearchResultsChanged();
+                        SearchResults = searchTask.Result;
                     }
 
                     IsLoading = false;
 
                     ActiveSearchTask = null;
+                }
+
+                if (searchTask.IsFaulted)
+                {
+                    HandleError(searchTask.Exception);
+                }
+                else
+                {
+                    NotifySearchResultsChanged();
                 }
             });
         }
