@@ -56,6 +56,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         /// Set while a held button keeps changing the amount on a background task.
         /// </summary>
         protected bool incrementalRunning;
+        protected int incrementGeneration;
         protected int step;
         protected bool direction = true;
         protected int[] intervalValues = new int[] { 1, 2, 5, 10, 15, 25, 50, 100, 200 };
@@ -143,6 +144,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             if (!incrementalRunning)
             {
                 incrementalRunning = true;
+                incrementGeneration++;
                 step = 0;
                 this.direction = direction;
                 // Each tick runs on a background task. AddAmount moves the UI updates back to the
@@ -161,6 +163,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         protected async Task IncrementValues()
         {
+            var generation = incrementGeneration;
             do
             {
                 var value = IncrementValue(step) * directionValue;
@@ -177,7 +180,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
                 await Task.Delay(200);
             }
-            while (incrementalRunning);
+            while (incrementalRunning && generation == incrementGeneration);
         }
     }
 }
