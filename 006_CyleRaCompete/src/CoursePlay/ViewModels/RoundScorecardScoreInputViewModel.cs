@@ -166,8 +166,15 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 // acted on.
                 isProcessingPrimaryAction = true;
                 IsLoading = true;
-                await RefreshData(true);
-                IsLoading = false;
+                try
+                {
+                    await RefreshData(true);
+                }
+                finally
+                {
+                    IsLoading = false;
+                    isProcessingPrimaryAction = false;
+                }
                 RunOnUiThread(() => ScoreInputViewManager.ContinueToConfirmationView(RoundGame.GolfOutingRound));
             }
             else
@@ -273,7 +280,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             // remaining editable score cells.
             if (NextScoreItem.HasScore)
             {
-                while (NextHoleIndex != null)
+                while (NextHoleIndex != null && NextScoreItem.HasScore)
                 {
                     NextHoleIndex = GetNextScoreItemIndex(NextHoleIndex.Value);
                     if (NextHoleIndex != null)
