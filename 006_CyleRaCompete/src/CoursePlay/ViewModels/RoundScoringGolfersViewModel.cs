@@ -119,12 +119,18 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         public async Task RefreshData()
         {
-            // If the load throws, IsBusy(false) is never called and the busy state stays on.
+            // IsBusy(false) is called even if the load throws, so the busy state is always cleared.
             ViewManager.IsBusy(true);
-            await RoundGameManager.LoadRoundDataIfNeededAsync(true);
-            UpdateGolferScoreItems();
-            UpdateVisibilityOfModifyRound();
-            ViewManager.IsBusy(false);
+            try
+            {
+                await RoundGameManager.LoadRoundDataIfNeededAsync(true);
+                UpdateGolferScoreItems();
+                UpdateVisibilityOfModifyRound();
+            }
+            finally
+            {
+                ViewManager.IsBusy(false);
+            }
         }
 
         public void UpdateGolferScoreItems()
