@@ -177,7 +177,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 builder.SetTitle(TextResource.AreYouSureChangeGroup);
                 builder.AddAction(TextResource.AreYouSureChangeGroupConfirm, AlertActionStyle.Default, a =>
                 {
-                    _ = UpdateGroup(@group, golfer, currentGroup);
+                    _ = RunGroupChangeAsync(() => UpdateGroup(@group, golfer, currentGroup));
                 });
             }
             else
@@ -193,7 +193,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                     }
                     builder.AddAction(GetUserName(r), AlertActionStyle.Default, a =>
                     {
-                        _ = SwapGroup(group, golfer, r);
+                        _ = RunGroupChangeAsync(() => SwapGroup(group, golfer, r));
                     });
                 });
             }
@@ -211,6 +211,18 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
             }
 
             return $"{golfer.PlayerCustomerProfile?.FirstName} {golfer.PlayerCustomerProfile?.LastName}";
+        }
+
+        private async Task RunGroupChangeAsync(Func<Task> change)
+        {
+            try
+            {
+                await change();
+            }
+            catch (Exception ex)
+            {
+                HandleError(ex);
+            }
         }
 
         private async Task UpdateGroup(GolfOutingRoundTeeGroup group, RoundGolferItem golfer, GolfOutingRoundTeeGroup currentGroup)
