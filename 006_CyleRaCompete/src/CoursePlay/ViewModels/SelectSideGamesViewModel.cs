@@ -423,7 +423,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                                         // over 3 stages shows 10. This is the inverse of the split
                                         // done when the challenge is created.
                                         variant.ChallengeAmountByStage =
-                                            (int)((RoundChallengeConfiguration)challengeConfiguration).ChallengeAmount / (item.Data.StageNames?.Count ?? 1);
+                                            (int)((RoundChallengeConfiguration)challengeConfiguration).ChallengeAmount / Math.Max(item.Data.StageNames?.Count ?? 1, 1);
                                         variant.Selected = true;
                                     }
                                 }
@@ -487,7 +487,12 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                             {
                                 foreach (var challengeResult in gameChallenge.SideGameDetails.ChallengeResults)
                                 {
-                                    var name = sideGameTemplates.Where(template => template.TemplateVariantId == gameChallenge.SideGameDetails.SideGameTemplateVariantId).FirstOrDefault().DisplayName;
+                                    var matchingTemplate = sideGameTemplates.Where(template => template.TemplateVariantId == gameChallenge.SideGameDetails.SideGameTemplateVariantId).FirstOrDefault();
+                                    if (matchingTemplate == null)
+                                    {
+                                        continue;
+                                    }
+                                    var name = matchingTemplate.DisplayName;
 
                                     var roundChallengeConfiguration = new RoundChallengeConfiguration
                                     {
