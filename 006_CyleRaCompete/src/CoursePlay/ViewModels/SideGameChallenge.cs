@@ -31,10 +31,10 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         /// <summary>
         /// Splits the total buy-in evenly across stages; with no variant or no stage names it
-        /// divides by 1, so the whole total is one stage. An empty stage list gives a count of 0
-        /// and throws a divide-by-zero. Example: 30.00 over 3 stages gives 10.00.
+        /// divides by 1, so the whole total is one stage. An empty stage list also divides
+        /// by 1. Example: 30.00 over 3 stages gives 10.00.
         /// </summary>
-        public decimal ChallengeAmountByStage => Challenge.TotalBuyInAmount.Amount / (SideGameTemplateVariantSummary?.StageNames?.Count ?? 1);
+        public decimal ChallengeAmountByStage => Challenge.TotalBuyInAmount.Amount / Math.Max(SideGameTemplateVariantSummary?.StageNames?.Count ?? 1, 1);
 
         /// <summary>
         /// The per-stage amount is formatted to two decimals, so 10 shows as "10.00".
