@@ -31,10 +31,9 @@ public class ActivityFacilityActor
 {
     [System.ComponentModel.DataAnnotations.Required] public int Id { get; set; }
     /// <summary>
-    /// Required on a nullable int only rejects a null value; a missing ReviewId still fails
-    /// validation even though the type allows null.
+    /// Nullable because a facility may have no review; a missing ReviewId passes validation.
     /// </summary>
-    [System.ComponentModel.DataAnnotations.Required] public int? ReviewId { get; set; }
+    public int? ReviewId { get; set; }
     public string Name { get; set; }
     public string PhotoUrl { get; set; }
     public string ThumbnailUrl { get; set; }
