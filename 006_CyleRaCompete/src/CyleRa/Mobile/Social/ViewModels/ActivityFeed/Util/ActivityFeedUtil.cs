@@ -239,7 +239,7 @@ public static class ActivityFeedUtil
         int facilityId = facilityMetadata.Id;
         var facilityName = facilityMetadata.Name;
         var facilityDestinationUrl = GnDeepLinkUtil.GetFacilityUrl(facilityId.ToString());
-        GnDeepLinkUtil.GetReservationInviteUrl(viewModel.ReservationInviteId);
+        viewModel.DestinationUrl = GnDeepLinkUtil.GetReservationInviteUrl(viewModel.ReservationInviteId);
         // Selects the split-cost texts; titles are the same either way, only most body texts
         // differ.
         var isSplitPayment = viewModel.IsSplitPayment;
