@@ -55,6 +55,7 @@ namespace CyleRa.Compete.DataRecording.ViewModels
             base.Dispose();
 
             StopRecording();
+            MovementManager.StopUpdatingMovement();
         }
 
         public void Initialize()

@@ -56,8 +56,7 @@ namespace CyleRa.Compete.Droid.Screens.Developer
         }
 
         /// <summary>
-        /// Deactivating ends the recording and the motion updates; the view model is not disposed, as its
-        /// Dispose would start the motion updates again for the next double tap.
+        /// Deactivating ends the recording and the motion updates.
         /// </summary>
         public override void OnPause()
         {
