@@ -80,10 +80,10 @@ namespace CyleRa.Compete.DeepLinking.ViewModels
                     }
                     case DeepLinkType.CoursePlayMELRONIXPools: {
                         // The check awaits off the UI thread, so showing the pools view is
-                        // marshalled back to it; when an account is already connected the sign-in
+                        // marshalled back to it; when no account is connected the sign-in
                         // flow is opened instead.
                         ExecuteLoadingTask(async () => {
-                            if (await PoolsFlowHelper.HasConnectedAccount()) {
+                            if (!await PoolsFlowHelper.HasConnectedAccount()) {
                                 PoolsFlowHelper.OpenSignIn();
                             }
                             else {
