@@ -43,8 +43,8 @@ namespace CyleRa.Compete.Device.Data.Services
         }
 
         /// <summary>
-        /// The lock covers only the fetch of the reference; callers get the live list and read it
-        /// outside the lock.
+        /// The lock covers copying the list; callers get a snapshot and read it outside the
+        /// lock.
         /// </summary>
         public IList<DeviceData> Data
         {
@@ -53,7 +53,7 @@ namespace CyleRa.Compete.Device.Data.Services
                 listLock.EnterReadLock();
                 try
                 {
-                    return dataRecords;
+                    return new List<DeviceData>(dataRecords);
                 }
                 finally
                 {
