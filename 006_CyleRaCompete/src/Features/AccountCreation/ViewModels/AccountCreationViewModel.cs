@@ -367,8 +367,8 @@ public class AccountCreationViewModel : BaseViewModel, IDropDownMannager, IDispo
     {
         try
         {
-            // State.ToString() is called on the StateProvince object itself, not on its code.
-            await this.authService.SendCustomerOptInAsync(accountCredentialsData.EmailAddress, accountAddressData.PostalCode, accountAddressData.State.ToString());
+            // The state code is sent, or the placeholder profile value when no state is selected.
+            await this.authService.SendCustomerOptInAsync(accountCredentialsData.EmailAddress, accountAddressData.PostalCode, accountAddressData.State?.Code ?? AuthenticationModuleResource.EmptyProfileValueWorkaround);
         }
         catch (Exception ex)
         {
@@ -379,8 +379,7 @@ public class AccountCreationViewModel : BaseViewModel, IDropDownMannager, IDispo
 
     /// <summary>
     /// An API validation error shows its field details, or a generic failure message when there are
-    /// none. Execution then falls through to the checks below, so more than one alert may be raised
-    /// for the same exception.
+    /// none. Execution then returns, so only one alert is raised for the same exception.
     /// </summary>
     protected virtual void HandleException(Exception ex)
     {
@@ -388,6 +387,7 @@ public class AccountCreationViewModel : BaseViewModel, IDropDownMannager, IDispo
         {
             var message = AccountValidationService.GetErrorDetails(fields) ?? AuthenticationModuleResource.UserCreationFailureMessage;
             HandleError(new GeneralException("Error", message));
+            return;
         }
 
         if (ex is ApiException apiError && apiError.HasContent)
