@@ -228,9 +228,8 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                     {
                         // With linked handicaps on, a primary handicap provider id of 3 gets the
                         // fixed "CH" prefix and every other provider gets the configured label.
-                        // This line reads PrimaryHandicap without a null check, so the profile
-                        // must carry one.
-                        if (playerDetail?.PrimaryHandicap.HandicapProviderId == 3)
+                        // A profile without a primary handicap gets the configured label.
+                        if (playerDetail?.PrimaryHandicap?.HandicapProviderId == 3)
                         {
                             winnerItem.PlayerHCP = $"CH: {winnerItem.PlayerHCP}";
                         }
