@@ -116,20 +116,38 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
 
             if (location != null)
             {
-                // Asks for page 1 with at most 5 courses within 50 miles of the device.
-                var golfCourses = (await this.CoursesService.SearchGolfCoursesAsync(new NearbyCourseSearch
+                try
                 {
-                    Latitude = location.Coordinate.Latitude,
-                    Longitude = location.Coordinate.Longitude,
-                    Distance = 50f,
-                    Unit = DistanceUnit.Miles,
-                    Page = 1,
-                    RecordsPerPage = 5
-                }))?.GetGolfCourseResults();
+                    // Asks for page 1 with at most 5 courses within 50 miles of the device.
+                    var golfCourses = (await this.CoursesService.SearchGolfCoursesAsync(new NearbyCourseSearch
+                    {
+                        Latitude = location.Coordinate.Latitude,
+                        Longitude = location.Coordinate.Longitude,
+                        Distance = 50f,
+                        Unit = DistanceUnit.Miles,
+                        Page = 1,
+                        RecordsPerPage = 5
+                    }))?.GetGolfCourseResults();
 
-                var locationItems = GetLocationItems(golfCourses);
+                    var locationItems = GetLocationItems(golfCourses);
 
-                result.AddRange(locationItems);
+                    if (locationItems != null)
+                    {
+                        result.AddRange(locationItems);
+                    }
+                }
+                catch (OperationCanceledException)
+                {
+                    this.RunOnUiThread(() =>
+                    {
+                        this.ViewManager.IsBusy(false);
+                    });
+                    return;
+                }
+                catch (Exception e)
+                {
+                    this.HandleError(e);
+                }
             }
 
             // Busy is cleared only after the results have been sent, since both are queued on the
