@@ -186,10 +186,9 @@ public class CreateCompetitionDetailViewModel : BaseViewModel, ISelectCompetitio
                     HandleError(e);
                 }
             }
-        });
-        // This runs as soon as the background task is started, not when it finishes, so the busy
-        // state is cleared while validation may still be running.
-        RunOnUiThread(() => { ViewManager.IsBusy(false); });
+        // The busy state is cleared only after the background validation task has finished,
+        // whether it completed or threw.
+        }).ContinueWith(_ => RunOnUiThread(() => { ViewManager.IsBusy(false); }));
     }
 
     public List<ViewItem> GetGameFormatItems()
