@@ -69,7 +69,17 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         {
             // Loading runs on a worker thread and is not awaited, so every view update inside
             // LoadAsync has to be marshalled back with RunOnUiThread.
-            Task.Run(LoadAsync);
+            Task.Run(async () =>
+            {
+                try
+                {
+                    await LoadAsync();
+                }
+                catch (Exception e)
+                {
+                    HandleError(e);
+                }
+            });
         }
 
         protected virtual async Task LoadAsync()
