@@ -44,12 +44,12 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             // as not started.
             var isStarted = leaderboardEntry.Holes?.Exists(x => x.Status == PlayerRoundHoleStatus.Completed
                                                                 || x.Status == PlayerRoundHoleStatus.Reviewed) == true;
-            // Null Holes or an empty list both give true here, since All is true on empty and the
-            // null check is against false.
-            var isUnscored = leaderboardEntry.Holes?.All(x => x.Status == PlayerRoundHoleStatus.Completed) != false;
+            // Unscored means no hole is scored yet. Null Holes or an empty list both give true here,
+            // since All is true on empty and the null check is against false.
+            var isUnscored = leaderboardEntry.Holes?.All(x => x.Status == PlayerRoundHoleStatus.Unscored) != false;
 
-            // A player with no completed or reviewed hole gets "F" whatever GetThruLabel returned.
-            if(!isStarted)
+            // A started player with no hole left unscored gets "F" whatever GetThruLabel returned.
+            if(isStarted && leaderboardEntry.Holes.All(x => x.Status != PlayerRoundHoleStatus.Unscored))
             {
                 thruLabel = "F";
             }
