@@ -520,6 +520,8 @@ public class SetupCompetitionViewModel : BaseViewModel, ISelectCompetitionFormat
         Task.Run(async () =>
         {
             IsLoading = true;
+            try
+            {
 
             // Tee markers are reloaded only when the course id actually changes, because a reload
             // resets both selected tees to their defaults.
@@ -564,7 +566,17 @@ public class SetupCompetitionViewModel : BaseViewModel, ISelectCompetitionFormat
                 }
             }
 
-            IsLoading = false;
+            } catch (Exception error)
+            {
+                HandleError(error);
+                RunOnUiThread(() =>
+                {
+                    ViewManager.UpdateCardItem(CompSetupItems.IndexOf(CompRequieredDataCardItem));
+                });
+            } finally
+            {
+                IsLoading = false;
+            }
         });
     }
 
