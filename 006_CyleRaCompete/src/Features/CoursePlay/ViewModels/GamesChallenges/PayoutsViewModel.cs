@@ -103,20 +103,20 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges
             }
 
 
+            //Even if one player round is not finalized all payouts should be considered pending
+            if (IsPending)
+            {
+                PayoutsViewsList.Add(new PayoutPendingItem(HasNotificationPermission));
+                ViewManager.UpdateUi(PayoutsViewsList);
+                return;
+            }
+
             foreach (var game in sideGames.SideGames)
             {
-                // The pending check sits inside this loop, so a pending round with no challenge
-                // results falls through to the empty item instead of the pending item.
+                // The pending check runs before this loop, so a pending round with no challenge
+                // results still shows the pending item.
                 foreach (var challengeResult in game?.SideGameDetails?.ChallengeResults ?? new List<ChallengeResult>())
                 {
-                    //Even if one player round is not finalized all payouts should be considered pending
-                    if (IsPending)
-                    {
-                        PayoutsViewsList.Add(new PayoutPendingItem(HasNotificationPermission));
-                        ViewManager.UpdateUi(PayoutsViewsList);
-                        return;
-                    }
-
                     foreach (var challengeDistribution in challengeResult?.TotalDistributions ?? new List<ChallengeTotalDistribution>())
                     {
                         // Distributions without recipients produce no payouts.
