@@ -248,10 +248,10 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges
                     }
 
                     var stake = challengeResult.Challenge.Stakes.Where(s => s.ChallengeStakeId == stakeResult.ChallengeStakeId).FirstOrDefault();
-                    // ReferenceId is 1-based, so 0 passes this check but gives index -1 and would
-                    // throw. For example, with 3 stages, reference ids 1 to 3 map to indexes 0 to
+                    // ReferenceId is 1-based, so 0 is rejected here since it would give index -1.
+                    // For example, with 3 stages, reference ids 1 to 3 map to indexes 0 to
                     // 2.
-                    if (stake is {} && stake?.ReferenceId <= gameChallenge.GameStages.Count && stake?.ReferenceId >= 0)
+                    if (stake is {} && stake?.ReferenceId <= gameChallenge.GameStages.Count && stake?.ReferenceId >= 1)
                     {
                         // ReferenceId represents stages in one based index
                         var id = stake?.ReferenceId - 1;
@@ -330,14 +330,14 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.GamesChallenges
             foreach (var playerCard in PlayerCards)
             {
                 // Instantiate with first play stage Currency
-                var currency = playerCard.ChallengeResults.FirstOrDefault()?.StageResults?.FirstOrDefault().NetEarnings.CurrencyCode;
+                var currency = playerCard.ChallengeResults.SelectMany(c => c.StageResults ?? Enumerable.Empty<PlayerStageResult>()).FirstOrDefault()?.NetEarnings.CurrencyCode;
                 Money totalEarnings = new Money(currency.GetValueOrDefault(), 0.0M);
 
                 foreach (var challenge in playerCard.ChallengeResults)
                 {
                     // Each challenge starts from its own first stage's currency before its stage
                     // winnings are added.
-                    var challengeEarnings = new Money(challenge.StageResults.FirstOrDefault().NetEarnings.CurrencyCode, 0.0M);
+                    var challengeEarnings = new Money(challenge.StageResults.FirstOrDefault()?.NetEarnings.CurrencyCode ?? currency.GetValueOrDefault(), 0.0M);
                     foreach (var stageResult in challenge.StageResults)
                     {
                         challengeEarnings += stageResult.NetEarnings;
