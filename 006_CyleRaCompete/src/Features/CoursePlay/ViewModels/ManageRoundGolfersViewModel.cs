@@ -408,7 +408,27 @@ public class ManageRoundGolfersViewModel : BaseViewModel
         }
 
         // add submitted profiles
-        _ = SetGolfersAsync(groupId, profiles);
+        _ = SetGolfersSafeAsync(groupId, profiles);
+    }
+
+    private async Task SetGolfersSafeAsync(long groupId, IList<RecentSocialInteractionProfileEntryBase> profiles)
+    {
+        try
+        {
+            await SetGolfersAsync(groupId, profiles);
+        }
+        catch (Exception e)
+        {
+            ReportingUtil.ReportException(e, $"{nameof(SetGolfers)}: Failed to set golfers for Group Id: {groupId}.");
+            IsBusy(false);
+            RunOnUiThread(() =>
+            {
+                PresentAlert(new Alert.Builder()
+                    .SetTitle("Unable to update golfers. Please try again.")
+                    .AddAction(TextResource.DialogActionCancel, AlertActionStyle.Cancel)
+                    .Build());
+            });
+        }
     }
 
     public virtual async Task SetGolfersAsync(long groupId, IList<RecentSocialInteractionProfileEntryBase> profiles)
@@ -438,7 +458,7 @@ public class ManageRoundGolfersViewModel : BaseViewModel
                 {
                     Console.WriteLine("Profile is null in SetGolfersAsync somehow");
                 }
-                else if (!CaptainProfileEntry.Equals(profile))
+                else if (!profile.Equals(CaptainProfileEntry))
                 {
                     profilesToAdd.Add(profile);
                 }
@@ -610,7 +630,8 @@ public class ManageRoundGolfersViewModel : BaseViewModel
 
         PlayerRoundDetail playerRound = null;
         // The first match wins. Customers match on customer id. Guests must match contact id,
-        // email and both names, and a null on either side counts as no match.
+        // email and both names. A missing contact counts as no match, and two missing emails
+        // or names count as equal.
         foreach (var round in roundPlayerRounds)
         {
             // find corresponding player round
@@ -625,9 +646,9 @@ public class ManageRoundGolfersViewModel : BaseViewModel
                 var playerCustomerInfo = round != null ? round.GetMainCustomerProfile() : null;
                 if (GetRecentInteraction(playerCustomerInfo, round) is RecentSocialInteractionOffPlatformContactProfileEntry queryEntry
                     && offplatformEntry?.OffPlatformContact?.OffPlatformContactId.Equals(queryEntry?.OffPlatformContact?.OffPlatformContactId) == true
-                    && offplatformEntry?.OffPlatformContact?.EmailAddress.Equals(queryEntry?.OffPlatformContact?.EmailAddress) == true
-                    && offplatformEntry?.OffPlatformContact?.FirstName.Equals(queryEntry?.OffPlatformContact?.FirstName) == true
-                    && offplatformEntry?.OffPlatformContact?.LastName.Equals(queryEntry?.OffPlatformContact?.LastName) == true)
+                    && string.Equals(offplatformEntry?.OffPlatformContact?.EmailAddress, queryEntry?.OffPlatformContact?.EmailAddress)
+                    && string.Equals(offplatformEntry?.OffPlatformContact?.FirstName, queryEntry?.OffPlatformContact?.FirstName)
+                    && string.Equals(offplatformEntry?.OffPlatformContact?.LastName, queryEntry?.OffPlatformContact?.LastName))
                 {
                     playerRound = round;
                     break;
@@ -674,7 +695,7 @@ public class ManageRoundGolfersViewModel : BaseViewModel
             var customerProfile = await ProfileService.GetCustomerProfileAsync(playerRound.PlayerCustomerId.Value.ToString());
             // Only HandicapProviderId 3 marks a handicap as linked. The same value decides the
             // round handicap in AddGolfersAsync.
-            if (customerProfile?.PrimaryHandicap.HandicapProviderId == 3)
+            if (customerProfile?.PrimaryHandicap?.HandicapProviderId == 3)
             {
                 hasLinkedHandicap = true;
             }
@@ -883,7 +904,7 @@ public class ManageRoundGolfersViewModel : BaseViewModel
             {
                 MaxPlayerCount = (byte)MAX_GROUP_SIZE,
                 TeeGroupName = name,
-                TeeOffTimeUtc = DateTime.Now
+                TeeOffTimeUtc = DateTime.UtcNow
             };
 
             await OutingsService.CreateTeeGroup(roundGame.GolfOuting.GolfOutingId, outingRoundId, tGroup);
@@ -1139,7 +1160,7 @@ public class ManageRoundGolfersViewModel : BaseViewModel
         if (playerRound.PlayerCustomerId != null)
         {
             var customerProfile = await ProfileService.GetCustomerProfileAsync(playerRound.PlayerCustomerId.Value.ToString());
-            if (customerProfile?.PrimaryHandicap.HandicapProviderId == 3)
+            if (customerProfile?.PrimaryHandicap?.HandicapProviderId == 3)
             {
                 hasLinkedHandicap = true;
             }
