@@ -105,7 +105,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
             string profileImageUri = PlayerScorecard.Player?.PhotoUri ?? string.Empty;
 
             //Temporary workaround until player rounds returns customer name if user has filled that in. As it's not returned currently this overrides initials from display name.
-            if (initials == string.Empty && PlayerRound.CustomerProfiles.Count == 1)
+            if (initials == string.Empty && PlayerRound?.CustomerProfiles?.Count == 1)
             {
                 string name = GetUserNameFromProfile();
                 initials = name.Initials();
@@ -185,9 +185,15 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
 
         protected virtual async Task InitialUIUpdateAsync()
         {
-            await UpdateCurrentUserInfoAsync();
-            await UpdateUIAsync();
-            ViewManager.IsBusy(false);
+            try
+            {
+                await UpdateCurrentUserInfoAsync();
+                await UpdateUIAsync();
+            }
+            finally
+            {
+                ViewManager.IsBusy(false);
+            }
         }
 
         protected virtual async Task UpdateUIAsync()
@@ -472,7 +478,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
 
                 // This provider-3 check ignores LinkedHandicapEnabled. The feature flag is passed
                 // separately as LinkedHandicapEnabled.
-                if (profile?.PrimaryHandicap.HandicapProviderId == 3)
+                if (profile?.PrimaryHandicap?.HandicapProviderId == 3)
                 {
                     linkedHandicapEnabled = true;
                 }
@@ -599,7 +605,9 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
                 catch (Exception e)
                 {
                     ReportingUtil.ReportException(e, "Exception rejecting Side Game buy in from EditGolferDetails");
+                    IsLoading = false;
                     ViewManager.RefreshParentView();
+                    ThreadingUtil.RunOnUiThread(ViewManager, onCompletedAction);
                     return;
                 }
             }
@@ -926,7 +934,15 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
 
                 ViewManager.RefreshParentView();
                 Back();
-            });
+            }).ContinueWith(t =>
+            {
+                var e = t.Exception.GetBaseException();
+                ReportingUtil.ReportException(e, "Exception when updating guest details in EditGolferDetailsViewModel");
+                IsLoading = false;
+                HandleError(e);
+                ViewManager.RefreshParentView();
+                Back();
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         /// <summary>
