@@ -756,10 +756,10 @@ namespace CyleRa.Compete.Features.Friends.ViewModels
                     {
                         // When no entry with the same off-platform contact id is selected, a
                         // selected guest with the same first and last name counts as the same
-                        // person. Both names must be non-null here or Equals throws.
+                        // person. A missing name only matches another missing name.
                         var existingOffPlatformContact = SelectedItems?.FirstOrDefault(y => (y is RecentSocialInteractionOffPlatformContactProfileEntry nonApp2 &&
-                                                                                            nonApp2.OffPlatformContact.FirstName.Equals(offPlatform.OffPlatformContact.FirstName) &&
-                                                                                            nonApp2.OffPlatformContact.LastName.Equals(offPlatform.OffPlatformContact.LastName)));
+                                                                                            string.Equals(nonApp2.OffPlatformContact.FirstName, offPlatform.OffPlatformContact.FirstName) &&
+                                                                                            string.Equals(nonApp2.OffPlatformContact.LastName, offPlatform.OffPlatformContact.LastName)));
 
                         if (existingOffPlatformContact is not null &&
                             existingOffPlatformContact is RecentSocialInteractionOffPlatformContactProfileEntry existingOffPlatform)
