@@ -193,7 +193,7 @@ namespace CyleRa.Compete.Features.Friends.ViewModels
                     Decoration = ViewItem.DecorationStyle.None
                 };
             }
-            else if (friendsInvited.Any(x => x.InviteeCustomer?.CustomerId == (profileSummary as RecentSocialInteractionCustomerProfileEntry)?.CustomerProfile.CustomerId))
+            else if (profileSummary is RecentSocialInteractionCustomerProfileEntry && friendsInvited.Any(x => x.InviteeCustomer?.CustomerId == (profileSummary as RecentSocialInteractionCustomerProfileEntry)?.CustomerProfile.CustomerId))
             {
                 return new CompInviteProfileViewItem()
                 {
