@@ -446,6 +446,16 @@ public class GolfIDAuthViewModel
         else
         {
             Console.WriteLine("[DEBUG] Failed to authenticate post-account create");
+            var alertBuilder = new Alert.Builder();
+            alertBuilder
+                .SetTitle("Account Not Created")
+                .SetMessage("We couldn't create your account. Please try again.")
+                .AddAction("Close", AlertActionStyle.Destructive, (a) => { });
+
+            ThreadingUtil.RunOnUiThread(() =>
+            {
+                AlertUtil.PresentAlert(alertBuilder.Build());
+            });
         }
 
         this.IsBusy(false);
@@ -527,6 +537,7 @@ public class GolfIDAuthViewModel
         if(this.PasswordRegexes == null)
         {
             this.HasValidPassword = true;
+            this.CheckEnableContinueBtn();
             return;
         }
 
