@@ -54,18 +54,18 @@ namespace CyleRa.Compete.Features.HandicapLinking
                 Email = email
             };
 
-            var providerList = await LinkedHandicapService.GetProviderListAsync();
-
-            // Uses the first enabled provider; if the list is null or none is enabled, a null
-            // provider name is passed to both calls.
-            var provider = providerList?.FirstOrDefault(x => x.IsEnabled);
-
             AccessGolfer accessGolfer = null;
 
             // Exceptions are swallowed here so the failure alert and the IsLoading reset below
             // still run.
             try
             {
+                var providerList = await LinkedHandicapService.GetProviderListAsync();
+
+                // Uses the first enabled provider; if the list is null or none is enabled, a null
+                // provider name is passed to both calls.
+                var provider = providerList?.FirstOrDefault(x => x.IsEnabled);
+
                 await LinkedHandicapService.RequestHandicapAccessAsync(request, provider?.Name, handicapIndexID);
 
                 // Status is read back after the request so the outcome reflects the server state
@@ -78,7 +78,14 @@ namespace CyleRa.Compete.Features.HandicapLinking
                 {
                     // Shows only the first error the server marks as user friendly; if none is
                     // found the generic retry alert below still appears.
-                    var error = (await apiException.GetContentAsAsync<ResponseWrapper<AccessGolfer>>())?.ResultMetadata.ErrorDetails?.FirstOrDefault(x => x.IsUserFriendly)?.ErrorMessage;
+                    string error = null;
+                    try
+                    {
+                        error = (await apiException.GetContentAsAsync<ResponseWrapper<AccessGolfer>>())?.ResultMetadata?.ErrorDetails?.FirstOrDefault(x => x.IsUserFriendly)?.ErrorMessage;
+                    }
+                    catch (Exception)
+                    {
+                    }
 
                     if (!string.IsNullOrWhiteSpace(error))
                     {
