@@ -104,7 +104,7 @@ namespace CyleRa.Compete.Features.HandicapLinking
 
                     // Revision history is skipped only when both checks hold: the index value is
                     // 999 and the display text is "WD" in any letter case.
-                    if (((GolferBase)golferDataTask.Result).HandicapIndexValue == 999 && ((GolferBase)golferDataTask.Result).HandicapIndexDisplay.ToUpper().Equals("WD"))
+                    if (golferDataTask.Result != null && ((GolferBase)golferDataTask.Result).HandicapIndexValue == 999 && ((GolferBase)golferDataTask.Result).HandicapIndexDisplay.ToUpper().Equals("WD"))
                     {
                         //dont call rev history
                     }
