@@ -78,8 +78,21 @@ public class CompetePublicProfileCardViewModel : BaseViewModel
             ViewManager.IsBusy(true);
         });
 
-        // Nothing here catches errors, so a failed fetch leaves the busy indicator on.
-        Task.Run(() => LoadAsync());
+        // A failed fetch is caught here and still clears the busy indicator.
+        Task.Run(async () =>
+        {
+            try
+            {
+                await LoadAsync();
+            }
+            catch (Exception)
+            {
+                RunOnUiThread(() =>
+                {
+                    ViewManager.IsBusy(false);
+                });
+            }
+        });
     }
 
     protected async Task LoadAsync()
