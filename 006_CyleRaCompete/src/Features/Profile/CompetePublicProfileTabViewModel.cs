@@ -78,9 +78,16 @@ public class CompetePublicProfileTabViewModel : BaseViewModel
 
     protected async Task LoadAsync()
     {
-        SocialProfile = await SocialProfileService.GetSocialProfileById(ViewManager.ProfileId);
-        // A null profile shows an error instead of loading data; an exception skips both, and the
-        // busy flag stays on.
+        try
+        {
+            SocialProfile = await SocialProfileService.GetSocialProfileById(ViewManager.ProfileId);
+        }
+        catch (Exception)
+        {
+            SocialProfile = null;
+        }
+        // A null profile shows an error instead of loading data; an exception is treated as a null
+        // profile, and the busy flag is cleared either way.
         if (SocialProfile != null)
         {
             RunOnUiThread(() =>
