@@ -38,7 +38,10 @@ namespace CyleRa.Compete.Features.Settings.ViewModels {
 
         public virtual void Initialize() {
             // Prompts ability to enable location when account setting is opened.
-            _ = Task.Run(InitializeAsync);
+            _ = Task.Run(InitializeAsync).ContinueWith(t => {
+                _ = t.Exception;
+                IsLoading = false;
+            }, TaskContinuationOptions.OnlyOnFaulted);
             // The permission check runs on the main thread at the same time as InitializeAsync, so
             // the list may load before the player answers the location prompt.
             _ = MainThread.InvokeOnMainThreadAsync(async () => {
@@ -156,11 +159,17 @@ namespace CyleRa.Compete.Features.Settings.ViewModels {
         }
 
         public virtual void DisconnectMELRONIXAccount() {
-            _ = Task.Run(DisconnectMELRONIXAccountAsync);
+            _ = Task.Run(DisconnectMELRONIXAccountAsync).ContinueWith(t => {
+                _ = t.Exception;
+                IsLoading = false;
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         public virtual void DisconnectUSGAAccount() {
-            _ = Task.Run(DisconnectUSGAAccountAsync);
+            _ = Task.Run(DisconnectUSGAAccountAsync).ContinueWith(t => {
+                _ = t.Exception;
+                IsLoading = false;
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         public virtual void ShowUSGAAlert(bool isChecked) {
