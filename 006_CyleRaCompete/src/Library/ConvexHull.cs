@@ -160,7 +160,10 @@ namespace CyleRa.Compete.Library
                         return CheckSegment(p: polygon[index: p], q: point, r: polygon[index: q]);
                     }
 
-                    count++;
+                    if ((polygon[index: p].Y > point.Y) != (polygon[index: q].Y > point.Y))
+                    {
+                        count++;
+                    }
                 }
 
                 p = q;
