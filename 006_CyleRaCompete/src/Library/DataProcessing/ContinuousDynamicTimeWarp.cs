@@ -76,7 +76,7 @@ namespace CyleRa.Compete.Library.DataProcessing
         protected CircularBuffer<Vector> InputBuffer { get; }
 
         // overlap is defined as a fraction of the buffer size
-        protected int InputOverlap => InputBuffer.Size / 8;
+        protected int InputOverlap => Math.Max(1, InputBuffer.Size / 8);
 
         protected int TemplateCount => Templates?.Length ?? 0;
         protected int TemplateDimensions => Templates?.FirstOrDefault()?.Dimensions ?? 0;
