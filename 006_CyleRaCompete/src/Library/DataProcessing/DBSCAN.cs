@@ -49,7 +49,7 @@ namespace CyleRa.Compete.Library.DataProcessing
                 double hyp = System.Math.Sqrt((x * x) + (y * y));
                 double lonCentroid = System.Math.Atan2(z, hyp);
 
-                return Coordinate.Create(lonCentroid, latCentroid);
+                return Coordinate.Create(Units.RadiansToDegrees(lonCentroid), Units.RadiansToDegrees(latCentroid));
             }
 
             return null;
