@@ -57,13 +57,14 @@ public abstract class GenericSearchService<TQuery, TResult> where TResult : clas
         // Each new search cancels the previous token, so only the latest call in a burst survives
         // the delay and returns a result.
         ResetCancellationToken();
+        var cancellationToken = CancellationToken;
 
         // We add a small delay after resetting the cancellation token to allow the current search to be
         // properly cancelled.
         await Task.Delay(250/* milliseconds */);
         // After the delay this throws if a newer search has replaced the token, which gives the
         // debounce.
-        CancellationToken.ThrowIfCancellationRequested();
+        cancellationToken.ThrowIfCancellationRequested();
 
         var result = default(TResult);
         
@@ -85,7 +86,7 @@ public abstract class GenericSearchService<TQuery, TResult> where TResult : clas
         }
 
         // A search that finished after being superseded is discarded rather than returned.
-        CancellationToken.ThrowIfCancellationRequested();
+        cancellationToken.ThrowIfCancellationRequested();
 
         // Invalid queries return default (null) without calling searchFunc.
         return result;
