@@ -65,6 +65,7 @@ public class TimeSeriesDataReader : IDisposable
     private void Reset()
     {
         stream.Seek(0, SeekOrigin.Begin);
+        reader.DiscardBufferedData();
     }
 
     private string NextLine()
@@ -81,7 +82,7 @@ public class TimeSeriesDataReader : IDisposable
     {
         try
         {
-            string[]? values = s?.Split();
+            string[]? values = s?.Split((char[]?)null, StringSplitOptions.RemoveEmptyEntries);
             var doubles = new double[values?.Length ?? 0];
             for (var i = 0; i < doubles.Length; i++)
             {
@@ -92,10 +93,9 @@ public class TimeSeriesDataReader : IDisposable
         }
         catch (System.Exception e)
         {
-            // A malformed row is logged and becomes an empty vector rather than aborting the read.
+            // A malformed row is logged and rethrown so the read aborts.
             Console.WriteLine(e.Source + "\n" + e.StackTrace);
+            throw;
         }
-
-        return Array.Empty<double>();
     }
 }
