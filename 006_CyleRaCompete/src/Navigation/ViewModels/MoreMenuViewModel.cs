@@ -235,13 +235,20 @@ namespace CyleRa.Compete.Navigation.ViewModels
         protected async Task ToolbarActionAsync()
         {
             IsLoading = true;
-            if (await AuthService.IsAuthenticated())
+            try
             {
-                RunOnUiThread(ViewManager.ShowPersonalProfile);
+                if (await AuthService.IsAuthenticated())
+                {
+                    RunOnUiThread(ViewManager.ShowPersonalProfile);
+                }
+                else
+                {
+                    RunOnUiThread(ViewManager.ShowLoginView);
+                }
             }
-            else
+            catch (Exception e)
             {
-                RunOnUiThread(ViewManager.ShowLoginView);
+                HandleError(e);
             }
             IsLoading = false;
         }
