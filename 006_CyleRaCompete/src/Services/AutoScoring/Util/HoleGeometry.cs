@@ -66,7 +66,7 @@ namespace CyleRa.Compete.Services.AutoScoring.Util
             // Angle at the fairway between tee and green, e.g. 180 for a straight hole. A
             // zero-length vector gives NaN, which is why CorrectFairwayCenter rejects fairway
             // points within 1 m of either end.
-            double innerAngleDegrees = Units.RadiansToDegrees(Math.Acos(Vectors.GetDotProduct(toTeesVec, toGreensVec) / (Vectors.GetMagnitude(toTeesVec) * Vectors.GetMagnitude(toGreensVec))));
+            double innerAngleDegrees = Units.RadiansToDegrees(Math.Acos(Math.Max(-1.0, Math.Min(1.0, Vectors.GetDotProduct(toTeesVec, toGreensVec) / (Vectors.GetMagnitude(toTeesVec) * Vectors.GetMagnitude(toGreensVec))))));
 
             // NOTE: Have to use the same x/y for both vectors, if not we get unexpected cross product results
             // e.g. we get -5.68934240362811E-14 instead of 0 for the z value of two similar vectors like [2,2,0] & [2,2,0]
