@@ -245,7 +245,7 @@ namespace CyleRa.Compete.Services.Competitions.Services
             {
                 Searchability = CompetitionSearchability.PublicSearchable,
                 StartDateTimeUtc = DateTimeUtil.RoundDateTimeHour(DateTime.UtcNow),
-                EndDateTimeUtc = DateTimeUtil.SetTimeToMidNight(DateTime.Now.ToLocalTime()),
+                EndDateTimeUtc = DateTimeUtil.SetTimeToMidNight(DateTime.Now.ToLocalTime()).ToUniversalTime(),
                 PaymentType = PaymentType.None,
                 AllowNonAdminInvites = true,
                 StablefordScoring = false,
