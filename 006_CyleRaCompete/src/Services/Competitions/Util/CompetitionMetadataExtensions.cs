@@ -125,8 +125,8 @@ namespace CyleRa.Compete.Services.Competitions.Util
         /// <returns>true if the competition is in a completed state; otherwise false.</returns>
         public static bool IsScoringComplete(this CompetitionMetadata competitionDetails)
         {
-            // The -1 defaults ensure missing status counts never equal the total, so the result is
-            // false.
+            // The -1 defaults ensure that, without status counts, the counts never equal the total,
+            // so the result is false.
             var completeCount = -1;
             var openCount = -1;
             var missingCount = -1;
@@ -136,11 +136,10 @@ namespace CyleRa.Compete.Services.Competitions.Util
 
             if (divisionSummary?.StatusCounts != null)
             {
-                // The indexer throws KeyNotFoundException if the dictionary lacks any of the three
-                // statuses.
-                completeCount = divisionSummary.StatusCounts[CompetitionDivisionEntryPlayerRoundStatus.Complete];
-                openCount = divisionSummary.StatusCounts[CompetitionDivisionEntryPlayerRoundStatus.Open];
-                missingCount = divisionSummary.StatusCounts[CompetitionDivisionEntryPlayerRoundStatus.Unstarted];
+                // A status absent from the dictionary counts as zero.
+                divisionSummary.StatusCounts.TryGetValue(CompetitionDivisionEntryPlayerRoundStatus.Complete, out completeCount);
+                divisionSummary.StatusCounts.TryGetValue(CompetitionDivisionEntryPlayerRoundStatus.Open, out openCount);
+                divisionSummary.StatusCounts.TryGetValue(CompetitionDivisionEntryPlayerRoundStatus.Unstarted, out missingCount);
             }
 
             // completeCount > 0 stops a division with zero entries from counting as complete.
