@@ -27,6 +27,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
 
         public static Task<IList<GolfOutingRoundTeeGroup>> TeeGroupsTask { get; set; }
         public static System.DateTime? TeeGroupsTimeStamp { get; set; }
+        private static string TeeGroupsKey;
 
         /// <summary>
         /// Forces a refresh of the user's EGR round
@@ -46,10 +47,12 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
             var outingID = mainPlayerRound.GolfOutingId ?? outingRound.PlayerRounds.FirstOrDefault()?.GolfOutingId ?? 0;
             
             // The tee-group request is shared across all instances through static properties; a
-            // call within 2 seconds of the last one awaits the same task instead of issuing a new
-            // request. The timestamp uses local time.
-            if (TeeGroupsTask == null || TeeGroupsTimeStamp == null || TeeGroupsTimeStamp.Value.AddSeconds(2) < System.DateTime.Now)
+            // call for the same outing round within 2 seconds of the last one awaits the same task
+            // instead of issuing a new request. The timestamp uses local time.
+            var teeGroupsKey = $"{outingID}-{outingRound?.GolfOutingRoundId}";
+            if (TeeGroupsTask == null || TeeGroupsTimeStamp == null || TeeGroupsKey != teeGroupsKey || TeeGroupsTimeStamp.Value.AddSeconds(2) < System.DateTime.Now)
             {
+                TeeGroupsKey = teeGroupsKey;
                 // A device with no outings service (the watch, which reaches no API as the golfer)
                 // builds the card without tee groups.
                 TeeGroupsTask = Locator.Get<IGolfOutingsService>()?.GetTeeGroups(outingID, outingRound.GolfOutingRoundId) ?? Task.FromResult<IList<GolfOutingRoundTeeGroup>>(new List<GolfOutingRoundTeeGroup>());
@@ -112,18 +115,23 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
         }
 
         /// <summary>
-        /// Created with an initial count of zero, so the first WaitOne blocks for the full 9
-        /// seconds before timing out; its result is not checked, so execution continues either way.
+        /// Created with an initial count of one, so only one caller at a time checks and records
+        /// the migration time; a wait that times out returns without recreating the round.
         /// </summary>
-        private static readonly Semaphore RoundMigrationSemaphore = new Semaphore(0, 1);
+        private static readonly Semaphore RoundMigrationSemaphore = new Semaphore(1, 1);
 
         public async Task CreateOutingFromRoundAsync(PlayerRoundDetail playerRound)
         {
             var cache = Locator.Get<IRoundScoringCache>();
+            var acquired = false;
             
             try
             {
-                RoundMigrationSemaphore.WaitOne(9000);
+                acquired = RoundMigrationSemaphore.WaitOne(9000);
+                if (!acquired)
+                {
+                    return;
+                }
                 var migrationTime = await cache.GetRoundMigrationTime();
                 // A migration recorded in the cache within the last 30 seconds is treated as in
                 // progress: this call waits 7 seconds and returns without recreating the round,
@@ -135,15 +143,20 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
                     return;
                 }
                 await cache.SetRoundMigrationTime();
-                // Release is skipped on the early return and when an exception is thrown; a
-                // release while the count is already at its maximum of 1 throws and is caught
-                // below.
-                RoundMigrationSemaphore.Release();
+                // The semaphore is released in the finally block whenever it was acquired,
+                // including on the early return and when an exception is thrown.
             }
             catch(Exception ex)
             {
                 Console.WriteLine("Exception managing semaphore for round migration " + ex.Message + "\n" + ex.StackTrace);
                 ReportingUtil.ReportException(ex);
+            }
+            finally
+            {
+                if (acquired)
+                {
+                    RoundMigrationSemaphore.Release();
+                }
             }
             
             // Migration proceeds even if managing the semaphore or cache failed, since the catch
