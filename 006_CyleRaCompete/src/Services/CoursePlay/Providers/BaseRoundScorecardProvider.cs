@@ -202,8 +202,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
         }
 
         /// <summary>
-        /// CustomerType and Gender are read without the null check used on the other fields, so a
-        /// null profile throws.
+        /// Every field tolerates a null profile; CustomerType and Gender fall back to their defaults.
         /// </summary>
         protected virtual PlayerProfile GetPlayerProfile(CustomerBase customerProfile) {
 
@@ -215,8 +214,8 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
                 FirstName = customerProfile?.FirstName,
                 LastName = customerProfile?.LastName,
                 PhotoUri = photoUrl,
-                CustomerType = customerProfile.CustomerType,
-                Gender = customerProfile.Gender,
+                CustomerType = customerProfile?.CustomerType ?? default,
+                Gender = customerProfile?.Gender ?? default,
                 Email = (customerProfile as GuestProfileSummary)?.EmailAddress ?? string.Empty
             };
         }
