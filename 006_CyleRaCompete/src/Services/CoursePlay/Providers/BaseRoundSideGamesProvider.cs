@@ -26,11 +26,12 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
         public bool UsesHandicapScoring { get; set; }
 
         /// <summary>
-        /// Shared by all instances, so one recent competition load is reused across providers and
-        /// rounds.
+        /// Shared by all instances, so one recent competition load is reused across providers for
+        /// the same outing round and side game.
         /// </summary>
         public static List<Task<GameStage>> CompeteGameStageTasks { get; set; } 
         public static DateTime CompeteGameStageTimeStamp { get; set; }
+        private static string CompeteGameStageKey;
         
         public BaseRoundSideGamesProvider(ISideGamesService sideGamesService)
         {
@@ -71,7 +72,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
         protected async Task<GameChallenge> GetGameChallenge(int outingID, int outingRoundID, CasualPlaySideGameDetail sideGame)
         {
             var imageUrl = sideGame?.GetIconUrl();
-            IOrderedEnumerable<CasualPlaySideGameStage> orderedStages = sideGame?.Stages?.OrderBy(x => x.StageOrder);
+            IOrderedEnumerable<CasualPlaySideGameStage> orderedStages = sideGame?.Stages?.OrderBy(x => x.StageOrder) ?? Enumerable.Empty<CasualPlaySideGameStage>().OrderBy(x => x.StageOrder);
             IList<GameStage> gameStages = null;
             // sideGame is dereferenced here, so a null side game throws even though the lines
             // above allow for null.
@@ -79,8 +80,10 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
             {
                 //This is a huge fix for when you are switching back to a round
                 // We want to try to not reload the leaderboards unless they are over 4 seconds old.
-                if (CompeteGameStageTasks == null || CompeteGameStageTimeStamp.AddSeconds(4) < DateTime.Now)
+                var competeKey = $"{outingID}-{outingRoundID}-{sideGame.CasualPlaySideGameId}";
+                if (CompeteGameStageTasks == null || CompeteGameStageKey != competeKey || CompeteGameStageTimeStamp.AddSeconds(4) < DateTime.Now)
                 {
+                    CompeteGameStageKey = competeKey;
                     CompeteGameStageTasks = new List<Task<GameStage>>();
                     foreach (var stage in orderedStages)
                     {
