@@ -19,11 +19,12 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
         protected SingleTask<RoundGame> RoundGameTask { get; }
 
         /// <summary>
-        /// Static, so the cached scorecard task is shared by every instance, even across different
-        /// round games.
+        /// Static, so the cached scorecard task is shared by every instance; it is only reused for
+        /// the round game it was started for.
         /// </summary>
         public static Task<RoundScorecard> RoundScorecardTask { get; set; }
         public static DateTime RoundScorecardTaskTimeStamp { get; set; }
+        private static RoundGame RoundScorecardTaskGame;
 
         public bool UsesHandicapScoring { get; set; }
 
@@ -45,9 +46,10 @@ namespace CyleRa.Compete.Services.CoursePlay.Providers
             
             // A scorecard task started within the last 4 seconds is reused unless a cache fetch is
             // requested. For example, a task started at 10:00:00 serves calls until 10:00:04.
-            if (fetchFromCache || RoundScorecardTask == null || RoundScorecardTaskTimeStamp.AddSeconds(4) < DateTime.Now)
+            if (fetchFromCache || RoundScorecardTask == null || !ReferenceEquals(RoundScorecardTaskGame, game) || RoundScorecardTaskTimeStamp.AddSeconds(4) < DateTime.Now)
             {
                 RoundScorecardTask = scorecardProvider.GetRoundScorecard(fetchFromCache);
+                RoundScorecardTaskGame = game;
                 // DateTime.Now is local time, so a clock change can shorten or lengthen the reuse
                 // window.
                 RoundScorecardTaskTimeStamp = DateTime.Now;
