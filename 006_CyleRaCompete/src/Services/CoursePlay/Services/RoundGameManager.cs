@@ -236,11 +236,15 @@ namespace CyleRa.Compete.Services.CoursePlay.Services
             Task.Run(async () =>
             {
                 // Get new round game and selected hole
-                RoundGame = await GetRoundGameAsync();
+                var roundGame = await GetRoundGameAsync();
                 var selectedHole = await GetSelectedHoleAsync();
 
                 // Update properties and raise events
-                SelectedHole = selectedHole;
+                ThreadingUtil.RunOnUiThread(this, () =>
+                {
+                    RoundGame = roundGame;
+                    SelectedHole = selectedHole;
+                });
             });
         }
 
