@@ -224,9 +224,8 @@ namespace CyleRa.Compete.Services.CoursePlay.Util
         {
             var shotCoordinate = manager?.GetShotCoordinate();
 
-            // GreenFront is read without a null check, so a hole feature lacking it fails here
-            // instead of returning null.
-            var greenFrontCoordinate = manager?.GetHoleFeature()?.GreenFront.GetCoordinate();
+            // A hole feature lacking GreenFront gives a null coordinate, so the distance is null.
+            var greenFrontCoordinate = manager?.GetHoleFeature()?.GreenFront?.GetCoordinate();
 
             if (!shotCoordinate.HasValue || !greenFrontCoordinate.HasValue)
             {
@@ -240,7 +239,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Util
         {
             var shotCoordinate = manager?.GetShotCoordinate();
 
-            var greenBackCoordinate = manager?.GetHoleFeature()?.GreenBack.GetCoordinate();
+            var greenBackCoordinate = manager?.GetHoleFeature()?.GreenBack?.GetCoordinate();
 
             if (!shotCoordinate.HasValue || !greenBackCoordinate.HasValue)
             {
