@@ -9,5 +9,11 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
 	{
 		public SideGameTemplateSummary SideGame { get; }
 		public SideGameTemplateVariantSummary SideGameVariant { get; }
+
+		public SideGameTemplateSelection(SideGameTemplateSummary sideGame, SideGameTemplateVariantSummary sideGameVariant)
+		{
+			SideGame = sideGame;
+			SideGameVariant = sideGameVariant;
+		}
 	}
 }
