@@ -173,7 +173,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             var userRound = new CreateGolfOutingRoundRequest
             {
                 GolfCourseId = roundContext.GolfCourse.CourseId,
-                TeeTimeUtc = DateTime.Now,
+                TeeTimeUtc = DateTime.UtcNow,
                 HandicapPercentage = (byte)roundSetupService.HandicapPercentage,
                 RoundHoleType = roundSetupService.RoundType,
             };
@@ -232,9 +232,11 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                         entry.GivenName = guest.OffPlatformContact.FirstName;
                         entry.EmailAddress = guest.OffPlatformContact.EmailAddress;
                         entry.Gender = guest.OffPlatformContact.Gender;
-                        // This throws when the contact has no handicap, and the throw is not
-                        // covered by the try below.
-                        entry.Handicap = (decimal) guest.OffPlatformContact.Handicap.Value;
+                        // The handicap is only set when the contact has one.
+                        if (guest.OffPlatformContact.Handicap.HasValue)
+                        {
+                            entry.Handicap = (decimal) guest.OffPlatformContact.Handicap.Value;
+                        }
                     }
                     else if (player is RecentSocialInteractionCustomerProfileEntry customer
                         && customer.CustomerProfile != null)
@@ -243,8 +245,11 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                         entry.GivenName = customer.CustomerProfile.FirstName;
                         entry.FamilyName = customer.CustomerProfile.LastName;
                         entry.Gender = customer.CustomerProfile.Gender;
-                        // This throws when the customer has no primary handicap.
-                        entry.Handicap = (decimal)(customer.CustomerProfile.PrimaryHandicap?.HandicapValue).Value;
+                        // The handicap is only set when the customer has a primary handicap.
+                        if (customer.CustomerProfile.PrimaryHandicap?.HandicapValue != null)
+                        {
+                            entry.Handicap = (decimal)(customer.CustomerProfile.PrimaryHandicap?.HandicapValue).Value;
+                        }
                     }
                     playerEntryList.Add(entry);
                 }
@@ -267,6 +272,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             catch(Exception e)
             {
                e.ReportException();
+               throw;
             }
         }
         
@@ -297,11 +303,10 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                     {
                         if(roundContext.TeeGroups.Count >= 2)
                         {
-                            // The alert is not awaited. Returning here also skips the outing
-                            // reload below, so GolfOutingRound stays unset and CreatePlayerRound
-                            // then fails.
+                            // The alert is shown, then the step fails so that it runs again
+                            // on the next attempt.
                             OutingsUtil.ShowNoMoreGroupsAvailableAlertAsync();
-                            return;
+                            throw new RoundStartException(RoundStartError.PlayerRound);
                         }
 
                         //we need to create a tee group first in this case
@@ -309,7 +314,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                         {
                             MaxPlayerCount = 4,
                             TeeGroupName = $@"Group {playerTeeGroupId + 1}",
-                            TeeOffTimeUtc = DateTime.Now
+                            TeeOffTimeUtc = DateTime.UtcNow
                         };
 
                         await GolfOutingsService.CreateTeeGroup(roundContext.GolfOuting.GolfOutingId
@@ -380,7 +385,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
             {
                 var request = new CreatePlayerRoundRequest
                 {
-                    TeeTimeUtc = DateTime.Now,
+                    TeeTimeUtc = DateTime.UtcNow,
                     TeeMarkerName = roundSetupService.SelectedMarker.Name,
                     Notes = string.Empty,
                     StartingHole = (byte?)startingHole,
@@ -769,9 +774,9 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                             return (int) playerGroup.GroupId;
                         }
                         
-                        // A null FirstName or LastName throws here.
-                        if (offPlatformContactProfileEntry?.OffPlatformContact?.FirstName.Equals(player.GivenName) == true
-                            && offPlatformContactProfileEntry?.OffPlatformContact?.LastName.Equals(player.FamilyName) == true)
+                        // A null FirstName or LastName does not match.
+                        if (offPlatformContactProfileEntry?.OffPlatformContact?.FirstName?.Equals(player.GivenName) == true
+                            && offPlatformContactProfileEntry?.OffPlatformContact?.LastName?.Equals(player.FamilyName) == true)
                         {
                             return (int) playerGroup.GroupId;
                         }
