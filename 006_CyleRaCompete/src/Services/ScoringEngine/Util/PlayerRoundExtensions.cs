@@ -46,7 +46,7 @@ public static class PlayerRoundExtensions
             return false;
 
         // Safely compare the player round's customer to the golf outing's operator.
-        return Locator.Get<IRoundGameManager>().RoundGame.GolfOutingRound.CreatedBy.CustomerId.Equals(playerRound.PlayerCustomerId);
+        return Locator.Get<IRoundGameManager>().RoundGame?.GolfOutingRound?.CreatedBy.CustomerId.Equals(playerRound.PlayerCustomerId) == true;
     }
 
     /// <summary>Indicates that the payer round was created on behalf of a guest customer account</summary>
