@@ -1,5 +1,7 @@
 using System;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
+using CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard;
 
 namespace CyleRa.Compete.Services.Wearables.Models
 {
@@ -15,12 +17,52 @@ namespace CyleRa.Compete.Services.Wearables.Models
 			//      object to create. Having unknown objects in the parsed output are a pain because using
 			//      dynamic C# won't work with unknown members without using operator overloading.
 			TypeNameHandling = TypeNameHandling.Auto,
+			SerializationBinder = new PayloadSerializationBinder(),
 
 			//NOTE: The null values are excluded from the output JSON payload mostly to keep messages small
 			//      to prevent hitting too much overhead related to XPC bundling large messages. This is a
 			//      poor man's payload management in one mechanism.
 			NullValueHandling = NullValueHandling.Ignore
 		};
+
+		private sealed class PayloadSerializationBinder : DefaultSerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = base.BindToType(assemblyName, typeName);
+				if (!IsAllowed(type))
+				{
+					throw new JsonSerializationException($"Type '{typeName}' is not permitted in message payloads.");
+				}
+				return type;
+			}
+
+			private static bool IsAllowed(Type type)
+			{
+				if (type.IsArray)
+				{
+					return IsAllowed(type.GetElementType());
+				}
+				if (type.IsGenericType)
+				{
+					Type definition = type.GetGenericTypeDefinition();
+					if (definition.Assembly != typeof(object).Assembly && definition.Assembly != typeof(MessageExtensions).Assembly)
+					{
+						return false;
+					}
+					foreach (Type argument in type.GetGenericArguments())
+					{
+						if (!IsAllowed(argument))
+						{
+							return false;
+						}
+					}
+					return true;
+				}
+				return type.IsPrimitive || type == typeof(string) || type.Assembly == typeof(MessageExtensions).Assembly
+					|| type.Assembly == typeof(IndividualLeaderBoardEntryBase).Assembly;
+			}
+		}
 
 		public static bool TryGetCommand<T>(this Message message, out T value) where T : Enum
 		{
