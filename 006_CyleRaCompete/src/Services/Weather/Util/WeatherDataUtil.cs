@@ -19,7 +19,7 @@ namespace CyleRa.Compete.Services.Weather.Util
                 return "—";
             }
 
-            return $"{weatherData.WindSpeed:#} mph";
+            return $"{weatherData.WindSpeed:0} mph";
         }
 
         public static string GetWindDirectionString(this WeatherData weatherData)
