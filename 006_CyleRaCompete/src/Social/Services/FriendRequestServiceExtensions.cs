@@ -51,7 +51,7 @@ namespace CyleRa.Compete.Social.Services
         }
 
         /// <summary>
-        /// With no not-authenticated handler here, that event never completes this task.
+        /// A not-authenticated event fails this task with a plain Exception.
         /// </summary>
         public static Task DeleteFriendSuggestionTask(this IFriendRequestService service, long rejectedProfileId)
         {
@@ -72,6 +72,14 @@ namespace CyleRa.Compete.Social.Services
                 tcs.TrySetException(e.Error);
             };
             service.Error += errorHandler;
+
+            EventHandler notAuthenticatedHandler = null;
+            notAuthenticatedHandler = (sender, e) =>
+            {
+                service.UserNotAuthenticatedError -= notAuthenticatedHandler;
+                tcs.TrySetException(new Exception());
+            };
+            service.UserNotAuthenticatedError += notAuthenticatedHandler;
 
             service.DeleteFriendSuggestion(rejectedProfileId);
 
@@ -97,6 +105,14 @@ namespace CyleRa.Compete.Social.Services
                 tcs.TrySetException(e.Error);
             };
             service.Error += errorHandler;
+
+            EventHandler notAuthenticatedHandler = null;
+            notAuthenticatedHandler = (sender, e) =>
+            {
+                service.UserNotAuthenticatedError -= notAuthenticatedHandler;
+                tcs.TrySetException(new Exception());
+            };
+            service.UserNotAuthenticatedError += notAuthenticatedHandler;
 
             service.SendFriendRequestByProfileId(profileId);
 
