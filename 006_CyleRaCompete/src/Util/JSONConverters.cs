@@ -44,7 +44,9 @@ namespace CyleRa.Compete.Util
             // Serialize normally (the base class)
             try
             {
-                JsonSerializer.Serialize(writer, value, options);
+                var baseOptions = new JsonSerializerOptions(options);
+                baseOptions.Converters.Remove(this);
+                JsonSerializer.Serialize(writer, value, baseOptions);
             }
             catch (Exception e) { ReportingUtil.ReportException(e, "Error serializing Invite"); }
         }
@@ -238,7 +240,9 @@ namespace CyleRa.Compete.Util
         public override void Write(Utf8JsonWriter writer, ContextInformation value, JsonSerializerOptions options)
         {
             // Write the value back to JSON
-            JsonSerializer.Serialize(writer, value, options);
+            var baseOptions = new JsonSerializerOptions(options);
+            baseOptions.Converters.Remove(this);
+            JsonSerializer.Serialize(writer, value, baseOptions);
         }
     }
 
@@ -370,7 +374,9 @@ namespace CyleRa.Compete.Util
             // Serialize normally (the base class)
             try
             {
-                JsonSerializer.Serialize(writer, value, options);
+                var baseOptions = new JsonSerializerOptions(options);
+                baseOptions.Converters.Remove(this);
+                JsonSerializer.Serialize(writer, value, baseOptions);
             }
             catch (Exception e) { ReportingUtil.ReportException(e, "Error serializing CustomerNotificationBase or subclass"); }
         }
@@ -395,7 +401,9 @@ namespace CyleRa.Compete.Util
 
         public override void Write(Utf8JsonWriter writer, GolfIdResponse value, JsonSerializerOptions options)
         {
-            JsonSerializer.Serialize(writer, value, options);
+            var baseOptions = new JsonSerializerOptions(options);
+            baseOptions.Converters.Remove(this);
+            JsonSerializer.Serialize(writer, value, baseOptions);
         }
     }
 }
