@@ -95,7 +95,7 @@ namespace CyleRa.Compete.Util
                 //Create Player Round
                 var playerRoundRequest = new CreatePlayerRoundRequest
                                             {
-                                                TeeTimeUtc = DateTime.Now,
+                                                TeeTimeUtc = DateTime.UtcNow,
                                                 TeeMarkerName = markerTitle,
                                                 Notes = string.Empty,
                                                 TeeGroupId = teeGroupID,
@@ -192,14 +192,14 @@ namespace CyleRa.Compete.Util
                 Alert alert;
                 // Known refusals are recognised by matching text in the API error body, so a
                 // change to the server wording moves them to the generic error alert.
-                if (apiException?.Content.Contains("The specified user does not have permission to edit the golf outing.") == true)
+                if (apiException?.Content?.Contains("The specified user does not have permission to edit the golf outing.") == true)
                 {
                     alert = new Alert.Builder()
                         .SetTitle(TextResource.RoundPrivate)
                         .SetMessage(TextResource.RoundPrivateDetail)
                         .Build();
                 }
-                else if (apiException?.Content.Contains("The max number of players configured would be exceeded by this request.") == true)
+                else if (apiException?.Content?.Contains("The max number of players configured would be exceeded by this request.") == true)
                 {
                     alert = new Alert.Builder()
                         .SetTitle(TextResource.RoundFull)
@@ -239,7 +239,7 @@ namespace CyleRa.Compete.Util
                         {
                             MaxPlayerCount = 4,
                             TeeGroupName = teeGroupName,
-                            TeeOffTimeUtc = DateTime.Now
+                            TeeOffTimeUtc = DateTime.UtcNow
                         });
 
                     //Tee Groups - Fetch updated list after group created
