@@ -96,7 +96,7 @@ namespace CyleRa.Compete.WatchApp.Core.Api
 
         protected HttpMessageHandler GetStandardMessageHandler()
         {
-            return new HttpClientHandler();
+            return new HttpClientHandler { AutomaticDecompression = System.Net.DecompressionMethods.GZip };
         }
 
         /// <summary>
