@@ -175,6 +175,10 @@ public static class RoundGameUtil
             }
             catch (Exception exception)
             {
+                ThreadingUtil.RunOnUiThread(() =>
+                {
+                    viewManager.IsBusy(false);
+                });
                 ErrorUtil.HandleError(exception);
             }
         });
@@ -315,6 +319,10 @@ public static class RoundGameUtil
             }
             catch (Exception exception)
             {
+                ThreadingUtil.RunOnUiThread(() =>
+                {
+                    viewManager.IsBusy(false);
+                });
                 ErrorUtil.HandleError(exception);
             }
         });
