@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -18,7 +19,7 @@ namespace Cylera.Social.Services
 		public SearchService( int minCharCount = 3 ) 
 		{
 			this.minCharCount = minCharCount;
-			QueryMap = new Dictionary<string, T>();
+			QueryMap = new ConcurrentDictionary<string, T>();
 		}
 
 		public void Search( string query, Func<Task<T>> queryFunc, Action<string, T> callbackAction, bool useCache = true )
@@ -69,7 +70,7 @@ namespace Cylera.Social.Services
 		{
 			// Replaces the map instead of clearing it, so a search still running writes into the
 			// old map.
-			QueryMap = new Dictionary<string, T>();
+			QueryMap = new ConcurrentDictionary<string, T>();
 		}
 	}
 }
