@@ -102,6 +102,8 @@ public abstract class BaseGnCustomerTokenMessageHandler : HttpClientHandler
             //Setup token
             var isAuthenticated = await IsUserAuthenticatedAsync();
 
+            string token = null;
+
             if (isAuthenticated)
             {
                 var dateNow = DateTime.Now;
@@ -110,11 +112,15 @@ public abstract class BaseGnCustomerTokenMessageHandler : HttpClientHandler
 
                 // A null token forces a fetch regardless of age; otherwise the user token is
                 // reused for up to 1200 seconds (twenty minutes).
-                var needToRefreshToken = ApiToken is null || lastRefreshTimeSpan.TotalSeconds > MinimumRefreshIntervalSeconds;
+                token = ApiToken;
+
+                var needToRefreshToken = token is null || lastRefreshTimeSpan.TotalSeconds > MinimumRefreshIntervalSeconds;
                 
                 if (needToRefreshToken)
                 {
-                    ApiToken = await FetchUserApiToken();
+                    token = (await FetchUserApiToken())?.Trim('"');
+
+                    ApiToken = token;
 
                     // The time taken before the fetch is stored, so the interval counts from when
                     // the refresh began.
@@ -128,7 +134,9 @@ public abstract class BaseGnCustomerTokenMessageHandler : HttpClientHandler
                 if (hasGuestEmail)
                 {
                     //Refetch guest token because we don't need to hold before logged
-                    ApiToken = await FetchGuestApiToken(guestEmail?.Trim());
+                    token = (await FetchGuestApiToken(guestEmail?.Trim()))?.Trim('"');
+
+                    ApiToken = token;
 
                     LastTokenRefreshDateTime = DateTime.MinValue;
                 }
@@ -142,13 +150,13 @@ public abstract class BaseGnCustomerTokenMessageHandler : HttpClientHandler
                 }
             }
 
-            if (!string.IsNullOrWhiteSpace(ApiToken))
+            if (!string.IsNullOrWhiteSpace(token))
             {
                 // Surrounding quotes are stripped, since a fetched token may come back as a JSON
                 // string literal.
-                ApiToken = ApiToken.Trim('"');
+                token = token.Trim('"');
 
-                AddTokenHeaderWithoutValidation(headers, ApiToken);
+                AddTokenHeaderWithoutValidation(headers, token);
             }
         }
 
