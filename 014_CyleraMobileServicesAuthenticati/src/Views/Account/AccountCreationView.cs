@@ -288,8 +288,8 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
         /// <summary>
         /// Runs on a worker thread after a country is chosen. Position 0 is the "select"
         /// placeholder, so it clears the country and state fields instead of looking anything up.
-        /// The selected state is only reset here for the placeholder; for a real country it is
-        /// reset when the state spinner reselects item 0.
+        /// The selected state is reset here for the placeholder and for a country without states;
+        /// otherwise it is reset when the state spinner reselects item 0.
         /// </summary>
         private async Task LoadStates(int countryPos, Spinner spinnerStates)
         {
@@ -330,6 +330,11 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
                 // treated as empty and the state field is hidden.
                 ActivityUtil.RunActionOnUiThread(Activity, () =>
                 {
+                    if (View == null)
+                    {
+                        return;
+                    }
+
                     var stateLabelTv = View.FindViewById(Resource.Id.state_label);
 
                     // A null countryCode is replaced by an empty string so Contains is never given
@@ -345,6 +350,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
                     }
                     else
                     {
+                        stateProvinceCode = null;
                         spinnerStates.Visibility = ViewStates.Gone;
                         stateLabelTv.Visibility = ViewStates.Gone;
                     }
