@@ -37,10 +37,9 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Login
         {
             base.OnViewCreated(view, savedInstanceState);
 
-            // Image and overlay are added only on first creation; after state restore they are not
-            // re-added, so ImageView and ColorOverlayView stay null and the Update methods do
-            // nothing.
-            if (savedInstanceState == null)
+            // Image and overlay are added every time the view is created, including after state
+            // restore, so ImageView and ColorOverlayView always refer to the current view.
+            if (view != null)
             {
                 SetupImageView(view);
                 SetupColorOverlayView(view);
