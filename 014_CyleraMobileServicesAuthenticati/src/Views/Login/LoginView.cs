@@ -76,6 +76,7 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Login
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             View view = inflater.Inflate(Resource.Layout.fragment_login, container, false);
+            viewModel = viewModel ?? CreateViewModel();
 
             BackgroundColor = DroidColors.BrandPrimary;
             Activity.Window.SetStatusBarColor(ColorUtil.GetColor(Activity , Resource.Color.primary));
@@ -254,9 +255,10 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Login
 
         public override void OnDestroyView()
         {
-            // The view model is created once in OnCreate but disposed with each view, so a view
-            // recreated on the same fragment keeps a disposed view model.
+            // The view model is disposed with each view, so a view recreated on the same fragment
+            // gets a new view model in OnCreateView.
             viewModel.Dispose();
+            viewModel = null;
 
             base.OnDestroyView();
         }
