@@ -38,15 +38,25 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels.ViewModels
 
         /// <summary>
         /// The result arrives through the service events, not a return value. An exception thrown
-        /// here would leave the busy state set, because there is no catch.
+        /// here is reported as an authentication error, and the busy state is always cleared.
         /// </summary>
         public void SignIn(string user, string password)
         {
             Task.Run(async () =>
             {
                 viewManager.IsBusy(true);
-                await authService.AuthenticateUserAsync(user, password, FinalAuthenticationTask);
-                viewManager.IsBusy(false);
+                try
+                {
+                    await authService.AuthenticateUserAsync(user, password, FinalAuthenticationTask);
+                }
+                catch (Exception ex)
+                {
+                    viewManager.OnAuthenticationError(ex.Message);
+                }
+                finally
+                {
+                    viewManager.IsBusy(false);
+                }
             });
         }
 
