@@ -49,6 +49,7 @@ namespace CyleRa.Mobile.ImageServiceAkavache.Droid
 		{
 			var stream = new MemoryStream();
 			stream.Write(compressedImage, 0, compressedImage.Length);
+			stream.Position = 0;
 			// A null bitmap from the loader becomes an IOException, so subscribers never receive
 			// null.
 			return BitmapLoader.Current.Load(stream, desiredWidth, desiredHeight)
