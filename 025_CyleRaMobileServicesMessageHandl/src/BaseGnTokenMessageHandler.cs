@@ -81,6 +81,7 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
         /// </summary>
         protected TaskCompletionSource<string> userTokenRefreshTcs = null;
         protected TaskCompletionSource<string> guestTokenRefreshTcs = null;
+        private string guestTokenRefreshEmail = null;
 
         #endregion //Props
         #region Abstracts
@@ -301,6 +302,7 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
             if (needToken)
             {
                 var isGuest = TryToGetGuestEmail(headers, out string guestEmail);
+                string token;
                 if (!isGuest)
                 {                
                     // Resetting the time forces the interval check below to fetch a new token.
@@ -308,33 +310,35 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
                     {
                         LastTokenRefreshDateTime = DateTime.MinValue;
                     }
+                    token = ApiToken;
                     var dateNow = DateTime.Now;
                     var lastRefreshTimeSpan = dateNow.Subtract(LastTokenRefreshDateTime);
                     // Example: last refresh 11 minutes ago gives 660 seconds, over 600, so a new
                     // token is fetched.
                     var needToRefreshToken = 
-                        string.IsNullOrWhiteSpace(ApiToken) ||
+                        string.IsNullOrWhiteSpace(token) ||
                         lastRefreshTimeSpan.TotalSeconds > MinimumRefreshIntervalSeconds;
                     if (needToRefreshToken)
                     {
-                        ApiToken = await GetUserApiTokenAsync();
+                        token = (await GetUserApiTokenAsync())?.Trim('"');
+                        ApiToken = token;
                         LastTokenRefreshDateTime = dateNow;
                     }
                 }
                 else
                 {
-                    // Guest tokens are fetched on every request and the time is reset so the next
-                    // user request does not reuse a guest token.
-                    ApiToken = await GetGuestApiTokenAsync(guestEmail);
+                    // Guest tokens are fetched on every request, are kept out of ApiToken, and the
+                    // time is reset as well.
+                    token = await GetGuestApiTokenAsync(guestEmail);
                     LastTokenRefreshDateTime = DateTime.MinValue;
                 }
 
-                if (!string.IsNullOrWhiteSpace(ApiToken))
+                if (!string.IsNullOrWhiteSpace(token))
                 {
                     // Surrounding quotes are stripped, as the token may come back as a JSON string
                     // literal.
-                    ApiToken = ApiToken.Trim('"');
-                    AddTokenHeaderWithoutValidation(headers, ApiToken);
+                    token = token.Trim('"');
+                    AddTokenHeaderWithoutValidation(headers, token);
                 }
                 else
                 {
@@ -453,8 +457,8 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
         }
 
         /// <summary>
-        /// Same single-flight scheme as the user token, but one shared fetch serves whichever guest
-        /// email arrived first.
+        /// Same single-flight scheme as the user token, but one shared fetch serves only callers
+        /// with the same guest email.
         /// </summary>
         protected virtual Task<string> GetGuestApiTokenAsync(string guestEmail)
         {
@@ -464,9 +468,18 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
             lock (this)
             {
                 waitTask = guestTokenRefreshTcs;
+                if (waitTask != null && guestTokenRefreshEmail != guestEmail)
+                {
+                    waitTask = null;
+                }
                 if (waitTask == null)
                 {
-                    renewToken = guestTokenRefreshTcs = new TaskCompletionSource<string>();
+                    renewToken = new TaskCompletionSource<string>();
+                    if (guestTokenRefreshTcs == null)
+                    {
+                        guestTokenRefreshTcs = renewToken;
+                        guestTokenRefreshEmail = guestEmail;
+                    }
                 }
             }
 
@@ -486,8 +499,11 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
                 {
                     lock (this)
                     {
-                        guestTokenRefreshTcs?.TrySetException(ex);
-                        guestTokenRefreshTcs = null;
+                        renewToken.TrySetException(ex);
+                        if (guestTokenRefreshTcs == renewToken)
+                        {
+                            guestTokenRefreshTcs = null;
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -499,8 +515,11 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
 
                 lock (this)
                 {
-                    guestTokenRefreshTcs?.TrySetResult(token);
-                    guestTokenRefreshTcs = null;
+                    renewToken.TrySetResult(token);
+                    if (guestTokenRefreshTcs == renewToken)
+                    {
+                        guestTokenRefreshTcs = null;
+                    }
                 }
             });
 
