@@ -18,6 +18,7 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
     {
         protected IList<PrivacySetting> _settingsList;
         protected IPrivacySettingsViewManager _viewManager;
+        private readonly Dictionary<RecyclerView.ViewHolder, System.EventHandler> _settingClickHandlers = new Dictionary<RecyclerView.ViewHolder, System.EventHandler>();
         public PrivacySettingsAdapter(IList<PrivacySetting> settingsList, IPrivacySettingsViewManager viewManager) 
         {
             _settingsList = settingsList;
@@ -34,11 +35,9 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
             if (position == 0)
             {
                 var policyVieHolder = holder as WELTERENPolicyVieHolder;
-                // Click handlers are added on every bind and never removed, so a recycled holder
-                // keeps its earlier handlers as well.
-                policyVieHolder.PolicyActionView.Click += delegate {
-                    _viewManager.OnPrivacyPolicyTapped();
-                };
+                // Removed before it is added, so a recycled holder keeps only one handler.
+                policyVieHolder.PolicyActionView.Click -= OnPolicyClick;
+                policyVieHolder.PolicyActionView.Click += OnPolicyClick;
             
             }else
             {
@@ -57,15 +56,26 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
                     viewholder.ValueName.Text = currentValue.DataValue;
                 }
 
-                viewholder.ActionViewSettings.Click += delegate {
+                if (_settingClickHandlers.TryGetValue(viewholder, out var previousHandler))
+                {
+                    viewholder.ActionViewSettings.Click -= previousHandler;
+                }
+                System.EventHandler settingClickHandler = delegate {
                     // The lambda captures the adjusted position at bind time, not the holder's
                     // position at the moment of the click.
                     var setting = this._settingsList[position];
                     this._viewManager.OnSettingRowSelected(setting);
 
                 };
+                _settingClickHandlers[viewholder] = settingClickHandler;
+                viewholder.ActionViewSettings.Click += settingClickHandler;
             }
 
+        }
+
+        private void OnPolicyClick(object sender, System.EventArgs e)
+        {
+            _viewManager.OnPrivacyPolicyTapped();
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
