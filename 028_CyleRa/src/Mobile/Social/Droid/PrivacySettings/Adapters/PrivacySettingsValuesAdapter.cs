@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using CyleRa.Mobile.Social.Droid.PrivacySettings.ViewHolders;
@@ -17,6 +19,7 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
         public int _selectedSettingId;
         public BasePrivacySettingsValueFragment _view;
         private PrivacySetting _selectedSetting;
+        private readonly Dictionary<PrivacySettingsValueViewHolder, EventHandler> _clickHandlers = new();
 
         public PrivacySettingsValuesAdapter(
                IPrivacySettingsViewManager viewManager,
@@ -42,9 +45,9 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
                 var setting = this._selectedSetting.SettingOptions[position];
                 viewholder.ValueName.Text = setting.DataValue;
 
-                // Each bind adds one more click handler; a recycled row would report every option
-                // it was ever bound to.
-                viewholder.ActionView.Click += delegate {
+                // Each bind replaces the row's earlier click handler, so a recycled row reports only
+                // the option it is bound to now.
+                EventHandler handler = delegate {
                     var optionSelected = this._selectedSetting.SettingOptions[position];
 
                     this._viewManager.OnSettingsUpdated(
@@ -57,6 +60,12 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings.Adapters
                     // finish.
                     this._view.Dismiss();
                  };
+                if (_clickHandlers.TryGetValue(viewholder, out var previousHandler))
+                {
+                    viewholder.ActionView.Click -= previousHandler;
+                }
+                _clickHandlers[viewholder] = handler;
+                viewholder.ActionView.Click += handler;
 
                 // The check mark follows the setting object as it was when the sheet opened, not
                 // any change made after that.
