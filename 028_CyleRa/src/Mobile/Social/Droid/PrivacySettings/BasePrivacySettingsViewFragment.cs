@@ -106,8 +106,8 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings
         public virtual void OnSettingsFetched(IList<PrivacySetting> settingsList)
         {
             privacySettingsAdapter = new PrivacySettingsAdapter(settingsList, this);
-            // Activity is not null-checked here, unlike in OnSettingsFailed.
-            this.Activity.RunOnUiThread(() =>
+            // Activity is null-checked here, as in OnSettingsFailed.
+            this.Activity?.RunOnUiThread(() =>
             {
                 this.recyclerView.SetAdapter(privacySettingsAdapter);
                 this.privacySettingsAdapter.NotifyDataSetChanged();
