@@ -33,7 +33,15 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Activities
                 baseCustomerProfileEditFragment.ProfileEditingMode = (CustomerProfileEditingMode)customerProfileEditingMode.Value;
             }
 
-            this.PushFragment(baseCustomerProfileEditFragment);
+            if (savedInstanceState == null)
+            {
+                this.PushFragment(baseCustomerProfileEditFragment);
+            }
+            else if (this.SupportFragmentManager.FindFragmentById(FragmentContainerId) is BaseCustomerProfileEditFragment restoredFragment)
+            {
+                // The restored fragment keeps no mode of its own, so it takes the intent's one again.
+                restoredFragment.ProfileEditingMode = baseCustomerProfileEditFragment.ProfileEditingMode;
+            }
         }
     }
 }
