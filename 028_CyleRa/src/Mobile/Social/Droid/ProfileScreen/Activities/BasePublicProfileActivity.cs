@@ -28,7 +28,15 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Activities
                 basePublicProfileFragment.ProfileId = customerProfileId;
             }
 
-            this.PushFragment(basePublicProfileFragment);
+            if (savedInstanceState == null)
+            {
+                this.PushFragment(basePublicProfileFragment);
+            }
+            else if (this.SupportFragmentManager.FindFragmentById(FragmentContainerId) is BasePublicProfileFragment restoredFragment)
+            {
+                // The restored fragment keeps no id of its own, so it takes the intent's one again.
+                restoredFragment.ProfileId = basePublicProfileFragment.ProfileId;
+            }
         }
     }
 }
