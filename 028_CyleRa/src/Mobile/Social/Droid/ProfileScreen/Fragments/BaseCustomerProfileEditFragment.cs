@@ -365,10 +365,12 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
         public virtual void OnFieldChanged(UserProfileField field, string value)
         {
             // Every field except the name, phone and username ones writes to Address. The whole
-            // change is ignored when the address is null, which also means nothing is flagged as
-            // unsaved.
+            // change is ignored when it targets a null address, which also means nothing is flagged
+            // as unsaved.
             if ((EditViewModel.Profile == null) ||
-                (EditViewModel.Profile.Address == null))
+                ((EditViewModel.Profile.Address == null) &&
+                 field is not (UserProfileField.FirstName or UserProfileField.LastName
+                     or UserProfileField.PhoneNumber or UserProfileField.Username)))
             {
                 return;
             }
