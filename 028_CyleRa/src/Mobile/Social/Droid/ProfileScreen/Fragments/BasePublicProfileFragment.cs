@@ -87,6 +87,8 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 		{
 			base.OnViewCreated(view, savedInstanceState);
 
+			CurrentView = null;
+
 			// Initialize must run before GetProfile so the view model is ready when the load
 			// starts.
 			ProfileViewModel.Initialize();
