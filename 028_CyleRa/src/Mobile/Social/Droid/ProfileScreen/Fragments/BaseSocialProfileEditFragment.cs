@@ -231,7 +231,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 					// Parsed with the invariant culture, so "72.5" is read with a dot whatever the
 					// device locale; an empty or unparsable entry clears the score to null instead
 					// of keeping the old value.
-					if (float.TryParse(value ?? string.Empty, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out float averageScore))
+					if (float.TryParse((value ?? string.Empty).Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float averageScore))
 					{
 						EditViewModel.Profile.AverageScore = averageScore;
 					}
