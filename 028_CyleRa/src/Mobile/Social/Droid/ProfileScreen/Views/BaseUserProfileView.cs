@@ -76,8 +76,12 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
         /// </summary>
         public void IgnoreSpinnerChanges(Spinner spinner, Action action)
         {
+            var positionBefore = spinner.SelectedItemPosition;
+            var adapterBefore = spinner.Adapter;
             _ignoreSpinnerChanges[spinner.Id] = true;
             if (action != null) action();
+            if (spinner.SelectedItemPosition == positionBefore && spinner.Adapter == adapterBefore)
+                _ignoreSpinnerChanges.Remove(spinner.Id);
         }
 
         #region utility
