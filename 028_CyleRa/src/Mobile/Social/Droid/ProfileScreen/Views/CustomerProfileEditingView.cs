@@ -328,7 +328,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
 
             var activity = GetActivity();
             // Month is 1-based in .NET but 0-based for DatePickerDialog, hence the -1 below.
-            var selectedDate = (ValueProvider?.DateOfBirth ?? CustomerProfileEditViewModel.DateOfBirthDefault).ToUniversalTime();
+            var selectedDate = ValueProvider?.DateOfBirth ?? CustomerProfileEditViewModel.DateOfBirthDefault;
             var dialog = new DatePickerDialog(activity, OnDateOfBirthChanged, selectedDate.Year, selectedDate.Month - 1, selectedDate.Day);
 
             // The oldest allowed birth date is the picker's minimum and the youngest is its
