@@ -250,6 +250,10 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
         public void OnResult(IList<SearchItem> list, bool loadingMore)
         {
             friendsSuggestionAdapter.SetItems(list);
+            if (!String.IsNullOrEmpty(searchBar.Text) && recyclerView.GetAdapter() is GnFriendAdapter)
+            {
+                return;
+            }
             recyclerView.SetAdapter(friendsSuggestionAdapter);
             RefreshViewAdapterSafely(recyclerView);
         }
