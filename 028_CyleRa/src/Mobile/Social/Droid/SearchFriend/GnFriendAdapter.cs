@@ -67,6 +67,7 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
             {
                 var inviteTheBuddyViewHolder = new SearchGnInviteViewHolder(itemView);
                 inviteTheBuddyViewHolder.TitleTextView.Text = CommonText.NoResultsText;
+                inviteTheBuddyViewHolder.Click += OnInviteNow;
                 return inviteTheBuddyViewHolder;
             }
             else if (viewType == Resource.Layout.layout_search_gn_load_more)
