@@ -15,6 +15,7 @@ namespace FFImageLoading.Work
     public class TaskParameter
     {
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ImageView, TaskParameter> latest = new();
         readonly string url;
         Action success;
         Action<Exception> error;
@@ -38,32 +39,43 @@ namespace FFImageLoading.Work
 
         public TaskParameter Transform(CircleTransformation transformation) => this;
 
-        /// <summary>Starts the load into the view; the task ends when the view shows the image or the error was reported.</summary>
-        public Task Into(ImageView imageView) => Task.Run(async () =>
+        /// <summary>Starts the load into the view; the task ends when the view shows the image, the error was reported, or a later load into the view or CancelWorkForView dropped this one.</summary>
+        public Task Into(ImageView imageView)
         {
-            Bitmap bitmap = null;
-            Exception failure = null;
-            try
+            latest.AddOrUpdate(imageView, this);
+            return Task.Run(async () =>
             {
-                var bytes = url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)
-                    ? await http.GetByteArrayAsync(url)
-                    : File.ReadAllBytes(url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url);
-                bitmap = BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length) ?? throw new InvalidDataException("Not an image: " + url);
-            }
-            catch (Exception e)
-            {
-                failure = e;
-            }
-            Instrumentation.RunOnUi(() =>
-            {
-                if (failure != null)
+                Bitmap bitmap = null;
+                Exception failure = null;
+                try
                 {
-                    error?.Invoke(failure);
-                    return;
+                    var bytes = url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)
+                        ? await http.GetByteArrayAsync(url)
+                        : File.ReadAllBytes(url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url);
+                    bitmap = BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length) ?? throw new InvalidDataException("Not an image: " + url);
                 }
-                imageView.SetImageBitmap(bitmap);
-                success?.Invoke();
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                Instrumentation.RunOnUi(() =>
+                {
+                    if (!latest.TryGetValue(imageView, out var current) || current != this)
+                    {
+                        return;
+                    }
+                    if (failure != null)
+                    {
+                        error?.Invoke(failure);
+                        return;
+                    }
+                    imageView.SetImageBitmap(bitmap);
+                    success?.Invoke();
+                });
             });
-        });
+        }
+
+        /// <summary>Drops the view's load in flight: its image is not shown.</summary>
+        internal static void Cancel(ImageView imageView) => latest.Remove(imageView);
     }
 }

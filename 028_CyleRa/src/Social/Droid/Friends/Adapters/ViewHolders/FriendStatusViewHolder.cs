@@ -35,6 +35,8 @@ namespace CyleRa.Social.Droid.Friends.Adapters.ViewHolders
         internal void SetDefaultUi()
         {
             item = null;
+            ImageService.Instance.CancelWorkForView(Image);
+            TextCircle.Visibility = ViewStates.Gone;
             Image.SetImageResource(Resource.Drawable.ic_gn_search);
             Name.Text = String.Empty;
             this.AddStatusImage();
