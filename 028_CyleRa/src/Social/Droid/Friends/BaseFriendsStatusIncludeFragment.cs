@@ -146,14 +146,15 @@ namespace CyleRa.Social.Droid.Friends
             guestLink.Text = viewModel.InviteeSubDescription;
             AddInviterImage();
 
-            // When the button is disabled, btnAction is left unchanged and only the background
-            // shows it as disabled; clickability still comes from ShowBtn.
+            // When the button is disabled, btnAction is cleared and the background shows it as
+            // disabled; clickability still comes from ShowBtn.
             if (viewModel.BtnEnabled)
             {
                 btnAction = viewModel.BtnAction;
             }
             else
             {
+                btnAction = null;
                 actionButton.SetBackgroundResource(Resource.Drawable.sh_primary_button_disable);
             }
 
