@@ -85,7 +85,7 @@ namespace CyleRa.Social.Droid.ProfileScreen.Controls
                     PlusHandicapRadio.Checked = value < 0;
                     InitializeHandicapValues();
 
-                    var stringValue = Math.Abs(value.Value).ToString();
+                    var stringValue = Math.Abs(value.Value).ToString(CultureInfo.InvariantCulture);
 
                     //Add additional decimal in case Android trims it.
                     if (Math.Abs(value.Value) % 1 == 0)
