@@ -49,6 +49,10 @@ namespace CyleRa.Mobile.AppStyle.Droid
 		/// </summary>
 		public override int Count => Data?.Count ?? 0;
 		public override long GetItemId(int position) => position;
+		/// <summary>
+		/// Reads Data, not the base list; an item that is not a Java object gives null.
+		/// </summary>
+		public override Java.Lang.Object GetItem(int position) => Data[position] as Java.Lang.Object;
 
 		public override View GetDropDownView(int position, View convertView, ViewGroup parent)
 		{
