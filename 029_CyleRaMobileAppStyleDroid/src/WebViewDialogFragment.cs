@@ -36,10 +36,10 @@ namespace CyleRa.Mobile.AppStyle.Droid
             settings.CacheMode = CacheModes.NoCache;
             settings.LoadWithOverviewMode = true;
             settings.UseWideViewPort = false;
-            // ASCII turns every non-ASCII character into '?', so the message must be plain ASCII
+            // The message is encoded as UTF-8
             // HTML; a null message throws here.
-            var encoded = Base64.EncodeToString(Encoding.ASCII.GetBytes(message), Base64Flags.NoPadding);
-            webView.LoadData(encoded, "text/html", "base64");
+            var encoded = Base64.EncodeToString(Encoding.UTF8.GetBytes(message), Base64Flags.NoPadding);
+            webView.LoadData(encoded, "text/html; charset=utf-8", "base64");
         }
     }
 }
