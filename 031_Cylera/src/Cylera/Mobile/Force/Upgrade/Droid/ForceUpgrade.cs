@@ -87,6 +87,8 @@ namespace Cylera.Mobile.Force.Upgrade.Droid
             // handler is passed, so any exception goes unreported here.
             RunActionOnUiThread(LastActivityResumedRef, ()=>
                 {
+                    if (!IsContextActive(LastActivityResumedRef))
+                        return;
                     if (message is ForceUpgradeMessage)
                     {
                         alert = Util.LaunchAppUpgradeAlert(LastActivityResumedRef, message.Title, message.Description, message.UpdateBtnTxt, message.DirectAppStoreUrl, message.AppStoreUrl);
