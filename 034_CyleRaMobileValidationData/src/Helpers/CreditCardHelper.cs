@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace CyleRa.Mobile.Validation.Data.Helpers
 {
@@ -18,8 +19,8 @@ namespace CyleRa.Mobile.Validation.Data.Helpers
             long cardNumberLong = 0;
 
             // Rejects anything that is not a whole number in the range of a long, including
-            // spaces, so callers must strip separators first. A leading sign would still parse.
-            if (!(Int64.TryParse(cardNumber, out cardNumberLong)))
+            // spaces and signs, so callers must strip separators first.
+            if (!(Int64.TryParse(cardNumber, NumberStyles.None, CultureInfo.InvariantCulture, out cardNumberLong)))
                 return null;
 
             // Phase I
