@@ -79,7 +79,7 @@ namespace CyleRa.Mobile.Validation.Data.Validators
 
             // Matching ignores case.
             var regExp = new Regex(regex, RegexOptions.IgnoreCase);
-            var regMatch = regExp.Match(passwordToValidate);
+            var regMatch = regExp.Match(passwordToValidate ?? string.Empty);
             if (regMatch.Success)
             {
                 match = true;
