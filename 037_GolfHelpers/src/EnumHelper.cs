@@ -13,9 +13,9 @@ namespace Golf.Helpers
         {
             var data = EnumToEnumerable<T>();
 
-            // Enum aliases that share a value produce duplicate keys, and ToDictionary throws on
-            // duplicate keys.
-            var dict = data.ToDictionary(x => x.Key, x => x.Value);
+            // Enum aliases that share a value produce duplicate keys, so only the first entry
+            // for each value is kept.
+            var dict = data.GroupBy(x => x.Key).ToDictionary(g => g.Key, g => g.First().Value);
 
             return dict;
         }
