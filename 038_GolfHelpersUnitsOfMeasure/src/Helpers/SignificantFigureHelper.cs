@@ -17,14 +17,14 @@ namespace Golf.Helpers.UnitsOfMeasure.Helpers
             ushort trailingZeroesCount = 0;
 
             if (overlineIndex == 0)
-                while (trailingZeroesCount <= mantissaDigits &&
+                while (trailingZeroesCount < mantissaDigits - 1 &&
                        shift == 0 && value % 10 == 0)
                 {
                     trailingZeroesCount++;
                     value /= 10;
                 }
             else
-                while (trailingZeroesCount <= mantissaDigits &&
+                while (trailingZeroesCount < mantissaDigits - 1 &&
                        shift == 0 && value % 10 == 0 && trailingZeroesCount < overlineIndex - 1)
                 {
                     trailingZeroesCount++;
