@@ -82,9 +82,9 @@ namespace Golf.Helpers.UnitsOfMeasure {
 		public Length Round(int decimals) => new Length(Math.Round(Magnitude, decimals, Settings.RoundingMethod), UnitOfMeasure);
 
 		public Length ToUnit(LengthUnit unitOfMeasure) {
-			// Conversion keeps as many decimals as the source value has, capped at 4; for example
-			// 1.23456 m converts at 4 decimals and 2.5 m at 1.
-			var decimals = Math.Min(_significantUnit.Value.GetDecimalShift(), (ushort)4);
+			// Conversion keeps the most decimals a decimal value can hold (28); significant-figure
+			// rounding is still applied when Magnitude is read.
+			var decimals = 28;
 			return ToUnit(unitOfMeasure, decimals);
 		}
 
@@ -93,9 +93,9 @@ namespace Golf.Helpers.UnitsOfMeasure {
 			// applies.
 			if (UnitOfMeasure == unitOfMeasure) return this;
 			var sourceConversion = GetBaseConversion(UnitOfMeasure);
-			// Goes through metres: source factor over target factor, e.g. foot to inch is 0.3048 /
-			// 0.0254 = 12.
-			var result           = new Length((_significantUnit * (sourceConversion / GetBaseConversion(unitOfMeasure))).Round(decimals), unitOfMeasure);
+			// Goes through metres: multiplies by the source factor, then divides by the target
+			// factor, so 3 feet give exactly 1 yard (0.9144 / 0.9144), not 0.999... yards.
+			var result           = new Length((_significantUnit * sourceConversion / GetBaseConversion(unitOfMeasure)).Round(decimals), unitOfMeasure);
 			return result;
 		}
 
