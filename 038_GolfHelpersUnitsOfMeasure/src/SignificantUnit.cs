@@ -112,8 +112,12 @@ namespace Golf.Helpers.UnitsOfMeasure
             new SignificantUnit(left.Value * right, left.SignificantFigures, left.LeastSignificantDecimal,
                 left.IsIntermediate);
 
+        /// <summary>
+        /// Dividing keeps the figure count but drops the tracked decimal place, which no longer
+        /// fits the scaled value.
+        /// </summary>
         public static SignificantUnit operator/(SignificantUnit left, decimal right) =>
-            new SignificantUnit(left.Value / right, left.SignificantFigures, left.LeastSignificantDecimal,
+            new SignificantUnit(left.Value / right, left.SignificantFigures, null,
                 left.IsIntermediate);
 
         /// <summary>
