@@ -137,7 +137,7 @@ namespace CyleRa.Social.ViewModels.FriendSuggestions
             {
                 // More pages exist while the current page is below TotalPages: page 2 of 3 reports
                 // true, page 3 of 3 reports false.
-                viewManager.OnResult(profiles, page < e.TotalPages);
+                viewManager.OnResult(profiles, page < e?.TotalPages);
                 IsBusy(false);
             });
         }
@@ -178,6 +178,7 @@ namespace CyleRa.Social.ViewModels.FriendSuggestions
             serviceProvider.AuthenticationService.LogOutSuccess -= OnLogOutSuccess;
             serviceProvider.FriendRequestService.FriendSuggestionsResponse -= OnFriendSuggestionsResponse;
             serviceProvider.FriendRequestService.Error -= OnError;
+            serviceProvider.FriendRequestService.UserNotAuthenticatedError -= OnUserNotAuthenticatedError;
             serviceProvider.FriendRequestService.FriendRequestResponse -= OnFriendRequestResponse;
         }
     }
