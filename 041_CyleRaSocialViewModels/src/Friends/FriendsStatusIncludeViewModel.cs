@@ -165,15 +165,16 @@ namespace CyleRa.Social.ViewModels.Friends
 
                     var itemNumber = 1; // Used for all non facility user invites, need this to keep the facility user id unique.
                     // Invites are grouped by invitee profile id and only the first of each group
-                    // is kept, so one profile appears once in the list. The null check and the
+                    // is kept, so one profile appears once in the list. Invites without a profile
+                    // each form their own group. The null check and the
                     // negative ids assigned below depend on which invites carry no profile.
-                    var viewModels = reservationInviteDetails?.GroupBy(x => x?.InviteeProfile?.ProfileId).Select(x => x.First()).Select(x =>
+                    var viewModels = reservationInviteDetails?.GroupBy(x => (object)x?.InviteeProfile?.ProfileId ?? x).Select(x => x.First()).Select(x =>
                     {
                         if (x.InviteeProfile == null)
                         {
                             x.InviteeProfile = new ProfileDetails
                             {
-                                ProfileId = -(x.InviteeEmailAddress.Length * itemNumber++),
+                                ProfileId = -itemNumber++,
                                 Email = x.InviteeEmailAddress,
                                 FirstName = x.InviteeEmailAddress
                             };
