@@ -173,7 +173,7 @@ namespace CyleRa.Social.ViewModels.Friends
             this.IsBusy(true);
             // Returns before loading finishes. The list arrives later through
             // OnFriendListResponse.
-            Task.Run(() => this.LoadAsync(loadMore));
+            Task.Run(() => this.LoadAsync(loadMore)).ContinueWith(t => this.OnError(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace CyleRa.Social.ViewModels.Friends
                         // We need set invitee profile, in order to invite via email
                         x.InviteeProfile = new ProfileDetails()
                         { 
-                            ProfileId = x.InviteeEmailAddress!.Length*(-num++),
+                            ProfileId = -num++,
                             Email = x.InviteeEmailAddress, 
                             FirstName = x.InviteeEmailAddress
                         };
@@ -440,12 +440,14 @@ namespace CyleRa.Social.ViewModels.Friends
       
             if (!exists)
             {
-                var count = this.Items.Count(x => x.IsByEmail);
+                var minId = this.Items.Select(x => x.ProfileDetails.ProfileId)
+                    .Concat(this.currentInvites?.Select(x => x?.InviteeProfile?.ProfileId ?? 0L) ?? Enumerable.Empty<long>())
+                    .DefaultIfEmpty(0L).Min();
 
                 FriendItem pItem = null;
                 pItem = new FriendItem(new ProfileDetails()
                 {
-                    ProfileId = email.Length * -++count,
+                    ProfileId = Math.Min(minId, 0L) - 1,
                     Email = email, 
                     FirstName = email
                 }, 
@@ -902,9 +904,10 @@ namespace CyleRa.Social.ViewModels.Friends
                     
                 });
 
-                sem.WaitOne(TimeSpan.FromSeconds(1));
-
-                sem.Dispose();
+                if (sem.WaitOne(TimeSpan.FromSeconds(1)))
+                {
+                    sem.Dispose();
+                }
             }
 
             return result;
