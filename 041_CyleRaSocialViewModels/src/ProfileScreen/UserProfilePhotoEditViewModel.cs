@@ -187,8 +187,8 @@ namespace CyleRa.Social.ViewModels.ProfileScreen
         protected virtual async Task<(System.IO.Stream stream, ContentType contentType)> GetBitmapStream(IBitmap bitmap)
         {
             var stream = new MemoryStream();
-            // The content type is Png, yet the bitmap is saved as Jpeg just below.
-            var contentType = ContentType.Png;
+            // The content type matches the Jpeg format the bitmap is saved in just below.
+            var contentType = ContentType.Jpeg;
             //Uses jpeg format to ensure all platforms produce small files
             await bitmap.Save(CompressedBitmapFormat.Jpeg, 1f, stream);
 
