@@ -103,8 +103,8 @@ namespace CyleRa.Social.ViewModels.SearchFriend
         public void GetImage(string fileName, System.Threading.CancellationToken token, Action<Splat.IBitmap> onImageReceived, Action<Exception> onError) =>
             userProfilePhotoViewModel.GetProfilePhoto(fileName, result => InvokeActionOnMainThread(() =>
             {
-                // A null result takes this branch and then reads result.Photo, which throws.
-                if (result?.Error == null)
+                // A null result is passed to the error callback.
+                if (result != null && result.Error == null)
                 {
                     onImageReceived.Invoke(result.Photo);
                 }
