@@ -33,6 +33,7 @@ namespace CyleRa.Social.ViewModels.Utils
 
             if (string.IsNullOrWhiteSpace(fileName))
             {
+                RenewToken();
                 client.OnLoadDefaultImage();
             }
             else
@@ -73,10 +74,10 @@ namespace CyleRa.Social.ViewModels.Utils
                     var native = client.ToNative(im);
                     client.OnImageLoaded(filename, native);
                 }
-                else
+                else if (!oldToken.IsCancellationRequested)
                 {
-                    // A null bitmap or a cancelled request falls back to the default image. The
-                    // call also happens on cancellation, unlike OnImageError.
+                    // A null bitmap falls back to the default image. A cancelled request does
+                    // nothing, like OnImageError.
                     client.OnLoadDefaultImage();
                 }
             }
