@@ -6,6 +6,15 @@ namespace UriQueryModel.Tests
     public class QueryBuilderTests
     {
         [Fact]
+        public void SearchQuery_EqualsAQueryBuiltFromTheSameLink()
+        {
+            SearchQuery Build() => new SearchQuery.Builder("gn://search").SetSort("date.name", "\\.").SetDate(new DateTime(2030, 1, 1)).Build();
+
+            Assert.Equal(Build(), Build());
+            Assert.Equal(Build().GetHashCode(), Build().GetHashCode());
+        }
+
+        [Fact]
         public void SearchQuery_NormalizesTheLinkValues()
         {
             var query = new SearchQuery.Builder("gn://search")

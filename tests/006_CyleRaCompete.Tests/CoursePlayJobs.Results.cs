@@ -110,5 +110,20 @@ namespace CyleRa.Compete.Tests
             Assert.Equal(new[] { "Sam Guest", "Pat Golfer" }, results.PlayerCards.Select(c => c.Name));
             Assert.IsType<PayoutEmptyItem>(Assert.Single(await PayoutsAsync(outingRound)));
         }
+
+        [Fact]
+        public async Task P19_WhileAFriendsRoundIsStillOpenThePayoutsShowAsPending()
+        {
+            var bob = await SignUpAsync("bob");
+            var bobsProfile = await Get<Cylera.Mobile.Services.AuthenticationService.IAuthenticationService>().GetUserProfileAsync();
+            await SignUpAsync("ann");
+            await StartRoundAsync();
+            var friend = new CyleRa.Services.Graph.Abstractions.V1.Models.Customer.CustomerProfileSummary { CustomerId = new Guid(bobsProfile.Guid), FirstName = bobsProfile.FirstName, LastName = bobsProfile.LastName, EmailAddress = bob, PrimaryHandicap = new() };
+            await AddGuestAsync(new RecentSocialInteractionCustomerProfileEntry { CustomerProfile = friend });
+            await AddSideGameAsync("Stroke Play");
+            // Only the golfer's own card is scored and finalized; Bob's stays open.
+            var outingRound = await FinishRoundAsync();
+            Assert.IsType<PayoutPendingItem>(Assert.Single(await PayoutsAsync(outingRound)));
+        }
     }
 }

@@ -58,5 +58,32 @@ namespace CyleRa.Compete.Tests
             await golfers.AddGolfersAsync(golfers.PlayerRoundsByGroupId.Keys.First() ?? 0, new() { golfer });
             return (golfers, golfer);
         }
+
+        [Fact]
+        public async Task P13_AGuestWithoutAnEmailOpensTheirTeeSheet()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            await AddGuestAsync();
+            var golfers = new ManageRoundGolfersViewModel(View<IManageRoundGolfersViewManager>(out var screen));
+            await golfers.Initialize();
+            // The guest's row carries the entry the screen builds for it, as a tap on the row passes it.
+            var round = golfers.PlayerRoundsByGroupId.Values.SelectMany(r => r).Single(r => r.PlayerCustomerId == null);
+            var guest = golfers.GetRecentInteraction(CyleRa.Compete.Services.ScoringEngine.Util.PlayerRoundExtensions.GetMainCustomerProfile(round), round);
+            await golfers.OpenRoundManageGolfersAsync(golfers.PlayerRoundsByGroupId.Keys.First() ?? 0, guest);
+            await screen.Shown(nameof(IManageRoundGolfersViewManager.OpenRoundManageGolfers));
+        }
+
+        [Fact]
+        public void P12_AStraightHoleGetsAnOutlineThatHoldsAPointLevelWithACorner()
+        {
+            var outline = CyleRa.Compete.Services.AutoScoring.Util.HoleGeometry.GetPolygonFromFeatures(
+                CyleRa.Compete.Library.Coordinate.Create(43.0, -89.0), CyleRa.Compete.Library.Coordinate.Create(43.001, -88.99), CyleRa.Compete.Library.Coordinate.Create(43.002, -88.98));
+            Assert.DoesNotContain(outline.Points, p => double.IsNaN(p.X) || double.IsNaN(p.Y));
+
+            var diamond = new CyleRa.Compete.Library.Polygon2D(new CyleRa.Compete.Library.Point2D(0, 1), new CyleRa.Compete.Library.Point2D(1, 0),
+                new CyleRa.Compete.Library.Point2D(0, -1), new CyleRa.Compete.Library.Point2D(-1, 0));
+            Assert.True(CyleRa.Compete.Library.Polygons.ContainsPoint(diamond, new CyleRa.Compete.Library.Point2D(0, 0)));
+        }
     }
 }

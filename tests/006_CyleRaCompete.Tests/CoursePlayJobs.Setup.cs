@@ -177,5 +177,43 @@ namespace CyleRa.Compete.Tests
             Assert.Equal(new int?[] { mine, mine }, told);
             Assert.Equal((mine, 1001, 5), (resumed.PlayerRound.PlayerRoundId, resumed.GolfCourse.CourseId, resumed.PlayerRound.GetRoundHole(1).GrossStrokes));
         }
+
+        [Fact]
+        public void P3_ABuyInWithoutStageNamesIsStakedOnceForTheRound()
+        {
+            var challenge = new SideGameChallenge
+            {
+                Challenge = new CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.Challenges.Challenge { TotalBuyInAmount = new Golf.Abstractions.Models.Money.Money { Amount = 30m } },
+                SideGameTemplateVariantSummary = new CyleRa.Services.Graph.Abstractions.V2.Models.Scoring.SideGame.SideGameTemplateVariantSummary { StageNames = new Dictionary<int, string>() }
+            };
+
+            Assert.Equal(30m, challenge.ChallengeAmountByStage);
+        }
+
+        [Fact]
+        public void C11_APartWayGolferIsRankedAndOnlyAFinishedOneReadsF()
+        {
+            LeaderboardItem Row(int scored) => LeaderboardItemUtil.GetLeaderboardItem(new CompetitionDetail(),
+                new CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard.IndividualStrokeLeaderBoardEntry
+                {
+                    Rank = new CyleRa.Services.Graph.Abstractions.V2.Models.Competition.LeaderBoard.LeaderBoardEntryRank { Rank = 1 },
+                    ThruHole = scored == 0 ? null : scored,
+                    Holes = Enumerable.Range(1, 18).Select(h => new PlayerRoundHole
+                    {
+                        HoleNumber = (byte)h,
+                        Status = h <= scored ? PlayerRoundHoleStatus.Completed : PlayerRoundHoleStatus.Unscored
+                    }).ToList()
+                });
+
+            var notStarted = Row(0);
+            var partWay = Row(9);
+            var finished = Row(18);
+            Assert.True(notStarted.Unscored);
+            Assert.Equal(TextResource.ValuePlaceholder, notStarted.Thru);
+            Assert.False(partWay.Unscored);
+            Assert.Equal("9", partWay.Thru);
+            Assert.False(finished.Unscored);
+            Assert.Equal("F", finished.Thru);
+        }
     }
 }

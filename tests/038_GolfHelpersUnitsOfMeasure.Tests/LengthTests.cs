@@ -10,6 +10,7 @@ namespace Golf.Helpers.UnitsOfMeasure.Tests
         {
             Assert.Equal(100m, new Length(91.44m, LengthUnit.Meter).ToUnit(LengthUnit.Yard).Magnitude);
             Assert.Equal(12m, new Length(1m, LengthUnit.Foot).ToUnit(LengthUnit.Inch, 0).Magnitude);
+            Assert.Equal(0.1m, new Length(100m, LengthUnit.Meter).ToUnit(LengthUnit.Kilometer).Magnitude);
             var sum = new Length(1m, LengthUnit.Yard) + new Length(3m, LengthUnit.Foot);
             Assert.Equal(LengthUnit.Yard, sum.UnitOfMeasure);
             Assert.Equal(2m, sum.Magnitude);

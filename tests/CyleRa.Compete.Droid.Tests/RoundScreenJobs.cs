@@ -105,6 +105,19 @@ public class RoundScreenJobs
         Assert.Equal(new[] { (5, (byte?)2), (4, (byte?)1) }, holes.Select(h => ((int)h.GrossStrokes, h.Putts)));
     }
 
+    [Fact]
+    public async Task P4_AGuestWithNoHandicapStartsTheRoundInTheGolfersGroup()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        await RunAsync(signUp, StartedRound(email, setup => setup.GuestGolfers.Add(new PlayerGroup
+        {
+            GroupId = 0,
+            Golfers = new List<RecentSocialInteractionProfileEntryBase> { new RecentSocialInteractionOffPlatformContactProfileEntry { OffPlatformContact = new OffPlatformContact { FirstName = "Sam", LastName = "Guest" } } },
+        })), UntilTexts("round_golfer", r => r.Count == 2), "quit");
+
+        Assert.Equal(2, Game().GolfOutingRound.PlayerRounds.Count);
+    }
+
     /// <summary>
     /// A round started on the Play tab's setup (after the setup steps given, else at once), the guest Sam Guest added on Manage
     /// Golfers, and the hole screen's Scorecard: the scores and games' scorecard, its round summary
