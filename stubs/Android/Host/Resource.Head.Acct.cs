@@ -1,4 +1,4 @@
-// The account, social, handicap, pools and settings screens' resource ids (issue 22's range), beside
+// The account, social, handicap, pools and settings screens' resource ids (their own range), beside
 // the head's own (Resource.Head.cs): the build-generated designer's ids for CyleRa.Compete.Droid/Resources.
 namespace _Microsoft.Android.Resource.Designer
 {

@@ -1,5 +1,5 @@
 // Stands in for the build-generated _Microsoft.Android.Resource.Designer.Resource: the ids of the
-// competition screens' resources (issue 18) in their own ranges (Id 0x7f08e000-, Layout 0x7f0be000-,
+// competition screens' resources in their own ranges (Id 0x7f08e000-, Layout 0x7f0be000-,
 // String 0x7f0fe000-).
 namespace _Microsoft.Android.Resource.Designer
 {
@@ -148,7 +148,7 @@ namespace _Microsoft.Android.Resource.Designer
             // The more menu's My Competitions row (MoreMenuScreen names its rows more_<item>).
             public const int more_mycompetitions = 0x7f08e089;
 
-            // The competition search's More row (issue 31).
+            // The competition search's More row.
             public const int comp_result_more = 0x7f08e0c1;
         }
 

@@ -1,4 +1,4 @@
-// The developer tools' resource ids (issue 23: prefix dev_; Id 0x7f089000-, Layout 0x7f0b9000-, String 0x7f0f9000-),
+// The developer tools' resource ids (prefix dev_; Id 0x7f089000-, Layout 0x7f0b9000-, String 0x7f0f9000-),
 // beside Resource.Head.cs; more_developermode is the more menu's row for the developer tools (MoreMenuScreen names rows more_<item>).
 namespace _Microsoft.Android.Resource.Designer
 {

@@ -98,7 +98,7 @@ namespace CyleRa.Compete.Droid.Screens.Round
         public void ShowShareRoundView() => Open(Results.ShareRoundScreen.Name, null);
 
         /// <summary>
-        /// The round's side games (issue 19's screen) for the round's course, the round started.
+        /// The round's side games for the round's course, the round started.
         /// </summary>
         public void ShowSideGameView() => Open("select_side_games", (Locator.Get<IRoundGameManager>().RoundGame?.GolfCourse?.CourseId ?? 0, true));
 

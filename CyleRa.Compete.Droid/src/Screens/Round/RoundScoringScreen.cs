@@ -205,7 +205,7 @@ namespace CyleRa.Compete.Droid.Screens.Round
         public void ShowGolferManagement() => Open(ManageRoundGolfersScreen.Name, null);
 
         /// <summary>
-        /// The in-round scores and games (issue 21's screen), on its scorecard part: the view model never asks
+        /// The in-round scores and games, on its scorecard part: the view model never asks
         /// for the games part first (showGames stays false).
         /// </summary>
         public void ShowRoundScorecard(bool showGames = false) => Open(Results.ScoresGamesScreen.Name, null);
