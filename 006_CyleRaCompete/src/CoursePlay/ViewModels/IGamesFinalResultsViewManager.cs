@@ -4,7 +4,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
     /// <summary>
     /// Kept only for compatibility; new code should use the confirmation screen.
     /// </summary>
-    [Obsolete("Final Results screen was replaced by new Confirmation screen CFE-845")]
+    [Obsolete("Final Results screen was replaced by new Confirmation screen")]
     public interface IGamesFinalResultsViewManager
     {
         void UpdateUi();

@@ -533,7 +533,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
 
                     if (outingPlayer != null)
                     {
-                        //Inject off platform id from once we get the outing back from the game manager. This can fix issue #4.2 GMINT-2424
+                        //Inject off platform id from once we get the outing back from the game manager.
                         offPlatformEntry.OffPlatformContact.OffPlatformContactId = outingPlayer.OffPlatformContactId ?? 0;
                     }
 

@@ -95,7 +95,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Stats
             // There is one color for each chart slice, in the same order as chartLabels.
             this.chartColors = new Color[] { ColorUtil.GetColorFromHex("#FAC038"), ColorUtil.GetColorFromHex("#D0982F"), ColorUtil.GetColorFromHex("#BBC5D3"), ColorUtil.GetColorFromHex("#3E5D74") };
             this.chartLabels = new string[] { "Birdie or Better", "Par", "Bogey", "Double or Worse" };
-            this.avgLabels = new string[] { "Par 3s", "Par 4s", "Par 5s", "Front", "Back" };//ND-4084
+            this.avgLabels = new string[] { "Par 3s", "Par 4s", "Par 5s", "Front", "Back" };
             this.accuracyLabels = new string[] { "Fairways Hit", "GIR", "Greens Hit" };
             this.shortGameLabels = new string[] { "Putts", "Putts per Hole", "Scrambles" };
         }
