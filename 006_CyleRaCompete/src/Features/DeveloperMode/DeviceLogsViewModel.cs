@@ -342,13 +342,13 @@ namespace CyleRa.Compete.Features.DeveloperMode
             return ret;
         }
 
-        protected virtual DeviceLogItemBase GetApiUrlItem(bool def = false)
+        protected virtual DeviceLogItemBase GetApiUrlItem(bool defaultApi = false)
         {
-            var data = def ? "https://api.service.example" : "https://notification.service.example/";
+            var data = defaultApi ? "https://api.service.example" : "https://notification.service.example/";
 
             var ret = new DeviceLogItemBase
             {
-                Title = def ? "API URL" : "Notification service URL",
+                Title = defaultApi ? "API URL" : "Notification service URL",
                 Details = data,
                 ClickAction = () => CopyToClipboard(data),
             };

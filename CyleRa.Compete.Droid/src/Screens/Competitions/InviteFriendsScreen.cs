@@ -93,7 +93,7 @@ namespace CyleRa.Compete.Droid.Screens.Competitions
 
         public void UpdateInviteCell(InviteItem invite) => Ui(Render);
 
-        public void UpdateSenInviteButton(bool v) => ChangeStateToActionBtn(v);
+        public void UpdateSenInviteButton(bool active) => ChangeStateToActionBtn(active);
 
         public void ChangeStateToActionBtn(bool active) => Ui(() => Find<Button>(Resource.Id.comp_invite_send).Enabled = active);
 

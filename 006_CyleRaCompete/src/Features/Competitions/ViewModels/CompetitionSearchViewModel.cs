@@ -329,7 +329,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                         CourseName = primaryCourse?.CourseName,
                         Address = primaryCourse?.GetFormattedAddress(),
                         StartDate = $"{x.GetStartTime():MMM dd} - {x.GetEndTime():MMM dd}",
-                        EntryFee = primaryDivision.EntryFee > 0 ? "$" + cod(primaryDivision.EntryFee) : "Free Entry",
+                        EntryFee = primaryDivision.EntryFee > 0 ? "$" + FormatEntryFee(primaryDivision.EntryFee) : "Free Entry",
                         SelectCompetitionAction = () => ShowCompetitionDetailAction(x.CompetitionId),
                         IsSponsorship = x.SponsorshipCampaign != null,
                         SponsorshipLogoUrl = x.SponsorshipCampaign?.LogoUrl,
@@ -385,7 +385,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         /// gives "40" and 7.5m gives "7.50". The whole-number case converts to int, so it truncates
         /// toward zero.
         /// </summary>
-        internal static string cod(decimal entryFee)
+        internal static string FormatEntryFee(decimal entryFee)
         {
             var entryPriceStr = entryFee.ToString("F");
             if (entryPriceStr.Substring(entryPriceStr.Length - 2, 2).Equals("00"))

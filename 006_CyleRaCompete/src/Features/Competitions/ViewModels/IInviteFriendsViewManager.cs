@@ -36,7 +36,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         /// <summary>
         /// Enables or disables the send invites button.
         /// </summary>
-        void UpdateSenInviteButton(bool v);
+        void UpdateSenInviteButton(bool active);
         /// <summary>
         /// Called after invites have been sent.
         /// </summary>
