@@ -22,8 +22,7 @@ public static class RoundSettingsUtil
     {
         // With no settings this reports imperial, while the value and text helpers fall back to
         // meters, so the two can disagree.
-        var unit = settingsService?.RoundSettings?.Unit ?? UnitOfMeasure.Imperial;
-        return unit;
+        return settingsService?.RoundSettings?.Unit ?? UnitOfMeasure.Imperial;
     }
     
     public static string GetDistanceUnitText(this IRoundSettingsService? settingsService)

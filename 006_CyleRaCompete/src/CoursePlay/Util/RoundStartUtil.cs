@@ -507,8 +507,7 @@ namespace CyleRa.Compete.CoursePlay.Util
 
             // Falls back to the configured default view, and to GPS when no settings are
             // available.
-            RoundStartingView startingView = appSettings?.RoundDefaultStartingView ?? RoundStartingView.GPS;
-            return startingView;
+            return appSettings?.RoundDefaultStartingView ?? RoundStartingView.GPS;
         }
 
         /// <summary>

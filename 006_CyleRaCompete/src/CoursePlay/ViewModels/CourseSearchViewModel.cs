@@ -363,9 +363,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
             var courses = await ((IGolfCourseSearchService)CoursesService).SearchGolfCoursesAsync(locationSearch);
 
-            var searchResults = courses?.GetDistanceSortResults();
-
-            return searchResults;
+            return courses?.GetDistanceSortResults();
         }
 
         protected IList<CourseItem> ToCourseItems(IList<DistanceSortSearchResult<GolfCourse>> distanceSearchResults)

@@ -533,7 +533,7 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
 
         protected ChallengeConfigurationBase BuildChallengeConfiguration(SideGameTemplateVariantItem variantItem)
         {
-            var challengeConfiguration = new RoundChallengeConfiguration
+            return new RoundChallengeConfiguration
             {
                 ChallengeAmount = variantItem.TotalChallengeAmount,
                 SideGameTemplateVariantId = variantItem.TemplateVariantId,
@@ -541,8 +541,6 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
                 ChallengeTitle = variantItem.DisplayName,
                 ChallengeSubTitle = variantItem.Name
             };
-
-            return challengeConfiguration;
         }
 
         protected SideGameTemplateItem GetSideGameItem(SideGameTemplateSummary sideGame)

@@ -150,25 +150,22 @@ namespace CyleRa.Compete.Features.DeveloperMode
                 clickAction = () => CopyToClipboard(solviTroDataSubjectId);
             }
 
-            var solviTroItem = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = "SolviTro Data Subject Id",
                 Details = solviTroDataSubjectId,
                 ClickAction = clickAction
             };
-
-            return solviTroItem;
         }
 
         protected virtual DeviceLogItemBase GetPrivacyBannerItem()
         {
-            var solviTroItem = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = "Show Privacy Banner",
                 Details = $"Initialised: {PrivacyService.DidInitialise()}",
                 ClickAction = Locator.Get<IPrivacyService>().ShowBanner
             };
-            return solviTroItem;
         }
 
         protected virtual DeviceLogItemBase GetPrivacyJSItem()
@@ -182,25 +179,21 @@ namespace CyleRa.Compete.Features.DeveloperMode
             else
                 jsString = "N/A";
 
-            var solviTroItem = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = "WebView JS string",
                 Details = jsString,
                 ClickAction = clickAction
             };
-
-            return solviTroItem;
         }
 
         protected virtual DeviceLogItemBase GetPrivacyIsGdprItem()
         {
-            var solviTroItem = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = "Is GPDR? | Is CCPA?",
                 Details = $"{PrivacyService.IsGdpr()} | {PrivacyService.IsCcpa()}",
             };
-
-            return solviTroItem;
         }
 
 
@@ -223,14 +216,12 @@ namespace CyleRa.Compete.Features.DeveloperMode
             else
                 privacyString = "N/A";
 
-            var solviTroItem = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = titleTxt,
                 Details = privacyString,
                 ClickAction = clickAction
             };
-
-            return solviTroItem;
         }
 
 
@@ -262,14 +253,12 @@ namespace CyleRa.Compete.Features.DeveloperMode
             else
                 privacyString = "N/A";
 
-            var solviTroItem = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = titleTxt,
                 Details = privacyString,
                 ClickAction = clickAction
             };
-
-            return solviTroItem;
         }
 
 
@@ -301,14 +290,12 @@ namespace CyleRa.Compete.Features.DeveloperMode
             else
                 privacyString = "N/A";
 
-            var solviTroItem = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = titleTxt,
                 Details = privacyString,
                 ClickAction = clickAction
             };
-
-            return solviTroItem;
         }
 
         /// <summary>
@@ -320,40 +307,34 @@ namespace CyleRa.Compete.Features.DeveloperMode
                                    ? CyleRa.Compete.CyleRaApi.CyleRaApiConstant.PASSWORD
                                    : "<NOTIFICATION_SERVICE_PASSWORD>");
 
-            var ret = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = defaultApi ? "API - Password (Masked) " : "Notification Service - Password (Masked)",
                 Details = pwd
             };
-
-            return ret;
         }
 
         protected virtual DeviceLogItemBase GetApiMaskedUserItem(bool defaultApi = false)
         {
             var user = MaskText(defaultApi ? CyleRa.Compete.CyleRaApi.CyleRaApiConstant.USERNAME : "<NOTIFICATION_SERVICE_USERNAME>");
 
-            var ret = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = defaultApi ? "API - Username (Masked) " : "Notification Service - Username (Masked)",
                 Details = user
             };
-
-            return ret;
         }
 
         protected virtual DeviceLogItemBase GetApiUrlItem(bool defaultApi = false)
         {
             var data = defaultApi ? "https://api.service.example" : "https://notification.service.example/";
 
-            var ret = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = defaultApi ? "API URL" : "Notification service URL",
                 Details = data,
                 ClickAction = () => CopyToClipboard(data),
             };
-
-            return ret;
         }
 
         /// <summary>
@@ -368,8 +349,7 @@ namespace CyleRa.Compete.Features.DeveloperMode
                 var first = text.Substring(0, 2);
                 var last = text.Substring(text.Length - 2, 2);
 
-                var ret = $"{first}******{last}";
-                return ret;
+                return $"{first}******{last}";
             }
             catch (Exception)
             {
@@ -419,14 +399,12 @@ namespace CyleRa.Compete.Features.DeveloperMode
             // row keeps its copy action even when the id is empty.
             var channelID = ChannelIdProvider.ChannelId ?? "";
 
-            var newItem = new DeviceLogItemBase
+            return new DeviceLogItemBase
             {
                 Title = "GN Channel Id",
                 Details = channelID,
                 ClickAction = () => CopyToClipboard(channelID)
             };
-
-            return newItem;
         }
 
         protected virtual void IsBusy(bool busy)

@@ -298,8 +298,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         /// </summary>
         public bool VerifyEmail(string email)
         {
-            bool bol = !invitesByEmail.Any(x => x.Email.Equals(email, StringComparison.OrdinalIgnoreCase));
-            return bol;
+            return !invitesByEmail.Any(x => x.Email.Equals(email, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>

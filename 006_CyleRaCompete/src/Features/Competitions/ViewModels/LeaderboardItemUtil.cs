@@ -54,7 +54,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 thruLabel = "F";
             }
             
-            var item = new LeaderboardItem
+            return new LeaderboardItem
             {
                 Enabled = true,
                 Clickable = true,
@@ -77,8 +77,6 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 Unscored = isUnscored,
                 Withdrawn = leaderboardEntry.Withdrawn,
             };
-
-            return item;
         }
     }
 }

@@ -484,7 +484,7 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
                 }
             }
 
-            var golfItem = new RoundGolferItem()
+            return new RoundGolferItem()
             {
                 Data = GetRecentInteraction(playerProfile, playerRound),
                 PlayerRound = playerRound,
@@ -496,8 +496,6 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Scorecard
                 HasLinkedHandicap = linkedHandicapEnabled,
                 LinkedHandicapEnabled = LinkedHandicapEnabled
             };
-
-            return golfItem;
         }
 
         public virtual RecentSocialInteractionProfileEntryBase? GetRecentInteraction(CustomerBase? customer, PlayerRoundDetail playerRound)

@@ -473,15 +473,13 @@ namespace CyleRa.Compete.Features.CoursePlay.ViewModels.Stats
             }
 
             var adParams = await AdsUtil.GetAgeParams();
-            var adItem = new StatsGoogleAdItem(
+            return new StatsGoogleAdItem(
                                     new GoogleAdItem
                                     {
                                         UnitID = adConfig?.UnitID ?? "/NETWORK_CODE/compete_stats_tab",
                                         Height = adConfig?.Height ?? 155,
                                         AdParams = adParams
                                     }, null);
-
-            return adItem;
         }
 
         /// <summary>
