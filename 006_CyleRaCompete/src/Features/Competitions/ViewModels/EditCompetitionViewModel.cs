@@ -560,7 +560,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
         }
         private void SelectRoundType()
         {
-            RunOnUiThread(() => ViewManager.ShowRoundTypeSelectView((GameFormat)updateCompetitionRequest.GameFormat));
+            RunOnUiThread(() => ViewManager.ShowRoundTypeSelectView(updateCompetitionRequest.GameFormat));
         }
         protected virtual void UpdateDateTime(bool startTime, DateTime dateTime)
         {
@@ -595,8 +595,8 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
                 {
                     // The casts assume both dates are set. They are copied from the competition at
                     // load, so they are non-null unless the server omits them.
-                    updateCompetitionRequest.EndDateTimeUtc = ((DateTime)updateCompetitionRequest.StartDateTimeUtc).AddHours(CompetitionDefaults.CompetitionShortSpanHours);
-                    ((CompetitionDateItem)newItemNew).Date = ((DateTime)updateCompetitionRequest.EndDateTimeUtc).ToLocalTime();
+                    updateCompetitionRequest.EndDateTimeUtc = updateCompetitionRequest.StartDateTimeUtc.AddHours(CompetitionDefaults.CompetitionShortSpanHours);
+                    ((CompetitionDateItem)newItemNew).Date = updateCompetitionRequest.EndDateTimeUtc.ToLocalTime();
                     RunOnUiThread(() => ViewManager.UpdateRowData(itemPos));
                 }
             }
@@ -619,7 +619,7 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             List<ViewItem> newRoundTypeList = new List<ViewItem>();
             newRoundTypeList.AddRange(RoundTypeList);
             // The cast throws if the request's GameFormat is null.
-            newRoundTypeList.Add(GetSelectedRoundTypeDescription((GameFormat)updateCompetitionRequest.GameFormat));
+            newRoundTypeList.Add(GetSelectedRoundTypeDescription(updateCompetitionRequest.GameFormat));
             return newRoundTypeList;
         }
 

@@ -207,7 +207,7 @@ namespace CyleRa.Compete.Features.Friends.ViewModels
                 {
                     var handicap = profileEntry.CustomerProfile?.PrimaryHandicap;
                     // Handicaps whose provider id is 3 keep their value; all others are zeroed.
-                    if (handicap != null && (int)handicap.HandicapProviderId != 3)
+                    if (handicap != null && handicap.HandicapProviderId != 3)
                     {
                         handicap.HandicapValue = 0;
                     }
