@@ -41,7 +41,7 @@ namespace CyleRa.Compete.Library
             
             // Each read moves the integrator by 1 to 5. For example, weight 0.6 gives 4 × 0.6 =
             // 2.4, which rounds to 2, so the step is 3.
-            uint weighted = (uint)(1 + rounded);
+            uint weighted = 1 + rounded;
             
             if (!input)
             {

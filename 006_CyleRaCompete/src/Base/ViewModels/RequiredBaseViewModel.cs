@@ -73,7 +73,7 @@ namespace CyleRa.Compete.Base.ViewModels
 
         private void HandleProgressIndicatorDisplay()
         {
-            (BaseViewManager as IProgressViewManager)?.InvokeIsBusy(isLoading);
+            BaseViewManager?.InvokeIsBusy(isLoading);
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace CyleRa.Compete.Library.Checksums
                 {
                     if ((crc & 0x80000000) != 0)
                     {
-                        crc = (uint)((crc << 1) ^ 0x04C11DB7);
+                        crc = (crc << 1) ^ 0x04C11DB7;
                     }
                     else
                     {

@@ -27,7 +27,7 @@ namespace CyleRa.Compete.Services.AutoScoring.StateMachines
                 // Build throws unless SetTargetAreaCheckFunc was called first.
                 if (targetAreaCheckFunc == null) { throw new InvalidOperationException("No target area check function set using `SetTargetAreaCheckFunc`"); }
 
-                var isAtTargetArea = (Func<bool>)targetAreaCheckFunc;
+                var isAtTargetArea = targetAreaCheckFunc;
 
                 stateMachine.Configure(AreaTrackingState.Indeterminate)
                     .PermitReentry(AreaTrackingTrigger.Reset)

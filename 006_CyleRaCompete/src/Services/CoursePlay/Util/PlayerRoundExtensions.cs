@@ -177,7 +177,7 @@ public static class PlayerRoundExtensions
             throw new ArgumentException(nameof(holeNumber));
         }
         // Zero or negative penalty strokes are sent as null rather than 0.
-        var penaltyStrokes = holeData.PenaltyStrokes <= 0 ? null : (byte?)holeData.PenaltyStrokes;
+        var penaltyStrokes = holeData.PenaltyStrokes <= 0 ? null : holeData.PenaltyStrokes;
         return new HoleScoreChange
         {
             PlayerRoundId = playerRound.PlayerRoundId,

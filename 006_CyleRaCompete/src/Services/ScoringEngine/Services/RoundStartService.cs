@@ -235,7 +235,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
                         // The handicap is only set when the contact has one.
                         if (guest.OffPlatformContact.Handicap.HasValue)
                         {
-                            entry.Handicap = (decimal) guest.OffPlatformContact.Handicap.Value;
+                            entry.Handicap = guest.OffPlatformContact.Handicap.Value;
                         }
                     }
                     else if (player is RecentSocialInteractionCustomerProfileEntry customer
