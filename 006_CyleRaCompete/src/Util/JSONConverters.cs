@@ -393,8 +393,7 @@ namespace CyleRa.Compete.Util
             {
                 // This call passes no options, so default serializer settings apply here,
                 // including case-sensitive property names, rather than the caller's options.
-                var golfIdResponse = JsonSerializer.Deserialize<GolfIdResponse>(stringValue);
-                return golfIdResponse;
+                return JsonSerializer.Deserialize<GolfIdResponse>(stringValue);
             }
             catch (Exception e) { Console.WriteLine(e); throw; }
         }

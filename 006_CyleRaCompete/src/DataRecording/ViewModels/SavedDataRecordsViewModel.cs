@@ -110,8 +110,7 @@ public class DataRecordItemViewModel
     {
         // In a custom format "/" is the current culture's date separator, so the separator shown
         // can differ between devices.
-        string timeText = dateTime.ToString("MM/dd/yy HH:mm:ss");
-        return timeText;
+        return dateTime.ToString("MM/dd/yy HH:mm:ss");
     }
 
     private string GetDurationText(TimeSpan timeSpan)

@@ -91,8 +91,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Util
                 return null;
             }
 
-            var handicap = playerRound.GetHoleHandicap(holeNumber);
-            return handicap;
+            return playerRound.GetHoleHandicap(holeNumber);
         }
         public static int? GetHoleHandicap(this IRoundGameManager manager)
         {

@@ -20,8 +20,7 @@ namespace CyleRa.Compete.Services.CoursePlay.Util
             iconBasename = Regex.Replace(iconBasename, @"[\s]+", "-");
 
             var fileName = $"{iconBasename}@2x.png";
-            string iconUrl = $"http://assets.example/side-game-icons/{fileName}";
-            return iconUrl;
+            return $"http://assets.example/side-game-icons/{fileName}";
         }
     }
 }
