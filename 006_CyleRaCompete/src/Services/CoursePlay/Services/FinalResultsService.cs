@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace CyleRa.Compete.Services.CoursePlay.Services
 {
-    [System.Obsolete("Final Results screen was replaced by new Confirmation screen CFE-845")]
+    [System.Obsolete("Final Results screen was replaced by new Confirmation screen")]
     /// <summary>
     /// Provides transient storage for values to be passed between models shown during
     /// the final results experience
