@@ -201,25 +201,25 @@ namespace CyleRa.Compete.Library
 
             // Special cases:
             // Check if `p2` lies on segment `p1`-`q1`.
-            if ((o1 == 0) && CheckSegment(p: p1, q: p2, r: q1))
+            if ((o1 == Points.Colinear) && CheckSegment(p: p1, q: p2, r: q1))
             {
                 return true;
             }
 
             // Check if `q2` lies on segment `p1`-`q1`.
-            if ((o2 == 0) && CheckSegment(p: p1, q: q2, r: q1))
+            if ((o2 == Points.Colinear) && CheckSegment(p: p1, q: q2, r: q1))
             {
                 return true;
             }
 
             // Check if `p1` lies on segment `p2`-`q2`.
-            if ((o3 == 0) && CheckSegment(p: p2, q: p1, r: q2))
+            if ((o3 == Points.Colinear) && CheckSegment(p: p2, q: p1, r: q2))
             {
                 return true;
             }
 
             // Check if `q1` lies on segment `p2`-`q2`.
-            if ((o4 == 0) && CheckSegment(p: p2, q: q1, r: q2))
+            if ((o4 == Points.Colinear) && CheckSegment(p: p2, q: q1, r: q2))
             {
                 return true;
             }
