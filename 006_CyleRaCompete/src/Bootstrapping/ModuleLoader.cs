@@ -378,12 +378,12 @@ namespace CyleRa.Compete.Bootstrapping
             var roundStartService = Locator.Get<IRoundStartService>();
 
             //REGISTER ROUND SCORING SERVICE
-            var iGolfCourses = Locator.Get<ICompetitionsService>();
+            var iCompetitionsService = Locator.Get<ICompetitionsService>();
             var iCompetitionEntriesService = Locator.Get<ICompetitionEntriesService>();
             var iCompetitionScorecardsService = Locator.Get<ICompetitionScorecardsService>();
             var iLocationManager = Locator.Get<Device.Services.Interfaces.IDeviceLocationManager>();
-            var iGolfCourseService = Locator.Get<ICompetitionDivisionsService>();
-            var roundScoringService = new CompeteRoundScoringService(cacheService, roundStartService, iPlayerRoundsService, iGolfCourses, iCompetitionEntriesService, iGolfCourseService, iLocationManager);
+            var iCompetitionDivisionsService = Locator.Get<ICompetitionDivisionsService>();
+            var roundScoringService = new CompeteRoundScoringService(cacheService, roundStartService, iPlayerRoundsService, iCompetitionsService, iCompetitionEntriesService, iCompetitionDivisionsService, iLocationManager);
             Locator.RegisterInstance<IRoundScoringService>(roundScoringService, LifetimeManagers.SingletonInstanceManager);
             Locator.RegisterInstance<Services.CoursePlay.Interfaces.ICompeteRoundScoringService>(roundScoringService, LifetimeManagers.SingletonInstanceManager);
             Locator.RegisterInstance<RoundScoringService>(roundScoringService, LifetimeManagers.SingletonInstanceManager);
