@@ -19,9 +19,9 @@ public static class ResourceUtil
     /// Either part may be null or empty; the trim removes the lone space, e.g. (null, "SMITH")
     /// gives "Smith".
     /// </summary>
-    public static string GetName(string s1, string s2)
+    public static string GetName(string firstName, string lastName)
     {
-        return ($"{s1} {s2}".Trim()).ToTitleCase();
+        return ($"{firstName} {lastName}".Trim()).ToTitleCase();
     }
 
     /// <summary>
