@@ -38,13 +38,13 @@ namespace Cylera.AmazingViews.Common
             // getting the biggest share.
             values = values.OrderBy(o => rand.Next()).OrderBy(o => rand.Next()).OrderBy(o => rand.Next()).ToList();
 
-            var i2 = 0;
-            var doubleValue = values[i2++];
-            var bogeyValue = values[i2++];
-            var parValue = values[i2++];
-            var birdieValue = values[i2++];
-            var eagleValue = values[i2++];
-            var otherValue = values[i2++];
+            var index = 0;
+            var doubleValue = values[index++];
+            var bogeyValue = values[index++];
+            var parValue = values[index++];
+            var birdieValue = values[index++];
+            var eagleValue = values[index++];
+            var otherValue = values[index++];
 
             return new AmazinChartValues(doubleValue, bogeyValue, parValue, birdieValue, eagleValue, otherValue, rotationAngle, 0);
         }
