@@ -18,8 +18,8 @@ namespace CyleRa.Mobile.Services.AuthenticationServiceRefit
         static LinkerPreserve()
         {
             //Reference the Akavache Sqlite3 caches so the linker does not remove them
-            var i1 = typeof(SQLitePersistentBlobCache).FullName;
-            string fn = typeof(SQLiteEncryptedBlobCache).FullName;
+            var persistentCacheTypeName = typeof(SQLitePersistentBlobCache).FullName;
+            string encryptedCacheTypeName = typeof(SQLiteEncryptedBlobCache).FullName;
         }
     }
 
