@@ -138,9 +138,9 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
                     // to read its result, since all three have already completed.
                     _ = await Task.WhenAll(validateEmailTask, validatePasswordTask, validateUsernameTask);
 
-                    (bool lValid, IList<string> lFailedResults) = await validateEmailTask;
-                    (bool lValid2, IList<string> lFailedResults2) = await validatePasswordTask;
-                    (bool lValid3, IList<string> lFailedResults3) = await validateUsernameTask;
+                    (bool lValid, IList<string> emailFailedResults) = await validateEmailTask;
+                    (bool lValid2, IList<string> passwordFailedResults) = await validatePasswordTask;
+                    (bool lValid3, IList<string> usernameFailedResults) = await validateUsernameTask;
 
                     bool validEmail = lValid;
                     bool validPassword = lValid2;
@@ -177,7 +177,7 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
                     {
                         // Messages are gathered in the order email, password, username, which
                         // matches the order of the error list.
-                        IList<string> messages = new List<string>(lFailedResults).Concat(lFailedResults2).Concat(lFailedResults3).ToList();
+                        IList<string> messages = new List<string>(emailFailedResults).Concat(passwordFailedResults).Concat(usernameFailedResults).ToList();
 
                         viewManager.OnAccountValidationFailed(messages, errors);
                     }
