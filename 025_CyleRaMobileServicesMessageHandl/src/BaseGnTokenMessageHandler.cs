@@ -215,8 +215,8 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
             catch (Exception ex)
             {
                 // Logs at most the first 200 characters of the body.
-                var contT = content?.Length > 200 ? content.Substring(0, 200) : content;
-                OnExceptionLog(ex, nameof(GetForbiddenReason), (nameof(content), contT));
+                var truncatedContent = content?.Length > 200 ? content.Substring(0, 200) : content;
+                OnExceptionLog(ex, nameof(GetForbiddenReason), (nameof(content), truncatedContent));
 
                 //will ignore and do not abort the request for this error. Cannot detect the reason
                 return null;
