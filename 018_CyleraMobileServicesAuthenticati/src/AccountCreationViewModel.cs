@@ -138,13 +138,9 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
                     // to read its result, since all three have already completed.
                     _ = await Task.WhenAll(validateEmailTask, validatePasswordTask, validateUsernameTask);
 
-                    (bool lValid, IList<string> emailFailedResults) = await validateEmailTask;
-                    (bool lValid2, IList<string> passwordFailedResults) = await validatePasswordTask;
-                    (bool lValid3, IList<string> usernameFailedResults) = await validateUsernameTask;
-
-                    bool validEmail = lValid;
-                    bool validPassword = lValid2;
-                    bool validUsername = lValid3;
+                    (bool validEmail, IList<string> emailFailedResults) = await validateEmailTask;
+                    (bool validPassword, IList<string> passwordFailedResults) = await validatePasswordTask;
+                    (bool validUsername, IList<string> usernameFailedResults) = await validateUsernameTask;
 
                     List<AccountDataInput> errors = new List<AccountDataInput>();
 
