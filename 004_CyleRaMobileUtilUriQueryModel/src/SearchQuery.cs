@@ -667,8 +667,7 @@ namespace CyleRa.Mobile.Util.UriQuery.Model
             {
                 // For example, 07:29 gives 14 and 07:30 gives 15. The result never reaches 48,
                 // which is the end-of-day code.
-                int timeCode = date.Hour * 2 + (date.Minute < 30 ? 0 : 1);
-                return timeCode;
+                return date.Hour * 2 + (date.Minute < 30 ? 0 : 1);
             }
 
             /// <summary>

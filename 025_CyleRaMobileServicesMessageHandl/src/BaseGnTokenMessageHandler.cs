@@ -209,8 +209,7 @@ namespace CyleRa.Mobile.Services.MessageHandler.Refit
         {
             try
             {
-                var res = JsonSerializer.Deserialize<FaultContract>(content);
-                return res;
+                return JsonSerializer.Deserialize<FaultContract>(content);
             }
             catch (Exception ex)
             {

@@ -21,8 +21,7 @@ namespace Cylera.Social.Model
 		/// </summary>
 		public virtual T Downcast<T>() where T : ProfileAttribute, new()
 		{
-			var profileAttribute = new T() { Name = Name, Value = Value };
-			return profileAttribute;
+			return new T() { Name = Name, Value = Value };
 		}
 	}
 }

@@ -52,8 +52,7 @@ namespace Cylera.Mobile.Services.Common.Util
                 // A digit run too large for a long fails here and the method returns null.
                 if (long.TryParse(match.Groups[1].Value, out millis))
                 {
-                    var dateTime = FromMillis(millis);
-                    return dateTime;
+                    return FromMillis(millis);
                 }
             }
             return null;
