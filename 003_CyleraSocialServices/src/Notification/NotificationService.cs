@@ -54,7 +54,7 @@ namespace Cylera.Social.Services.Notification
                 lastRefeshedCountTime = DateTimeOffset.Now;
                 // Started without awaiting; the result reaches the badge only through the
                 // CountRefreshed events.
-                var t = Task.Run(() => this.GetNotificationCountAsync());
+                _ = Task.Run(() => this.GetNotificationCountAsync());
             }
         }
 
