@@ -95,8 +95,7 @@ namespace Golf.Helpers.UnitsOfMeasure {
 			var sourceConversion = GetBaseConversion(UnitOfMeasure);
 			// Goes through metres: multiplies by the source factor, then divides by the target
 			// factor, so 3 feet give exactly 1 yard (0.9144 / 0.9144), not 0.999... yards.
-			var result           = new Length((_significantUnit * sourceConversion / GetBaseConversion(unitOfMeasure)).Round(decimals), unitOfMeasure);
-			return result;
+			return new Length((_significantUnit * sourceConversion / GetBaseConversion(unitOfMeasure)).Round(decimals), unitOfMeasure);
 		}
 
 		/// <summary>

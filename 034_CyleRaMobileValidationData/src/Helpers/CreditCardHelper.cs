@@ -96,8 +96,7 @@ namespace CyleRa.Mobile.Validation.Data.Helpers
                     multiplier = 2;
             }
 
-            long retVal = (10 - (total % 10)) % 10;
-            return retVal;
+            return (10 - (total % 10)) % 10;
         }
 
         private static Dictionary<String, CreditCardCheck> GetCcCheckMap()

@@ -212,8 +212,7 @@ namespace CyleRa.Social.ViewModels.PrivacySettings
             // A setting not in displaySeq gets IndexOf -1 and so sorts before every listed one.
             // OrderBy is stable, so those unlisted settings keep their incoming order among
             // themselves.
-            var returnList = settingsList.OrderBy(x => Array.IndexOf(displaySeq, x.SettingId)).ToList();
-            return returnList;
+            return settingsList.OrderBy(x => Array.IndexOf(displaySeq, x.SettingId)).ToList();
         }
 
         protected virtual void FilterPrivacySettingsList(IList<PrivacySetting> settings)

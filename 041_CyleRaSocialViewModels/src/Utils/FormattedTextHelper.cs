@@ -87,8 +87,7 @@ namespace CyleRa.Social.ViewModels.Utils
 
             // Takes one letter from each name, so "ann" and "lee" give "AL". A missing part gives
             // a single letter, and both missing give an empty string.
-            var initials = (first + last).Trim().ToUpperInvariant();
-            return initials;
+            return (first + last).Trim().ToUpperInvariant();
         }
 
         public static string FormatNameInitials(this string fullname)

@@ -143,8 +143,7 @@ namespace CyleRa.Social.Droid.Friends
 
         public static FriendAddEmailDialogFragment NewInstance()
         {
-            FriendAddEmailDialogFragment ret = new FriendAddEmailDialogFragment();
-            return ret;
+            return new FriendAddEmailDialogFragment();
         }
 
         /// <summary>

@@ -300,8 +300,7 @@ namespace CyleRa.Social.Droid.Friends
 
         public static FriendProfileDialogFragment NewInstance(Fragment targetFragment)
         {
-            FriendProfileDialogFragment ret = new FriendProfileDialogFragment();
-            return ret;
+            return new FriendProfileDialogFragment();
         }
 
         /// <summary>

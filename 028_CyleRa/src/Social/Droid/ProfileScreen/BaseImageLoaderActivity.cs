@@ -91,8 +91,7 @@ namespace CyleRa.Social.Droid.ProfileScreen
             // Devices on API level 28 and above get a 1024 px limit; older ones get 512 px.
             var maxSize = OperatingSystem.IsAndroidVersionAtLeast(28) ? 1024 : 512;
 
-            Bitmap bitmap = BitmapUtil.LoadScaledBitmapFromUri(ContentResolver, uri, maxSize, maxSize);
-            return bitmap;
+            return BitmapUtil.LoadScaledBitmapFromUri(ContentResolver, uri, maxSize, maxSize);
         }
 
         protected virtual void OnImageSelected(Android.Net.Uri fileUri)

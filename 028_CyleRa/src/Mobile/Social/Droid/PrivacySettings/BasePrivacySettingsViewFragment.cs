@@ -83,9 +83,7 @@ namespace CyleRa.Mobile.Social.Droid.PrivacySettings
 
         protected virtual PrivacySettingsViewModel CreateViewModel()
         {
-            var serviceProvider = ServiceProvider;
-            var viewModel = new PrivacySettingsViewModel(this, serviceProvider);
-            return viewModel;
+            return new PrivacySettingsViewModel(this, ServiceProvider);
         }
         protected virtual void SetupRecyclerview(View view)
         {

@@ -14,8 +14,7 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var view = inflater.Inflate(Resource.Layout.fragment_search_contacts_view, container, false);
-            return view;
+            return inflater.Inflate(Resource.Layout.fragment_search_contacts_view, container, false);
         }
 
         /// <summary>

@@ -78,8 +78,7 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
                 x.Click += OnLoadMore;
                 return x;
             }
-            var profileHolder = new SearchGnProfileSummaryViewHolder(itemView);
-            return profileHolder;
+            return new SearchGnProfileSummaryViewHolder(itemView);
         }
 
         public override int GetItemViewType(int position)

@@ -25,41 +25,34 @@ namespace Cylera.Mobile.Notification.Service.Refit
         public virtual async Task<HttpQueryResponse> DeleteNotificationByIdAsync(Guid? notificationId)
         {
             var id = notificationId?.ToString() ?? throw new ArgumentNullException(nameof(notificationId));
-            var response = await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.DeleteNotificationByIdAsync(appName: generalProvider.AppName, notificationId: id));
-            return response;
+            return await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.DeleteNotificationByIdAsync(appName: generalProvider.AppName, notificationId: id));
         }
 
         public virtual async Task<HttpQueryResponse<IList<CustomerNotificationResponse>>> GetNotificaitonsAsync(int offset, int limit, Guid? fromId)
         {
-            var response = await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.GetNotificaitonsAsync(appName: generalProvider.AppName, fromId: fromId?.ToString(), offset: offset, limit: limit));
-            return response;
+            return await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.GetNotificaitonsAsync(appName: generalProvider.AppName, fromId: fromId?.ToString(), offset: offset, limit: limit));
         }
         public virtual async Task<HttpQueryResponse<CustomerNotificationCountResponse>> GetNotificationCountAsync()
         {
-            var response = await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.GetNotificationCountAsync(appName: generalProvider.AppName));
-            return response;
+            return await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.GetNotificationCountAsync(appName: generalProvider.AppName));
         }
         public virtual async Task<HttpQueryResponse> MarkAllReadNotificationsAsync()
         {
-            var response = await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.MarkAllReadNotificationsAsync(appName: generalProvider.AppName));
-            return response;
+            return await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.MarkAllReadNotificationsAsync(appName: generalProvider.AppName));
         }
 
         public virtual async Task<HttpQueryResponse> MarkAllSeenNotificationsAsync()
         {
-            var response = await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.MarkAllSeenNotificationsAsync(appName: generalProvider.AppName));
-            return response;
+            return await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.MarkAllSeenNotificationsAsync(appName: generalProvider.AppName));
         }
 
         public virtual async Task<HttpQueryResponse> MarkReadNotificationSetByIdsAsync(IList<string> notificationActivityIds)
         {
-            var response = await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.MarkReadNotificationSetByIdsAsync(appName: generalProvider.AppName, customerNotificationMarkerRequest: new CustomerNotificationMarkerRequest { ActivityIds = notificationActivityIds?.ToList() }));
-            return response;
+            return await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.MarkReadNotificationSetByIdsAsync(appName: generalProvider.AppName, customerNotificationMarkerRequest: new CustomerNotificationMarkerRequest { ActivityIds = notificationActivityIds?.ToList() }));
         }
         public virtual async Task<HttpQueryResponse> MarkSeenNotificationSetByIdsAsync(IList<string> notificationActivityIds)
         {
-            var response = await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.MarkSeenNotificationSetByIdsAsync(appName: generalProvider.AppName, customerNotificationMarkerRequest: new CustomerNotificationMarkerRequest { ActivityIds = notificationActivityIds?.ToList() }));
-            return response;
+            return await NotificationResponseUtil.WrapItUpAsync(() => notificationApi.MarkSeenNotificationSetByIdsAsync(appName: generalProvider.AppName, customerNotificationMarkerRequest: new CustomerNotificationMarkerRequest { ActivityIds = notificationActivityIds?.ToList() }));
         }
     }
 }
