@@ -62,7 +62,7 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Fragments
 
 		protected virtual _SocialViewModels.SocialProfileEditViewModel CreateSocialProfileEditViewModel()
 		{
-			return new _SocialViewModels.SocialProfileEditViewModel((ISocialProfileEditViewManager)this, AuthenticationService, SocialProfileService, ValidationService);
+			return new _SocialViewModels.SocialProfileEditViewModel(this, AuthenticationService, SocialProfileService, ValidationService);
 		}
 
 
