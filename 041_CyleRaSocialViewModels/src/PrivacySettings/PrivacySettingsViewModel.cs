@@ -205,9 +205,15 @@ namespace CyleRa.Social.ViewModels.PrivacySettings
 
         protected virtual IList<PrivacySetting> ReArrangeSettingsList(IList<PrivacySetting> settingsList)
         {
-            // Setting ids in the order they appear on screen. For example, id 7 comes first and id
-            // 13 comes last.
-            var displaySeq = new[] { 7, 6, 3, 8, 2, 5, 13 };
+            // Setting ids in the order they appear on screen. For example, search visibility comes
+            // first and group scoring invites from non-friends come last.
+            var displaySeq = new[]
+            {
+                (int)PrivacySettingsEnum.SearchVisibility, (int)PrivacySettingsEnum.AllowFriendRequests,
+                (int)PrivacySettingsEnum.ReceiveInvitesToPlay, (int)PrivacySettingsEnum.ProfileVisibility,
+                (int)PrivacySettingsEnum.ScorecardVisibility, (int)PrivacySettingsEnum.ReservationVisibility,
+                (int)PrivacySettingsEnum.GroupScoringInvitesFromNonFriends
+            };
 
             // A setting not in displaySeq gets IndexOf -1 and so sorts before every listed one.
             // OrderBy is stable, so those unlisted settings keep their incoming order among
