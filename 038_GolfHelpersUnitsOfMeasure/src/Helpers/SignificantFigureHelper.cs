@@ -90,20 +90,20 @@ namespace Golf.Helpers.UnitsOfMeasure.Helpers
         internal static decimal RoundToSigFigs(decimal number, decimal sigFigs)
         {
             var digitsBeforeZero = 0m;
-            var tmpNumber        = number;
-            while (tmpNumber >= 1)
+            var scaled           = number;
+            while (scaled >= 1)
             {
-                tmpNumber /= 10;
+                scaled /= 10;
                 digitsBeforeZero++;
             }
 
             var scaleFactorPower = sigFigs - digitsBeforeZero;
 
-            tmpNumber = number;
-            tmpNumber *= (decimal)Math.Pow(10, (double)scaleFactorPower);
-            var tmpNumber1 = tmpNumber + 0.5m;
-            if ((tmpNumber1 == Math.Ceiling(tmpNumber)) && ((int)(Math.Ceiling(tmpNumber) - 2) % 2 != 0)) tmpNumber1 -= 1;
-            var numberFloor = Math.Floor(tmpNumber1);
+            scaled = number;
+            scaled *= (decimal)Math.Pow(10, (double)scaleFactorPower);
+            var scaledPlusHalf = scaled + 0.5m;
+            if ((scaledPlusHalf == Math.Ceiling(scaled)) && ((int)(Math.Ceiling(scaled) - 2) % 2 != 0)) scaledPlusHalf -= 1;
+            var numberFloor = Math.Floor(scaledPlusHalf);
             var scaleFactor = (decimal)Math.Pow(10, (double)scaleFactorPower);
             return numberFloor / scaleFactor;
         }

@@ -53,8 +53,8 @@ namespace CyleRa.Social.ViewModels.Utils
 
             // The callbacks capture this request's token. After RenewToken runs again, that token
             // reports cancellation and stale results are dropped.
-            var iv = new ImageCellEventArgs(fileName, token, (im) => OnImageRecived(fileName, im, token), (ex) => OnImageError(ex, token));
-            ImageNeeded?.Invoke(this, iv);
+            var imageNeededArgs = new ImageCellEventArgs(fileName, token, (im) => OnImageRecived(fileName, im, token), (ex) => OnImageError(ex, token));
+            ImageNeeded?.Invoke(this, imageNeededArgs);
         }
 
         protected virtual void OnImageError(Exception ex, CancellationToken oldToken)

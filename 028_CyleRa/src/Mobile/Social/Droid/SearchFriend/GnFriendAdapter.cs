@@ -53,9 +53,9 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
             {
                 // Anything not a profile or load-more row is an invite row, whether it comes from
                 // an EmptySearchItem or sits past the end of the items.
-                var x = holder as SearchGnInviteViewHolder;
-                x.TitleTextView.Text = CommonText.NoResultsText;
-                x.InviteThemTextView.Text = "Invite them to " + CommonText.BrandName;
+                var inviteHolder = holder as SearchGnInviteViewHolder;
+                inviteHolder.TitleTextView.Text = CommonText.NoResultsText;
+                inviteHolder.InviteThemTextView.Text = "Invite them to " + CommonText.BrandName;
             }
 
         }
@@ -72,11 +72,11 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
             }
             else if (viewType == Resource.Layout.layout_search_gn_load_more)
             {
-                var x = new SearchGnLoadMoreViewHolder(itemView);
+                var loadMoreHolder = new SearchGnLoadMoreViewHolder(itemView);
                 // The click handler is attached once per created holder, not per bind, so recycled
                 // holders do not add duplicate handlers.
-                x.Click += OnLoadMore;
-                return x;
+                loadMoreHolder.Click += OnLoadMore;
+                return loadMoreHolder;
             }
             return new SearchGnProfileSummaryViewHolder(itemView);
         }
