@@ -91,6 +91,21 @@ namespace CyleRa.Compete.Tests
         }
 
         [Fact]
+        public async Task C13_ASignInCheckFailingWhileTheInvitesLoadIsReportedAndClearsTheBusyState()
+        {
+            await SignUpAsync();
+            // The sign-in check fails, as it can offline.
+            var auth = View<IAuthenticationService>(out var failing);
+            failing.Answer = (name, _) => name == nameof(IAuthenticationService.IsAuthenticated) ? Task.FromException<bool>(new HttpRequestException("No connection.")) : null;
+            var vm = new CompetitionInviteListViewModel(View<ICompetitionInviteListViewManager>(out var screen), Get<ICompetitionEntriesService>(), Get<ICompetitionsService>(),
+                Get<ICompetitionInvitesService>(), auth, Get<ICustomerProfileService>(), Get<IBitmapPhotoRepository>());
+
+            vm.Load();
+            await screen.Shown("IsBusy", a => a[0] is false);
+            Assert.Equal("No connection.", Assert.Single(Alerts.Shown).Message);
+        }
+
+        [Fact]
         public async Task P2_RoundTypeMovesTheStartingHoleIntoItsNineAndOnlyTheCoursesTeesAreTaken()
         {
             await SignUpAsync();

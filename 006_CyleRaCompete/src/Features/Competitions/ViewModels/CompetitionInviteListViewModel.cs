@@ -70,20 +70,20 @@ namespace CyleRa.Compete.Features.Competitions.ViewModels
             // Every full load restarts paging from the first page, so a reload after a revoke or a
             // removal replaces the list rather than appending to it.
             currentPage = 1;
-            // The profile is cached here because ShowModifyInvites compares it against invite
-            // senders; with no signed-in user, no invite can be modified.
-            var loggedIn = await AuthenticationService.IsAuthenticated().ConfigureAwait(false);
-            if (loggedIn)
-            {
-                var profile = await AuthenticationService.GetUserProfileAsync(false).ConfigureAwait(false);
-                userProfile = profile;
-            }
-            else
-            {
-                userProfile = null;
-            }
             try
             {
+                // The profile is cached here because ShowModifyInvites compares it against invite
+                // senders; with no signed-in user, no invite can be modified.
+                var loggedIn = await AuthenticationService.IsAuthenticated().ConfigureAwait(false);
+                if (loggedIn)
+                {
+                    var profile = await AuthenticationService.GetUserProfileAsync(false).ConfigureAwait(false);
+                    userProfile = profile;
+                }
+                else
+                {
+                    userProfile = null;
+                }
                 // The competition is fetched before the id is checked, so an id of zero or below
                 // still makes this call; any failure here skips the list update and goes to
                 // HandleError.
