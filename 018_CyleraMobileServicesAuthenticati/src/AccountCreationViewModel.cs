@@ -15,7 +15,7 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
     /// after which the account is created. Each step stores its values only when every field on it
     /// passes, so later steps read values that have already been validated.
     /// </summary>
-    public class AccountCreationViewModel
+    public class AccountCreationViewModel : IDisposable
     {
         protected readonly IAccountCreationViewManager viewManager;
         protected readonly IAuthenticationService authService;
@@ -52,6 +52,10 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
         public string UserCreationFailureMessage  { private get; set; }
         public Func<Task> FinalAuthenticationTask { private get; set; }
 
+        private readonly EventHandler<CreateUserSuccessEventArgs> onUserCreationSuccess;
+        private readonly EventHandler<CreateUserErrorEventArgs> onUserCreationFail;
+        private readonly EventHandler onAuthenticationRequired;
+
         public AccountCreationViewModel(IAccountCreationViewManager viewManager, AccountValidationService validationService, Models.CustomerOptInSettings optInSettings)
         {
             if (viewManager == null)
@@ -66,14 +70,13 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
             // the same instance.
             authService = validationService.authService;
 
-            // These handlers are attached for the lifetime of the service and are never detached,
-            // so each new instance of this class adds another set.
-            authService.UserCreationSuccess += (sender, e) =>
+            // These handlers stay attached to the shared service until Dispose detaches them.
+            authService.UserCreationSuccess += onUserCreationSuccess = (sender, e) =>
             {
                 viewManager.OnUserCreationSuccess(AuthenticationModuleResource.UserCreationSuccessMessage);
             };
 
-            authService.UserCreationFail += (sender, e) =>
+            authService.UserCreationFail += onUserCreationFail = (sender, e) =>
             {
                 if (validation.IsApiError(e.Exception, out string message, out IList<AccountDataInput> errors))
                 {
@@ -89,7 +92,7 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
                 }
             };
 
-            authService.AuthenticationRequired += (sender, e) =>
+            authService.AuthenticationRequired += onAuthenticationRequired = (sender, e) =>
             {
                 viewManager.OnAuthenticationRequired();
             };
@@ -347,6 +350,16 @@ namespace Cylera.Mobile.Services.Authentication.ViewModels
                 viewManager.IsBusy(false);
 
             });
+        }
+
+        /// <summary>
+        /// Detaches the handlers from the shared service, so a closed screen gets no later results.
+        /// </summary>
+        public void Dispose()
+        {
+            authService.UserCreationSuccess -= onUserCreationSuccess;
+            authService.UserCreationFail -= onUserCreationFail;
+            authService.AuthenticationRequired -= onAuthenticationRequired;
         }
     }
 }

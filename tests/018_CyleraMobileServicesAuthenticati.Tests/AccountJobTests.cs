@@ -156,6 +156,21 @@ public class AccountJobTests
     }
 
     [Fact]
+    public async Task A4_AClosedSignUpScreenGetsNoResultOfALaterSignUp()
+    {
+        var ann = await AccountAsync("Ann");
+        var closed = new CreationScreen();
+        new AccountCreationViewModel(closed, Validation, new CustomerOptInSettings()).Dispose();
+        var screen = new CreationScreen();
+        using var creation = new AccountCreationViewModel(screen, Validation, new CustomerOptInSettings());
+
+        await Auth.CreateUserAsync(ann, Password, new UserProfile { FirstName = "Bo", LastName = "Ray" }, null);
+
+        Assert.Equal("not created EmailAddress", await screen.NextAsync());
+        Assert.False(closed.NextAsync().IsCompleted);
+    }
+
+    [Fact]
     public async Task A6_AccountEditRefusesAnEmailInUseAndAMissingAddress()
     {
         var bo = await AccountAsync("Bo");

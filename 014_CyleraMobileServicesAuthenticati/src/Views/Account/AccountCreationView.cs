@@ -66,6 +66,14 @@ namespace Cylera.Mobile.Services.Authentication.Droid.Views.Account
             OnStepIndexChanged(position);
         }
 
+        public override void OnDestroy()
+        {
+            // The view model made in OnCreate leaves the shared service with this screen.
+            viewModel.Dispose();
+
+            base.OnDestroy();
+        }
+
         protected abstract ILocationLookupService LocationLookupService { get; }
 
         public abstract IAccountCreationConfigurationProvider ConfigurationProvider { get; }
