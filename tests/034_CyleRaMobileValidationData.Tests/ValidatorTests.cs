@@ -46,6 +46,7 @@ namespace CyleRa.Mobile.Validation.Data.Tests
             Assert.Equal(ValidationReason.Valid, validator.ValidateValue("longpass1", rules, errors));
             Assert.Equal(ValidationReason.Invalid, validator.ValidateValue("short", rules, errors));
             Assert.Equal(new[] { "too short", "no digit" }, validator.ErrorMessages);
+            Assert.Equal(ValidationReason.Invalid, validator.ValidateValue("longpass1", new System.Collections.Generic.List<string> { "[A-Z]" }, new System.Collections.Generic.List<string> { "no capital" }));
         }
 
         [Fact]

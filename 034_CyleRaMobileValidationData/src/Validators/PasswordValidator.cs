@@ -77,8 +77,8 @@ namespace CyleRa.Mobile.Validation.Data.Validators
                 return match;
             }
 
-            // Matching ignores case.
-            var regExp = new Regex(regex, RegexOptions.IgnoreCase);
+            // Matching keeps case, so a rule asking for an uppercase (or lowercase) letter holds.
+            var regExp = new Regex(regex);
             var regMatch = regExp.Match(passwordToValidate ?? string.Empty);
             if (regMatch.Success)
             {
