@@ -26,7 +26,7 @@ namespace CyleRa.Compete.Droid
             : Path.Combine(Path.GetDirectoryName(typeof(HeadSettings).Assembly.Location), "Assets", "settings.json");
 
         /// <summary>
-        /// Points the API clients, the pools server (the API base), the weather service (the API base's data/2.5/), the recordings' ingest (its api/v1/compete/ingest/webhook) and the device at the file's values unless the environment names others.
+        /// Points the API clients, the pools server (the API base), the weather service (the API base's data/2.5/), the recordings' ingest (its api/v1/compete/ingest/webhook, with the file's gateway credential) and the device at the file's values unless the environment names others.
         /// </summary>
         public static void Apply()
         {
@@ -37,6 +37,8 @@ namespace CyleRa.Compete.Droid
             }
 
             Environment.SetEnvironmentVariable("CYLERA_INGEST_URL", Environment.GetEnvironmentVariable("CYLERA_INGEST_URL") ?? Environment.GetEnvironmentVariable(ApiBaseUrlSetting) + "api/v1/compete/ingest/webhook");
+            Environment.SetEnvironmentVariable("CYLERA_INGEST_USERNAME", Environment.GetEnvironmentVariable("CYLERA_INGEST_USERNAME") ?? (string)settings["INGEST_USERNAME"]);
+            Environment.SetEnvironmentVariable("CYLERA_INGEST_PASSWORD", Environment.GetEnvironmentVariable("CYLERA_INGEST_PASSWORD") ?? (string)settings["INGEST_PASSWORD"]);
             Environment.SetEnvironmentVariable("CYLERA_POOLS_BASE_URL", Environment.GetEnvironmentVariable("CYLERA_POOLS_BASE_URL") ?? Environment.GetEnvironmentVariable(ApiBaseUrlSetting));
             Environment.SetEnvironmentVariable("CYLERA_WEATHER_BASE_URL", Environment.GetEnvironmentVariable("CYLERA_WEATHER_BASE_URL") ?? Environment.GetEnvironmentVariable(ApiBaseUrlSetting) + "data/2.5/");
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable(DeviceSettingsSetting)))

@@ -14,8 +14,8 @@ namespace CyleRa.Compete.DataRecording.Services
     /// </summary>
     public class MessageGatewayDataRecordUploader : IDataRecordUploader
     {
-        private const string AuthUsername = "compete-api-gateway-client";
-        private const string AuthPassword = "YOUR_GATEWAY_PASSWORD";
+        private static string AuthUsername => Environment.GetEnvironmentVariable("CYLERA_INGEST_USERNAME");
+        private static string AuthPassword => Environment.GetEnvironmentVariable("CYLERA_INGEST_PASSWORD");
         private const string EndpointUrl = "https://stage-api-gateway.example/api/v1/compete/ingest/webhook";
 
         public async Task UploadDataRecord(DataRecord dataRecord)
