@@ -28,14 +28,14 @@ namespace CyleRa.Compete.DataProcessing.Detectors
             // called.
             MovementManager = movementManager ?? throw new ArgumentNullException(nameof(movementManager));
 
-            // register for events
-            MovementManager.MovementUpdated += OnMovementManagerMovementUpdated;
-
             // prepare dynamic time warp
             TimeSeries doubleTapTime = TimeSeriesFactory.CreateTimeSeriesFromDataFile("DoubleTapAccelerationData.txt");
             ContinuousDTW = new ContinuousDynamicTimeWarp(new[] { doubleTapTime });
             // The bar for a template match; a higher value asks for a closer match.
             ContinuousDTW.SimilarityRejectionThreshold = 0.9500;
+
+            // register for events
+            MovementManager.MovementUpdated += OnMovementManagerMovementUpdated;
         }
 
         public void Dispose()
