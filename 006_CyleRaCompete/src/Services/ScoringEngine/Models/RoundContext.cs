@@ -34,7 +34,7 @@ namespace CyleRa.Compete.Services.ScoringEngine.Models
 		/// <summary>
 		/// Derived from GolfOuting on each read; null if any step of the chain is null.
 		/// </summary>
-		[DataMember]
+		[IgnoreDataMember]
 		public List<GolfOutingPlayer> OutingPlayers => GolfOuting?.PlayerListPaginated?.Items?.ToList();
 
 		[DataMember]
