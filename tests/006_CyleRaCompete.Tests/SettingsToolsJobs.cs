@@ -7,6 +7,7 @@ using CyleRa.Compete.Device.Services.Interfaces;
 using CyleRa.Compete.Features.HandicapLinking;
 using CyleRa.Compete.Features.IntroScreen.ViewManagers;
 using CyleRa.Compete.Features.IntroScreen.ViewModels;
+using CyleRa.Compete.Features.Pools;
 using CyleRa.Compete.Features.Settings.ViewModels;
 using CyleRa.Compete.Services.Pools;
 using CyleRa.Services.Graph.Abstractions.V2.Models.GPA.Golfer;
@@ -20,7 +21,7 @@ using static CyleRa.Compete.Tests.CoursePlayJobs;
 namespace CyleRa.Compete.Tests
 {
     /// <summary>
-    /// The rules of the settings jobs (H1, H4-H6) the screen tests do not take: a golfer signs up through the app, then
+    /// The rules of the settings jobs (H1, H2, H4-H6) the screen tests do not take: a golfer signs up through the app, then
     /// the view model is driven through a screen that records what it is shown, against the backend stand-in.
     /// </summary>
     public class SettingsToolsJobs
@@ -104,6 +105,24 @@ namespace CyleRa.Compete.Tests
             var usga = Assert.Single((List<ConnectedAccountsItem>)(await screen.Shown(nameof(IConnectedAccountsViewManager.LoadItems)))[0]);
             Assert.Equal(ConnectedAccountsType.USGA, usga.AccountsType);
             Assert.True(usga.InitialSwitchState);
+        }
+
+        [Fact]
+        public async Task H2_ASignInCheckFailingWhileThePoolsLandingLoadsIsReportedAndClearsTheBusyState()
+        {
+            await SignUpAsync("pia");
+            var alerts = new AlertScreen();
+            AlertUtil.Presenter = alerts;
+            // The sign-in check fails, as it can offline.
+            var auth = View<IAuthenticationService>(out var failing);
+            failing.Answer = (name, _) => name == nameof(IAuthenticationService.IsAuthenticated) ? Task.FromException<bool>(new HttpRequestException("No connection.")) : null;
+            var vm = new PoolsLoginViewModel(View<IPoolsLoginViewManager>(out var screen), auth, Get<IWKWPoolsService>());
+
+            vm.Load();
+            await screen.Shown("IsBusy", a => a[0] is false);
+            // The error is shown once the busy state is cleared.
+            for (var i = 0; i < 100 && alerts.Shown.IsEmpty; i++) await Task.Delay(20);
+            Assert.Equal("No connection.", Assert.Single(alerts.Shown).Message);
         }
     }
 }

@@ -67,21 +67,29 @@ namespace CyleRa.Compete.Features.Pools
         {
             IsLoading = true;
 
-            // Only an app-authenticated user sees the linked/unlinked state; otherwise the login
-            // view is shown.
-            if (await AuthService.IsAuthenticated())
+            try
             {
-                RunOnUiThread(ViewManager.HideLoginView);
-                var linked = await MELRONIXPoolsService.IsAccountLinkedAsync();
-                RunOnUiThread(() => ViewManager.UpdateUi(linked));
+                // Only an app-authenticated user sees the linked/unlinked state; otherwise the login
+                // view is shown.
+                if (await AuthService.IsAuthenticated())
+                {
+                    RunOnUiThread(ViewManager.HideLoginView);
+                    var linked = await MELRONIXPoolsService.IsAccountLinkedAsync();
+                    RunOnUiThread(() => ViewManager.UpdateUi(linked));
+                }
+                else
+                {
+                    RunOnUiThread(ViewManager.ShowLoginView);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                RunOnUiThread(ViewManager.ShowLoginView);
+                HandleError(ex);
             }
-
-            // Not in a finally block, so an exception from the checks above leaves IsLoading true.
-            IsLoading = false;
+            finally
+            {
+                IsLoading = false;
+            }
         }
 
         public void ShowLoginView()
