@@ -17,7 +17,7 @@ using FeedService = Cylera.Mobile.Notification.Model.Service.INotificationServic
 using ISocialProfileService = CyleRa.Social.Services.ISocialProfileService;
 
 /// <summary>
-/// The social view models' rules and the paths no screen job takes (S3, S6, S7, S10, S11), through the
+/// The social view models' rules and the paths no screen job takes (S1's failed search, S3, S6, S7, S10, S11), through the
 /// services the program registered; golfers take turns on this device by signing in.
 /// </summary>
 public class SocialJobTests
@@ -105,6 +105,15 @@ public class SocialJobTests
         call();
         await sent.Task.WaitAsync(TimeSpan.FromSeconds(20));
         Friends.FriendRequestResponse -= onAnswer;
+    }
+
+    [Fact]
+    public async Task S1_ASearchWhoseQueryFailsStillAnswersWithNoResults()
+    {
+        var answered = new TaskCompletionSource<List<ProfileDetails>>();
+        new SearchService<List<ProfileDetails>, ProfileDetails>().Search("Una", () => throw new System.Net.Http.HttpRequestException("offline"), (query, results) => answered.TrySetResult(results));
+
+        Assert.Null(await answered.Task.WaitAsync(TimeSpan.FromSeconds(10)));
     }
 
     [Fact]

@@ -50,7 +50,7 @@ namespace Cylera.Social.Services
 
 					if( !useCache || !QueryMap.TryGetValue( query, out T results ) )
 					{
-						results = await queryFunc();
+						try { results = await queryFunc(); } catch { results = default; }
 
 						bool hasResults = results?.Count > 0;
 
@@ -59,7 +59,7 @@ namespace Cylera.Social.Services
 						if( useCache && hasResults ) { QueryMap[ query ] = results; }
 					}
 
-					// The callback can receive null results when queryFunc returns null.
+					// The callback can receive null results when queryFunc returns null or throws.
 					callbackAction?.Invoke( query, results );
 				}
 			}
