@@ -26,6 +26,9 @@ using CyleRa.Compete.Features.CoursePlay.ViewModels.RoundSetup.NewRoundFlow;
 using CyleRa.Compete.Features.Competitions.ViewModels;
 using CyleRa.Compete.Services.Competitions.Interfaces;
 using CyleRa.Services.Graph.Abstractions.V2.Models.Competition;
+using CyleRa.Compete.Droid.Services;
+using CyleRa.Compete.Services.Analytics.Interfaces;
+using CyleRa.Compete.Services.Analytics.Util;
 
 namespace CyleRa.Compete.Tests
 {
@@ -103,6 +106,14 @@ namespace CyleRa.Compete.Tests
             vm.Load();
             await screen.Shown("IsBusy", a => a[0] is false);
             Assert.Equal("No connection.", Assert.Single(Alerts.Shown).Message);
+        }
+
+        [Fact]
+        public void C1_AnInviteOnlyCompetitionsCreationIsReportedUnderItsOwnEvent()
+        {
+            _ = ProgramStart.Api;
+            AnalyticsFactory.ReportCompetitionCreated(new CompetitionDetail { Title = "Members Only", CompetitionVisibility = CompetitionVisibility.InviteOnly });
+            Assert.Contains(((AnalyticsService)Get<IAnalyticsService>()).Reported, e => e.StartsWith("event: competition_created_invite_only"));
         }
 
         [Fact]

@@ -18,6 +18,7 @@ namespace CyleRa.Compete.Services.Analytics
             /// </summary>
             public static readonly string CompetitionCreatedPublic = "competition_created_public";
             public static readonly string CompetitionCreatedPrivate = "competition_created_private";
+            public static readonly string CompetitionCreatedInviteOnly = "competition_created_invite_only";
             public static readonly string ScoreSubmitted = "score_submitted";
             public static readonly string CompetitionCanceled = "competition_canceled";
             public static readonly string CompetitionCompleted = "competition_completed";

@@ -10,9 +10,9 @@ namespace CyleRa.Compete.Services.Analytics.Util
     public static class AnalyticsFactory
     {
         /// <summary>
-        /// Only Public and Private set an event name here. Any other visibility leaves the name
-        /// null, and Build then throws ArgumentNullException. A null competition throws before
-        /// anything is reported.
+        /// Public, Private and InviteOnly each map to their own event name. Any other visibility
+        /// leaves the name null, and Build then throws ArgumentNullException. A null competition
+        /// throws before anything is reported.
         /// </summary>
         public static void ReportCompetitionCreated( CompetitionDetail competition)
         {
@@ -24,6 +24,9 @@ namespace CyleRa.Compete.Services.Analytics.Util
                     break;
                 case CompetitionVisibility.Private:
                     builder.SetName(Compete.EventName.CompetitionCreatedPrivate);
+                    break;
+                case CompetitionVisibility.InviteOnly:
+                    builder.SetName(Compete.EventName.CompetitionCreatedInviteOnly);
                     break;
             }
             // The competition title travels as the single Value parameter, so events can be
