@@ -183,6 +183,16 @@ public class CoursePlayScreenJobs
     }
 
     [Fact]
+    public async Task P3_WithNoGamePickedTheSideGamesScreenSkipsThemAndStartsTheRound()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, PlayTab(email), "tap play_setup_round", Until("play_setup_tees", v => Text(v).Contains("yds")), Idle, "tap play_setup_games",
+            Until("play_game_row"), Idle, "tap play_games_primary", Until("main_screen_title", v => Text(v) == RoundScoring), OnRound, "quit");
+
+        Assert.Contains($"Button#play_games_primary \"{TextResource.SkipStartRound}\"", shown);
+    }
+
+    [Fact]
     public async Task P2_TheStartingHolePickedOnTheSetupIsWhereTheRoundStarts()
     {
         var signUp = SignedOutGolfer(out var email);

@@ -96,9 +96,10 @@ namespace CyleRa.Compete.CoursePlay.ViewModels
         #region SelectSideGamesViewModel
 
         /// <summary>
-        /// Both starting and continuing setup need at least one selected side game.
+        /// The round can start with no side game (the golfer skips them); continuing setup needs
+        /// at least one selected side game.
         /// </summary>
-        protected override bool CanStartRound => !SelectedSideGamesEmpty;
+        protected override bool CanStartRound => true;
 
         protected override bool CanContinueSetup => !SelectedSideGamesEmpty;
 
