@@ -75,6 +75,30 @@ namespace CyleRa.Compete.Tests
         }
 
         [Fact]
+        public async Task P8_AHoleScoreTheServerRefusesFailsTheUpdateAndRaisesNoScoreUpdate()
+        {
+            await SignUpAsync();
+            await StartRoundAsync();
+            var scoring = Get<IRoundScoringService>();
+            var round = (await scoring.GetRoundGame(true)).PlayerRound.PlayerRoundId;
+            var updates = 0;
+            EventHandler counted = (s, e) => updates++;
+            scoring.ScoreUpdated += counted;
+            try
+            {
+                // 21 strokes is more than the server takes for a hole.
+                var refused = await Assert.ThrowsAsync<CyleRa.Compete.Services.ScoringEngine.Models.ScorecardException>(() => scoring.UpdateRoundScore(round,
+                    new CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring.SetHoleScoreRequest { HoleScores = new List<CyleRa.Services.Graph.Abstractions.V2.Contracts.Scoring.SetPlayerRoundHole> { new() { HoleNumber = 1, GrossStrokes = 21 } } }));
+                Assert.Equal(CyleRa.Compete.Services.ScoringEngine.Models.ScorecardError.ScoreUpdateFailed, refused.Error);
+            }
+            finally
+            {
+                scoring.ScoreUpdated -= counted;
+            }
+            Assert.Equal(0, updates);
+        }
+
+        [Fact]
         public void P12_AStraightHoleGetsAnOutlineThatHoldsAPointLevelWithACorner()
         {
             var outline = CyleRa.Compete.Services.AutoScoring.Util.HoleGeometry.GetPolygonFromFeatures(

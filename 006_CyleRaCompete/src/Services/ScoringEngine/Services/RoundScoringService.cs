@@ -559,9 +559,9 @@ namespace CyleRa.Compete.Services.ScoringEngine.Services
 					{
                         System.Console.WriteLine($"Exception when updating round: {e.Message}\n{e.StackTrace}");
                         // The first failed submission ends the loop, so later entries are not
-                        // sent. Earlier ones stay submitted, and the method still refetches and
-                        // raises ScoreUpdated.
-                        break;
+                        // sent. Earlier ones stay submitted, and the failure goes to the handling
+                        // below instead of ScoreUpdated.
+                        throw;
 					}
                     
                     if (playerRound != null)
