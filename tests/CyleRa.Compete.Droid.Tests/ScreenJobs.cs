@@ -100,10 +100,12 @@ public class ScreenJobs
         {
             Android.App.Instrumentation.Current.RunOnMainSync(() => swiped = Suggestions().Items.First(i => i.FullName.Contains(other)).ProfileDetails.ProfileId);
             return "look";
-        }), On("swipe", "nameProfile", v => v.Says(other), "left"), Wait(() => Suggestions()?.Items?.Any(i => i.FullName.Contains(other)) == false), "type searchBar " + other,
-            Wait(() => List("recyclerView")?.GetAdapter() is CyleRa.Mobile.Social.Droid.SearchFriend.GnFriendAdapter), Until("nameProfile", v => v.Says(other)), "quit");
+        }), On("swipe", "nameProfile", v => v.Says(other), "left"), Wait(() => Suggestions()?.Items?.Any(i => i.FullName.Contains(other)) == false), "type searchBar Nobody" + other,
+            Until("textView5"), "type searchBar " + other, Wait(() => List("recyclerView")?.GetAdapter() is CyleRa.Mobile.Social.Droid.SearchFriend.GnFriendAdapter), Until("nameProfile", v => v.Says(other)), "quit");
 
-        // The search found them; the dismissed suggestion is gone from the backend's suggestions.
+        // A search that found no one showed its title above the invite; the search found them; the dismissed suggestion is gone
+        // from the backend's suggestions.
+        Assert.Contains($"textView \"{CyleRa.Social.ViewModels.Utils.CommonText.NoResultsText}\"", shown);
         Assert.Contains($"nameProfile \"Una {other}\"", Last(shown));
         var service = Locator.Get<Cylera.Social.Services.IFriendRequestService>();
         var suggestions = new TaskCompletionSource<IList<long>>();

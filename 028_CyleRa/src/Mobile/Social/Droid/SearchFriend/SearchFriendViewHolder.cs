@@ -78,7 +78,7 @@ namespace CyleRa.Mobile.Social.Droid.SearchFriend
         public SearchGnInviteViewHolder(View itemView) : base(Resource.Id.selectable, itemView)
         {
             InviteThemTextView = itemView.FindViewById<TextView>(Resource.Id.textView5);
-            TitleTextView = itemView.FindViewById<TextView>(Resource.Id.textView5);
+            TitleTextView = itemView.FindViewById<TextView>(Resource.Id.textView);
         }
     }
 
