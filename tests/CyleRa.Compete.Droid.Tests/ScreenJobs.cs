@@ -213,6 +213,29 @@ public class ScreenJobs
     }
 
     [Fact]
+    public async Task U4_TheProfileHandicapStepperStepsItsValueWithinItsRange()
+    {
+        var labels = new List<string>();
+        await RunAsync((Func<string>)(() =>
+        {
+            Android.App.Instrumentation.Current.RunOnMainSync(() =>
+            {
+                // The stepper over a handicap row (the account edit's): two steps up, then one down, from a range of 0 to 0.1.
+                var row = Android.Views.LayoutInflater.From(MainActivity.Current).Inflate(Resource.Layout.fragment_account_edit, null);
+                var stepper = new CyleRa.Mobile.Social.Droid.ProfileScreen.Views.HandicapSliderView(row) { MaxValue = 0.1f };
+                foreach (var id in new[] { Resource.Id.handicapIncreaseValueView, Resource.Id.handicapIncreaseValueView, Resource.Id.handicapDecreaseValueView })
+                {
+                    row.FindViewById(id).PerformClick();
+                    labels.Add(row.FindViewById<Android.Widget.TextView>(Resource.Id.handicapValueLabel).Text);
+                }
+            });
+            return "quit";
+        }));
+
+        Assert.Equal(new[] { "0.1", "0.1", "0.0" }, labels);
+    }
+
+    [Fact]
     public async Task U6_PersonalProfileShowsTheAccountAndUploadsAPickedCroppedPhoto()
     {
         var signUp = SignedOutGolfer(out var email);

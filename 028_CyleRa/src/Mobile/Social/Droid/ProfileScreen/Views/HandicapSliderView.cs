@@ -102,6 +102,13 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Views
 
         public HandicapSliderView(View view)
         {
+            StaticLabel = view.FindViewById<TextView>(Resource.Id.handicapStaticLabel);
+            ValueLabel = view.FindViewById<TextView>(Resource.Id.handicapValueLabel);
+            IncreaseValueView = view.FindViewById<View>(Resource.Id.handicapIncreaseValueView);
+            DecreaseValueView = view.FindViewById<View>(Resource.Id.handicapDecreaseValueView);
+            IncreaseValueImage = view.FindViewById<ImageView>(Resource.Id.handicapIncreaseValueImage);
+            DecreaseValueImage = view.FindViewById<ImageView>(Resource.Id.handicapDecreaseValueImage);
+
             StaticLabel.Text = CyleRa.Social.ViewModels.ProfileScreen.Util.Resource.HandicapIndex;
 
             var imageTintColorId = Resource.Color.golf_new_blue;
