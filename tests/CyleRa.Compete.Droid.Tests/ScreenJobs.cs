@@ -303,6 +303,33 @@ public class ScreenJobs
     }
 
     [Fact]
+    public async Task U7_TheAccountSectionBoundWithoutAViewModelClearsItsFields()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        var shown = await RunAsync(signUp, AccountTab(email), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), (Func<string>)(() =>
+        {
+            Android.App.Instrumentation.Current.RunOnMainSync(() => CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers.ViewBindingHelper.Bind(Account(), null));
+            return "look";
+        }), "quit");
+
+        // The fields are cleared and the handicap link hidden.
+        Assert.Contains("firstNameField [disabled] \"\"", Last(shown));
+        Assert.Contains("handicapField [gone]", Last(shown));
+    }
+
+    /// <summary>The personal profile's account section (or the account-info edit's form) on screen.</summary>
+    private static CyleRa.Mobile.Social.Droid.ProfileScreen.Views.CustomerProfileView Account()
+    {
+        var view = List("firstNameField", typeof(Android.Widget.EditText));
+        while (view is not CyleRa.Mobile.Social.Droid.ProfileScreen.Views.CustomerProfileView)
+        {
+            view = (Android.Views.View)view.Parent;
+        }
+
+        return (CyleRa.Mobile.Social.Droid.ProfileScreen.Views.CustomerProfileView)view;
+    }
+
+    [Fact]
     public async Task U14_AFriendRequestTheGolferRefusesLeavesTheirRowOfferingTheRequest()
     {
         var other = "Closed" + Guid.NewGuid().ToString("N").Substring(0, 8);

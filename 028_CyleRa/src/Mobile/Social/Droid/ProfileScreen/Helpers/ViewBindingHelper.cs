@@ -46,9 +46,8 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers
             profileView.UseHandicapIndex = viewModel?.IsUsingLinkedHandicap ?? false;
             if (profileView.GolfHandicapField != null)
             {
-                // This branch reads ShowHandicap without a null check, so it requires a view
-                // model.
-                profileView.GolfHandicapField.Visibility = viewModel.ShowHandicap ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
+                // Without a view model the field is hidden.
+                profileView.GolfHandicapField.Visibility = viewModel?.ShowHandicap == true ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
                 profileView.GolfHandicapField.Text = CommonText.LinkHandicapText;
                 profileView.GolfHandicapFieldLayout.Hint = CommonText.HandicapFieldTitle;
                 profileView.GolfHandicapField.Enabled = true;
@@ -71,7 +70,8 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers
             // if it's the new design
             if (profileView.UsgaHandicapView != null)
             {
-                // This branch also needs a non-null view model.
+                // This branch needs a view model: without one, UseHandicapIndex is off above and
+                // there is no USGA view.
                 profileView.HandicapContainerViewLayout.Visibility = viewModel.ShowHandicap
                     ? Android.Views.ViewStates.Visible
                     : Android.Views.ViewStates.Gone;
