@@ -303,16 +303,29 @@ public class ScreenJobs
     }
 
     [Fact]
-    public async Task U7_TheAccountSectionBoundWithoutAViewModelClearsItsFields()
+    public async Task U7_TheAccountSectionBoundAgainLinksOnceAndBoundWithoutAViewModelClearsItsFields()
     {
         var signUp = SignedOutGolfer(out var email);
+        var links = 0;
         var shown = await RunAsync(signUp, AccountTab(email), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), (Func<string>)(() =>
+        {
+            // A view model whose handicap link counts its taps, bound twice.
+            Android.App.Instrumentation.Current.RunOnMainSync(() =>
+            {
+                var screen = Android.App.Instrumentation.Current.Activities.OfType<CyleRa.Compete.Droid.Screens.PersonalProfileActivity>().Single().SupportFragmentManager.Fragments.OfType<CyleRa.Compete.Droid.Screens.PersonalProfileScreen>().Single();
+                var viewModel = new CyleRa.Social.ViewModels.ProfileScreen.CustomerProfileViewModel(screen, Auth, () => links++, true);
+                CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers.ViewBindingHelper.Bind(Account(), viewModel);
+                CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers.ViewBindingHelper.Bind(Account(), viewModel);
+            });
+            return "tap handicapField";
+        }), (Func<string>)(() =>
         {
             Android.App.Instrumentation.Current.RunOnMainSync(() => CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers.ViewBindingHelper.Bind(Account(), null));
             return "look";
         }), "quit");
 
-        // The fields are cleared and the handicap link hidden.
+        // One tap linked once; without a view model, the fields are cleared and the handicap link hidden.
+        Assert.Equal(1, links);
         Assert.Contains("firstNameField [disabled] \"\"", Last(shown));
         Assert.Contains("handicapField [gone]", Last(shown));
     }

@@ -4,6 +4,7 @@ using CyleRa.Mobile.Social.Droid.ProfileScreen.Views;
 using CyleRa.Social.ViewModels.ProfileScreen;
 using CyleRa.Social.ViewModels.Utils;
 using System;
+using System.Runtime.CompilerServices;
 
 namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers
 {
@@ -13,6 +14,11 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers
     /// </summary>
     public static class ViewBindingHelper
     {
+        /// <summary>
+        /// The link handler each view got on its last bind, so that a bind replaces it.
+        /// </summary>
+        private static readonly ConditionalWeakTable<Android.Views.View, EventHandler> LinkAccountHandlers = new ConditionalWeakTable<Android.Views.View, EventHandler>();
+
         public static void Bind(this CustomerProfileView profileView, CustomerProfileViewModel viewModel)
         {
             // A null view model just clears the text fields.
@@ -54,17 +60,18 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers
                 // Zero input type keeps the field tappable as a link without opening a keyboard.
                 profileView.GolfHandicapField.InputType = Android.Text.InputTypes.Null;
                 profileView.GolfHandicapField.SetTextColor(ContextCompat.GetColorStateList(profileView.GolfHandicapField.Context, Resource.Color.LinkBlue));
-                // A new lambda is a separate delegate, so this removal matches nothing; each Bind
-                // call adds another handler.
-                profileView.GolfHandicapField.Click -= (sender, e) =>
+                // The handler of an earlier bind is removed, so one tap runs the link action once.
+                if (LinkAccountHandlers.TryGetValue(profileView.GolfHandicapField, out var previousHandler))
                 {
-                    viewModel?.LinkAccountAction?.Invoke();
-                };
+                    profileView.GolfHandicapField.Click -= previousHandler;
+                }
 
-                profileView.GolfHandicapField.Click += (sender, e) =>
+                EventHandler linkAccountHandler = (sender, e) =>
                 {
                     viewModel?.LinkAccountAction?.Invoke();
                 };
+                LinkAccountHandlers.AddOrUpdate(profileView.GolfHandicapField, linkAccountHandler);
+                profileView.GolfHandicapField.Click += linkAccountHandler;
             }
 
             // if it's the new design
