@@ -306,7 +306,7 @@ public class ScreenJobs
     public async Task U7_TheAccountSectionBoundAgainLinksOnceAndBoundWithoutAViewModelClearsItsFields()
     {
         var signUp = SignedOutGolfer(out var email);
-        var links = 0;
+        var (links, editLinks) = (0, 0);
         var shown = await RunAsync(signUp, AccountTab(email), Until("more_title"), "tap more_title", Until("firstNameField", v => ((Android.Widget.TextView)v).Text == "Una"), (Func<string>)(() =>
         {
             // A view model whose handicap link counts its taps, bound twice.
@@ -322,18 +322,30 @@ public class ScreenJobs
         {
             Android.App.Instrumentation.Current.RunOnMainSync(() => CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers.ViewBindingHelper.Bind(Account(), null));
             return "look";
+        }), "tap detailButton", Until("genderSpinner"), Wait(() => Account("genderSpinner").FirstNameField.Text == "Una"), (Func<string>)(() =>
+        {
+            // The account-info edit's form, once the screen has bound its own, bound twice with an edit view model whose handicap link counts its taps.
+            Android.App.Instrumentation.Current.RunOnMainSync(() =>
+            {
+                var edit = Android.App.Instrumentation.Current.Activities.OfType<CyleRa.Compete.Droid.Screens.PersonalProfileActivity>().Single().SupportFragmentManager.Fragments.OfType<CyleRa.Compete.Droid.Screens.CustomerProfileEditScreen>().Single();
+                var viewModel = new CyleRa.Social.ViewModels.ProfileScreen.CustomerProfileEditViewModel(edit, Locator.Get<CyleRa.Social.ViewModels.ProfileScreen.CustomerProfileValidationService>(), linkAccountAction: () => editLinks++, showHandicap: true);
+                CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers.ViewBindingHelper.Bind(Account("genderSpinner"), viewModel);
+                CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers.ViewBindingHelper.Bind(Account("genderSpinner"), viewModel);
+            });
+            return "tap handicap_link";
         }), "quit");
 
-        // One tap linked once; without a view model, the fields are cleared and the handicap link hidden.
-        Assert.Equal(1, links);
-        Assert.Contains("firstNameField [disabled] \"\"", Last(shown));
-        Assert.Contains("handicapField [gone]", Last(shown));
+        // One tap linked once on each; without a view model, the fields are cleared and the handicap link hidden.
+        Assert.Equal((1, 1), (links, editLinks));
+        var cleared = shown.Split("----").Last(s => s.Contains("CustomerProfileView"));
+        Assert.Contains("firstNameField [disabled] \"\"", cleared);
+        Assert.Contains("handicapField [gone]", cleared);
     }
 
     /// <summary>The personal profile's account section (or the account-info edit's form) on screen.</summary>
-    private static CyleRa.Mobile.Social.Droid.ProfileScreen.Views.CustomerProfileView Account()
+    private static CyleRa.Mobile.Social.Droid.ProfileScreen.Views.CustomerProfileView Account(string id = "firstNameField")
     {
-        var view = List("firstNameField", typeof(Android.Widget.EditText));
+        var view = List(id, typeof(Android.Views.View));
         while (view is not CyleRa.Mobile.Social.Droid.ProfileScreen.Views.CustomerProfileView)
         {
             view = (Android.Views.View)view.Parent;

@@ -92,16 +92,18 @@ namespace CyleRa.Mobile.Social.Droid.ProfileScreen.Helpers
                     if (viewModel is CustomerProfileEditViewModel editViewModel)
                     {
                         editingView.HandicapContainerViewLayout.Visibility = editViewModel.ShowHandicap ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
-                        // As above, the removal matches nothing and repeated binds stack handlers.
-                        editingView.HandicapView.HandicapLinkField.Click -= (sender, e) =>
+                        // As above, the handler of an earlier bind is removed.
+                        if (LinkAccountHandlers.TryGetValue(editingView.HandicapView.HandicapLinkField, out var previousHandler))
                         {
-                            editViewModel.LinkAccountAction?.Invoke();
-                        };
+                            editingView.HandicapView.HandicapLinkField.Click -= previousHandler;
+                        }
 
-                        editingView.HandicapView.HandicapLinkField.Click += (sender, e) =>
+                        EventHandler linkAccountHandler = (sender, e) =>
                         {
                             editViewModel.LinkAccountAction?.Invoke();
                         };
+                        LinkAccountHandlers.AddOrUpdate(editingView.HandicapView.HandicapLinkField, linkAccountHandler);
+                        editingView.HandicapView.HandicapLinkField.Click += linkAccountHandler;
                     }
                 }
 
