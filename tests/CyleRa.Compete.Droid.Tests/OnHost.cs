@@ -213,14 +213,15 @@ internal static class OnHost
         return secondId;
     }
 
-    /// <summary>A split-payment foursome booked by the signed-in golfer (outside the app, in the backend).</summary>
-    internal static long BookReservation()
+    /// <summary>A split-payment foursome booked by the signed-in golfer (outside the app, in the backend), three days out unless
+    /// told when; with an id, that reservation booked again.</summary>
+    internal static long BookReservation(DateTime? time = null, int? reservationId = null)
     {
-        var id = Random.Shared.Next(1000, int.MaxValue);
+        var id = reservationId ?? Random.Shared.Next(1000, int.MaxValue);
         SocialEndpoints.AddReservation(api, new SocialEndpoints.Reservation
         {
             ReservationId = id, OwnerCustomerId = Auth.GetUserProfileAsync().GetAwaiter().GetResult().Guid,
-            Detail = new Cylera.Social.Model.ReservationDetail { ReservationID = id, Players = 4, IsGroupReservation = true, Time = DateTime.Now.AddDays(3), FacilityDetail = new Cylera.Social.Model.FacilityDetail { Id = 5, Name = "Pine Links" } },
+            Detail = new Cylera.Social.Model.ReservationDetail { ReservationID = id, Players = 4, IsGroupReservation = true, Time = time ?? DateTime.Now.AddDays(3), FacilityDetail = new Cylera.Social.Model.FacilityDetail { Id = 5, Name = "Pine Links" } },
         });
         return id;
     }

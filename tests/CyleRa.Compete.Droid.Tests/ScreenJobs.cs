@@ -189,6 +189,26 @@ public class ScreenJobs
     }
 
     [Fact]
+    public async Task U11_TheReservationsButtonLooksEnabledAgainOnceTheTeeTimeLeavesTimeToInvite()
+    {
+        var signUp = SignedOutGolfer(out var email);
+        long reservation = 0;
+        Func<string, Func<Android.Views.View, bool>> looks = drawable => v => v.Background?.ToString() == "@drawable/" + drawable;
+        await RunAsync(signUp, (Func<string>)(() =>
+        {
+            SignIn(email());
+            // Ten hours out, past the 20-hour invite cut-off.
+            reservation = BookReservation(DateTime.UtcNow.AddHours(10));
+            return OpenScreen(MainActivity.ReservationScreen, reservation);
+        }), Until("action_button", looks("sh_primary_button_disable")), (Func<string>)(() =>
+        {
+            // The tee time moves three days out; the golfer opens their profile and comes back.
+            BookReservation(DateTime.UtcNow.AddDays(3), (int)reservation);
+            return OpenScreen(MainActivity.PersonalProfileScreen);
+        }), Until("firstNameField"), "back", Until("action_button", looks("sh_primary_button_effect")), "quit");
+    }
+
+    [Fact]
     public async Task U4_AccountEditSavesTheHandicapSetWithTheSlider()
     {
         var signUp = SignedOutGolfer(out var email);

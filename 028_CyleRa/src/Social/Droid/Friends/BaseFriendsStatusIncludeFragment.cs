@@ -147,10 +147,11 @@ namespace CyleRa.Social.Droid.Friends
             AddInviterImage();
 
             // When the button is disabled, btnAction is cleared and the background shows it as
-            // disabled; clickability still comes from ShowBtn.
+            // disabled, until a result enables it again; clickability still comes from ShowBtn.
             if (viewModel.BtnEnabled)
             {
                 btnAction = viewModel.BtnAction;
+                actionButton.SetBackgroundResource(Resource.Drawable.sh_primary_button_effect);
             }
             else
             {
