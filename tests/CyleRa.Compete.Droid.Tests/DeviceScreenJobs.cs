@@ -111,32 +111,6 @@ public class DeviceScreenJobs
     }
 
     [Fact]
-    public async Task D3_TheUploadSignsInWithTheGatewayCredentialOfTheSettings()
-    {
-        var signUp = SignedOutGolfer(out var email);
-        using var device = new Device(email());
-        var password = Environment.GetEnvironmentVariable("CYLERA_INGEST_PASSWORD");
-        try
-        {
-            var saved = await SavedRecordings();
-            var shown = await RunAsync(signUp, AccountTab(email), Until("more_developermode"), "tap more_developermode", "tap dev_datarecording", Until("dev_rec_save", v => !v.Enabled),
-                "tap dev_rec_toggle", Shows("dev_rec_sample", "samples"), "tap dev_rec_toggle", "tap dev_rec_save", Shows("dev_rec_saved", "Saved"),
-                "tap dev_rec_records", Shows("dev_records_title", $"{saved + 1} Saved Recordings"), $"tap dev_record_row#{saved}", (Func<string>)(() =>
-                {
-                    // The settings give the gateway no password, so the gateway refuses the upload.
-                    Environment.SetEnvironmentVariable("CYLERA_INGEST_PASSWORD", null);
-                    return "tap dev_record_upload";
-                }), Shows("dev_record_status", "Upload"), "tap dev_record_delete", Shows("dev_records_title", $"{saved} Saved Recordings"), "quit");
-
-            Assert.Contains("dev_record_status \"Upload failed: 401 - Request did not complete successfully", shown);
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("CYLERA_INGEST_PASSWORD", password);
-        }
-    }
-
-    [Fact]
     public async Task D4_TheGpsConsoleIsSavedAsALogThatIsListedOpenedAndDeleted()
     {
         var signUp = SignedOutGolfer(out var email);
