@@ -232,8 +232,9 @@ public class SocialJobTests
         Assert.StartsWith("answered", await screen.NextAsync("answered"));
         Assert.Equal("invite from Ann Lee; no requests", await screen.NextAsync("invite"));
         ((InvitePlayNotificationItem)screen.Items[0]).Accept();
-        Assert.StartsWith("accepted invite", await screen.NextAsync("accepted"));
-        Assert.Equal("no requests", await screen.NextAsync("no"));
+        // The reload starts before the accepted pop-up is shown, so the two may reach the screen in either order.
+        var seen = new List<string>();
+        while (!seen.Contains("no requests") || !seen.Exists(l => l.StartsWith("accepted invite"))) seen.Add(await screen.NextAsync());
         Assert.Equal(0, await badge.GetNotificationCountAsync());
     }
 

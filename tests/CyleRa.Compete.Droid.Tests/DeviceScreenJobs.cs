@@ -118,7 +118,7 @@ public class DeviceScreenJobs
         List<string> before = null;
         string log = null;
         var shown = await RunAsync(signUp, AccountTab(email), Until("more_developermode"), "tap more_developermode", "tap dev_datarecording", "tap dev_rec_toggle",
-            Shows("dev_rec_sample", "position 40.7128"), "tap dev_rec_toggle", "back", "tap dev_debug", Shows("dev_gps_console", "[GPS] 40.712800, -74.006000"), (Func<string>)(() =>
+            Shows("dev_rec_sample", "position 40.7128"), "tap dev_rec_toggle", "back", "tap dev_debug", Shows("dev_gps_console", "[GPS] 40.712800, -74.006000"), Until("dev_gps_log"), (Func<string>)(() =>
             {
                 before = Logs();
                 return "tap dev_gps_save";
